@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.Utils;
+
+using ZenmeMex.Common;
+using ZenmeMex.Common.CommonControls;
+using ZenmeMex.Common.Controllers;
+
+namespace ZenmeMex.SQLSvr.SQLLab
+{
+    public partial class ucScenarioExplorerMode : BaseXtraUserControl
+    {
+        /// <summary>
+        /// Layout directions for arranging buttons; None leaves the arrangement unspecified.
+        /// </summary>
+        private enum ButtonDirection { None, Left, LeftToRight, TopDown };
+		/// <summary>
+		/// Link actions: FocuseSQL targets a chosen query, FocuseFastestSQL the fastest one.
+		/// </summary>
+		private enum LinkAction { FocuseFastestSQL, FocuseSQL };
+    }
+}
