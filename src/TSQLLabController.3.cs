@@ -354,7 +354,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         {
                             // Session status is pushed to both the main screen and the session
                             // tab, but only when the engine returned a status other than Default.
-                            if (thisSession.LabSessionStatus != TSessionStatus.Default)
+                            if (thisSession.LabSessionStatus != TLabSessionStatus.Default)
                             {
 #region Update Session Status in MainUI and SessionTab
                                 this.ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain)

@@ -266,7 +266,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                         // An Undefined status sends nothing. Otherwise the same status goes to
                         // both the main view and the session tab, so they show the same value.
-                        if (wGroup.LabSessionStatus != TLabSessionStatus.Undefined)
+                        if (wGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain),
                                         wGroup);
@@ -419,7 +419,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         }
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabLoadLab_Content, ((TCommandWithCallerID)aCommand).UserControlID),
                                     wGroup);
-                        if (wGroup.LabSessionStatus != TLabSessionStatus.Undefined)
+                        if (wGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain),
                                         wGroup);
@@ -475,7 +475,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         wGroup = new TuningSession(aXMLreturn);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabGetListOfScenarios_Content, ((TCommandWithCallerID)aCommand).UserControlID),
                                     wGroup);
-                        if (wGroup.LabSessionStatus != TLabSessionStatus.Undefined)
+                        if (wGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain),
                                         wGroup);
@@ -547,7 +547,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                         ExecuteInUI(new TCommandWithCallerID(MapCommandToTLabControllerActions(wAction, wMessageType), ((TCommandWithCallerID)aCommand).UserControlID),
                                     wGroup);
-                        if (wGroup.LabSessionStatus != TLabSessionStatus.Undefined)
+                        if (wGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain),
                                         wGroup);

@@ -126,7 +126,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                         // Session status is pushed to both the main view and the session tab only
                         // when the reply carries a status; None leaves both views as they are.
-                        if (lGroup.LabSessionStatus != TLabSessionStatus.None)
+                        if (lGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus,
                                 TSQLLabMidUIs.SQLLabMain), lGroup);
@@ -237,7 +237,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                         #region Update Session Status for both Main and Tab
 
-                        if (lGroup.LabSessionStatus != TLabSessionStatus.None)
+                        if (lGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus,
                                 TSQLLabMidUIs.SQLLabMain), lGroup);
@@ -339,7 +339,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                         #region Update Session Status for both Main and Tab
 
-                        if (lGroup.LabSessionStatus != TLabSessionStatus.None)
+                        if (lGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus,
                                 TSQLLabMidUIs.SQLLabMain), lGroup);
@@ -447,7 +447,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         #region Update Session Status for both Main and Tab
 
                         // The status update is sent last, after the plan and content updates.
-                        if (lGroup.LabSessionStatus != TLabSessionStatus.None)
+                        if (lGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus,
                                 TSQLLabMidUIs.SQLLabMain), lGroup);
@@ -540,7 +540,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                         #region Update Session Status for both Main and Tab
                         
-                        if (lGroup.LabSessionStatus != TLabSessionStatus.None)
+                        if (lGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus,
                                 TSQLLabMidUIs.SQLLabMain), lGroup);
@@ -612,7 +612,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                         // As in the other handlers, a reply with status None leaves both status
                         // views unchanged.
-                        if (lGroup.LabSessionStatus != TLabSessionStatus.None)
+                        if (lGroup.LabSessionStatus != TLabSessionStatus.Default)
                         {
                             ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus,
                                 TSQLLabMidUIs.SQLLabMain), lGroup);

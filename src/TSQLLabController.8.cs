@@ -88,9 +88,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabFormat_Content,
                                                             ((TCommandWithCallerID)aCommand).UserControlID),
                                                             tuningSession);
-                    // Status views are refreshed only when the returned session is not OPTIMIZING.
+                    // Status views are refreshed only when the returned session has a status set.
                     // The format content itself is always delivered.
-                    if (tuningSession.LabSessionStatus != LabSessionStatus.OPTIMIZING)
+                    if (tuningSession.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus,
                                                                 TSQLLabMidUIs.SQLLabMain),

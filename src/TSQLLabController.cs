@@ -520,7 +520,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     {
                         foreach (TuningSession TS_Session in cTuningSessions.Sessions)
                         {
-                            if (TS_Session.LabSessionStatus != LabSessionStatus.NotSpec)
+                            if (TS_Session.LabSessionStatus != TLabSessionStatus.Default)
                             {
                                 ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), TS_Session);
                             }	

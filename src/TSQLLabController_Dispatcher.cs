@@ -67,7 +67,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                     // Status is pushed to the main view and to the session tab only when the reply
                     // actually set a session status. NoSet means the reply left it unchanged.
-                    if (lSessionReturned.LabSessionStatus != TExtendedStatus.NoSet)
+                    if (lSessionReturned.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain), lSessionReturned);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), lSessionReturned);
@@ -118,7 +118,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                     ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateScenarioStatus, ((TCommandWithCallerID)aCommand).UserControlID), lSessionReturned);
 
-                    if (lSessionReturned.LabSessionStatus != TExtendedStatus.NoSet)
+                    if (lSessionReturned.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain), lSessionReturned);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), lSessionReturned);
@@ -210,7 +210,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         ExecuteInUI(new TCommandWithCallerID(MapCommandToTLabControllerActions(lLabUiActionDone, TMessageType.Content), ((TCommandWithCallerID)aCommand).UserControlID), lSessionReturned);
                     }
 
-                    if (lSessionReturned.LabSessionStatus != TExtendedStatus.NoSet)
+                    if (lSessionReturned.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain), lSessionReturned);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), lSessionReturned);
@@ -311,7 +311,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
 
 
-                    if (lSessionReturned.LabSessionStatus != TExtendedStatus.NoSet)
+                    if (lSessionReturned.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain), lSessionReturned);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), lSessionReturned);
@@ -414,7 +414,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
 
 
-                    if (lSessionReturned.LabSessionStatus != TExtendedStatus.NoSet)
+                    if (lSessionReturned.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain), lSessionReturned);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), lSessionReturned);
@@ -504,7 +504,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
 
 
-                    if (lSessionReturned.LabSessionStatus != TExtendedStatus.NoSet)
+                    if (lSessionReturned.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain), lSessionReturned);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), lSessionReturned);
@@ -580,7 +580,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
 
 
-                    if (lSessionReturned.LabSessionStatus != TExtendedStatus.NoSet)
+                    if (lSessionReturned.LabSessionStatus != TLabSessionStatus.Default)
                     {
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabMain), lSessionReturned);
                         ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateSessionStatus, TSQLLabMidUIs.SQLLabSessionTab), lSessionReturned);

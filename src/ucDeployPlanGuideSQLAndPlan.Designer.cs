@@ -199,7 +199,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // lblOptionsWarningIcon
             // 
             this.lblOptionsWarningIcon.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.lblOptionsWarningIcon.Appearance.Image = global::ZenmeMex.Common.rcImages.qso_warning_16;
+            this.lblOptionsWarningIcon.Appearance.Image = global::ZenmeMex.SQLSvr.SQLLab.rcImages.qso_warning_16;
             this.lblOptionsWarningIcon.Appearance.ImageIndex = 17;
             this.lblOptionsWarningIcon.Dock = System.Windows.Forms.DockStyle.Left;
             this.lblOptionsWarningIcon.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftTop;
@@ -256,7 +256,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // lblEqualSQLMessage
             // 
             this.lblEqualSQLMessage.Appearance.BackColor = System.Drawing.SystemColors.Info;
-            this.lblEqualSQLMessage.Appearance.Image = global::ZenmeMex.Common.rcImages.qso_warning_16;
+            this.lblEqualSQLMessage.Appearance.Image = global::ZenmeMex.SQLSvr.SQLLab.rcImages.qso_warning_16;
             this.lblEqualSQLMessage.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.lblEqualSQLMessage.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.lblEqualSQLMessage.Dock = System.Windows.Forms.DockStyle.Top;

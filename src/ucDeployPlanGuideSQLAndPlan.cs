@@ -203,7 +203,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public void LoadLayout(TLabSaveLoadLayoutScope aScope)
         {
-            var rm = ZenmeMex.Common.rcLayouts.ResourceManager;
+            var rm = ZenmeMex.SQLSvr.SQLLab.rcLayouts.ResourceManager;
 
             this.SuspendLayout();
 

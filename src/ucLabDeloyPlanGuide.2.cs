@@ -7,6 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using System.Xml;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
+using Concurrent = ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.SQLSvr.Common;

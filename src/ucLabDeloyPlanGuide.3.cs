@@ -348,11 +348,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             switch (aActionWantToPerform)
             {
                 case TAction.LabDeployPlanGuide:
-                    rtn = Concurrent(Keys, TLabProcessing.DeployPlanGuide, null, ConcurrentAction.OraDeployPlanGuide, out aSearchingObjList);
+                    rtn = Concurrent(Keys, TLabProcessing.DeployPlanGuide, null, ConcurrentAction.OraDeployPlanGuide, ref aSearchingObjList);
                     break;
                 case TAction.LabShowUnformattedSQL:
                 case TAction.LabShowFormattedSQL:
-                    rtn = Concurrent(Keys, TLabProcessing.FormatSQL, null, ConcurrentAction.FormatSQL, out aSearchingObjList);
+                    rtn = Concurrent(Keys, TLabProcessing.FormatSQL, null, ConcurrentAction.FormatSQL, ref aSearchingObjList);
                     break;
             }
 

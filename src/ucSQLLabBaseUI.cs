@@ -157,16 +157,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
             return e;
         }
 
-        /// <summary>
-        /// First is the label that shows the row and selection totals. Second shows the per-lab
-        /// custom message.
-        /// </summary>
-        internal enum TStatusBarID
-        {
-            First,
-            Second
-        }
-
         private delegate void DelegateForStatusBarString(TStatusBarID LabelID, string aString);
         private delegate void DelegateForStatusBarBool(bool aVisible);
 
@@ -423,6 +413,17 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // This runs last, once the rules and wiring are in place. Whether a session is
             // actually created is decided inside the mid UI.
             ucSQLLabMainMidUI1.CreateDefaultSessionIfDefaultToCreate();
+        }
+
+        /// <summary>
+        /// Creates the lab controller with this control's ExecuteInUI as its way back into the UI,
+        /// and binds the synchronous and the queued request paths of the base to it.
+        /// </summary>
+        private void InitializeController()
+        {
+            FSQLLabController = TSQLLabController.getSQLLabController(new TExecuteInUI(ExecuteInUI));
+            ExecuteInController = FSQLLabController.ProcessUIRequest;
+            ExecuteInController_Dispatcher = FSQLLabController.ProcessUIRequest_Dispatcher;
         }
 
         // Handles call to ExecuteInUI when the user parameter is TCommandWithCallerID

@@ -2,23 +2,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
 {
     public partial class ucSQLLabCompareScenario
     {
-        #region Constants
-
-        private const string TuningComparePlanLeft = "TuningComparePlanLeft.xml";
-        private const string TuningComparePlanRight = "TuningComparePlanRight.xml";
-        private const string TuningComparePlanLeft_ActExePlan = "TuningComparePlanLeft_ActExePlan.xml";
-        private const string TuningComparePlanRight_ActExePlan = "TuningComparePlanRight_ActExePlan.xml";
-
-        #endregion
-
-        #region Fields
-
-        private System.ComponentModel.IContainer components = null;
-        private ucSQLTextAndPlan ucSQLTextAndPlan_Left;
-        private ucSQLTextAndPlan ucSQLTextAndPlan_Right;
-
-        #endregion
-
         #region Methods
 
 

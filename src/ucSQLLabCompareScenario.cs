@@ -34,6 +34,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #region for special events
         public event TGeneralProcInUI FExecuteInUIToUserControl;
         public event TGeneralProcInUI FGeneralProcInUI;
+        private TGeneralProcInUI cu { get { return FExecuteInUIToUserControl; } }
         public event Delegate_GetScenarioGeneratedType ScenarioGeneratedType;
         #endregion for special events
 
@@ -206,17 +207,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #region Common Function
 
         #region Event Argument
-        private class TScenarioContainer
-        {
-            public string SessionID;
-            public int ScenarioID;
-            public TScenarioContainer(String aSessionID, int aScenarioID)
-            {
-                this.SessionID = aSessionID;
-                this.ScenarioID = aScenarioID;
-            }
-        }
-
         TScenarioContainer TriggerSelectedScenarioChangedObject;
         #endregion Event Argument
 

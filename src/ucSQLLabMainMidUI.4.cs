@@ -27,8 +27,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
     public partial class ucSQLLabMainMidUI : AsyncOnSizeChangedBaseUserControlMidLvl, ucSQLLabBaseUI.ISQLLabStatusBarShowable
     {
 
-        const string C_WRAP   = "\r\n";
-
         // Journal requests
         #region Journal requests
             /// <summary>
@@ -70,8 +68,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 return _DialogResult;
             }
-
-            static string FBindvarsComment;
 
             /// <summary>
             /// BindVars must not be null, because it is enumerated without any check.
@@ -200,28 +196,5 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         #endregion
 
-        // Data members
-        #region Data members
-            // The sqlsessio be worked currently
-            private TuningSession FCurrentSession;
-
-            // Page to hold sql details
-            private ucSQLLabSQLDetails ucSQLDetails = null;
-
-            // sql details page
-            private DevExpress.XtraTab.XtraTabPage FSQLDetailsPage;
-            // compare page
-            private DevExpress.XtraTab.XtraTabPage FComparePage;
-            // resolution page
-            private DevExpress.XtraTab.XtraTabPage FResolutionPage;
-            
-            private DevExpress.XtraTab.XtraTabPage FDeployPage;
-
-            // page to hold session tabItems
-            private ZenmeMex.Common.TabComponent.ucSessionTabControl tabSessionHeader = null;
-
-            // The bunch of sql sessions be opended
-            private TuningSessions TuningLabList;
-        #endregion
     }
 }

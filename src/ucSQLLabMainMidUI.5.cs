@@ -557,10 +557,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             lSessionInGrid.RestartKeepOrg();
 
 
-                            // A stored session whose status is None takes the caller's status. A
+                            // A stored session whose status is Default takes the caller's status. A
                             // session that was Saved becomes Modified, because the restart changed
                             // it.
-                            if (lSessionInGrid.LabSessionStatus == TLabSessionStatus.None)
+                            if (lSessionInGrid.LabSessionStatus == TLabSessionStatus.Default)
                                 lSessionInGrid.LabSessionStatus = ((TuningSession)aObject).LabSessionStatus;
                             if (((TuningSession)aObject).LabSessionStatus == TLabSessionStatus.Saved)
                                 lSessionInGrid.LabSessionStatus = TLabSessionStatus.Modified;
@@ -635,7 +635,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             // If the reply holds no such scenario, a null goes to AddScenario.
                             lSessionInGrid.AddScenario(lSession.GetScenarioById(lSession.OriginalScenario.ScenarioID));
 
-                            if (lSessionInGrid.LabSessionStatus == TLabSessionStatus.None)
+                            if (lSessionInGrid.LabSessionStatus == TLabSessionStatus.Default)
                                 lSessionInGrid.LabSessionStatus = ((TuningSession)aObject).LabSessionStatus;
                             if (((TuningSession)aObject).LabSessionStatus == TLabSessionStatus.Saved)
                                 lSessionInGrid.LabSessionStatus = TLabSessionStatus.Modified;

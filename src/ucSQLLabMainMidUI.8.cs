@@ -31,6 +31,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
             AddSomeBarItemsIntoRightBar();
             AddSomeTabPages();
 
+            // Tab indices are looked up once Load has created the pages; a page that was never
+            // added gives -1, the same value the fields start with.
+            this.FPageSQLDetailsIdx = tabSessionHeader.TabPages.IndexOf(FSQLDetailsPage);
+            this.FPageCompareScenarioIdx = tabSessionHeader.TabPages.IndexOf(FComparePage);
+            this.FPageResolutionIdx = tabSessionHeader.TabPages.IndexOf(FResolutionPage);
+            this.FPageDeployIdx = tabSessionHeader.TabPages.IndexOf(FDeployPage);
+
             // add UI event handler
             InitChildrenUIEvent();
             iniHelp();

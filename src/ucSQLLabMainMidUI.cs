@@ -37,10 +37,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
         const int C_Image_OptimizeIL = 6;
 
         private event TGeneralProcInUI FGeneralProcInUI;
-        readonly int FPageSQLDetailsIdx = -1;
-        readonly int FPageCompareScenarioIdx = -1;
-        readonly int FPageResolutionIdx = -1;
-        readonly int FPageDeployIdx = -1;
+        int FPageSQLDetailsIdx = -1;
+        int FPageCompareScenarioIdx = -1;
+        int FPageResolutionIdx = -1;
+        int FPageDeployIdx = -1;
 
         private frmBindVariablesForJob BVfrm;
         private frmIndexExeOption IGfrm;
@@ -88,14 +88,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         public ucSQLLabMainMidUI()
         {
             InitializeComponent();
-
-            // Tab indices are looked up only after InitializeComponent, because the pages are
-            // created during it; a page that was never added gives -1, the same value the fields
-            // start with.
-            this.FPageSQLDetailsIdx = tabSessionHeader.TabPages.IndexOf(FSQLDetailsPage);
-            this.FPageCompareScenarioIdx = tabSessionHeader.TabPages.IndexOf(FComparePage);
-            this.FPageResolutionIdx = tabSessionHeader.TabPages.IndexOf(FResolutionPage);
-            this.FPageDeployIdx = tabSessionHeader.TabPages.IndexOf(FDeployPage);
         }
 
         private void CheckCurrentSessionConnectedStatus()

@@ -29,50 +29,17 @@ namespace ZenmeMex.SQLSvr.SQLLab
 {
     public partial class ucSQLLabSQLDetails : AsyncOnSizeChangedBaseXtraUserControl
     {
-        #region Constants
-
-        /// <summary>
-        /// These file names are what SaveLoadLayout deletes in ResetDefaultLayout. Renaming one
-        /// leaves the old saved layout in place after a reset.
-        /// </summary>
-        private const string TuningSQLDetailMainBar = "TuningSQLDetailMainBar.xml";
-        private const string TuningSQLDetailMainBar_PlanGuide = "TuningSQLDetailMainBar_PlanGuide.xml";
-        private const string TuningSQLDetailGridRewrite = "TuningSQLDetailGridRewrite.xml";
-        private const string TuningSQLDetailGridPlanControl = "TuningSQLDetailGridPlanControl.xml";
-        private const string TuningSQLDetailDock = "TuningSQLDetailDock.xml";
-        private const string TuningSQLDetailPlan = "TuningSQLDetailPlan.xml";
-        private const string TuningSQLDetailStatistic = "TuningSQLDetailStatistic.xml";
-        private const string TuningSQLDetailPlan_ActExePlan = "TuningSQLDetailPlan_ActExePlan.xml";
-
-        #endregion
 
         #region Fields
 
-        private TConcurrentManipulation dw = null;
-        private TuningSession FCurrentSession = null;
-        private ucSQLLabTextEditor ucSQLTextScenario;
-        /// <summary>
-        /// Static readonly so that the static ResetDefaultLayout can use it without an instance.
-        /// </summary>
-        private static readonly TSqlsvrCommon.Layouts FCurrentModule = TSqlsvrCommon.Layouts.SQLLab;
+        private TConcurrentManipulation dw { get { return FConcurrentManipulation; } }
+        private TGeneralProcInUI dv { get { return FExecuteInUIToUserControl; } }
+        private TGeneralProcInUI dx { get { return FGeneralProcInUI; } }
+        private EventHandler dz { get { return ShowOptimizeIL; } }
+        private EventHandler ea { get { return ShowIndexIL; } }
 
         #endregion
 
-        #region Properties
-
-        public ucScenarioExplorerGrid ScenarioExplorerGrid { get; set; }
-        /// <summary>
-        /// Reads from ucSQLTextScenario, so the editor must exist before this property is read.
-        /// </summary>
-        public int ScenarioID
-        {
-            get
-            {
-                return ucSQLTextScenario.SelectedScenarioID;
-            }
-        }
-
-        #endregion
 
         #region Methods
 

@@ -8,6 +8,7 @@ using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.Business.DebugLog;
+using DebugLog = ZenmeMex.Common.Business.DebugLog.TBaseLogMessage;
 using ZenmeMex.Common.Data_Access;
 using ZenmeMex.Common.Data_Access.Schema;
 using ZenmeMex.Common.Planning;

@@ -21,6 +21,7 @@ using ZenmeMex.Common.Foundation.Registery;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.UILibrary;
 using ZenmeMex.Common.Business.Concurrent;
+using DebugLog = ZenmeMex.Common.Business.DebugLog;
 using ZenmeMex.Common.CustDataControl;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Common.Foundation.Array;

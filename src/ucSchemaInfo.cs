@@ -17,6 +17,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.Common.Business.Concurrent;

@@ -1,0 +1,4 @@
+namespace ZenmeMex.Common
+{
+    public delegate void BeforePopupButtonClickEventHandler(object sender, PopupButtonClickEventArgs e);
+}

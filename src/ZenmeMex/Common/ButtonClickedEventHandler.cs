@@ -1,0 +1,4 @@
+namespace ZenmeMex.Common
+{
+    public delegate void ButtonClickedEventHandler(object sender, ButtonClickedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ZenmeMex.Common
+{
+    public delegate void CustomHeadButtonEventHandler(object sender, CustomHeadButtonEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ZenmeMex.Common
+{
+    public delegate void FocusedTreeNodeChangedEventHandler(object sender, FocusedTreeNodeChangedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ZenmeMex.Common
+{
+    public delegate void GetTreeStateImageEventHandler(object sender, GetTreeStateImageEventArgs e);
+}

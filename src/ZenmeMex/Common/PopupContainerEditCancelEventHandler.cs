@@ -1,0 +1,4 @@
+namespace ZenmeMex.Common
+{
+    public delegate void PopupContainerEditCancelEventHandler(object sender, PopupContainerEditCancelEventArgs e);
+}

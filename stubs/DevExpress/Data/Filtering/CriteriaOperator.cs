@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress CriteriaOperator: a node of a filter expression.
+namespace DevExpress.Data.Filtering
+{
+    public class CriteriaOperator
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the DevExpress enum DefaultBoolean.
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean
+    {
+        True, False, Default
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress ObjectState: the drawing state of a painted element.
+using System;
+
+namespace DevExpress.Utils.Drawing
+{
+    [Flags]
+    public enum ObjectState
+    {
+        Normal = 0,
+        Hot = 1,
+        Pressed = 2,
+        Disabled = 4,
+        Selected = 8
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the DevExpress enum FormatType.
+namespace DevExpress.Utils
+{
+    public enum FormatType
+    {
+        None, Numeric, DateTime, Custom
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress SerializableAppearanceObject: an appearance kept in designer code.
+namespace DevExpress.Utils
+{
+    public class SerializableAppearanceObject : AppearanceObject
+    {
+    }
+}

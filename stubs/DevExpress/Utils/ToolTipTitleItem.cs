@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress ToolTipTitleItem: the title line of a SuperToolTip.
+namespace DevExpress.Utils
+{
+    public class ToolTipTitleItem : ToolTipItem
+    {
+    }
+}

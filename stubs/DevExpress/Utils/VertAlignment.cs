@@ -1,0 +1,8 @@
+// Stand-in for the DevExpress enum VertAlignment.
+namespace DevExpress.Utils
+{
+    public enum VertAlignment
+    {
+        Default, Top, Center, Bottom
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in for the DevExpress BarAndDockingController: shared look settings of bars; the bar background
+// colour is applied to the ToolStrips of the bar managers that use it.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraBars
+{
+    public class BarAndDockingController : Component, ISupportInitialize
+    {
+        #region Fields
+        private readonly BarAppearances FAppearancesBar = new BarAppearances();
+        private readonly BarProperties FPropertiesBar = new BarProperties();
+        private readonly UserLookAndFeel FLookAndFeel = new UserLookAndFeel();
+        #endregion
+
+        public BarAndDockingController()
+        {
+        }
+
+        public BarAndDockingController(IContainer aContainer) : this()
+        {
+            if (aContainer != null)
+            {
+                aContainer.Add(this);
+            }
+        }
+
+        #region Properties
+        public BarAppearances AppearancesBar { get { return FAppearancesBar; } }
+        public BarProperties PropertiesBar { get { return FPropertiesBar; } }
+        public UserLookAndFeel LookAndFeel { get { return FLookAndFeel; } }
+        #endregion
+
+        #region Methods
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        internal void ApplyTo(ToolStrip aStrip)
+        {
+            Color vBack = FAppearancesBar.Bar.BackColor;
+            if (!vBack.IsEmpty && vBack != Color.Transparent)
+            {
+                aStrip.BackColor = vBack;
+            }
+        }
+        #endregion
+
+        #region Nested types
+        /// <summary>The AppearancesBar settings: the appearance of a bar.</summary>
+        public class BarAppearances
+        {
+            private readonly AppearanceObject FBar = new AppearanceObject();
+
+            public AppearanceObject Bar { get { return FBar; } }
+        }
+
+        /// <summary>The PropertiesBar settings.</summary>
+        public class BarProperties
+        {
+            public bool AllowLinkLighting { get; set; }
+        }
+        #endregion
+    }
+}

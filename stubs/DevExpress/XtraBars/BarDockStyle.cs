@@ -1,0 +1,13 @@
+// Stand-in for the DevExpress BarDockStyle: the side of the form a bar docks to.
+namespace DevExpress.XtraBars
+{
+    public enum BarDockStyle
+    {
+        None,
+        Left,
+        Top,
+        Right,
+        Bottom,
+        Standalone
+    }
+}

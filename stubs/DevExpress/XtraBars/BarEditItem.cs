@@ -1,0 +1,221 @@
+// Stand-in for the DevExpress BarEditItem: an editor on a bar. Its repository item decides the Windows Forms
+// item that shows EditValue: a ToolStripProgressBar for a progress bar, a ToolStripComboBox for a combo box
+// or a look-up (bound to its data source), otherwise a ToolStripTextBox.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars
+{
+    public class BarEditItem : BarItem
+    {
+        #region Fields
+        private RepositoryItem FEdit;
+        private object FEditValue;
+        private int FWidth = 100;
+        private bool FUpdating;
+        private readonly List<ToolStripItem> FEditors = new List<ToolStripItem>();
+        #endregion
+
+        #region Properties
+        public RepositoryItem Edit
+        {
+            get { return FEdit; }
+            set { FEdit = value; UpdateStripItems(); }
+        }
+
+        public object EditValue
+        {
+            get { return FEditValue; }
+            set
+            {
+                if (Equals(FEditValue, value))
+                {
+                    return;
+                }
+                FEditValue = value;
+                ShowValue();
+                if (EditValueChanged != null)
+                {
+                    EditValueChanged(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        public int Width
+        {
+            get { return FWidth; }
+            set { FWidth = value; UpdateStripItems(); }
+        }
+        #endregion
+
+        #region Events
+        public event EventHandler EditValueChanged;
+        public event ItemCancelEventHandler ShowingEditor;
+        #endregion
+
+        #region Methods
+        internal override ToolStripItem CreateStripItem(BarItemLink aLink, bool aInMenu)
+        {
+            ToolStripItem vItem;
+            if (FEdit is RepositoryItemProgressBar)
+            {
+                vItem = new ToolStripProgressBar();
+            }
+            else if (FEdit is RepositoryItemComboBox || FEdit is RepositoryItemLookUpEdit)
+            {
+                ToolStripComboBox vCombo = new ToolStripComboBox();
+                vCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+                vCombo.DropDown += delegate { FillCombo(vCombo); };
+                vCombo.SelectedIndexChanged += delegate { OnEditorChanged(vCombo); };
+                vCombo.Enter += delegate { OnEnter(vCombo, aLink); };
+                vItem = vCombo;
+            }
+            else
+            {
+                ToolStripTextBox vText = new ToolStripTextBox();
+                vText.TextChanged += delegate { OnEditorChanged(vText); };
+                vText.Enter += delegate { OnEnter(vText, aLink); };
+                vItem = vText;
+            }
+            FEditors.RemoveAll(aOld => aOld.IsDisposed);
+            FEditors.Add(vItem);
+            return vItem;
+        }
+
+        internal override void ApplyTo(ToolStripItem aStripItem, BarItemLink aLink, bool aInMenu)
+        {
+            base.ApplyTo(aStripItem, aLink, aInMenu);
+            aStripItem.AutoSize = false;
+            aStripItem.Width = FWidth;
+            aStripItem.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            ShowValue(aStripItem);
+        }
+
+        private void OnEnter(ToolStripControlHost aHost, BarItemLink aLink)
+        {
+            ItemCancelEventArgs vArgs = new ItemCancelEventArgs(this, aLink);
+            if (ShowingEditor != null)
+            {
+                ShowingEditor(this, vArgs);
+            }
+            aHost.Control.Enabled = !vArgs.Cancel && (FEdit == null || !FEdit.ReadOnly);
+            if (aHost is ToolStripComboBox)
+            {
+                FillCombo((ToolStripComboBox)aHost);
+            }
+        }
+
+        private void FillCombo(ToolStripComboBox aCombo)
+        {
+            FUpdating = true;
+            try
+            {
+                RepositoryItemLookUpEdit vLookUp = FEdit as RepositoryItemLookUpEdit;
+                if (vLookUp != null && vLookUp.DataSource != null)
+                {
+                    aCombo.ComboBox.DisplayMember = vLookUp.DisplayMember ?? string.Empty;
+                    aCombo.ComboBox.ValueMember = vLookUp.ValueMember ?? string.Empty;
+                    aCombo.ComboBox.DataSource = vLookUp.DataSource;
+                }
+                else if (FEdit is RepositoryItemComboBox)
+                {
+                    aCombo.Items.Clear();
+                    foreach (object vValue in ((RepositoryItemComboBox)FEdit).Items)
+                    {
+                        aCombo.Items.Add(vValue);
+                    }
+                }
+                ShowValue(aCombo);
+            }
+            catch (ArgumentException)
+            {
+                // a data source that cannot be bound leaves the list empty
+            }
+            finally
+            {
+                FUpdating = false;
+            }
+        }
+
+        private void OnEditorChanged(ToolStripItem aItem)
+        {
+            if (FUpdating)
+            {
+                return;
+            }
+            object vValue = FEditValue;
+            if (aItem is ToolStripComboBox)
+            {
+                ToolStripComboBox vCombo = (ToolStripComboBox)aItem;
+                vValue = vCombo.ComboBox.DataSource != null && !string.IsNullOrEmpty(vCombo.ComboBox.ValueMember)
+                    ? vCombo.ComboBox.SelectedValue : vCombo.SelectedItem;
+            }
+            else if (aItem is ToolStripTextBox)
+            {
+                vValue = aItem.Text;
+            }
+            EditValue = vValue;
+        }
+
+        private void ShowValue()
+        {
+            FEditors.RemoveAll(aOld => aOld.IsDisposed);
+            foreach (ToolStripItem vItem in FEditors)
+            {
+                ShowValue(vItem);
+            }
+        }
+
+        private void ShowValue(ToolStripItem aItem)
+        {
+            bool vUpdating = FUpdating;
+            FUpdating = true;
+            try
+            {
+                if (aItem is ToolStripProgressBar)
+                {
+                    ToolStripProgressBar vBar = (ToolStripProgressBar)aItem;
+                    RepositoryItemProgressBar vEdit = FEdit as RepositoryItemProgressBar;
+                    if (vEdit != null && vEdit.Maximum > vEdit.Minimum)
+                    {
+                        vBar.Minimum = vEdit.Minimum;
+                        vBar.Maximum = vEdit.Maximum;
+                    }
+                    int vPosition;
+                    int.TryParse(Convert.ToString(FEditValue), out vPosition);
+                    vBar.Value = Math.Max(vBar.Minimum, Math.Min(vBar.Maximum, vPosition));
+                }
+                else if (aItem is ToolStripComboBox)
+                {
+                    ToolStripComboBox vCombo = (ToolStripComboBox)aItem;
+                    if (vCombo.ComboBox.DataSource != null && !string.IsNullOrEmpty(vCombo.ComboBox.ValueMember))
+                    {
+                        if (FEditValue != null)
+                        {
+                            vCombo.ComboBox.SelectedValue = FEditValue;
+                        }
+                    }
+                    else
+                    {
+                        if (FEditValue != null && !vCombo.Items.Contains(FEditValue))
+                        {
+                            vCombo.Items.Add(FEditValue);
+                        }
+                        vCombo.SelectedItem = FEditValue;
+                    }
+                }
+                else
+                {
+                    aItem.Text = Convert.ToString(FEditValue);
+                }
+            }
+            finally
+            {
+                FUpdating = vUpdating;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,158 @@
+// Stand-in for the DevExpress PopupMenu: a context menu of bar item links, shown by a Windows Forms
+// ContextMenuStrip; ShowPopup opens it at a screen point.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars
+{
+    public class PopupMenu : Component, ISupportInitialize
+    {
+        #region Fields
+        private readonly ContextMenuStrip FMenu = new ContextMenuStrip();
+        private readonly BarItemLinkCollection FItemLinks;
+        private readonly LinksInfo FLinksPersistInfo;
+        private BarManager FManager;
+        #endregion
+
+        public PopupMenu()
+        {
+            FItemLinks = new BarItemLinkCollection(Render);
+            FLinksPersistInfo = new LinksInfo(FItemLinks);
+            FMenu.Opening += OnMenuOpening;
+            FMenu.Closed += delegate
+            {
+                if (CloseUp != null)
+                {
+                    CloseUp(this, EventArgs.Empty);
+                }
+            };
+        }
+
+        public PopupMenu(IContainer aContainer) : this()
+        {
+            if (aContainer != null)
+            {
+                aContainer.Add(this);
+            }
+        }
+
+        #region Properties
+        public string Name { get; set; }
+        public string MenuCaption { get; set; }
+        public bool ShowCaption { get; set; }
+        public BarItemLinkCollection ItemLinks { get { return FItemLinks; } }
+        public LinksInfo LinksPersistInfo { get { return FLinksPersistInfo; } }
+
+        public BarManager Manager
+        {
+            get { return FManager; }
+            set { FManager = value; Render(); }
+        }
+        #endregion
+
+        #region Events
+        public event CancelEventHandler BeforePopup;
+        public event EventHandler Popup;
+        public event EventHandler CloseUp;
+        #endregion
+
+        #region Methods
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            Render();
+        }
+
+        public BarItemLink AddItem(BarItem aItem)
+        {
+            return FItemLinks.Add(aItem);
+        }
+
+        public BarItemLink InsertItem(BarItemLink aBeforeLink, BarItem aItem)
+        {
+            return FItemLinks.Insert(aBeforeLink, aItem);
+        }
+
+        public void ShowPopup(Point aScreenPoint)
+        {
+            Render();
+            FMenu.Show(aScreenPoint);
+        }
+
+        public void ShowPopup(BarManager aManager, Point aScreenPoint)
+        {
+            if (FManager == null)
+            {
+                Manager = aManager;
+            }
+            ShowPopup(aScreenPoint);
+        }
+
+        public void HidePopup()
+        {
+            FMenu.Close();
+        }
+
+        /// <summary>Fills the drop-down of a button that drops this menu down.</summary>
+        internal void RenderInto(ToolStripDropDownItem aOwner, bool aRaiseEvents)
+        {
+            if (aRaiseEvents && !RaiseBeforePopup())
+            {
+                return;
+            }
+            PrepareItems();
+            FItemLinks.Render(aOwner.DropDown, true);
+        }
+
+        private void OnMenuOpening(object sender, CancelEventArgs e)
+        {
+            e.Cancel = !RaiseBeforePopup() || FMenu.Items.Count == 0;
+        }
+
+        private bool RaiseBeforePopup()
+        {
+            CancelEventArgs vArgs = new CancelEventArgs();
+            if (BeforePopup != null)
+            {
+                BeforePopup(this, vArgs);
+            }
+            if (!vArgs.Cancel && Popup != null)
+            {
+                Popup(this, EventArgs.Empty);
+            }
+            return !vArgs.Cancel;
+        }
+
+        private void PrepareItems()
+        {
+            foreach (BarItemLink vLink in FItemLinks)
+            {
+                if (vLink.Item.Manager == null)
+                {
+                    vLink.Item.Manager = FManager;
+                }
+            }
+        }
+
+        private void Render()
+        {
+            PrepareItems();
+            FItemLinks.Render(FMenu, true);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                FMenu.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+    }
+}

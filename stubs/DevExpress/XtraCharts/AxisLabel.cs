@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress AxisLabel: the numbers or arguments written at an axis' ticks.
+using System.Drawing;
+
+namespace DevExpress.XtraCharts
+{
+    public class AxisLabel
+    {
+        #region Properties
+        public string BeginText { get; set; } = string.Empty;
+        public string EndText { get; set; } = string.Empty;
+        public Color TextColor { get; set; } = Color.Empty;
+        public Font Font { get; set; }
+        public bool Visible { get; set; } = true;
+        #endregion
+    }
+}

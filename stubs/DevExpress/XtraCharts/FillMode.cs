@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress FillMode: how a chart element is filled.
+namespace DevExpress.XtraCharts
+{
+    public enum FillMode
+    {
+        Empty,
+        Solid,
+        Gradient,
+        Hatch
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the DevExpress Legend: the list of series names beside a chart.
+using System.Drawing;
+
+namespace DevExpress.XtraCharts
+{
+    public class Legend
+    {
+        #region Properties
+        public Color TextColor { get; set; } = Color.Empty;
+        public LegendAlignmentHorizontal AlignmentHorizontal { get; set; } = LegendAlignmentHorizontal.RightOutside;
+        public bool Visible { get; set; } = true;
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the DevExpress LegendAlignmentHorizontal: where a chart legend sits across.
+namespace DevExpress.XtraCharts
+{
+    public enum LegendAlignmentHorizontal
+    {
+        LeftOutside,
+        Left,
+        Center,
+        Right,
+        RightOutside
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress ScaleType: how a series' arguments or values are scaled.
+namespace DevExpress.XtraCharts
+{
+    public enum ScaleType
+    {
+        Qualitative,
+        Numerical,
+        DateTime,
+        Auto
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress SideBySideBarSeriesLabel: the labels of a bar series.
+namespace DevExpress.XtraCharts
+{
+    public class SideBySideBarSeriesLabel : SeriesLabelBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the DevExpress enum EditValueChangedFiringMode.
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum EditValueChangedFiringMode
+    {
+        Default,
+        Buffered
+    }
+}

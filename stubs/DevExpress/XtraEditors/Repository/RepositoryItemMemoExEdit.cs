@@ -1,0 +1,9 @@
+// Stand-in for the DevExpress RepositoryItemMemoExEdit: the settings of the matching editor.
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemMemoExEdit : RepositoryItemPopupBase
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress BaseEditViewInfo: the geometry of an editor as shown.
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    public class BaseEditViewInfo
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the DevExpress enum ColumnFilterMode.
+namespace DevExpress.XtraGrid
+{
+    public enum ColumnFilterMode
+    {
+        Value, DisplayText
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the DevExpress RowCellCustomDrawEventHandler.
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+}

@@ -1,0 +1,6 @@
+// Stand-in for the DevExpress GridMenuEventHandler.
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public delegate void GridMenuEventHandler(object sender, GridMenuEventArgs e);
+}

@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress LayoutVisibility: whether a layout item is shown.
+namespace DevExpress.XtraLayout.Utils
+{
+    public enum LayoutVisibility
+    {
+        Always,
+        Never,
+        OnlyInCustomization,
+        OnlyInRuntime
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress StyleUsing: which style settings a report control takes from its parent.
+namespace DevExpress.XtraReports.UI
+{
+    public class StyleUsing
+    {
+        #region Properties
+        public bool UseFont { get; set; } = true;
+        public bool UseTextAlignment { get; set; } = true;
+        public bool UseForeColor { get; set; } = true;
+        public bool UseBackColor { get; set; } = true;
+        public bool UseBorders { get; set; } = true;
+        public bool UseBorderColor { get; set; } = true;
+        #endregion
+    }
+}

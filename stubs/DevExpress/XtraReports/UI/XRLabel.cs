@@ -1,0 +1,19 @@
+// Stand-in for the DevExpress XRLabel: a text of a report, growing downwards when it needs more lines.
+using System.Collections.Generic;
+using System.Drawing;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraReports.UI
+{
+    public class XRLabel : XRControl
+    {
+        #region Methods
+        internal override float RenderSelf(List<PrintBrick> aBricks, float aX, float aY)
+        {
+            PrintBrick vBrick = TextBrick(Text, new RectangleF(aX + Left, aY + Top, Width, Height));
+            aBricks.Add(vBrick);
+            return vBrick.Bounds.Height;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for the DevExpress XtraReportBase: a band that holds bands and repeats its detail bands for
+// each row of its DataSource; GetCurrentRow answers the row being printed.
+using System.Collections;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraReports.UI
+{
+    public class XtraReportBase : Band
+    {
+        #region Fields
+        private readonly BandCollection FBands;
+        #endregion
+
+        public XtraReportBase()
+        {
+            FBands = new BandCollection(this);
+        }
+
+        #region Properties
+        public BandCollection Bands { get { return FBands; } }
+        public object DataSource { get; set; }
+        public string DataMember { get; set; }
+        public int CurrentRowIndex { get; internal set; } = -1;
+        internal object CurrentRow { get; set; }
+
+        /// <summary>The number of rows of DataSource.</summary>
+        public int RowCount
+        {
+            get
+            {
+                IList vList = GetRows();
+                return vList == null ? 0 : vList.Count;
+            }
+        }
+        #endregion
+
+        #region Methods
+        public object GetCurrentRow()
+        {
+            return CurrentRow;
+        }
+
+        /// <summary>The rows of DataSource (list, DataTable, DataView...), or null when it has none.</summary>
+        internal IList GetRows()
+        {
+            if (DataSource == null)
+            {
+                return null;
+            }
+            return ListBindingHelper.GetList(DataSource, DataMember ?? string.Empty) as IList;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the DevExpress TabPageChangingEventArgs: a page change that the handler may cancel.
+namespace DevExpress.XtraTab
+{
+    public class TabPageChangingEventArgs : TabPageChangedEventArgs
+    {
+        public TabPageChangingEventArgs(XtraTabPage aPrevPage, XtraTabPage aPage) : base(aPrevPage, aPage)
+        {
+        }
+
+        #region Properties
+        public bool Cancel { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,49 @@
+// Stand-in for the DevExpress XtraTabPage: a page of an XtraTabControl, on a Windows Forms TabPage;
+// PageVisible takes the page out of (or back into) the tab strip while it stays in TabPages.
+using DevExpress.Utils;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabPage : System.Windows.Forms.TabPage
+    {
+        #region Fields
+        private readonly AppearanceObject FAppearance = new AppearanceObject();
+        private bool FPageVisible = true;
+        #endregion
+
+        public XtraTabPage()
+        {
+            UseVisualStyleBackColor = true;
+        }
+
+        #region Properties
+        public AppearanceObject Appearance { get { return FAppearance; } }
+
+        public string Tooltip
+        {
+            get { return ToolTipText; }
+            set { ToolTipText = value; }
+        }
+
+        public bool PageVisible
+        {
+            get { return FPageVisible; }
+            set
+            {
+                if (FPageVisible == value)
+                {
+                    return;
+                }
+                FPageVisible = value;
+                if (TabControl != null)
+                {
+                    TabControl.SyncPages();
+                }
+            }
+        }
+
+        /// <summary>The tab control whose TabPages holds this page, shown or not.</summary>
+        public XtraTabControl TabControl { get; internal set; }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the DevExpress TreeListOptionsColumn: the OptionsColumn settings of a tree list column.
+namespace DevExpress.XtraTreeList.Columns
+{
+    public class TreeListOptionsColumn
+    {
+        #region Properties
+        public bool AllowEdit { get; set; } = true;
+        public bool AllowFocus { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowMove { get; set; } = true;
+        public bool AllowSize { get; set; } = true;
+        public bool FixedWidth { get; set; }
+        public bool ReadOnly { get; set; }
+        public bool ShowInCustomizationForm { get; set; } = true;
+        #endregion
+    }
+}

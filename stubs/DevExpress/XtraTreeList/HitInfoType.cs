@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress HitInfoType: what part of a tree list a point is over.
+namespace DevExpress.XtraTreeList
+{
+    public enum HitInfoType
+    {
+        None,
+        Empty,
+        Cell,
+        Button,
+        StateImage,
+        SelectImage,
+        Column,
+        Row,
+        RowIndent
+    }
+}

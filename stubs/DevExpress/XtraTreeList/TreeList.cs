@@ -1,0 +1,737 @@
+// Stand-in for the DevExpress TreeList: a Windows Forms TreeView whose nodes carry one value per column and
+// show the visible columns' values as their text. Nodes come from AppendNode, or from DataSource: a virtual
+// source (TreeList.IVirtualTreeListData, asked for children and cell values, children loaded on expand) or a
+// list (flat, or a hierarchy by KeyFieldName/ParentFieldName).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+    public class TreeList : TreeView, ISupportInitialize
+    {
+        #region Nested types
+        /// <summary>A data source that answers the tree's questions itself: children and cell values of a record.</summary>
+        public interface IVirtualTreeListData
+        {
+            void VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info);
+            void VirtualTreeGetCellValue(VirtualTreeGetCellValueInfo info);
+            void VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info);
+        }
+        #endregion
+
+        #region Fields
+        private const string C_CellSeparator = "   ";
+        private readonly TreeListColumnCollection FColumns;
+        private readonly TreeListAppearanceCollection FAppearance = new TreeListAppearanceCollection();
+        private readonly TreeListOptionsView FOptionsView;
+        private readonly TreeListOptionsBehavior FOptionsBehavior = new TreeListOptionsBehavior();
+        private readonly TreeListOptionsSelection FOptionsSelection = new TreeListOptionsSelection();
+        private readonly RepositoryItemCollection FRepositoryItems = new RepositoryItemCollection();
+        private TreeListNodes FNodes;
+        private object FDataSource;
+        private object FStateImageList;
+        private int FNextId;
+        private int FInitCount;
+        private TreeListNode FLastFocused;
+        private CustomDrawNodeCellEventHandler FCustomDrawNodeCell;
+        #endregion
+
+        public TreeList()
+        {
+            FColumns = new TreeListColumnCollection(this);
+            FOptionsView = new TreeListOptionsView(this);
+            HideSelection = false;
+            FullRowSelect = true;
+            KeyFieldName = "ID";
+            ParentFieldName = "ParentID";
+        }
+
+        #region Properties
+        public TreeListColumnCollection Columns { get { return FColumns; } }
+        public new TreeListAppearanceCollection Appearance { get { return FAppearance; } }
+        public TreeListOptionsView OptionsView { get { return FOptionsView; } }
+        public TreeListOptionsBehavior OptionsBehavior { get { return FOptionsBehavior; } }
+        public TreeListOptionsSelection OptionsSelection { get { return FOptionsSelection; } }
+        public RepositoryItemCollection RepositoryItems { get { return FRepositoryItems; } }
+        public ToolTipController ToolTipController { get; set; }
+        public string KeyFieldName { get; set; }
+        public string ParentFieldName { get; set; }
+        public object RootValue { get; set; }
+
+        public new TreeListNodes Nodes
+        {
+            get
+            {
+                if (FNodes == null)
+                {
+                    FNodes = new TreeListNodes(this, null, base.Nodes);
+                }
+                return FNodes;
+            }
+        }
+
+        public TreeListNode FocusedNode
+        {
+            get { return SelectedNode as TreeListNode; }
+            set { SelectedNode = value; }
+        }
+
+        /// <summary>The records the tree shows: a TreeList.IVirtualTreeListData, or a list, DataTable or DataView.</summary>
+        public object DataSource
+        {
+            get { return FDataSource; }
+            set
+            {
+                FDataSource = value;
+                LoadFromDataSource();
+            }
+        }
+
+        /// <summary>The ImageCollection or ImageList that GetStateImage's NodeImageIndex points into.</summary>
+        public new object StateImageList
+        {
+            get { return FStateImageList; }
+            set
+            {
+                FStateImageList = value;
+                ImageList = ToImageList(value);
+            }
+        }
+        #endregion
+
+        #region Events
+        public new event BeforeExpandEventHandler BeforeExpand;
+        public new event NodeEventHandler AfterExpand;
+        public new event NodeEventHandler AfterCollapse;
+        public event NodeEventHandler AfterCheckNode;
+        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        public event GetStateImageEventHandler GetStateImage;
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
+        public event CancelEventHandler ShowingEditor;
+
+        public event CustomDrawNodeCellEventHandler CustomDrawNodeCell
+        {
+            add
+            {
+                FCustomDrawNodeCell += value;
+                DrawMode = TreeViewDrawMode.OwnerDrawText;
+            }
+            remove
+            {
+                FCustomDrawNodeCell -= value;
+            }
+        }
+        #endregion
+
+        #region Methods
+        public void BeginInit()
+        {
+            FInitCount++;
+        }
+
+        public void EndInit()
+        {
+            if (FInitCount > 0)
+            {
+                FInitCount--;
+            }
+            RefreshNodeTexts();
+        }
+
+        public TreeListNode AppendNode(object aNodeData, TreeListNode aParentNode)
+        {
+            TreeListNode vNode = NewNode();
+            vNode.SetValues(ToValues(aNodeData));
+            if (aParentNode == null)
+            {
+                base.Nodes.Add(vNode);
+            }
+            else
+            {
+                aParentNode.RemovePlaceholder();
+                ((TreeNode)aParentNode).Nodes.Add(vNode);
+            }
+            ApplyStateImage(vNode);
+            return vNode;
+        }
+
+        public TreeListNode AppendNode(object aNodeData, TreeListNode aParentNode, object aTag)
+        {
+            TreeListNode vNode = AppendNode(aNodeData, aParentNode);
+            vNode.Tag = aTag;
+            return vNode;
+        }
+
+        public TreeListNode AppendNode(object aNodeData, int aParentNodeId)
+        {
+            return AppendNode(aNodeData, aParentNodeId < 0 ? null : FindNodeByID(aParentNodeId));
+        }
+
+        public void ClearNodes()
+        {
+            base.Nodes.Clear();
+            FLastFocused = null;
+        }
+
+        public TreeListNode FindNodeByID(int aId)
+        {
+            return FindNode(base.Nodes, delegate(TreeListNode aNode) { return aNode.Id == aId; });
+        }
+
+        public TreeListNode FindNodeByFieldValue(string aFieldName, object aValue)
+        {
+            TreeListColumn vColumn = FColumns.ColumnByFieldName(aFieldName);
+            return FindNode(base.Nodes, delegate(TreeListNode aNode) { return Equals(aNode.GetValue(vColumn), aValue); });
+        }
+
+        /// <summary>The record of DataSource a node shows (null for a node made by AppendNode).</summary>
+        public object GetDataRecordByNode(TreeListNode aNode)
+        {
+            return aNode == null ? null : aNode.DataRecord;
+        }
+
+        public TreeListNode GetNodeByVisibleIndex(int aIndex)
+        {
+            int vIndex = 0;
+            TreeNode vNode = base.Nodes.Count > 0 ? base.Nodes[0] : null;
+            while (vNode != null)
+            {
+                if (vNode is TreeListNode)
+                {
+                    if (vIndex == aIndex)
+                    {
+                        return (TreeListNode)vNode;
+                    }
+                    vIndex++;
+                }
+                vNode = vNode.NextVisibleNode;
+            }
+            return null;
+        }
+
+        public void SetFocusedNode(TreeListNode aNode)
+        {
+            SelectedNode = aNode;
+        }
+
+        public TreeListHitInfo CalcHitInfo(Point aPoint)
+        {
+            TreeViewHitTestInfo vInfo = HitTest(aPoint);
+            TreeListNode vNode = vInfo.Node as TreeListNode;
+            if (vNode == null)
+            {
+                return new TreeListHitInfo(null, null, HitInfoType.Empty);
+            }
+            switch (vInfo.Location)
+            {
+                case TreeViewHitTestLocations.PlusMinus:
+                    return new TreeListHitInfo(vNode, null, HitInfoType.Button);
+                case TreeViewHitTestLocations.Image:
+                case TreeViewHitTestLocations.StateImage:
+                    return new TreeListHitInfo(vNode, null, HitInfoType.StateImage);
+                case TreeViewHitTestLocations.Label:
+                case TreeViewHitTestLocations.RightOfLabel:
+                    return new TreeListHitInfo(vNode, ColumnAt(vNode, aPoint.X), HitInfoType.Cell);
+                default:
+                    return new TreeListHitInfo(vNode, null, HitInfoType.RowIndent);
+            }
+        }
+
+        /// <summary>Builds the nodes again from DataSource, keeping expanded and focused records.</summary>
+        public void RefreshDataSource()
+        {
+            LoadFromDataSource();
+        }
+
+        internal void RefreshNodeTexts()
+        {
+            if (FInitCount > 0)
+            {
+                return;
+            }
+            BeginUpdate();
+            ForEachNode(base.Nodes, delegate(TreeListNode aNode) { aNode.UpdateText(); });
+            EndUpdate();
+        }
+
+        internal string GetNodeText(TreeListNode aNode)
+        {
+            List<string> vTexts = new List<string>();
+            foreach (TreeListColumn vColumn in VisibleColumns())
+            {
+                object vValue = aNode.GetValue(vColumn);
+                string vText = vValue == null ? string.Empty : vValue.ToString();
+                if (vText.Length > 0)
+                {
+                    vTexts.Add(vText);
+                }
+            }
+            if (FColumns.Count == 0)
+            {
+                object vValue = aNode.GetValue(0);
+                return vValue == null ? string.Empty : vValue.ToString();
+            }
+            return string.Join(C_CellSeparator, vTexts.ToArray());
+        }
+
+        internal void OnSetValue(TreeListNode aNode, TreeListColumn aColumn, object aValue)
+        {
+            IVirtualTreeListData vVirtual = FDataSource as IVirtualTreeListData;
+            if (vVirtual != null && aNode.DataRecord != null)
+            {
+                vVirtual.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(aNode.DataRecord, aColumn, null, aValue));
+            }
+        }
+
+        internal void OnNodeVisibleChanged(TreeListNode aNode)
+        {
+            if (!aNode.Visible && aNode.TreeView != null)
+            {
+                aNode.HomeNodes = aNode.Parent == null ? base.Nodes : aNode.Parent.Nodes;
+                aNode.HomeIndex = aNode.Index;
+                aNode.Remove();
+            }
+            else if (aNode.Visible && aNode.TreeView == null && aNode.HomeNodes != null)
+            {
+                aNode.HomeNodes.Insert(Math.Min(aNode.HomeIndex, aNode.HomeNodes.Count), aNode);
+            }
+        }
+
+        private List<TreeListColumn> VisibleColumns()
+        {
+            List<TreeListColumn> vColumns = new List<TreeListColumn>();
+            foreach (TreeListColumn vColumn in FColumns)
+            {
+                if (vColumn.Visible)
+                {
+                    vColumns.Add(vColumn);
+                }
+            }
+            vColumns.Sort(delegate(TreeListColumn a, TreeListColumn b) { return a.VisibleIndex.CompareTo(b.VisibleIndex); });
+            return vColumns;
+        }
+
+        private TreeListColumn ColumnAt(TreeListNode aNode, int aX)
+        {
+            int vLeft = aNode.Bounds.Left;
+            TreeListColumn vLast = null;
+            foreach (TreeListColumn vColumn in VisibleColumns())
+            {
+                object vValue = aNode.GetValue(vColumn);
+                string vText = vValue == null ? string.Empty : vValue.ToString();
+                if (vText.Length == 0)
+                {
+                    continue;
+                }
+                vLeft += TextRenderer.MeasureText(vText + C_CellSeparator, Font).Width;
+                vLast = vColumn;
+                if (aX < vLeft)
+                {
+                    return vColumn;
+                }
+            }
+            return vLast;
+        }
+
+        private static DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo NewEditViewInfo(RepositoryItem aEdit)
+        {
+            return new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo();
+        }
+
+        private TreeListNode NewNode()
+        {
+            return new TreeListNode(this, FNextId++);
+        }
+
+        private object[] ToValues(object aNodeData)
+        {
+            if (aNodeData == null)
+            {
+                return new object[0];
+            }
+            object[] vValues = aNodeData as object[];
+            if (vValues != null)
+            {
+                return (object[])vValues.Clone();
+            }
+            System.Data.DataRow vRow = aNodeData as System.Data.DataRow;
+            if (vRow != null)
+            {
+                return vRow.ItemArray;
+            }
+            return new object[] { aNodeData };
+        }
+
+        private void ApplyStateImage(TreeListNode aNode)
+        {
+            if (GetStateImage == null)
+            {
+                return;
+            }
+            GetStateImageEventArgs vArgs = new GetStateImageEventArgs(aNode);
+            GetStateImage(this, vArgs);
+            aNode.ImageIndex = vArgs.NodeImageIndex;
+            aNode.SelectedImageIndex = vArgs.NodeImageIndex;
+        }
+
+        private static ImageList ToImageList(object aImages)
+        {
+            ImageList vList = aImages as ImageList;
+            if (vList != null)
+            {
+                return vList;
+            }
+            ImageCollection vCollection = aImages as ImageCollection;
+            if (vCollection == null)
+            {
+                return null;
+            }
+            vList = new ImageList();
+            vList.ColorDepth = ColorDepth.Depth32Bit;
+            if (!vCollection.ImageSize.IsEmpty)
+            {
+                vList.ImageSize = vCollection.ImageSize;
+            }
+            for (int i = 0; i < vCollection.Images.Count; i++)
+            {
+                Image vImage = vCollection.Images[i];
+                vList.Images.Add(vImage ?? new Bitmap(vList.ImageSize.Width, vList.ImageSize.Height));
+            }
+            return vList;
+        }
+
+        private static TreeListNode FindNode(TreeNodeCollection aNodes, Predicate<TreeListNode> aMatch)
+        {
+            foreach (TreeNode vNode in aNodes)
+            {
+                TreeListNode vListNode = vNode as TreeListNode;
+                if (vListNode == null)
+                {
+                    continue;
+                }
+                if (aMatch(vListNode))
+                {
+                    return vListNode;
+                }
+                TreeListNode vFound = FindNode(vNode.Nodes, aMatch);
+                if (vFound != null)
+                {
+                    return vFound;
+                }
+            }
+            return null;
+        }
+
+        private static void ForEachNode(TreeNodeCollection aNodes, Action<TreeListNode> aAction)
+        {
+            foreach (TreeNode vNode in aNodes)
+            {
+                TreeListNode vListNode = vNode as TreeListNode;
+                if (vListNode != null)
+                {
+                    aAction(vListNode);
+                    ForEachNode(vNode.Nodes, aAction);
+                }
+            }
+        }
+        #endregion
+
+        #region Data source
+        private void LoadFromDataSource()
+        {
+            HashSet<object> vExpanded = new HashSet<object>();
+            ForEachNode(base.Nodes, delegate(TreeListNode aNode)
+            {
+                if (aNode.IsExpanded && aNode.DataRecord != null)
+                {
+                    vExpanded.Add(aNode.DataRecord);
+                }
+            });
+            object vFocused = FocusedNode == null ? null : FocusedNode.DataRecord;
+            BeginUpdate();
+            try
+            {
+                base.Nodes.Clear();
+                FLastFocused = null;
+                if (FDataSource is IVirtualTreeListData)
+                {
+                    AddVirtualChildren(FDataSource, null);
+                }
+                else if (FDataSource != null)
+                {
+                    AddListRecords();
+                }
+                ForEachNode(base.Nodes, delegate(TreeListNode aNode)
+                {
+                    if (aNode.DataRecord != null && vExpanded.Contains(aNode.DataRecord))
+                    {
+                        aNode.Expand();
+                    }
+                });
+            }
+            finally
+            {
+                EndUpdate();
+            }
+            if (vFocused != null)
+            {
+                TreeListNode vNode = FindNode(base.Nodes, delegate(TreeListNode aNode) { return aNode.DataRecord == vFocused; });
+                if (vNode != null)
+                {
+                    SelectedNode = vNode;
+                }
+            }
+        }
+
+        private IList GetVirtualChildren(object aRecord)
+        {
+            IVirtualTreeListData vVirtual = FDataSource as IVirtualTreeListData;
+            if (vVirtual == null || aRecord == null)
+            {
+                return null;
+            }
+            VirtualTreeGetChildNodesInfo vInfo = new VirtualTreeGetChildNodesInfo(aRecord);
+            vVirtual.VirtualTreeGetChildNodes(vInfo);
+            return vInfo.Children;
+        }
+
+        private void AddVirtualChildren(object aRecord, TreeListNode aParent)
+        {
+            IList vChildren = GetVirtualChildren(aRecord);
+            if (vChildren == null)
+            {
+                return;
+            }
+            IVirtualTreeListData vVirtual = (IVirtualTreeListData)FDataSource;
+            foreach (object vChild in vChildren)
+            {
+                TreeListNode vNode = NewNode();
+                vNode.DataRecord = vChild;
+                object[] vValues = new object[FColumns.Count];
+                for (int i = 0; i < FColumns.Count; i++)
+                {
+                    VirtualTreeGetCellValueInfo vInfo = new VirtualTreeGetCellValueInfo(vChild, FColumns[i]);
+                    vVirtual.VirtualTreeGetCellValue(vInfo);
+                    vValues[i] = vInfo.CellData;
+                }
+                vNode.SetValues(vValues);
+                if (aParent == null)
+                {
+                    base.Nodes.Add(vNode);
+                }
+                else
+                {
+                    ((TreeNode)aParent).Nodes.Add(vNode);
+                }
+                IList vGrandChildren = vChild == aRecord ? null : GetVirtualChildren(vChild);
+                if (vGrandChildren != null && vGrandChildren.Count > 0)
+                {
+                    vNode.HasChildren = true;
+                }
+                ApplyStateImage(vNode);
+            }
+        }
+
+        private void AddListRecords()
+        {
+            IList vList = ListBindingHelper.GetList(FDataSource) as IList;
+            if (vList == null)
+            {
+                return;
+            }
+            PropertyDescriptorCollection vProperties = ListBindingHelper.GetListItemProperties(FDataSource);
+            PropertyDescriptor vKey = string.IsNullOrEmpty(KeyFieldName) ? null : vProperties.Find(KeyFieldName, true);
+            PropertyDescriptor vParent = string.IsNullOrEmpty(ParentFieldName) ? null : vProperties.Find(ParentFieldName, true);
+            Dictionary<object, TreeListNode> vByKey = new Dictionary<object, TreeListNode>();
+            List<KeyValuePair<TreeListNode, object>> vPending = new List<KeyValuePair<TreeListNode, object>>();
+            foreach (object vRecord in vList)
+            {
+                TreeListNode vNode = NewNode();
+                vNode.DataRecord = vRecord;
+                object[] vValues = new object[FColumns.Count];
+                for (int i = 0; i < FColumns.Count; i++)
+                {
+                    PropertyDescriptor vProperty = vProperties.Find(FColumns[i].FieldName, true);
+                    vValues[i] = vProperty == null ? null : vProperty.GetValue(vRecord);
+                }
+                vNode.SetValues(vValues);
+                object vKeyValue = vKey == null ? null : vKey.GetValue(vRecord);
+                if (vKeyValue != null && vKeyValue != DBNull.Value && !vByKey.ContainsKey(vKeyValue))
+                {
+                    vByKey.Add(vKeyValue, vNode);
+                }
+                vPending.Add(new KeyValuePair<TreeListNode, object>(vNode, vParent == null ? null : vParent.GetValue(vRecord)));
+            }
+            foreach (KeyValuePair<TreeListNode, object> vPair in vPending)
+            {
+                TreeListNode vParentNode;
+                if (vKey != null && vPair.Value != null && !Equals(vPair.Value, RootValue) && vByKey.TryGetValue(vPair.Value, out vParentNode) && vParentNode != vPair.Key)
+                {
+                    ((TreeNode)vParentNode).Nodes.Add(vPair.Key);
+                }
+                else
+                {
+                    base.Nodes.Add(vPair.Key);
+                }
+            }
+            ForEachNode(base.Nodes, ApplyStateImage);
+        }
+        #endregion
+
+        #region TreeView events
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeExpand(e);
+            TreeListNode vNode = e.Node as TreeListNode;
+            if (vNode == null)
+            {
+                return;
+            }
+            BeforeExpandEventArgs vArgs = new BeforeExpandEventArgs(vNode);
+            if (BeforeExpand != null)
+            {
+                BeforeExpand(this, vArgs);
+            }
+            if (!vArgs.CanExpand)
+            {
+                e.Cancel = true;
+                return;
+            }
+            if (vNode.HasPlaceholder && FDataSource is IVirtualTreeListData)
+            {
+                vNode.RemovePlaceholder();
+                AddVirtualChildren(vNode.DataRecord, vNode);
+                vNode.ChildrenLoaded = true;
+            }
+            else if (vNode.HasPlaceholder && !vNode.ChildrenLoaded && vNode.Nodes.Count > 0)
+            {
+                vNode.RemovePlaceholder();
+            }
+        }
+
+        protected override void OnAfterExpand(TreeViewEventArgs e)
+        {
+            base.OnAfterExpand(e);
+            TreeListNode vNode = e.Node as TreeListNode;
+            if (vNode != null && AfterExpand != null)
+            {
+                AfterExpand(this, new NodeEventArgs(vNode));
+            }
+        }
+
+        protected override void OnAfterCollapse(TreeViewEventArgs e)
+        {
+            base.OnAfterCollapse(e);
+            TreeListNode vNode = e.Node as TreeListNode;
+            if (vNode != null && AfterCollapse != null)
+            {
+                AfterCollapse(this, new NodeEventArgs(vNode));
+            }
+        }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            base.OnAfterCheck(e);
+            TreeListNode vNode = e.Node as TreeListNode;
+            if (vNode != null && AfterCheckNode != null)
+            {
+                AfterCheckNode(this, new NodeEventArgs(vNode));
+            }
+        }
+
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeSelect(e);
+            if (BeforeFocusNode != null && e.Node is TreeListNode)
+            {
+                BeforeFocusNodeEventArgs vArgs = new BeforeFocusNodeEventArgs(FLastFocused, (TreeListNode)e.Node);
+                BeforeFocusNode(this, vArgs);
+                e.Cancel = !vArgs.CanFocus;
+            }
+        }
+
+        protected override void OnAfterSelect(TreeViewEventArgs e)
+        {
+            base.OnAfterSelect(e);
+            TreeListNode vOld = FLastFocused;
+            FLastFocused = e.Node as TreeListNode;
+            if (FocusedNodeChanged != null && vOld != FLastFocused)
+            {
+                FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(vOld, FLastFocused));
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                TreeNode vNode = GetNodeAt(e.Location);
+                if (vNode != null)
+                {
+                    SelectedNode = vNode;
+                }
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            TreeListNode vNode = e.Node as TreeListNode;
+            if (vNode == null || FCustomDrawNodeCell == null || e.Bounds.IsEmpty)
+            {
+                e.DrawDefault = true;
+                base.OnDrawNode(e);
+                return;
+            }
+            bool vSelected = (e.State & TreeNodeStates.Selected) != 0;
+            Color vBack = vSelected ? SystemColors.Highlight : BackColor;
+            using (SolidBrush vBrush = new SolidBrush(vBack))
+            {
+                e.Graphics.FillRectangle(vBrush, e.Bounds);
+            }
+            int vLeft = e.Bounds.Left;
+            foreach (TreeListColumn vColumn in VisibleColumns())
+            {
+                object vValue = vNode.GetValue(vColumn);
+                string vText = vValue == null ? string.Empty : vValue.ToString();
+                if (vText.Length == 0)
+                {
+                    continue;
+                }
+                int vWidth = TextRenderer.MeasureText(e.Graphics, vText + C_CellSeparator, Font).Width;
+                Rectangle vBounds = new Rectangle(vLeft, e.Bounds.Top, vWidth, e.Bounds.Height);
+                AppearanceObject vAppearance = new AppearanceObject();
+                vAppearance.ForeColor = vColumn.AppearanceCell.ForeColor;
+                RepositoryItem vEdit = vColumn.ColumnEdit;
+                if (CustomNodeCellEdit != null)
+                {
+                    GetCustomNodeCellEditEventArgs vEditArgs = new GetCustomNodeCellEditEventArgs(vNode, vColumn, vEdit);
+                    CustomNodeCellEdit(this, vEditArgs);
+                    vEdit = vEditArgs.RepositoryItem;
+                }
+                CustomDrawNodeCellEventArgs vArgs = new CustomDrawNodeCellEventArgs(vNode, vColumn, vAppearance, e.Graphics,
+                    vBounds, vValue, NewEditViewInfo(vEdit));
+                FCustomDrawNodeCell(this, vArgs);
+                if (!vArgs.Handled)
+                {
+                    Color vFore = vSelected ? SystemColors.HighlightText
+                        : !vAppearance.ForeColor.IsEmpty ? vAppearance.ForeColor
+                        : vEdit != null && !vEdit.Appearance.ForeColor.IsEmpty ? vEdit.Appearance.ForeColor : ForeColor;
+                    TextRenderer.DrawText(e.Graphics, vArgs.CellText, Font, vBounds, vFore,
+                        TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                }
+                vLeft += vWidth;
+            }
+        }
+        #endregion
+    }
+}

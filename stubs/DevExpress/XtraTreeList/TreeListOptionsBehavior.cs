@@ -1,0 +1,13 @@
+// Stand-in for the DevExpress TreeListOptionsBehavior: the OptionsBehavior settings of a tree list.
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsBehavior
+    {
+        #region Properties
+        public bool Editable { get; set; } = true;
+        public bool AutoFocusNewNode { get; set; }
+        public bool AllowIncrementalSearch { get; set; }
+        public bool EnableFiltering { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the DevExpress TreeListOptionsSelection: the OptionsSelection settings of a tree list.
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsSelection
+    {
+        #region Properties
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+        public bool MultiSelect { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,157 @@
+// Plain stand-in for the tuning engine and its SQL Server: plan guide deployment. Scripts are
+// EXEC sp_create_plan_guide built from the scenario's text and hints; "deployed" guides are kept in
+// memory per database (GetCatalog PlanGuides lists them, DropPlanGuide removes them).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace QOptEngineLib
+{
+    public partial class TQOptEngine
+    {
+        #region Plan guides
+        private Dictionary<string, XElement> GuidesOf(string aDatabase)
+        {
+            if (!FPlanGuides.ContainsKey(aDatabase))
+            {
+                FPlanGuides[aDatabase] = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
+            }
+            return FPlanGuides[aDatabase];
+        }
+
+        /// <summary>
+        /// The hint a scenario adds: its Hints, else the OPTION clause its run text has and its shown
+        /// text has not.
+        /// </summary>
+        private static string HintOf(TEngineScenario aScen)
+        {
+            if (!string.IsNullOrEmpty(aScen.Hints))
+            {
+                return aScen.Hints;
+            }
+            System.Text.RegularExpressions.Match lOption = System.Text.RegularExpressions.Regex.Match(aScen.RunText, @"\bOPTION\s*\([^)]*\)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return lOption.Success && !aScen.SqlDisp.Contains(lOption.Value) ? lOption.Value : null;
+        }
+
+        /// <summary>
+        /// LabGenDeployScripts (aDeploy false) and LabDeployBaseline (aDeploy true): for each scenario,
+        /// the DeployPlanGuides it sent (or keeps) with scripts, and when deploying, the guides created.
+        /// </summary>
+        private void DeployPlanGuides(TRequest aReq, XElement aGroup, bool aDeploy)
+        {
+            TEngineLab lLab = LabOf(aGroup);
+            List<XElement> lOut = new List<XElement>();
+            foreach (XElement lEl in aGroup.Elements("Scenarios").Elements("Scenario"))
+            {
+                TEngineScenario lScen = lLab.Find((int?)lEl.Attribute("id") ?? -1);
+                if (lScen == null)
+                {
+                    continue;
+                }
+                XElement lSent = lEl.Element("DeployPlanGuides") ?? lScen.DeployPlanGuides;
+                string lDbName = Text(lSent, "Database");
+                TSampleDatabase.TDatabase lDb = string.IsNullOrEmpty(lDbName) ? DbOf(lLab) : TSampleDatabase.Instance.FindDatabase(lDbName);
+                string lError = lDb == null ? "Database '" + lDbName + "' does not exist." : !IsValid(lLab, lScen) ? "The scenario's SQL is not valid on database " + lDb.Name + "." : "";
+                List<XElement> lGuides = lSent == null ? new List<XElement>() : lSent.Elements("PlanGuide").Select(g => new XElement(g)).ToList();
+                if (lGuides.Count == 0)
+                {
+                    lGuides.Add(PlanGuideXml(lScen.Id.ToString(), "PG_" + lLab.Id + "_" + lScen.Id, lScen.SqlDisp, HintOf(lScen), "NeverDeployed"));
+                }
+                List<string> lScripts = new List<string>();
+                foreach (XElement lGuide in lGuides)
+                {
+                    string lName = Text(lGuide, "Name");
+                    if (string.IsNullOrEmpty(lName))
+                    {
+                        lName = "PG_" + lLab.Id + "_" + lScen.Id;
+                    }
+                    if (lDb != null)
+                    {
+                        lScripts.Add(PlanGuideScript(lDb, lName, Text(lGuide, "QueryText") ?? lScen.SqlDisp, Text(lGuide, "Hints") ?? HintOf(lScen), Text(lGuide, "Type")));
+                    }
+                    if (aDeploy && lError == "")
+                    {
+                        lGuide.SetAttributeValue("Status", "DeployedStillExist");
+                        lGuide.SetElementValue("ModifyDate", null);
+                        lGuide.Add(TEngineScenario.Text("ModifyDate", Now));
+                        GuidesOf(lDb.Name)[lName] = new XElement(lGuide);
+                    }
+                    else if (aDeploy)
+                    {
+                        lGuide.SetAttributeValue("Status", "DeployError");
+                    }
+                }
+                bool lDeployed = aDeploy && lError == "";
+                XElement lResult = new XElement("DeployPlanGuides", new XAttribute("Deployed", lDeployed ? "True" : "False"), new XAttribute("PlanGuideUsed", lDeployed ? "True" : "False"),
+                    lGuides, TEngineScenario.Text("Script", string.Join("\r\nGO\r\n", lScripts)),
+                    TEngineScenario.Text("DeployXMLPlan", lScen.ActualPlan == null ? "" : lScen.ActualPlan.Elements().First().ToString()),
+                    TEngineScenario.Text("ConnectionProfile", Text(lSent, "ConnectionProfile") ?? lLab.ConnectionProfile ?? ""),
+                    TEngineScenario.Text("Database", lDb == null ? lDbName : lDb.Name), TEngineScenario.Text("ErrorMessage", lError));
+                if (aDeploy)
+                {
+                    lResult.Add(new XElement("DeployDateTime", Now));
+                    lScen.DeployDetails = lScen.DeployDetails ?? new XElement("PlanGuideDeployDetails");
+                    lScen.DeployDetails.Add(new XElement(lResult));
+                    if (lDeployed && lLab.Original.ActualPlan != null)
+                    {
+                        lLab.Original.ActualPlan.SetAttributeValue("refreshPlan", "Deployed");
+                    }
+                }
+                lScen.DeployPlanGuides = lResult;
+                lOut.Add(lScen.ToXml(null, "PlanGuidesToDeploy"));
+            }
+            Content(aReq, Light(lLab, new XAttribute("PlanGuideDeployConnChanged", "False"), Scens(lOut)));
+        }
+
+        /// <summary>
+        /// LabGetDeployDetail: each scenario's deployments, with each guide's state checked against the
+        /// guides the database has now.
+        /// </summary>
+        private void DeployDetail(TRequest aReq, XElement aGroup)
+        {
+            TEngineLab lLab = LabOf(aGroup);
+            string lDbName = Text(aGroup, "ParsingDatabase");
+            TSampleDatabase.TDatabase lDb = TSampleDatabase.Instance.FindDatabase(lDbName) ?? DbOf(lLab);
+            List<XElement> lOut = new List<XElement>();
+            foreach (TEngineScenario lScen in Selected(lLab, aGroup))
+            {
+                XElement lDetails = lScen.DeployDetails == null ? new XElement("PlanGuideDeployDetails") : new XElement(lScen.DeployDetails);
+                bool lAnyUsed = false;
+                foreach (XElement lDeploy in lDetails.Elements("DeployPlanGuides"))
+                {
+                    string lWhere = Text(lDeploy, "Database") ?? lDb.Name;
+                    bool lAll = true, lSome = false;
+                    foreach (XElement lGuide in lDeploy.Elements("PlanGuide"))
+                    {
+                        bool lExists = GuidesOf(lWhere).ContainsKey(Text(lGuide, "Name") ?? "");
+                        lGuide.SetAttributeValue("Status", lExists ? "DeployedStillExist" : "DeployedNotExist");
+                        lAll &= lExists;
+                        lSome |= lExists;
+                    }
+                    lDeploy.SetAttributeValue("PlanGuideUsed", lSome ? "True" : "False");
+                    lAnyUsed |= lSome && string.Equals(lWhere, lDb.Name, StringComparison.OrdinalIgnoreCase);
+                }
+                XElement lEl = lScen.ToXml(null, "none");
+                lEl.Add(new XAttribute("PlanGuideNotUsed", lAnyUsed ? "False" : "True"), lDetails);
+                lOut.Add(lEl);
+            }
+            Content(aReq, Light(lLab, Scens(lOut)));
+        }
+
+        /// <summary>
+        /// LoadDeployPlanGuideInfo: the plan guides of this lab now on the lab's database.
+        /// </summary>
+        private void DeployInfo(TRequest aReq, XElement aGroup)
+        {
+            TEngineLab lLab = LabOf(aGroup);
+            TSampleDatabase.TDatabase lDb = DbOf(lLab);
+            List<XElement> lGuides = GuidesOf(lDb.Name).Where(p => p.Key.StartsWith("PG_" + lLab.Id + "_")).Select(p => new XElement(p.Value)).ToList();
+            Content(aReq, Light(lLab, new XAttribute("PlanGuideDeployConnChanged", "False"),
+                new XElement("DeployPlanGuides", new XAttribute("Deployed", lGuides.Count > 0 ? "True" : "False"), new XAttribute("PlanGuideUsed", lGuides.Count > 0 ? "True" : "False"),
+                    lGuides, TEngineScenario.Text("Script", ""), TEngineScenario.Text("DeployXMLPlan", ""), TEngineScenario.Text("ConnectionProfile", lLab.ConnectionProfile ?? ""),
+                    TEngineScenario.Text("Database", lDb.Name), TEngineScenario.Text("ErrorMessage", ""))));
+        }
+        #endregion
+    }
+}
