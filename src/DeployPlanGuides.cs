@@ -193,9 +193,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 								while (reader.MoveToNextAttribute())
 								{
 									if(reader.Name.Equals("Deployed"))
-										LabXML.VagueParseBool(reader.Value , out FDeployed);
+										LabXML.VagueParseBool(reader.Value , out FDeployed, false);
 									else if(reader.Name.Equals("PlanGuideUsed"))
-										LabXML.VagueParseBool(reader.Value , out FPlanGuideUsed);
+										LabXML.VagueParseBool(reader.Value , out FPlanGuideUsed, false);
 								}
 							}
 							else if (reader.Name.Equals("PlanGuide"))

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.Utility;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
-using ZenmeMex.SQLSvr.Common.Business;
 using ZenmeMex.SQLSvr.Business.Common;
 
 namespace ZenmeMex.SQLSvr.SQLLab

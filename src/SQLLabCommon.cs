@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
-using ZenmeMex.SQLSvr.Helper;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Collections;

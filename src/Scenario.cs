@@ -11,7 +11,7 @@ using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Domain.Common;
 
-using SQLLabCommon;
+using static ZenmeMex.SQLSvr.SQLLab.SQLLabCommon;
 using ZenmeMex.SQLSvr.Business.Common;
 namespace ZenmeMex.SQLSvr.SQLLab
 {
@@ -226,7 +226,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private List<TIndexReference> FIndexReferences = null;
         private string FSQLDispWithHint = string.Empty;
 
-        private TParameterizationType FParameterType = TParameterizationType.Literal;
+        private TParameterizationType FParameterType = TParameterizationType.NotAssigned;
 
         private TClassification FClassification;
         private TSQL FSQL;

@@ -300,7 +300,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                         if (reader.Name == "ID")
                                             FID = reader.Value;
                                         else if (reader.Name == "Enabled")
-                                            LabXML.VagueParseBool(reader.Value, out FEnabled);
+                                            LabXML.VagueParseBool(reader.Value, out FEnabled, false);
                                         else if (reader.Name == "Status")
                                             FDeployStatus = PGXML.StringToEDeployState(reader.Value);
                                         else if (reader.Name == "ValidType")

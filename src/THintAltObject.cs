@@ -160,7 +160,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 								while (reader.MoveToNextAttribute())
 								{
 									if (reader.Name == "Parameterizable")
-										LabXML.VagueParseBool(reader.Value, out FParameterizable);
+										LabXML.VagueParseBool(reader.Value, out FParameterizable, false);
 									else if (reader.Name == "TemplateType")
 										FParamterizationType = PGXML.StringToParameterizationType(reader.Value);
 									else if (reader.Name == "UserDefinedAction")

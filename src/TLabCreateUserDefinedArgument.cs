@@ -25,9 +25,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
             // ReferenceScenarioID starts at -1 when it was never set.
             LabXML.WriteAttributeStringIfExist(aWriter, "id", this.FReferenceScenarioID);
-            // The type attribute is left out for None and Index, so a reader must treat a missing
+            // The type attribute is left out for NotAssigned and Index, so a reader must treat a missing
             // type as one of those two.
-            if (this.UserDefinedPlanAction != TActionUserDefinedPlan.None &&
+            if (this.UserDefinedPlanAction != TActionUserDefinedPlan.NotAssigned &&
                 this.UserDefinedPlanAction != TActionUserDefinedPlan.Index)
             {
                 LabXML.WriteAttributeStringIfExist(aWriter, "type", this.UserDefinedPlanAction.ToString());

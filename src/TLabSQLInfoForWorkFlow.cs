@@ -1,19 +1,9 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data.Common;
-using ZenmeMex.SQLSvr.SQLWorkload.Serializable;
-using ZenmeMex.SQLSvr.Business.Common.SecurityChecker;
 using ZenmeMex.Common.Business;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.Common.Foundation.Logging.Spi;
-using ZenmeMex.Common.Foundation.Logging;
-using ZenmeMex.SQLSvr.Common.DBUtility;
-using ZenmeMex.SQLSvr.Common.PreferenceStore;
-using ZenmeMex.SQLSvr.ConnectionPoolWrapper.Business;
 using ZenmeMex.Common;
-using ZenmeMex.SQLSvr.Common.SqlServerExecutor;
-using Basic=ZenmeMex.SQLSvr.Common.Constants;
-using ZenmeMex.SQLSvr.Common.Connection;
 using ZenmeMex.SQLSvr.Business.Common;
 
 namespace ZenmeMex.SQLSvr.SQLLab

@@ -7,7 +7,6 @@ using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using System.Xml;
 using System.Windows.Forms;
-using ZenmeMex.Common.Foundation;
 using RadProp = ZenmeMex.Preferences.TParaBase.RadProp;
 using ChkProp = ZenmeMex.Preferences.TParaBase.ChkProp;
 using SpeProp = ZenmeMex.Preferences.TParaBase.SpeProp;

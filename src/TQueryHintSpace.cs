@@ -10,7 +10,6 @@ using DevExpress.XtraPrinting;
 using ActiproSoftware.SyntaxEditor;
 using ZenmeMex.SQLSvr.Domain.Common;
 using System.ComponentModel;
-using ZenmeMex.Common.Properties;
 namespace ZenmeMex.SQLSvr.SQLLab
 {
     /// <summary>
@@ -82,7 +81,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         { 
             //init OptimizeFor
             HintsVariable vHintsVariable;
-            List<Hints> vHintsList = GetHintsList(THintType.htOptimizeFor);
+            List<Hints> vHintsList = new List<Hints>(GetHintsList(THintType.htOptimizeFor));
             foreach (Hints vHints in vHintsList)
             {
                 vHintsVariable = FindHintVariable(vHints.HintsKey);
@@ -118,7 +117,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             HintsIndex vIndex;
             foreach (TTableHintSpace vTSP in TableHintsList)
             {
-                vHintsList = vTSP.GetHintsList(THintType.htIndex);
+                vHintsList = new List<Hints>(vTSP.GetHintsList(THintType.htIndex));
 
                 foreach (Hints vHints in vHintsList)
                 {
@@ -319,7 +318,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         public string GetParameterStringValue(out BindingList<HintsVariable> hintsVarList)
         {
             List<Hints> selected = new List<Hints>(); 
-            List<Hints> vHintsList = GetHintsList(THintType.htOptimizeFor);
+            List<Hints> vHintsList = new List<Hints>(GetHintsList(THintType.htOptimizeFor));
             foreach (Hints item in vHintsList)
             {
                 selected.Add(item);

@@ -4,10 +4,6 @@ using ZenmeMex.Common.Business;
 using System.Diagnostics;
 using System.Windows.Forms;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.SQLSvr.SQLLab.Module;
-using QFoundation = ZenmeMex.Common.Foundation;
-using ZenmeMex.SQLSvr.Business.Common.Commands.Message;
-using ZenmeMex.SQLSvr.Business.Common.Integration;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
 using ZenmeMex.SQLSvr.Business.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ZenmeMex.SQLSvr.SQLTuning;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business;
 using ZenmeMex.Common.Business;

@@ -5,11 +5,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
     using System.Collections.Concurrent;
     using System.Linq;
     using System.Windows.Forms;
-    using ActiproSoftware.Docking;
     using ZenmeMex.Common;
     using ZenmeMex.SQLSvr.Business.Common;
     using ZenmeMex.SQLSvr.Common;
-    using ZenmeMex.SQLSvr.SQLLab.UIControls;
     using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
     using ZenmeMex.Common.Business;
     using ZenmeMex.MessageBox;

@@ -9,7 +9,6 @@ using System.Text;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using System.ComponentModel;
-using ZenmeMex.Common.Properties;
 namespace ZenmeMex.SQLSvr.SQLLab
 {
     /// <summary>
@@ -143,7 +142,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         { 
             //init index
             HintsIndex vIndex;
-            List<Hints> vHintsList = GetHintsList(THintType.htIndex);
+            List<Hints> vHintsList = new List<Hints>(GetHintsList(THintType.htIndex));
             foreach (Hints vHints in vHintsList)
             {
                 vIndex = FindHintsIndex(vHints.HintsValue);

@@ -1814,7 +1814,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case FormatAction.DoFormat:
                     lIsCurrentSQLFormatted = true;
                     break;
-                case FormatAction.ClearFormat:
+                case FormatAction.GetUnFormattedSQL:
                     lIsCurrentSQLFormatted = false;
                     break;
                 case FormatAction.None:

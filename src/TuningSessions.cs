@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Text;
 using System.IO;
-using ZenmeMex.SQLSvr.SQLWorkload.Serializable;
-using ZenmeMex.SQLSvr.SQLWorkload._Class.Serializable;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.Common;
 

@@ -60,12 +60,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // lblNumberOfRun
             // 
             this.lblNumberOfRun.Location = new Point(12, 16);
-            this.lblNumberOfRun.Size = new Size(190, 20);
+            this.lblNumberOfRun.Size = new Size(230, 20);
             this.lblNumberOfRun.Text = "Number of runs for each alternative:";
             // 
             // speNumberOfRun
             // 
-            this.speNumberOfRun.Location = new Point(206, 14);
+            this.speNumberOfRun.Location = new Point(246, 14);
             this.speNumberOfRun.Size = new Size(60, 20);
             this.speNumberOfRun.Minimum = 3;
             this.speNumberOfRun.Maximum = 99;
@@ -75,7 +75,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // lblHint
             // 
             this.lblHint.Location = new Point(12, 42);
-            this.lblHint.Size = new Size(270, 34);
+            this.lblHint.Size = new Size(300, 34);
             this.lblHint.ForeColor = SystemColors.GrayText;
             this.lblHint.Text = "Each alternative is run this many times (3 to 99); the run times are averaged.";
             // 
@@ -97,7 +97,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(290, 120);
+            this.ClientSize = new Size(320, 120);
             this.Controls.Add(this.lblNumberOfRun);
             this.Controls.Add(this.speNumberOfRun);
             this.Controls.Add(this.lblHint);

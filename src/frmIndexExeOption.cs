@@ -255,6 +255,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             this.txtScript.ScrollBars = ScrollBars.Both;
             this.txtScript.WordWrap = false;
             this.txtScript.Font = new Font(FontFamily.GenericMonospace, 9F);
+            this.txtScript.TabStop = false;
             // 
             // splMain
             // 

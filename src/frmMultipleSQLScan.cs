@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.Business.Interfaces;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLWorkload;
 

@@ -9,9 +9,7 @@ using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
 
-using ZenmeMex.SQLSvr.Common.SQLLab;
 using ZenmeMex.Preferences;
-using ZenmeMex.Common.Foundation;
 
 using ZenmeMex.SQLSvr.Domain;
 

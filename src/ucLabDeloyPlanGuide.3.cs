@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.Console.SQLWorkload;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business.Concurrent;
-using ZenmeMex.SQLSvr.Business.Common.Concurrent;
-using ZenmeMex.SQLSvr.Business.Common.Framework;
 using ZenmeMex.SQLSvr.Business.Common;
-using ZenmeMex.SQLSvr.Common.Business.Tuning;
 using ZenmeMex.MessageBox;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraBars.Localization;
-using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraTreeList.Localization;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 

@@ -18,7 +18,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using ActiproSoftware.ComponentModel;
 using ActiproSoftware.SyntaxEditor;
-using ZenmeMex.Common.Foundation;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Domain.Common;

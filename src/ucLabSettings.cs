@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors;
-using ZenmeMex.Foundation;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.Common;
 
@@ -295,16 +293,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // UIMember.CursorInfo, so each session keeps its own cursor settings.
                 string locKeyStr = string.Empty;
                 string locSessionID = FCurrentSession.SessionID.ToString();
-                locKeyStr = FGeneralProcInUIHandler(ChildrenAction.UIStore_GetKey, locSessionID, locCursorSetting.Name, UIMember.CursorInfo).ToString();
+                locKeyStr = FGeneralProcInUIHandler.Invoke(ChildrenAction.UIStore_GetKey, locSessionID, locCursorSetting.Name, UIMember.CursorInfo).ToString();
                 // Stored values are loaded into the dialog after CursorInfo is set, so they take
                 // precedence over what FGetCursorInfo returned.
-                FGeneralProcInUIHandler(ChildrenAction.UIStore_GetValue, locKeyStr, locCursorSetting);
+                FGeneralProcInUIHandler.Invoke(ChildrenAction.UIStore_GetValue, locKeyStr, locCursorSetting);
 
                 // Values are merged back into the store and the host is notified only when the
                 // dialog ends with OK. Cancel leaves both unchanged.
                 if (locCursorSetting.ShowDialog() == DialogResult.OK)
                 {
-                    FGeneralProcInUIHandler(ChildrenAction.UIStore_Merge, locKeyStr, locCursorSetting, UIMember.CursorInfo.ToString());
+                    FGeneralProcInUIHandler.Invoke(ChildrenAction.UIStore_Merge, locKeyStr, locCursorSetting, UIMember.CursorInfo.ToString());
                     if (FCursorSettingChangedHandler != null)
                     {
                         FCursorSettingChangedHandler(locCursorSetting.CursorInfo);

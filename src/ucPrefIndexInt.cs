@@ -62,7 +62,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             try
             {
 
-                ZenmeMex.SQLSvr.Common.TParaIdx paraIdx = ZenmeMex.SQLSvr.Common.TParaIdx.Instance;
+                TParaIdx paraIdx = TParaIdx.Instance;
                 SetRadioGroup(rgpIdxInt, paraIdx.IdxInt);
                 trbIndexIntLevel.Value = paraIdx.IdxIntLevel;
                 // Index 1 of rgpIdxInt is the "on" item; the slider is editable only then.
@@ -95,7 +95,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     return true;
                 }
 
-                ZenmeMex.SQLSvr.Common.TParaIdx paraIdx = ZenmeMex.SQLSvr.Common.TParaIdx.Instance;
+                TParaIdx paraIdx = TParaIdx.Instance;
                 paraIdx.IdxInt.Value = rgpIdxInt.Text;
                 paraIdx.IdxIntLevel = trbIndexIntLevel.Value;
                 paraIdx.IntSaveValuestoReg();
@@ -209,8 +209,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         private bool SettingChanged()
         {
-            FSettingChanged = rgpIdxInt.Properties.Items[rgpIdxInt.SelectedIndex].Value.ToString() != ZenmeMex.SQLSvr.Common.TParaIdx.Instance.IdxInt.Value.ToString()
-                || trbIndexIntLevel.Value != ZenmeMex.SQLSvr.Common.TParaIdx.Instance.IdxIntLevel;
+            FSettingChanged = rgpIdxInt.Properties.Items[rgpIdxInt.SelectedIndex].Value.ToString() != TParaIdx.Instance.IdxInt.Value.ToString()
+                || trbIndexIntLevel.Value != TParaIdx.Instance.IdxIntLevel;
             return FSettingChanged;
         }
         #endregion Private Method

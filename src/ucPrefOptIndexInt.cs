@@ -6,7 +6,6 @@ using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Preferences;
 using DevExpress.XtraCharts;
-using ZenmeMex.SQLSvr.SQLLab.BusinessFacade;
 
 
 namespace ZenmeMex.SQLSvr.SQLLab

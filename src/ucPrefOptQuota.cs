@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.Common.Foundation;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {

@@ -7,11 +7,9 @@ using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
-using ZenmeMex.SQLSvr.Common.Common_Setting;
 using ActiproSoftware.UIStudio.Dock;
 using DevExpress.XtraGrid.Views.Base;
 using ucSQLLabTextEditor = ZenmeMex.SQLSvr.SQLLab.ucSQLLabTextEditor;
-using ZenmeMex.Common.UIReferences;
 
 
 
@@ -39,9 +37,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 // Parameterizable plan guide scenarios show the parameterized form, with the
                 // display version when the session asks for formatted SQL.
-                if (aScenario != null && aScenario.HintAltObject != null && aScenario.HintAltObject.Parameterizable && aScenario.HintAltObject.ParameterizationType != ZenmeMex.SQLSvr.Common.ParaType.NoParameterization)
+                if (aScenario != null && aScenario.HintAltObject != null && aScenario.HintAltObject.Parameterizable && aScenario.HintAltObject.ParameterizationType != TParameterizationType.NotAssigned)
                 {
-                    if (FCurrentSession.UIFormatAction == ZenmeMex.SQLSvr.Business.Common.FormatAction.GetFormattedSQL)
+                    if (FCurrentSession.UIFormatAction == FormatAction.GetFormattedSQL)
                     {
                         aTextAndPlan.TextEditor.SQLText = aScenario.HintAltObject.PFormSQLText_Disp;
                     }
@@ -627,7 +625,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         {
                             // Once the plan is done, a fresh copy of the scenario is fetched from
                             // the main screen and shown instead of the incoming one.
-                            if (scenario.Status == ZenmeMex.SQLSvr.Business.Common.TLabScenarioStatus.GetPlanDone)
+                            if (scenario.Status == TLabScenarioStatus.GetPlanDone)
                             {
                                 TuningSession tunAfterClone = this.cu(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aG) as TuningSession;
                                 scenario = tunAfterClone.ScenarioList[0];

@@ -17,7 +17,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
     using System.Drawing;
     using DevExpress.XtraCharts;
     using DevExpress.XtraCharts.Designer;
-    using DevExpress.Skins;
 	using DevExpress.XtraEditors.Controls;
     /// <summary>
     /// DexExpress control. The control has the following layout.

@@ -11,7 +11,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using ActiproSoftware.Docking.Primitives;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
 using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Common;
@@ -20,8 +19,6 @@ using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLSvr.Domain.Common;
 using System.Xml.Xsl;
 using ActiproSoftware.SyntaxEditor;
-using DevExpress.XtraGrid.Localization;
-using ActiproSoftware.Documents.WinForms;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {

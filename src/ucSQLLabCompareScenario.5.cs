@@ -11,15 +11,10 @@ using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLWorkload;
 
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using rcString = ZenmeMex.SQLSvr.Common.rc_Strings;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Common.Foundation;
 using DevExpress.XtraPrinting;
-using ZenmeMex.SQLSvr.Common.TextBox;
 
 
 namespace ZenmeMex.SQLSvr.SQLLab

@@ -12,7 +12,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             switch (aPlanType)
             {
-                case Tuning.Common.TPlanType.ActualExecutionPlan:
+                case ZenmeMex.Common.TPlanType.ActualExecutionPlan:
                     if (aSQLTextAndPlanCtrl == ucSQLTextAndPlan_Left)
                         aSQLTextAndPlanCtrl.Plan.LoadPlanUserPreference(rcLayouts.ResourceManager, TuningComparePlanLeft_ActExePlan);
                     else if (aSQLTextAndPlanCtrl == ucSQLTextAndPlan_Right)

@@ -8,21 +8,17 @@ using DevExpress.XtraEditors;
 using ZenmeMex.SQLSvr.Common;
 using DevExpress.XtraBars;
 using ZenmeMex.SQLSvr.SQLWorkload;
-using ActiproSoftware.Shared;
 using ZenmeMex.Common;
 using DevExpress.XtraGrid.Columns;
 using ActiproSoftware.SyntaxEditor;
-using Addin = ZenmeMex.SQLSvr.SQLWorkload.Addins;
 using ZenmeMex.SQLSvr.Domain.Common;
 using DevExpress.XtraGrid.Views.Base;
 using ZenmeMex.SQLSvr.Business.Common;
 using DevExpress.XtraBars.Ribbon;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Common.Foundation;
 using System.IO;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraLayout;
 using ZenmeMex.Preferences;
 using ActiproSoftware.UIStudio.Dock;
@@ -89,7 +85,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private int FOldScenarioExplorerToolGridHeight = 0;
         private int _FCurrentGridHeight = 0;
         private ucSQLLabMainMidUI FSQLLabMainMidUIRef;
-        private TToolWindowStyle FCurrentToolWindowStyle = TToolWindowStyle.Compare;
+        private TToolWindowStyle FCurrentToolWindowStyle = TToolWindowStyle.None;
         private int FTotalHeight;
 
         private HelpProvider hlpComparison = new HelpProvider();
@@ -329,7 +325,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // The store's answer is turned into a string and parsed, so it has to come back as
             // "True" or "False". A null answer concatenates to an empty string and makes
             // bool.Parse throw.
-            bool b1 = bool.Parse(string.Concat(FGeneralProcInUI.Invoke(ChildrenAction.UIStore_ExistKey, key)));
+            bool b1 = bool.Parse(string.Concat(FGeneralProcInUI.Invoke(ChildrenAction.UIStore_ExistKey, new object[] { key })));
 
             // A layout already held in the store takes priority; the one saved in the session's
             // user data is applied only when the store has no key.
@@ -350,7 +346,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             string k1 = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, C_GRIDLAYOUT, UIMember.ScenarioGridBarLayout).ToString();
             
-            bool b1 = bool.Parse(string.Concat(FGeneralProcInUI.Invoke(ChildrenAction.UIStore_ExistKey, k1)));
+            bool b1 = bool.Parse(string.Concat(FGeneralProcInUI.Invoke(ChildrenAction.UIStore_ExistKey, new object[] { k1 })));
             string rtnV = string.Empty;
             // With no store key yet, the live grid holds the current session's layout, so it is
             // read straight from the grid. For any other session the stored value is used, and a
@@ -361,7 +357,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             else
             {
-                rtnV = string.Concat(FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, k1));
+                rtnV = string.Concat(FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, new object[] { k1 }));
             }
 
             return rtnV;

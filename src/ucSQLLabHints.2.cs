@@ -255,7 +255,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             if (aTun == null || aTun.SQLRelatedDBObjsforSchemaInfo == null)
                 return null;
             // Only scenario 0 is used here. An empty ScenarioList throws.
-            TScenario theScenario = aTun.ScenarioList[0];
+            Scenario theScenario = aTun.ScenarioList[0];
             List<string> scenarioIDs = aTun.GetScenarioIDs();
             List<TDBObject> aAllObjects = new System.Collections.Generic.List<TDBObject>();
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using DevExpress.XtraEditors.Controls;

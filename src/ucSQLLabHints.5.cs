@@ -2,16 +2,8 @@ using System.Windows.Forms;
 
 using DevExpress.XtraPrinting;
 
-using ZenmeMex.SQLSvr.BusinessLogic.Constants;
-using ZenmeMex.SQLSvr.Business.Common.Domain.Entities;
-using ZenmeMex.SQLSvr.Domain.Common.Domain;
-using ZenmeMex.SQLSvr.Domain.Common.Domain.Services;
-using ZenmeMex.SQLSvr.Domain.Common.UserSettings;
 using ZenmeMex.Common;
 
-using ZenmeMex.SQLSvr.SQLLab.Logic;
-using ZenmeMex.SQLSvr.SQLLab.SQLLabDataAccess;
-using ZenmeMex.SQLSvr.SQLLab.SQLLabEntities;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {

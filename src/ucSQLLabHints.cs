@@ -10,18 +10,14 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
 
 
 using ZenmeMex.Common;
-using ZenmeMex.Common.Collection;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.Common.CommonUserCtrls;
-using ZenmeMex.SQLSvr.Resources;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Common.MessageBox;
 using ZenmeMex.SQLSvr.SQLLab.Plan_Guide;
 
 namespace ZenmeMex.SQLSvr.SQLLab
@@ -241,6 +237,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         #region events
         public event delegateEnDisableOKbutton OnEnDisableOKbutton; //弹出框，OK按钮enable or disable
+        private delegateEnDisableOKbutton EnableOKButton { get { return OnEnDisableOKbutton; } }
         #endregion
 
         #region Init Methods
@@ -463,6 +460,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         #region Setting Properties for Construct
         public event deleagate_void_void OnUpdateIndexs;
+        private deleagate_void_void ag { get { return OnUpdateIndexs; } }
         #endregion
 
         /// <summary>
@@ -583,7 +581,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             // Index nodes in variable or undefined mode expand into one hint per
                             // ticked index. All of them share a group id taken from this table, so
                             // they stay together as one INDEX(...) list.
-                            if (o.IndexType == THintIndexType.indexVar || o.IndexType == THintIndexType.Undefine)
+                            if (o.IndexType == THintIndexType.indexVar || o.IndexType == THintIndexType.None)
                             {
                                 int aiGroupId = GenarateIndexGroupId(aoTable);
                                 // If no index is selected, nothing is added for this node.
@@ -681,7 +679,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             {
                                 continue;
                             }
-                            if (objHints.IndexType == THintIndexType.indexVar || objHints.IndexType == THintIndexType.Undefine)
+                            if (objHints.IndexType == THintIndexType.indexVar || objHints.IndexType == THintIndexType.None)
                             {
                                 // In this branch the hint space is expected to be a table hint
                                 // space, since the group id is taken from it.

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
@@ -16,7 +15,6 @@ using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
-using DXErrorProviderResource;
 using ZenmeMex.SQLSvr.SQLLab.Plan_Guide;
 
 namespace ZenmeMex.SQLSvr.SQLLab

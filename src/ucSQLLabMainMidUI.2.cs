@@ -6,17 +6,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using DevExpress.XtraLayout.Utils;
 using ZenmeMex.Common;
-using ZenmeMex.Common.Foundation;
-using ZenmeMex.Common.Business.SingleMsg;
 using ZenmeMex.Common.Business;
-using ZenmeMex.SQLSvr.Common.Common;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.Preferences;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.Preferences;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
-using ZenmeMex.SQLSvr.DomainManager;
 using ZenmeMex.SQLSvr.SQLLab;
 
 namespace ZenmeMex.SQLSvr.SQLLab

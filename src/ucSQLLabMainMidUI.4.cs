@@ -5,17 +5,9 @@ using System.Windows.Forms;
 
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business.Concurrent;
-using ZenmeMex.Business.Common.Domain;
-using ZenmeMex.Business.Common;
-using ZenmeMex.Common.Foundation;
-using ZenmeMex.Common.UIManipulation;
 
-using ZenmeMex.Preferences.Common;
-using ZenmeMex.Preferences.Common.Business;
 
 using ZenmeMex.SQLWorkload;
-using ZenmeMex.SQLWorkload.Business.Common;
-using ZenmeMex.SQLWorkload.Resources;
 
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLSvr.Common;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business.Concurrent;
-using ZenmeMex.Common.Foundation;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Domain.Common;

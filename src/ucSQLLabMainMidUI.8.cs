@@ -8,7 +8,6 @@ using ZenmeMex.SQLSvr.Common;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using ZenmeMex.ViewMember;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.Common.Business.Concurrent;
 

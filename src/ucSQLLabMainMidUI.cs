@@ -18,8 +18,6 @@ using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.TabComponent;
-using ZenmeMex.SQLSvr.Common.Workload;
-using ZenmeMex.SQLSvr.Common.SQLTuningAdvice;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {

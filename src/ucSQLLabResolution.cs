@@ -7,22 +7,12 @@ using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Preferences;
 using ZenmeMex.Common.Business.Concurrent;
-using ZenmeMex.Common.Business.Workload;
 
 
-using ZenmeMex.KB.SQLSvrPtn;
 using ZenmeMex.SQLSvr.Common;
 
-using ZenmeMex.SQLSvr.Common.BusinessObjects;
 
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
-using ZenmeMex.SQLSvr.Common.BusinessObjects.Index;
-using ZenmeMex.SQLSvr.Common.BusinessObjects.SQLOptimization;
-using ZenmeMex.SQLSvr.Common.BusinessObjects.SQLOptimization.Event;
-using ZenmeMex.SQLSvr.Common.BusinessObjects.Statistics;
-using ZenmeMex.SQLSvr.SQLLab.BusinessObjects.SQLOptimization;
-using ZenmeMex.SQLSvr.Common.Visualization;
-using ZenmeMex.SQLSvr.Common.Visualization.GraphDotNet;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.SQLWorkload.Domain;
-using TuningResources;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTab;

@@ -11,19 +11,9 @@ using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.Business.Exception;
-using ZenmeMex.Common.Business.MenuMgt;
-using ZenmeMex.Common.Library;
-using ZenmeMex.Common.Preferences;
-using ZenmeMex.Common.Test;
-using ZenmeMex.Common.Tools;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.SQLWorkload.Common;
-using ZenmeMex.SQLSvr.SQLWorkload.Common.TraceFileAnalyzeEngine;
-using Column = ZenmeMex.Common.Library.Column;
-using TTuningUtil = ZenmeMex.SQLSvr.Common.TTuningUtil;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {
@@ -37,6 +27,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private TGeneralProcInUI dx { get { return FGeneralProcInUI; } }
         private EventHandler dz { get { return ShowOptimizeIL; } }
         private EventHandler ea { get { return ShowIndexIL; } }
+        private delegate_GeneralProcWithPara UpdateProgressVisible { get { return FGeneralProcWithPara; } }
 
         #endregion
 

@@ -11,16 +11,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
     using ZenmeMex.SQLSvr.Business.Common;
     using ZenmeMex.SQLSvr.Common;
     using ZenmeMex.SQLSvr.Common.CommonCtrls;
-    using ZenmeMex.SQLSvr.Common.Properties;
     using ZenmeMex.SQLSvr.Domain.Common;
 
     using TTraceSvr = ZenmeMex.Common.TCommonTrace;
-    using TCommonTrace = ZenmeMex.SQLSvr.Common.TCommonTrace;
     using TPerfCounterSvr = ZenmeMex.Common.TCommonPerfCounter;
     using ActiproSoftware.UIStudio;
 
-    using rcString = ZenmeMex.SQLSvr.SQLLab.Properties.Resources;
-    using rcLayouts = ZenmeMex.SQLSvr.Common.Properties.Resources;
 
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;
@@ -28,7 +24,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
     using DevExpress.XtraGrid.Columns;
     using ZenmeMex.SQLSvr.SQLWorkload;
     using ZenmeMex.SQLSvr.Business;
-    using ZenmeMex.Common.Foundation;
 
     #endregion
 
@@ -291,7 +286,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.SavedList).ToString();
             // The saved list is read without a target control and comes back as an object array. A
             // null result means nothing was stored, so the current list is cleared.
-            object[] values = (Object[])dx.Invoke(ChildrenAction.UIStore_GetValue, sKey);
+            object[] values = (Object[])dx.Invoke(ChildrenAction.UIStore_GetValue, new object[] { sKey });
 
             if (values == null)
             {

@@ -15,23 +15,11 @@ using DevExpress.XtraTreeList;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
-using ZenmeMex.Common.Business.Integration;
-using ZenmeMex.Common.Foundation;
-using ZenmeMex.Common.Foundation.ReportMaker;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Preferences.Foundation;
 using ZenmeMex.SQLSvr.Business.Common;
-using ZenmeMex.SQLSvr.Business.Common.Integration;
-using ZenmeMex.SQLSvr.Business.Common.Utils;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
-using ZenmeMex.SQLSvr.Common.Foundation;
-using ZenmeMex.SQLSvr.Common.Foundation.Xml;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.Domain.Common.Foundation;
-using ZenmeMex.SQLSvr.Domain.Common.RDT;
-using ZenmeMex.SQLSvr.Domain.Common.RDT.ReportMakers;
-using Scenario = ZenmeMex.SQLSvr.Common.Scenario;
 
 
 namespace ZenmeMex.SQLSvr.SQLLab

@@ -6,7 +6,6 @@ using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.CommonUserCtrls;
-using ZenmeMex.Common.Utils;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;

@@ -9,21 +9,11 @@ using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.Business.DebugLog;
 using DebugLog = ZenmeMex.Common.Business.DebugLog.TBaseLogMessage;
-using ZenmeMex.Common.Data_Access;
-using ZenmeMex.Common.Data_Access.Schema;
-using ZenmeMex.Common.Planning;
 using ZenmeMex.MessageBox;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.Common.Common;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
-using ZenmeMex.SQLSvr.Common.DeploySQL;
-using ZenmeMex.SQLSvr.Common.Structures;
 using ZenmeMex.SQLSvr.SQLWorkload;
-using ZenmeMex.SQLSvr.TempTable;
-using TGeneralProcInUI = ZenmeMex.Common.TCommandWithCallerID;
-using ZenmeMex.SQLSvr.BindVariables;
-using ZenmeMex.SQLSvr.Common.ucVirtualIndex;
 
 
 namespace ZenmeMex.SQLSvr.SQLLab
@@ -64,7 +54,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private List<TIndexObject> ucSQLLabIndex1_NewIndex(IndexUIEventArgument arg)
         {
             //set the lab session with 'index create'
-            object o = Action_OnGrid(TAction.NewIndex);
+            object o = Action_OnGrid(TAction.NewIndex, TSqlsvrCommon.TActionScope.ProcessScope.BL);
             TuningSession ss = o as TuningSession;
             // Succeeds only when both the first available index and the first scenario come back
             // marked Create and the scenario has at least one index reference. Any other reply
@@ -179,7 +169,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // The main UI is told about the connection only when the connection check passes.
             if (FCurrentSession.DBAccessHelper.CheckConnection())
             {
-                dv.Invoke(new TGeneralProcInUI(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), FCurrentSession.ConnectionProfile);                
+                dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), FCurrentSession.ConnectionProfile);                
             }
         }
 
@@ -194,7 +184,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // reports an ignore-outdated process for this scenario. Because of
                 // short-circuiting, the main UI is not queried when DirectSkipOutdatedFlag is
                 // true. The reply is unboxed to bool, so it must be a bool.
-                bool bSkipOutdatedIcon = DirectSkipOutdatedFlag || (bool)dv.Invoke(new TGeneralProcInUI(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain), ScenarioID);
+                bool bSkipOutdatedIcon = DirectSkipOutdatedFlag || (bool)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain), ScenarioID);
                 ucSQLTextScenario.ScenarioID = scen.ScenarioID;
                 ucSQLTextScenario.SetTablelistIndicator(scen.TablelistIndicator, false);
                 // We still need to update plan outdated icon even without any view reload.
@@ -261,7 +251,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             // A null reply, or one without scenarios, records the selection as failed further
             // down.
-            TuningSession session = (TuningSession)Action_OnGrid(TAction.RefreshDescDetail);
+            TuningSession session = (TuningSession)Action_OnGrid(TAction.RefreshDescDetail, TSqlsvrCommon.TActionScope.ProcessScope.BL);
             if (session != null && session.ScenarioList.Count > 0)
             {
                 FCurrentSession.UpdateTunSessionHeader(session);
@@ -453,7 +443,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         aSQL.SQLText = aTunSession.OriginalScenario.SQL.OriginalSQL.SQLText;
                         aSQL.TempTableList = aTunSession.TempTableList;
                         if (aTunSession.BindVariables != null)
-                            aSQL.BindVarList = aTunSession.BindVariables.GetBindVariablesByID((aTunSession.OriginalScenario.ScenarioID).ToString());
+                            aSQL.BindVarList = aTunSession.BindVariables.GetBindVariablesByID((aTunSession.OriginalScenario.ScenarioID).ToString(), BindVarOwnerIDType.BelongScenario);
 
                         FFormSQLActionWizard.CustomDefineFirstPage(TMSQLPage.TempTable, aSQL);
                     }
@@ -471,7 +461,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         if (FFormSQLActionWizard.SQLContianBindVar)
                         {
                             bind = FFormSQLActionWizard.CurrentSession.CloneWithoutScenarioButAddCloneInstead(FFormSQLActionWizard.DummyScenarioForBindvar);                            
-                            dv.Invoke(new TGeneralProcInUI(TSQLLabMidUIActions.Lab_ResetOriginalScenario, TSQLLabMidUIs.SQLLabMain), bind);                               
+                            dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ResetOriginalScenario, TSQLLabMidUIs.SQLLabMain), bind);                               
                             // bindVariableList stays null unless the chosen SQL contains bind
                             // variables, so the block below runs only in that case.
                             bindVariableList = FFormSQLActionWizard.FormBindVar.BindVars;
@@ -490,7 +480,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             bind = (TuningSession)(FFormSQLActionWizard.CurrentSession.CloneWithoutJobs());
                             // The main UI's reply replaces the local clone before both bind
                             // variable returns are raised.
-                            bind = (TuningSession)dv.Invoke(new TGeneralProcInUI(TSQLLabMidUIActions.Lab_ModifyBindVarList,
+                            bind = (TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyBindVarList,
                                         TSQLLabMidUIs.SQLLabMain), bind);                                                        
                             Return_BindVarUpdated(bind);
                             Return_ModifyBindVar(bind);
@@ -505,7 +495,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             clone.OrgFromType = SendSQLFrom.TransactBatch;
                             clone.SendBatchObjectScript = aTunSession.OriginalScenario.SQL.OriginalSQL.SQLText;
                             clone.OrgIsFromDBObjOrInBatch = true;
-                            clone.UpdateTunSessionHeader((TuningSession)dv.Invoke(new TGeneralProcInUI(TSQLLabMidUIActions.Lab_ModifyLab,
+                            clone.UpdateTunSessionHeader((TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab,
                                                                 TSQLLabMidUIs.SQLLabMain), clone));
                             clone.OriginalScenario.OriginalBatchScripFromOtherModule = clone.SendBatchObjectScript;
                         }
@@ -523,7 +513,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         }
 
                         clone.OriginalScenario.SetSQLText(sql);
-                        TuningSession tempSession = (TuningSession)dv.Invoke(new TGeneralProcInUI(TSQLLabMidUIActions.Lab_ModifyScenario, 
+                        TuningSession tempSession = (TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyScenario, 
                                                                                               TSQLLabMidUIs.SQLLabMain), clone);
                         // The header is refreshed only when the main UI returns a session.
                         if (tempSession != null)

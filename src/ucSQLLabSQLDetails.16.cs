@@ -4,13 +4,9 @@ using System.Windows.Forms;
 
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.PrefDialog;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Common.Foundation.Utils;
-using ZenmeMex.Common.Foundation;
 
-using ZenmeMex.ProcessEvents;
 using System.Linq;
 
 namespace ZenmeMex.SQLSvr.SQLLab

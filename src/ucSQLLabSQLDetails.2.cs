@@ -7,17 +7,11 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Preferences.UserInterface;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
-using ZenmeMex.SQLSvr.Common.UserControls;
 using ZenmeMex.SQLSvr.SQLLab;
-using ZenmeMex.SQLSvr.SQLSvrBusiness.Common;
-using ZenmeMex.SQLWorkload.FeatureAccess;
 using ZenmeMex.SQLSvr.SQLLab.Plan_Guide;
-using ZenmeMex.SQLSvr.SQLLab.Plan_Guide.PlanGuide;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
-using ZenmeMex.SQLSvr.SQLWorkload.Common;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {

@@ -1,5 +1,3 @@
-using ActiproSoftware.Docking;
-using ActiproSoftware.UI.WinForms.Controls.Zoom;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -9,19 +7,12 @@ using DevExpress.XtraGrid.Views.Base;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.CommonUserCtrls;
-using ZenmeMex.Common.Collections;
-using ZenmeMex.Common.Foundation;
-using ZenmeMex.Diag;
 using ZenmeMex.MessageBox;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.DTO;
-using ZenmeMex.SQLSvr.Prefs;
-using ZenmeMex.SQLSvr.SQLTune.Common;
 using ZenmeMex.SQLWorkload;
-using ZenmeMex.SQLWorkload.DTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -244,11 +235,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public string GetScenarioModeLayout(TuningSession aTune)
         {
-            string nKey = dx(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
+            string nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
             // Appending an empty string turns a null result into "", so bool.Parse gets a string
             // and not null. bool.Parse still throws on "" or on any other text that is not "True"
             // or "False".
-            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, nKey) + string.Empty);
+            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             string nLayout = string.Empty;
             if (!nKeyExist && aTune.SessionID == FCurrentSession.SessionID)
             {
@@ -258,7 +249,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 // The empty-string concatenation keeps the result non-null, so callers get "" and
                 // not null when no value is stored.
-                nLayout = dx(ChildrenAction.UIStore_GetValue, nKey) + string.Empty;
+                nLayout = dx(ChildrenAction.UIStore_GetValue, new object[] { nKey }) + string.Empty;
             }
             return nLayout;
         }
@@ -269,8 +260,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public string GetScenarioGridBarLayout(TuningSession aTune)
         {
-            string nKey = dx(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
-            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, nKey) + string.Empty);
+            string nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
+            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             string nLayout = string.Empty;
             if (!nKeyExist && aTune.SessionID == FCurrentSession.SessionID)
             {
@@ -278,7 +269,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             else
             {
-                nLayout = dx(ChildrenAction.UIStore_GetValue, nKey) + string.Empty;
+                nLayout = dx(ChildrenAction.UIStore_GetValue, new object[] { nKey }) + string.Empty;
             }
             return nLayout;
         }
@@ -289,14 +280,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public void SetScenarioModeLayout(TuningSession aTune)
         {
-            string nKey = dx(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
-            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, nKey) + string.Empty);
+            string nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
+            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             if (!nKeyExist && !string.IsNullOrEmpty(aTune.UserData.ScenarioModeLayout))
             {
                 ucScenarioMode.StateLayout = aTune.UserData.ScenarioModeLayout;
             }
-            nKey = dx(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
-            nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, nKey) + string.Empty);
+            nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
+            nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             if (!nKeyExist && !string.IsNullOrEmpty(aTune.UserData.ScenarioGridBarLayout))
             {
                 ScenarioExplorerGrid.ScenarioGridBarLayout = aTune.UserData.ScenarioGridBarLayout;

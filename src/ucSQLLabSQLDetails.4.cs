@@ -6,64 +6,47 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 
 using ZenmeMex.Common.Business; // ConcurrentSearchingRtn
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using System.Diagnostics;
 using DevExpress.XtraGrid;
 using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using ZenmeMex.SQLSvr.Common;
-using TOPTIMIZERLib;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.Common;
 using System.Xml.Xsl;
-using ActiproSoftware.Docking;
 using ZenmeMex.Common.Business.DebugLog;
 using System.Windows;
-using ActiproSoftware.Shared.WinForms;
-using ZenmeMex.Common.Business.TuningLab;
 
 
 
-using ZenmeMex.Common.Business.ControlStructureHuge;
 using DevExpress.XtraTreeList.Nodes;
-using ZenmeMex.SQLSvr.General;
 using DevExpress.XtraTreeList;
 using ZenmeMex.SQLSvr.Business;
 using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 
-using ZenmeMex.SQLSvr.SQLLab.Generator;
 
 using ZenmeMex.SQLSvr.SQLLab;
-using ActiproSoftware.Logging;
 using ZenmeMex.MessageBox;
 
 
 
 using System.ComponentModel.Design;
 using System.Windows.Forms;
-using ZenmeMex.SQLSvr.Business.Common.Connect;
 using ZenmeMex.Common.Business.Concurrent;
-using ZenmeMex.SQLSvr.FunctionC.ExecuteSQL;
-using ZenmeMex.Common.Foundation;
 using ActiproSoftware.SyntaxEditor;
 using DevExpress.XtraLayout;
-using ZenmeMex.SQLSvr.ConnectionPool;
-using ZenmeMex.SQLSvr.FunctionC.Misc;
-using ZenmeMex.SQLSvr.ConnectionPool.Util;
 using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.Preferences;
 using DevExpress.XtraEditors;
-using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using System.Resources;
 using System.Xml.Xsl;
 using Microsoft.Win32;
 using DevExpress.XtraCharts;
-using DevExpress.Printing.Core;
 
 
 

@@ -6,7 +6,6 @@ using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
-using ZenmeMex.SQLSvr.ControlLib;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using System;
 using System.Collections.Generic;

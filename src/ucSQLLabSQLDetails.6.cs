@@ -15,15 +15,10 @@ using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.SQLSvr.Business;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLWorkload;
-using ZenmeMex.SQLSvr.Business.BindHandlers;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList.Nodes;
-using ZenmeMex.SQLSvr.Foundation;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
-using FoundationB = ZenmeMex.SQLSvr.Foundation;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 using AppException = ZenmeMex.Common.AppException;
@@ -366,7 +361,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // auto-optimize branches from enabling the abort button again. The batch run branch
             // does not check it.
             bool AlreadyAborting = SQLLabCommon.AlreadyAbortingAccordingToConcurrent(
-                base.FormRef, FCurrentSession, 0, App_Concurrent.ConcurrentAction.AbortRewrite);
+                dw, FCurrentSession, 0, App_Concurrent.ConcurrentAction.AbortRewrite);
              
             // The hint is a format string; the branches below put in the record scope, "all
             // records" or "first record". For any other current action the placeholder is not

@@ -15,15 +15,11 @@ using DevExpress.XtraCharts;
 using ZenmeMex.Common.CommonUserCtrls;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business.Common;
-using ZenmeMex.Common.Business.PlanAnalysis;
 
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Framework.Operation;
-using ZenmeMex.Framework.Data;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Framework;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {
@@ -172,13 +168,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
 				bool ignoreFlag = (bool)dv.Invoke((new TCommandWithCallerID( TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain)), tmpScenario.ScenarioID);
 				
 				// Populate the explain plan
-				SQLLabCommon.PopulatePlan(tmpScenario, ucPlan, FoundPlanGuide: null, 
-										HasPRTipsAndAlerts: ((ScenarioExplorerGrid.FocusedScenario.GeneratedType == TScenarioType.TemplatePlan) || 
+				SQLLabCommon.PopulatePlan(tmpScenario, ucPlan, aShowTab: null, 
+										aShowIndexTab: ((ScenarioExplorerGrid.FocusedScenario.GeneratedType == TScenarioType.TemplatePlan) || 
 										 ((ucSQLTextScenario.IndexReferences != null) && (ucSQLTextScenario.IndexReferences.Count > 0))),
-				 						FlashNew: ignoreFlag,
-				 						SQLOrProcIsEmpty: string.IsNullOrEmpty(SQLTextScenario.SQLText),
-				 						PlanGuideExists: FCurrentSession.PlanGuideInUsed != null,
-				 						Reload: reload);
+				 						aDuringProcess: ignoreFlag,
+				 						aEmptySQLText: string.IsNullOrEmpty(SQLTextScenario.SQLText),
+				 						HasPlanGuidePlan: FCurrentSession.PlanGuideInUsed != null,
+				 						aReload: reload);
 
 				ucSQLTextScenario.SetTablelistIndicator(tmpScenario.TablelistIndicator, false);
 				

@@ -13,24 +13,15 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 using ZenmeMex.Common;
-using ZenmeMex.Common.Foundation;
-using ZenmeMex.Common.Foundation.Registery;
 using ZenmeMex.Common.Business;
-using ZenmeMex.Common.UILibrary;
 using ZenmeMex.Common.Business.Concurrent;
 using DebugLog = ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.CustDataControl;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.Common.Foundation.Array;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.SQLSvr.Business.Common;
-using ZenmeMex.SQLSvr.Common.Foundation.DB;
-using ZenmeMex.SQLSvr.Common.Foundation.UI;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.SQLSvr.Preferences;
 using ZenmeMex.SQLWorkload;
 using ZenmeMex.MessageBox;
 
@@ -852,12 +843,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
             case TAction.BatchRun_FirstRecord:
               // A plain batch run clears any leftover multiple-run option so that the single-run
               // path is used.
-              _ts.SetBatchRunMultipleOption(null);
+              _ts.SetBatchRunMultipleOption((TBatchRunMultipleOption)null);
               _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_FirstRecord, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.BatchRun_AllRecords:
-              _ts.SetBatchRunMultipleOption(null);
+              _ts.SetBatchRunMultipleOption((TBatchRunMultipleOption)null);
               _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_AllRecords, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;

@@ -2,22 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
-using ActiproSoftware.Products.SyntaxEditor;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.Common.Business.DebugLog;
-using ZenmeMex.Common.Extensions;
 using ZenmeMex.MessageBox;
-using ZenmeMex.Preferences.Logic;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.SQLWorkload.Common.Business;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using ZenmeMex.SQLSvr.Common.CommonCtrls;
-using ZenmeMex.Common.Business.ExplainPlan;
-using ZenmeMex.SQLSvr.Common.BusinessLogic;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {
@@ -129,7 +123,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             frmTempTableManager frm = (frmTempTableManager)sender;
             bool vShowBindVarInDisplaySQL = false;
-            String vSQLScript = FCurrentSession.GetTemptableScript(e.TableName, e.StepOrder, e.ShowDependency, out vShowBindVarInDisplaySQL);
+            String vSQLScript = FCurrentSession.GetTemptableScript(e.TableName, e.StepOrder, e.ShowDependency, ref vShowBindVarInDisplaySQL);
 
             // The form learns from the same call whether the shown script contains bind variables.
             frm.HasBindVariable = vShowBindVarInDisplaySQL;
@@ -567,6 +561,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private ConcurrentSearchingRtn Concurrent(List<string> aKey, Object action, Object status, ConcurrentAction ConcurrentAction)
         {
             return SQLLabCommon.Concurrent(dw, aKey, action, status, ConcurrentAction);
+        }
+        /// <summary>Queries the rules of action on aKey without recording anything (ConcurrentAction.Check).</summary>
+        private ConcurrentSearchingRtn Concurrent(List<string> aKey, Object action, Object status)
+        {
+            return Concurrent(aKey, action, status, ConcurrentAction.Check);
         }
     }
 }

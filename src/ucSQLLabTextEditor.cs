@@ -9,19 +9,16 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using ActiproSoftware.Shared;
 using ActiproSoftware.SyntaxEditor;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout.Utils;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.Common.Business.Concurrent;
-using ZenmeMex.Common.Business.DataAccessHelper;
 using ZenmeMex.MessageBox;
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Business.Common;
@@ -1099,9 +1096,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
             Scenario best = FCurrentSession.GetBestScerio();
             if (best != null && best.ScenarioID == scenario.ScenarioID && scenario.GeneratedType != TScenarioType.TST_GENERATED_BY_BE)
             {
-                if (best.ParameterType != TScenarioParameterType.SPT_UNPARAMATERIZABLE) // parameterizable
+                if (best.ParameterType != TParameterizationType.NotAssigned) // parameterizable
                 {
-                    return (int)TScenarioImage.BestOnlyParameterIndex;
+                    return (int)TScenarioImage.BestImageTrophy;
                 }
                 else
                 {
@@ -1133,9 +1130,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                 case TScenarioType.TST_GENERATED_BY_USER:
                 case TScenarioType.TST_GENERATED_BY_EM:
-                    if (scenario.ParameterType != TScenarioParameterType.SPT_UNPARAMATERIZABLE) // parameterizable
+                    if (scenario.ParameterType != TParameterizationType.NotAssigned) // parameterizable
                     {
-                        return (int)TScenarioImage.UsrOrEMOnlyParam;
+                        return (int)TScenarioImage.Parameterized;
                     }
                     else
                     {

@@ -17,14 +17,9 @@ using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.MessageBox;
 using ZenmeMex.Common;
-using ZenmeMex.Common.Foundation;
-using ZenmeMex.Common.Enums;
 using ZenmeMex.Common.Business;
 
 using ActiproSoftware.SyntaxEditor;
-using ActiproSoftware.Text.Parsing.Css;
-using ActiproSoftware.Text;
-using ActiproSoftware.Text.Parsing.Css.SyntaxTree;
 using ZenmeMex.SQLSvr.SQLLab;
 
 namespace ZenmeMex.SQLSvr.SQLLab

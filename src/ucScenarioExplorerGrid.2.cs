@@ -17,10 +17,8 @@ using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
-using ZenmeMex.SQLSvr.SQLWorkload.Controls;
 using ZenmeMex.Preferences;
 using ZenmeMex.Common.Business;
-using ZenmeMex.SQLSvr.Common.Hint;
 
 
 using ZenmeMex.SQLSvr.Domain.Common;

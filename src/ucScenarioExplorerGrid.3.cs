@@ -678,8 +678,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 // The store key is built from "SessionID.ScenarioID" plus the explorer name and
                 // the ScenarioSelected member. For example, session 7 and scenario 12 give "7.12".
-                string key = bl(ChildrenAction.UIStore_GetKey, FCurrentLab.SessionID.ToString() + "." + aScenarioID.ToString(), "ScenarioExplorer", UIMember.ScenarioSelected.ToString()).ToString();
-                result = bl(ChildrenAction.UIStore_GetValue, key);
+                string key = bl.Invoke(ChildrenAction.UIStore_GetKey, FCurrentLab.SessionID.ToString() + "." + aScenarioID.ToString(), "ScenarioExplorer", UIMember.ScenarioSelected.ToString()).ToString();
+                result = bl.Invoke(ChildrenAction.UIStore_GetValue, new object[] { key });
             }
             return result;
         }

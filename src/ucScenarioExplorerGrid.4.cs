@@ -15,17 +15,13 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
 using ZenmeMex.Common;
-using ZenmeMex.Common.Foundation;
 using ZenmeMex.Preferences;
-using ZenmeMex.SQLSvr.Business.Common.Settings;
 using Qt = ZenmeMex;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
-using ZenmeMex.SQLSvr.SQLWorkload.Configuration;
 using ZenmeMex.SQLSvr.SQLLab.Properties;
 
-using NTBusiness = ZenmeMex.SQLSvr.SQLWorkload.Business;
 //USING_END
 
 #endregion

@@ -13,7 +13,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraGrid.Printing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraReports.UI;
@@ -23,7 +22,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList.Nodes;
@@ -59,8 +57,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             else if (JustShowFasterAlternative == CustomShowAlternative.Pameterater)
             {
                 // The two parameter branches act only in Compare mode. Pameterater hides rows
-                // whose ParameterType is Parameterater, and NonPameterater hides all the others.
-                if (FCurrentLab != null && FCurrentLab.Mode == LabMode.Compare && FCurrentLab.ScenarioList.Count > 0 && FCurrentLab.ScenarioList[e.ListSourceRow].ParameterType == TCompareParamType.Parameterater)
+                // that are parameterized (ParameterType set), and NonPameterater hides all the others.
+                if (FCurrentLab != null && FCurrentLab.Mode == LabMode.Compare && FCurrentLab.ScenarioList.Count > 0 && FCurrentLab.ScenarioList[e.ListSourceRow].ParameterType != TParameterizationType.NotAssigned)
                 {
                     e.Visible = false;
                     e.Handled = true;
@@ -68,13 +66,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             else if (JustShowFasterAlternative == CustomShowAlternative.NonPameterater)
             {
-                if (FCurrentLab != null && FCurrentLab.Mode == LabMode.Compare && FCurrentLab.ScenarioList.Count > 0 && FCurrentLab.ScenarioList[e.ListSourceRow].ParameterType != TCompareParamType.Parameterater)
+                if (FCurrentLab != null && FCurrentLab.Mode == LabMode.Compare && FCurrentLab.ScenarioList.Count > 0 && FCurrentLab.ScenarioList[e.ListSourceRow].ParameterType == TParameterizationType.NotAssigned)
                 {
                     e.Visible = false;
                     e.Handled = true;
                 }
             }
-            else if (JustShowFasterAlternative == CustomShowAlternative.None)
+            else if (JustShowFasterAlternative == CustomShowAlternative.All)
             {
                 if (FCurrentLab != null)
                 {
@@ -504,10 +502,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             else if (grdViewScenarioExplorer.IsGroupRow(e.FocusedRowHandle))
             {
-                // Focusing a group row clears the current scenario, but only for the Scenario
+                // Focusing a group row clears the current scenario, but only for the SQLDetails
                 // popup style. bt runs only when focus came from a data row, so moving between
                 // group rows does not call it again.
-                if (FPopupStyle == TPopupMenuStyle.Scenario)
+                if (FPopupStyle == TPopupMenuStyle.SQLDetails)
                 {
                     FCurrentScenarioID = -1;
                     if (grdViewScenarioExplorer.IsDataRow(e.PrevFocusedRowHandle) && bt != null)

@@ -18,7 +18,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
     using System.Drawing.Drawing2D;
     using ZenmeMex.SQLSvr.SQLWorkload;
     using ZenmeMex.SQLWorkload;
-    using ZenmeMex.SQLSvr.Common.Properties;
     #endregion
     /// <summary>
     /// A Grid shows the coarse-level information of all the executed Scenarios 
@@ -252,10 +251,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 || e.Column == this.grdColPhysicalReads || e.Column == this.grdColPhysicalReads_First
                 || e.Column == this.grdColReadAheadReads || e.Column == this.grdColReadAheadReads_First)
             {
-                // In Actual style the figure is formatted by column kind: scan and read counts
+                // In Text style the figure is formatted by column kind: scan and read counts
                 // become number strings, and time columns become date-time strings taken by field
                 // name. Any other style replaces the figure with a comparison bar.
-                if (this.StatisticDisplayStyle == TStatisticDisplayStyle.Actual)//under Actual Style, we rely on the Column Type
+                if (this.StatisticDisplayStyle == TStatisticDisplayStyle.Text)//under Text Style, we rely on the Column Type
                 {
                     if (e.Column == this.grdColScans || e.Column == this.grdColScans_First
                         || e.Column == this.grdColLogicalReads || e.Column == this.grdColLogicalReads_First

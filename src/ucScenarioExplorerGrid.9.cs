@@ -8,13 +8,9 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
-using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraGrid.Views.Card.ViewInfo;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
@@ -27,7 +23,6 @@ using DevExpress.Utils;
 
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Selection;
 
 
 using ZenmeMex.Common;
@@ -695,7 +690,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 }
                             }
 
-                            if (s.ParameterType != TParameterType.None)
+                            if (s.ParameterType != TParameterizationType.NotAssigned)
                             {
                                 // check whether the mouse is over the column icon
                                 if (e.ControlMousePosition.X >= ci.Bounds.X && e.ControlMousePosition.X < (ci.Bounds.X + 18))

@@ -9,7 +9,6 @@ using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.Common.Foundation;
 using ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.SQLSvr.Domain.Common;
 using DevExpress.XtraGrid.Columns;

@@ -15,7 +15,6 @@ using ZenmeMex.MessageBox;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Domain.Common;
-using Task=ZenmeMex.SQLSvr.Common.Task;
 using Timer=System.Windows.Forms.Timer;
 #endregion
 

@@ -11,9 +11,7 @@ using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLWorkload;
-using ZenmeMex.SQLWorkload.Models;
 using ZenmeMex.SQLSvr.Domain.Common;
-using ZenmeMex.Preferences.TuningOptions;
 namespace ZenmeMex.SQLSvr.SQLLab
 {
     public partial class ucScenarioExplorerMode : BaseXtraUserControl

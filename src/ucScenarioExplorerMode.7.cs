@@ -6,8 +6,6 @@ using System.Xml;
 
 using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Common;
-using ZenmeMex.SQLSvr.Common.Business;
-using ZenmeMex.SQLSvr.Common.Datatable;
 using ZenmeMex.Common;
 
 using ZenmeMex.SQLWorkload;

@@ -5,8 +5,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 
 using ZenmeMex.Common;
-using ZenmeMex.Common.CommonControls;
-using ZenmeMex.Common.Controllers;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {

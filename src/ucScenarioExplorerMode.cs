@@ -1,18 +1,14 @@
 #region Imported Namespaces
 
-using ActiproSoftware.Docking;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraGrid.Views.BandedGrid.Drawing;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Printing;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
 using ZenmeMex.Common;

@@ -211,7 +211,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Plan_Guide
             this.lblTable.TextAlign = ContentAlignment.MiddleLeft;
             this.lblTable.Text = "Indexes";
             this.lnkRefresh.Dock = DockStyle.Right;
-            this.lnkRefresh.Width = 100;
+            this.lnkRefresh.Width = 120;
             this.lnkRefresh.TextAlign = ContentAlignment.MiddleRight;
             this.lnkRefresh.Text = "Refresh indexes";
             this.lnkRefresh.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lnkRefresh_LinkClicked);

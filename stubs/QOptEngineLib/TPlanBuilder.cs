@@ -173,12 +173,14 @@ namespace QOptEngineLib
                 double lOuterDistinct = lOuterCol == null ? 1 : Math.Max(1, lOuterRef.Table.FindColumn(lOuterCol).Distinct);
                 double lOut = lJoin == null ? lCurrent.Rows * lInnerScan.Rows : lCurrent.Rows * lInnerScan.Rows / Math.Max(lInnerDistinct, lOuterDistinct);
                 bool lInnerSeekable = lInnerCol != null && SeekIndex(lNext.Table, new[] { lInnerCol }) != null;
-                string lType = lJoinHint ?? (lInnerSeekable && lCurrent.Rows < 5000 ? "LOOP JOIN" : lJoin == null ? "LOOP JOIN" : "HASH JOIN");
-                string lLogical = lJoin == null ? "Inner Join" : "Inner Join";
+                string lLogical = lJoin == null ? "Cross Join" : "Inner Join";
+                TNode lLoop = Wrap("Nested Loops", lLogical, lOut, 0.00000418 * lCurrent.Rows, lCurrent, Access(lNext, lInnerSeekable ? lInnerCol : null, Math.Max(1, lCurrent.Rows)));
+                TNode lHash = Wrap("Hash Match", lLogical, lOut, lCurrent.Rows * 0.0000178 + lInnerScan.Rows * 0.0000058 + lOut * 0.0000011, lCurrent, lInnerScan);
+                // Without a hint the cheaper of nested loops and hash join is taken (a cross join loops).
+                string lType = lJoinHint ?? (lJoin == null || lLoop.Cost <= lHash.Cost ? "LOOP JOIN" : "HASH JOIN");
                 if (lType == "LOOP JOIN")
                 {
-                    TNode lInner = Access(lNext, lInnerSeekable ? lInnerCol : null, Math.Max(1, lCurrent.Rows));
-                    lCurrent = Wrap("Nested Loops", lJoin == null ? "Cross Join" : lLogical, lOut, 0.00000418 * lCurrent.Rows, lCurrent, lInner);
+                    lCurrent = lLoop;
                 }
                 else if (lType == "MERGE JOIN")
                 {
@@ -190,7 +192,7 @@ namespace QOptEngineLib
                 }
                 else
                 {
-                    lCurrent = Wrap("Hash Match", lLogical, lOut, lCurrent.Rows * 0.0000178 + lInnerScan.Rows * 0.0000058 + lOut * 0.0000011, lCurrent, lInnerScan);
+                    lCurrent = lHash;
                 }
                 lDone.Add(lNext);
             }
@@ -294,6 +296,18 @@ namespace QOptEngineLib
         #endregion
 
         #region Run statistics
+        /// <summary>
+        /// The cost as the run meets it: hash joins and sorts take longer than estimated (memory
+        /// grants), repeated inner seeks of nested loops shorter (warm pages). So a hinted rewrite can
+        /// run faster than the cheaper estimated plan.
+        /// </summary>
+        private static double Weighted(TNode aNode)
+        {
+            double lOwn = Math.Max(0, aNode.Cost - aNode.Children.Sum(c => c.Cost));
+            double lFactor = aNode.PhysicalOp == "Hash Match" ? 1.35 : aNode.PhysicalOp == "Sort" ? 1.3 : aNode.Executions > 1 ? 0.55 : 1;
+            return lOwn * lFactor + aNode.Children.Sum(c => Weighted(c));
+        }
+
         private static string Ms(double aValue)
         {
             return Math.Round(aValue).ToString(FInv);
@@ -312,7 +326,7 @@ namespace QOptEngineLib
             // A stable small spread (-3%..+3%) from the text, so equal plans of different texts differ a little.
             int lHash = FSql.Text.Trim().Aggregate(17, (h, c) => unchecked(h * 31 + c));
             double lSpread = 1 + (Math.Abs(lHash % 7) - 3) / 100.0;
-            double lAll = (Cost * 180 + Root.Rows * 0.002 + 1) * lSpread;
+            double lAll = (Weighted(Root) * 180 + Root.Rows * 0.002 + 1) * lSpread;
             bool lParallel = Root.PhysicalOp == "Parallelism";
             double lExecElapsed = (lFirst ? (lBlocking ? lAll * 0.85 : lAll * 0.05 + 1) : lAll) * (lParallel ? 0.6 : 1);
             double lExecCpu = lExecElapsed * (lParallel ? 2.4 : 0.7);

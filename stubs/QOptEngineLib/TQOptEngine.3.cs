@@ -24,8 +24,27 @@ namespace QOptEngineLib
                 List<string> lCols = lObj.Elements("Columns").Elements("Column").Select(c => TEngineScenario.Value(c)).Where(c => !string.IsNullOrEmpty(c)).ToList();
                 if (lTable != null && lCols.Count > 0)
                 {
+                    string lType = ((string)lObj.Attribute("type") ?? "NONCLUSTERED").ToUpperInvariant();
                     lResult.Add(new KeyValuePair<TSampleDatabase.TTable, TSampleDatabase.TIndex>(lTable,
-                        new TSampleDatabase.TIndex { Name = TEngineScenario.Value(lObj.Element("Name")) ?? "IX_" + lTable.Name, Type = "NONCLUSTERED", Columns = lCols, Hypothetical = true }));
+                        new TSampleDatabase.TIndex { Name = TEngineScenario.Value(lObj.Element("Name")) ?? "IX_" + lTable.Name, Type = lType.Replace("UNIQUE", ""), Unique = lType.StartsWith("UNIQUE"), Columns = lCols, Hypothetical = true }));
+                }
+            }
+            return lResult;
+        }
+
+        /// <summary>
+        /// The index objects a scenario uses: its own, and the lab's available indexes its Idx_Disp
+        /// refers to by id.
+        /// </summary>
+        private static List<XElement> ScenarioIndexes(TEngineLab aLab, TEngineScenario aScen)
+        {
+            List<XElement> lResult = aScen.IndexObjs.ToList();
+            XElement lAvailable = aLab.Raw.ContainsKey("AvaiableIdxList_Disp") ? aLab.Raw["AvaiableIdxList_Disp"] : null;
+            if (aScen.IdxDisp != null && lAvailable != null)
+            {
+                foreach (XElement lRef in aScen.IdxDisp.Elements("IndexObj"))
+                {
+                    lResult.AddRange(lAvailable.Elements("IndexObj").Where(i => (string)i.Attribute("id") == (string)lRef.Attribute("id")));
                 }
             }
             return lResult;
@@ -33,7 +52,8 @@ namespace QOptEngineLib
 
         private static XElement IndexObj(int aId, TSampleDatabase.TTable aTable, TSampleDatabase.TIndex aIndex, string aStatus)
         {
-            return new XElement("IndexObj", new XAttribute("id", aId), new XAttribute("type", aIndex.Type), new XAttribute("status", aStatus),
+            return new XElement("IndexObj", new XAttribute("id", aId), new XAttribute("type", (aIndex.Unique ? "UNIQUE" : "") + aIndex.Type), new XAttribute("status", 0),
+                new XAttribute("UIaction", aStatus),
                 TEngineScenario.Text("Name", aIndex.Name),
                 new XElement("TableObj", new XAttribute("Schema", aTable.Schema), new XAttribute("Database", aTable.Database), new XCData(System.Net.WebUtility.HtmlEncode(aTable.Name))),
                 new XElement("Columns", aIndex.Columns.Select(c => new XElement("Column", new XAttribute("Order", "ASC"), new XCData(System.Net.WebUtility.HtmlEncode(c))))),
@@ -58,7 +78,7 @@ namespace QOptEngineLib
                 return null;
             }
             bool lHypo = aVirtual || aScen.Type == "IndexGen";
-            TPlanBuilder lPlan = new TPlanBuilder(lSql, lDb, lHypo ? Hypothetical(lDb, aScen.IndexObjs) : null);
+            TPlanBuilder lPlan = new TPlanBuilder(lSql, lDb, lHypo ? Hypothetical(lDb, ScenarioIndexes(aLab, aScen)) : null);
             XElement lEl = new XElement(aVirtual ? "VirtualPlan" : "ActualPlan", new XAttribute("refreshPlan", "NoModified"), new XAttribute("lastPlanTime", Now), lPlan.PlanXml(aVirtual));
             if (aVirtual)
             {
@@ -343,7 +363,7 @@ namespace QOptEngineLib
                 TEngineScenario lNew = lLab.AddScenario("IndexGen", lName, lOrg.SqlDisp);
                 lNew.SqlRun = lOrg.SqlRun;
                 int lIdx = 1;
-                lNew.IndexObjs = lSet.Select(p => IndexObj(lIdx++, p.Key, p.Value, "New")).ToList();
+                lNew.IndexObjs = lSet.Select(p => IndexObj(lIdx++, p.Key, p.Value, "Add")).ToList();
                 MakePlan(lLab, lNew, true);
                 lMade++;
                 Content(aReq, Light(lLab, new XElement("Progress", new XAttribute("Stage", "GeneratingIndex"), new XAttribute("Percentage", 100 * lChecked / lSets.Count)), Scens(new[] { lNew.ToXml("Add") })));
@@ -421,7 +441,7 @@ namespace QOptEngineLib
             List<TSampleDatabase.TTable> lTables = string.IsNullOrEmpty(lTableName) ? TablesOf(lLab, new[] { lScen }) :
                 new[] { TSampleDatabase.Instance.FindTable(lDb, lTableName) }.Where(t => t != null).ToList();
             int lId = 1;
-            Content(aReq, Light(lLab, lTables.SelectMany(t => t.Indexes.Select(i => IndexObj(lId++, t, i, "Existing")))));
+            Content(aReq, Light(lLab, lTables.SelectMany(t => t.Indexes.Select(i => IndexObj(lId++, t, i, "None")))));
         }
 
         private void FileGroups(TRequest aReq, XElement aGroup)
@@ -537,11 +557,19 @@ namespace QOptEngineLib
                     return;
                 }
                 lDone++;
+                // ScannedSQL as SQLWorkloadSQLServerCommon.Read reads it: SQLText and Message are plain
+                // (not HTML-encoded) text; Binds are owned by the statement's ID.
                 TSqlAnalyzer lSql = new TSqlAnalyzer(lPiece.Item3, lDb);
+                string lProblem = lSql.UnknownTables.Count > 0 ? "Invalid object name '" + lSql.UnknownTables[0] + "'." : null;
+                XElement lBinds = new XElement("Binds", TEngineScenario.Text("ScenarioIDs_Detected", lDone.ToString()),
+                    TSqlAnalyzer.BindNames(lPiece.Item3).Select((b, i) => new XElement("Bind", new XAttribute("null", "False"), new XAttribute("type", lSql.BindType(b)),
+                        TEngineScenario.Text("BindID", (i + 1).ToString()), TEngineScenario.Text("BindName", b), TEngineScenario.Text("BindValue", ""),
+                        TEngineScenario.Text("ScenarioIDs", lDone.ToString()), TEngineScenario.Text("TempTableIDs", ""))));
                 XElement lSqlEl = new XElement("ScannedSQL", new XAttribute("ID", lDone), new XAttribute("Offset", lPiece.Item1), new XAttribute("Length", lPiece.Item2),
-                    new XAttribute("StatementType", lSql.StatementType), TEngineScenario.Text("SQLText", lPiece.Item3),
-                    TEngineScenario.Text("Tables", string.Join(",", lSql.Tables.Select(t => t.Table.FullName).Distinct())),
-                    TEngineScenario.Text("BindVars", string.Join(",", TSqlAnalyzer.BindNames(lPiece.Item3))));
+                    new XAttribute("CorrectOffset", lPiece.Item1), new XAttribute("Valid", lProblem == null ? "True" : "False"), new XAttribute("SQLType", lSql.StatementType),
+                    new XElement("SQLText", new XCData(lPiece.Item3)),
+                    new XElement("Message", lProblem ?? lSql.StatementType + " on " + string.Join(", ", lSql.Tables.Select(t => t.Table.FullName).Distinct())),
+                    lBinds);
                 Content(aReq, Light(lLab, new XElement("Progress", new XAttribute("Stage", "Parsing"), new XAttribute("Percentage", 100 * lDone / lPieces.Count)),
                     new XElement("ScannedSQLs", new XAttribute("Count", lPieces.Count), lSqlEl)));
             }

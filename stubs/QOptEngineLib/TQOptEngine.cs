@@ -95,25 +95,35 @@ namespace QOptEngineLib
                 SendError(lReq, "The request is not well-formed XML: " + lEx.Message);
                 return;
             }
+            if (lReq.Command.Name != "Command")
+            {
+                // Not a lab command (e.g. a terminate notice): acknowledged, nothing done.
+                aOnReply?.Invoke(new XElement("Reply", new XAttribute("MessageType", "Content"), new XAttribute("Command", lReq.Command.Name.LocalName)).ToString());
+                return;
+            }
             lReq.Name = (string)lReq.Command.Attribute("Name") ?? "";
             lReq.Id = ((string)lReq.Command.Element("RequestId") ?? "").Trim();
             lReq.Groups = lReq.Command.Descendants("Group").ToList();
             lReq.Flow = FFlows.ContainsKey(lReq.Name) ? FFlows[lReq.Name] : FFlowSync;
+            // Known by its id before it waits for the engine, so it can be aborted while waiting. The
+            // abort command carries the id of the job it stops; it is not that job.
+            bool lRegister = lReq.Id != "" && lReq.Name != "LabAbortOptimizeExecution";
+            if (lRegister)
+            {
+                lock (FRunLock) { lRegister = !FRunning.ContainsKey(lReq.Id); if (lRegister) FRunning[lReq.Id] = lReq; }
+            }
             lock (FLock)
             {
-                // The abort command carries the id of the job it stops; it is not that job.
-                bool lRegister = lReq.Id != "" && lReq.Name != "LabAbortOptimizeExecution";
-                if (lRegister)
-                {
-                    lock (FRunLock) { lRegister = !FRunning.ContainsKey(lReq.Id); if (lRegister) FRunning[lReq.Id] = lReq; }
-                }
                 try
                 {
                     if (lReq.Flow[0] != null)
                     {
                         Send(lReq, lReq.Flow[0]);
                     }
-                    Handle(lReq);
+                    if (!lReq.Aborted)
+                    {
+                        Handle(lReq);
+                    }
                     if (lReq.Aborted)
                     {
                         Send(lReq, "Abort", lReq.Groups.Count > 0 ? new XElement("Group", new XAttribute("name", (string)lReq.Groups[0].Attribute("name") ?? "")) : null);
@@ -160,8 +170,22 @@ namespace QOptEngineLib
                 THandle lHandle;
                 FHandles.TryGetValue(aConnHandle, out lHandle);
                 TSampleDatabase.TDatabase lDb = (lHandle == null ? null : TSampleDatabase.Instance.FindDatabase(lHandle.Database)) ?? TSampleDatabase.Instance.Databases.First();
-                IEnumerable<string> lGuides = FPlanGuides.ContainsKey(lDb.Name) ? FPlanGuides[lDb.Name].Keys.ToList() : new List<string>();
-                return TSampleDatabase.Instance.GetCatalog(lDb, lHandle == null ? null : lHandle.User, aWhat, aArgs, lGuides);
+                if (aWhat != "PlanGuides")
+                {
+                    return TSampleDatabase.Instance.GetCatalog(lDb, lHandle == null ? null : lHandle.User, aWhat, aArgs);
+                }
+                DataTable lGuides = new DataTable("PlanGuides");
+                foreach (string lColumn in new[] { "Name", "QueryText", "Scope", "ScopeBatch", "ScopeObject", "Hints" })
+                {
+                    lGuides.Columns.Add(lColumn);
+                }
+                lGuides.Columns.Add("IsDisabled", typeof(bool));
+                foreach (XElement lGuide in FPlanGuides.ContainsKey(lDb.Name) ? FPlanGuides[lDb.Name].Values : Enumerable.Empty<XElement>())
+                {
+                    lGuides.Rows.Add(Text(lGuide, "Name"), Text(lGuide, "QueryText"), (Text(lGuide, "Type") ?? "SQL").ToUpperInvariant(), Text(lGuide, "ScopeOrBatch") ?? "",
+                        Text(lGuide, "ScopeObject") ?? "", Text(lGuide, "Hints") ?? "", (string)lGuide.Attribute("Enabled") == "False");
+                }
+                return lGuides;
             }
         }
 
@@ -202,9 +226,15 @@ namespace QOptEngineLib
             Send(aReq, aReq.Flow[1], aBody);
         }
 
+        /// <summary>
+        /// An error reply: an Error element (and Message). Its MessageType is the one the command's
+        /// handler reads content with (Content for most queued commands, whose handlers test content
+        /// for an Error element; Error for the others and for synchronous commands).
+        /// </summary>
         private void SendError(TRequest aReq, string aMessage)
         {
-            XElement lReply = new XElement("Reply", new XAttribute("MessageType", "Error"), new XAttribute("Command", aReq.Name ?? ""),
+            string lType = aReq.Flow == null || aReq.Flow[1] == "Content" && aReq.Flow[0] == null ? "Error" : aReq.Flow[1];
+            XElement lReply = new XElement("Reply", new XAttribute("MessageType", lType), new XAttribute("Command", aReq.Name ?? ""),
                 TEngineScenario.Text("Error", aMessage), TEngineScenario.Text("Message", aMessage));
             if (Monitor.IsEntered(FLock))
             {

@@ -213,10 +213,15 @@ namespace QOptEngineLib
         /// Answers a catalog question on the database aDb (the one the connection handle points at).
         /// aArgs are filters, in order: for Tables/Views [schema]; for Columns, Indexes, IndexColumns,
         /// Statistics [schema, table] or [schema.table]; for ViewText/Dependences/ObjectID [schema, name]
-        /// or [schema.name]. Each answer is a DataTable; the column names are listed in the report.
+        /// or [schema.name]; for Schemas, Users, AnsiSettings, FileGroups [database]. Each answer is a
+        /// DataTable (PlanGuides is answered by the engine, which keeps them).
         /// </summary>
-        public DataTable GetCatalog(TDatabase aDb, string aUser, string aWhat, string[] aArgs, IEnumerable<string> aPlanGuides)
+        public DataTable GetCatalog(TDatabase aDb, string aUser, string aWhat, string[] aArgs)
         {
+            if ((aWhat == "Schemas" || aWhat == "Users" || aWhat == "AnsiSettings" || aWhat == "FileGroups") && FindDatabase(Arg(aArgs, 0)) != null)
+            {
+                aDb = FindDatabase(Arg(aArgs, 0));
+            }
             string lSchema = Arg(aArgs, 0);
             string lName = Arg(aArgs, 1);
             if (lName == null && lSchema != null && lSchema.Contains("."))
@@ -308,13 +313,6 @@ namespace QOptEngineLib
                     if (lId > 0)
                     {
                         lResult.Rows.Add(lId);
-                    }
-                    return lResult;
-                case "PlanGuides":
-                    lResult = NewTable(aWhat, "Name");
-                    foreach (string lGuide in aPlanGuides)
-                    {
-                        lResult.Rows.Add(lGuide);
                     }
                     return lResult;
                 case "ServerVersion":

@@ -21,6 +21,7 @@ namespace ZenmeMex.Common
         private BaseUserControl FBaseUserControlObj;
         private object FUserControlID;
         private readonly TUIStore FUIStore = new TUIStore();
+        private SizeF FAutoScaleFactor = new SizeF(1f, 1f);
         #endregion
 
         #region Properties
@@ -50,9 +51,10 @@ namespace ZenmeMex.Common
             get { return CallController_Dispatcher; }
         }
 
+        /// <summary>The scale Windows Forms applied to this control so far (1.0, 1.0 when none).</summary>
         public SizeF QAutoScaleFactor
         {
-            get { return ZenmeMex.MessageBox.DPI.SystemScaleFactor; }
+            get { return FAutoScaleFactor; }
         }
 
         protected TUIStore UIStore
@@ -63,6 +65,15 @@ namespace ZenmeMex.Common
         #endregion
 
         #region Methods
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            if (factor.Width > 0 && factor.Height > 0)
+            {
+                FAutoScaleFactor = new SizeF(FAutoScaleFactor.Width * factor.Width, FAutoScaleFactor.Height * factor.Height);
+            }
+        }
 
         /// <summary>
         /// Registers aControl with the base under aID (BaseUserControlObj must be set first). When

@@ -9,7 +9,20 @@ namespace ZenmeMex.Common
     /// </summary>
     public class BaseXtraForm : XtraForm
     {
+        #region Properties
+
+        /// <summary>True once the form has loaded (its Load event has run).</summary>
+        public bool Loaded { get; private set; }
+
+        #endregion
+
         #region Methods
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            Loaded = true;
+        }
 
         /// <summary>
         /// Gives the form aSize (scaled to the screen, kept inside the working area) and puts it

@@ -8,10 +8,10 @@ using ZenmeMex.Common.DevExpressCtrls;
 namespace ZenmeMex.Common
 {
     /// <summary>
-    /// The fonts the user can pick per kind of text (CustomFontUserType), and the controls that
-    /// show each kind. A subscriber gets the font of its kind at once and whenever it changes:
-    /// controls and reports through their UseCustomFont, grid views as their row font.
-    /// Subscribers are held weakly and dropped on Unsubscribe (in their Dispose).
+    /// The font of each kind of text (CustomFontUserType: fixed-width for SQL text, the UI font
+    /// for the rest), and the controls that show each kind. A subscriber gets the font of its kind
+    /// when it subscribes: controls and reports through their UseCustomFont, grid views as their
+    /// row font. Subscribers are held weakly and dropped on Unsubscribe (in their Dispose).
     /// </summary>
     public static class CustomFontUtil
     {

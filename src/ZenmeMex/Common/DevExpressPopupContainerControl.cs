@@ -5,13 +5,18 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Drawing;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace ZenmeMex.Common
 {
     /// <summary>
     /// A popup container (the DevExpress PopupContainerControl stand-in, a panel) that can also be
-    /// shown on its own: Show(point) drops it down in a small borderless form at that point of its
-    /// parent, with OK and Cancel buttons when CustomPopupFormButtonStyle asks for them. Before
+    /// shown on its own: Show drops it down (a Windows Forms ToolStripDropDown, which closes on a
+    /// click outside or Escape) at a point of its parent or under a grid cell, with OK and Cancel
+    /// buttons when CustomPopupFormButtonStyle asks for them. Before
     /// it closes EmptyEditClosing may keep it open; then EmptyEditClosed tells how it closed
     /// (Normal = OK/commit, Cancel). The popup's size is kept in the layout file named by
     /// EditLayout.LayoutFileName.
@@ -26,26 +31,20 @@ namespace ZenmeMex.Common
             public string LayoutFileName { get; set; }
         }
 
-        /// <summary>The form the container drops down in.</summary>
-        public class TCustomPopupForm : Form
+        /// <summary>The frame the container drops down in: the container, and OK/Cancel under it when asked for.</summary>
+        public class TCustomPopupForm : UserControl
         {
             private readonly Button FOkButton = new Button();
             private readonly Button FCancelButton = new Button();
             private readonly Panel FButtonPanel = new Panel();
+            private readonly Panel FContent = new Panel();
 
-            internal TCustomPopupForm(bool aShowButtons, bool aShowCloseButton)
+            internal TCustomPopupForm(bool aShowButtons)
             {
-                FormBorderStyle = aShowCloseButton ? FormBorderStyle.SizableToolWindow : FormBorderStyle.None;
-                ControlBox = aShowCloseButton;
-                ShowInTaskbar = false;
-                StartPosition = FormStartPosition.Manual;
-                KeyPreview = true;
-                Text = string.Empty;
-
+                BorderStyle = BorderStyle.FixedSingle;
+                FContent.Dock = DockStyle.Fill;
                 FOkButton.Text = "OK";
-                FOkButton.Click += delegate { ClosePopup(DialogResult.OK); };
                 FCancelButton.Text = "Cancel";
-                FCancelButton.Click += delegate { ClosePopup(DialogResult.Cancel); };
                 FButtonPanel.Dock = DockStyle.Bottom;
                 FButtonPanel.Height = 30;
                 FCancelButton.Anchor = AnchorStyles.Right | AnchorStyles.Top;
@@ -58,24 +57,23 @@ namespace ZenmeMex.Common
                     FCancelButton.Location = new Point(FButtonPanel.Width - FCancelButton.Width - 4, 3);
                     FOkButton.Location = new Point(FCancelButton.Left - FOkButton.Width - 4, 3);
                 };
+                Controls.Add(FContent);
                 Controls.Add(FButtonPanel);
-                AcceptButton = aShowButtons ? FOkButton : null;
-                CancelButton = FCancelButton;
-            }
-
-            /// <summary>Closes the popup with aResult (OK = committed).</summary>
-            internal void ClosePopup(DialogResult aResult)
-            {
-                if (!IsDisposed && Visible)
-                {
-                    DialogResult = aResult;
-                    Close();
-                }
             }
 
             public Button OkButton
             {
                 get { return FOkButton; }
+            }
+
+            internal Button CancelButton
+            {
+                get { return FCancelButton; }
+            }
+
+            internal Panel Content
+            {
+                get { return FContent; }
             }
 
             internal int ButtonPanelHeight
@@ -89,8 +87,10 @@ namespace ZenmeMex.Common
         #region Fields
         private readonly TEditLayout FEditLayout = new TEditLayout();
         private TCustomPopupForm FCustomPopupForm;
+        private ToolStripDropDown FDropDown;
         private Control FHomeParent;
-        private bool FClosing;
+        private DockStyle FHomeDock;
+        private PopupCloseMode? FCloseMode;
         #endregion
 
         #region Construct
@@ -125,15 +125,16 @@ namespace ZenmeMex.Common
 
         public PopupFormButtonStyle CustomPopupFormButtonStyle { get; set; }
 
-        /// <summary>The form the container is (or will next be) shown in.</summary>
+        /// <summary>The frame the container is (or will next be) shown in; its OkButton commits.</summary>
         public TCustomPopupForm CustomPopupForm
         {
             get
             {
                 if (FCustomPopupForm == null || FCustomPopupForm.IsDisposed)
                 {
-                    bool vButtons = CustomPopupFormButtonStyle == PopupFormButtonStyle.OK_Cancel;
-                    FCustomPopupForm = new TCustomPopupForm(vButtons, ShowPopupCloseButton && vButtons);
+                    FCustomPopupForm = new TCustomPopupForm(CustomPopupFormButtonStyle == PopupFormButtonStyle.OK_Cancel);
+                    FCustomPopupForm.OkButton.Click += delegate { ClosePopup(PopupCloseMode.Normal); };
+                    FCustomPopupForm.CancelButton.Click += delegate { ClosePopup(PopupCloseMode.Cancel); };
                 }
                 return FCustomPopupForm;
             }
@@ -152,6 +153,11 @@ namespace ZenmeMex.Common
 
         public bool CloseOnOuterMouseClick { get; set; }
 
+        private bool IsShown
+        {
+            get { return FDropDown != null && !FDropDown.IsDisposed && FDropDown.Visible; }
+        }
+
         #endregion
 
         #region Show and close
@@ -162,50 +168,92 @@ namespace ZenmeMex.Common
         /// </summary>
         public void Show(Point aLocation)
         {
-            if (FCustomPopupForm != null && !FCustomPopupForm.IsDisposed && FCustomPopupForm.Visible)
+            if (IsShown)
             {
                 return;
             }
 
             FHomeParent = Parent;
+            FHomeDock = Dock;
             Point vScreen = FHomeParent != null ? FHomeParent.PointToScreen(aLocation) : aLocation;
-            TCustomPopupForm vForm = CustomPopupForm;
-            vForm.OkButton.Enabled = !OkButtonDisableWhenPopup;
 
+            TCustomPopupForm vFrame = CustomPopupForm;
+            vFrame.OkButton.Enabled = !OkButtonDisableWhenPopup;
             Size vSize = LoadSize();
             if (vSize.IsEmpty)
             {
-                vSize = new Size(Math.Max(Width, MinimumSize.Width), Math.Max(Height, MinimumSize.Height) + vForm.ButtonPanelHeight);
+                vSize = new Size(Math.Max(Width, MinimumSize.Width) + 2, Math.Max(Height, MinimumSize.Height) + vFrame.ButtonPanelHeight + 2);
             }
-            vForm.ClientSize = vSize;
-            Rectangle vArea = Screen.FromPoint(vScreen).WorkingArea;
-            vForm.Location = new Point(Math.Max(vArea.Left, Math.Min(vScreen.X, vArea.Right - vForm.Width)), Math.Max(vArea.Top, Math.Min(vScreen.Y, vArea.Bottom - vForm.Height)));
+            vFrame.Size = vSize;
 
+            if (FHomeParent != null)
+            {
+                FHomeParent.Controls.Remove(this);
+            }
             Dock = DockStyle.Fill;
-            vForm.Controls.Add(this);
-            BringToFront();
+            vFrame.Content.Controls.Add(this);
             Visible = true;
 
-            vForm.FormClosing += PopupForm_FormClosing;
-            vForm.FormClosed += PopupForm_FormClosed;
-            vForm.Deactivate += PopupForm_Deactivate;
-            vForm.KeyDown += delegate(object sender, KeyEventArgs e)
-            {
-                if (e.KeyCode == Keys.Escape)
-                {
-                    vForm.ClosePopup(DialogResult.Cancel);
-                }
-            };
+            ToolStripControlHost vHost = new ToolStripControlHost(vFrame);
+            vHost.AutoSize = false;
+            vHost.Size = vSize;
+            vHost.Margin = Padding.Empty;
+            vHost.Padding = Padding.Empty;
+            ToolStripDropDown vDropDown = new ToolStripDropDown();
+            vDropDown.Padding = Padding.Empty;
+            vDropDown.AutoSize = true;
+            vDropDown.Items.Add(vHost);
+            vDropDown.Closing += DropDown_Closing;
+            vDropDown.Closed += DropDown_Closed;
+            FDropDown = vDropDown;
+            FCloseMode = null;
+            vDropDown.Show(vScreen);
+        }
 
-            Form vOwner = FHomeParent != null ? FHomeParent.FindForm() : null;
-            if (vOwner != null)
+        /// <summary>Drops the container down under the cell of aColumn in row aRowHandle of aView.</summary>
+        public void Show(GridView aView, int aRowHandle, GridColumn aColumn)
+        {
+            Rectangle vBounds = Rectangle.Empty;
+            GridViewInfo vInfo = aView == null ? null : aView.GetViewInfo() as GridViewInfo;
+            if (vInfo != null)
             {
-                vForm.Show(vOwner);
+                vBounds = vInfo.GetGridCellInfo(aRowHandle, aColumn).Bounds;
+            }
+            ShowUnder(aView, vBounds);
+        }
+
+        /// <summary>Drops the container down under the header of aColumn in aView.</summary>
+        public void Show(GridView aView, GridColumn aColumn)
+        {
+            Rectangle vBounds = Rectangle.Empty;
+            GridViewInfo vInfo = aView == null ? null : aView.GetViewInfo() as GridViewInfo;
+            if (vInfo != null)
+            {
+                foreach (GridColumnInfoArgs vColumn in vInfo.ColumnsInfo)
+                {
+                    if (vColumn.Column == aColumn)
+                    {
+                        vBounds = vColumn.Bounds;
+                    }
+                }
+            }
+            ShowUnder(aView, vBounds);
+        }
+
+        /// <summary>Shows the container under aBounds of the view's grid; at the mouse when the bounds are not known.</summary>
+        private void ShowUnder(GridView aView, Rectangle aBounds)
+        {
+            Point vScreen;
+            if (!aBounds.IsEmpty && aView.GridControl != null)
+            {
+                vScreen = aView.GridControl.PointToScreen(new Point(aBounds.Left, aBounds.Bottom));
             }
             else
             {
-                vForm.Show();
+                vScreen = Control.MousePosition;
+                vScreen.Offset(0, 16);
             }
+            Show(Parent != null ? Parent.PointToClient(vScreen) : vScreen);
         }
 
         /// <summary>
@@ -214,98 +262,98 @@ namespace ZenmeMex.Common
         /// </summary>
         public void ClosePopupByOwnerEdit()
         {
-            if (FCustomPopupForm != null && !FCustomPopupForm.IsDisposed && FCustomPopupForm.Visible)
+            if (IsShown)
             {
-                FCustomPopupForm.ClosePopup(DialogResult.OK);
+                ClosePopup(PopupCloseMode.Normal);
                 return;
             }
-            Form vHost = FindForm();
-            if (vHost != null && vHost != FHomeParent && vHost.Owner != null && !vHost.Modal)
-            {
-                vHost.Hide();
-                return;
-            }
-            ToolStripDropDown vDropDown = FindDropDown();
-            if (vDropDown != null)
-            {
-                vDropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
-            }
-        }
-
-        private ToolStripDropDown FindDropDown()
-        {
             Control vControl = Parent;
             while (vControl != null)
             {
                 ToolStripDropDown vDropDown = vControl as ToolStripDropDown;
                 if (vDropDown != null)
                 {
-                    return vDropDown;
+                    vDropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
+                    return;
+                }
+                Form vForm = vControl as Form;
+                if (vForm != null && !vForm.Modal && vForm.Owner != null)
+                {
+                    vForm.Hide();
+                    return;
                 }
                 vControl = vControl.Parent;
             }
-            return null;
         }
 
-        private void PopupForm_Deactivate(object sender, EventArgs e)
+        private void ClosePopup(PopupCloseMode aMode)
         {
-            if ((CloseOnLostFocus || CloseOnOuterMouseClick) && !FClosing)
+            if (IsShown)
             {
-                TCustomPopupForm vForm = (TCustomPopupForm)sender;
-                // a modal dialog opened from the popup does not close it
-                if (vForm.OwnedForms.Length == 0 && Form.ActiveForm != null && Form.ActiveForm.Modal)
-                {
-                    return;
-                }
-                vForm.BeginInvoke((MethodInvoker)delegate
-                {
-                    if (!vForm.IsDisposed && vForm.Visible && !vForm.ContainsFocus)
-                    {
-                        vForm.ClosePopup(CustomPopupFormButtonStyle == PopupFormButtonStyle.OK_Cancel ? DialogResult.Cancel : DialogResult.OK);
-                    }
-                });
+                FCloseMode = aMode;
+                FDropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
             }
         }
 
-        private void PopupForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void DropDown_Closing(object sender, ToolStripDropDownClosingEventArgs e)
         {
-            TCustomPopupForm vForm = (TCustomPopupForm)sender;
-            PopupCloseMode vMode = CloseModeOf(vForm);
+            PopupCloseMode vMode;
+            if (FCloseMode.HasValue)
+            {
+                vMode = FCloseMode.Value;
+            }
+            else if (e.CloseReason == ToolStripDropDownCloseReason.Keyboard)
+            {
+                vMode = PopupCloseMode.Cancel;
+            }
+            else
+            {
+                bool vOuter = e.CloseReason == ToolStripDropDownCloseReason.AppClicked;
+                if ((vOuter && !CloseOnOuterMouseClick) || (!vOuter && e.CloseReason == ToolStripDropDownCloseReason.AppFocusChange && !CloseOnLostFocus))
+                {
+                    e.Cancel = true;
+                    return;
+                }
+                vMode = CustomPopupFormButtonStyle == PopupFormButtonStyle.OK_Cancel ? PopupCloseMode.Cancel : PopupCloseMode.Normal;
+            }
+            FCloseMode = null;
+
             PopupContainerEditCancelEventHandler vClosing = EmptyEditClosing;
             if (vClosing != null)
             {
                 PopupContainerEditCancelEventArgs vArgs = new PopupContainerEditCancelEventArgs(vMode);
-                FClosing = true;
-                try
-                {
-                    vClosing(this, vArgs);
-                }
-                finally
-                {
-                    FClosing = false;
-                }
-                if (vArgs.Cancel && (e.CloseReason == CloseReason.UserClosing || e.CloseReason == CloseReason.None))
+                vClosing(this, vArgs);
+                if (vArgs.Cancel)
                 {
                     e.Cancel = true;
-                    vForm.DialogResult = DialogResult.None;
                     return;
                 }
             }
-            SaveSize(vForm.ClientSize);
+            FCloseMode = vMode;
+            SaveSize(CustomPopupForm.Size);
         }
 
-        private void PopupForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void DropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
-            TCustomPopupForm vForm = (TCustomPopupForm)sender;
-            PopupCloseMode vMode = CloseModeOf(vForm);
+            PopupCloseMode vMode = FCloseMode ?? PopupCloseMode.Cancel;
+            FCloseMode = null;
 
             // the container goes back, hidden, to where the designer put it
-            vForm.Controls.Remove(this);
+            if (Parent != null)
+            {
+                Parent.Controls.Remove(this);
+            }
             Visible = false;
-            Dock = DockStyle.None;
+            Dock = FHomeDock;
             if (FHomeParent != null && !FHomeParent.IsDisposed)
             {
                 FHomeParent.Controls.Add(this);
+            }
+            ToolStripDropDown vDropDown = FDropDown;
+            FDropDown = null;
+            if (vDropDown != null)
+            {
+                vDropDown.BeginInvoke((MethodInvoker)delegate { vDropDown.Dispose(); });
             }
 
             ClosedEventHandler vClosed = EmptyEditClosed;
@@ -313,19 +361,6 @@ namespace ZenmeMex.Common
             {
                 vClosed(this, new ClosedEventArgs(vMode));
             }
-        }
-
-        private PopupCloseMode CloseModeOf(TCustomPopupForm aForm)
-        {
-            if (aForm.DialogResult == DialogResult.OK)
-            {
-                return PopupCloseMode.Normal;
-            }
-            if (aForm.DialogResult == DialogResult.Cancel || CustomPopupFormButtonStyle == PopupFormButtonStyle.OK_Cancel)
-            {
-                return PopupCloseMode.Cancel;
-            }
-            return PopupCloseMode.Normal;
         }
 
         #endregion

@@ -11,7 +11,8 @@ namespace ZenmeMex.Common
     /// A read-mostly rich text label/editor on the Windows Forms RichTextBox. RtfFormat fills the
     /// {0}, {1}... places of an RTF template with text (escaped for RTF); RtfFormatWithLink puts
     /// links there, shown underlined in the link colour, and clicking one raises LinkClicked with
-    /// a QLinkClickedEventArgs (link text and id). With AutoSize the control takes the size of its
+    /// a QLinkClickedEventArgs (link text and id); LoadText shows RTF whose hyperlink fields
+    /// become such links. With AutoSize the control takes the size of its
     /// text (height only, or both ways), after AutoResize handlers had their say.
     /// </summary>
     public class DevExpressRichTextEdit : RichTextBox
@@ -35,6 +36,8 @@ namespace ZenmeMex.Common
         private int FRowHeightMargin;
         private float FLinkFontSize;
         private bool FResizing;
+        private bool FTransparent;
+        private string FLoadedText;
         #endregion
 
         #region Construct
@@ -175,46 +178,234 @@ namespace ZenmeMex.Common
         #region Links
 
         /// <summary>
-        /// Shows aRtf with its {n} places replaced by the texts of aLinks[n], each shown as a link.
-        /// aRtf may also be plain text.
+        /// Shows aRtf with its {n} places filled from aArgs: a RichEditLink is shown as a link
+        /// (its text), anything else as text. aRtf may also be plain text.
         /// </summary>
-        public void RtfFormatWithLink(string aRtf, params RichEditLink[] aLinks)
+        public void RtfFormatWithLink(string aRtf, params object[] aArgs)
         {
-            FLinks.Clear();
-            List<string> vTexts = new List<string>();
-            if (aLinks != null)
+            List<RichEditLink> vLinks = new List<RichEditLink>();
+            List<object> vTexts = new List<object>();
+            if (aArgs != null)
             {
-                foreach (RichEditLink vLink in aLinks)
+                foreach (object vArg in aArgs)
                 {
-                    vTexts.Add(vLink == null ? string.Empty : vLink.Text);
+                    RichEditLink vLink = vArg as RichEditLink;
+                    if (vLink != null)
+                    {
+                        vLinks.Add(vLink);
+                        vTexts.Add(vLink.Text);
+                    }
+                    else
+                    {
+                        vTexts.Add(vArg);
+                    }
                 }
             }
-            string vFormatted = RtfFormat(aRtf, vTexts.ToArray());
-            SetContent(vFormatted);
+            Show(RtfFormat(aRtf, vTexts.ToArray()), vLinks);
+        }
+
+        /// <summary>
+        /// Shows aText (RTF or plain). Links written in it as RTF fields
+        /// ({\field{\*\fldinst HYPERLINK "id"}{\fldrslt text}}) are shown as links with that id.
+        /// </summary>
+        public void LoadText(string aText)
+        {
+            Show(aText, new List<RichEditLink>());
+        }
+
+        /// <summary>True when aText is what LoadText or RtfFormatWithLink showed last.</summary>
+        public bool IsSameText(string aText)
+        {
+            return string.Equals(FLoadedText, aText, StringComparison.Ordinal);
+        }
+
+        /// <summary>True: the control takes its parent's background colour.</summary>
+        public bool Transparent
+        {
+            get { return FTransparent; }
+            set
+            {
+                FTransparent = value;
+                FollowParentColor();
+            }
+        }
+
+        private void Show(string aContent, List<RichEditLink> aLinks)
+        {
+            FLinks.Clear();
+            string vContent = aContent ?? string.Empty;
+            List<RichEditLink> vLinks = new List<RichEditLink>(aLinks);
+            vContent = TakeFieldLinks(vContent, vLinks);
+            SetContent(vContent);
+            FLoadedText = aContent;
 
             // mark each link, searching from the end of the previous one
             string vPlain = Text;
             int vFrom = 0;
-            if (aLinks != null)
+            foreach (RichEditLink vLink in OrderByPlace(vLinks, vPlain))
             {
-                foreach (RichEditLink vLink in aLinks)
+                int vStart = vPlain.IndexOf(vLink.Text, vFrom, StringComparison.Ordinal);
+                if (vStart < 0)
                 {
-                    if (vLink == null || string.IsNullOrEmpty(vLink.Text))
-                    {
-                        continue;
-                    }
-                    int vStart = vPlain.IndexOf(vLink.Text, vFrom, StringComparison.Ordinal);
-                    if (vStart < 0)
-                    {
-                        continue;
-                    }
-                    FLinks.Add(new TLinkRange() { Start = vStart, Length = vLink.Text.Length, Link = vLink });
-                    vFrom = vStart + vLink.Text.Length;
-                    StyleLink(vStart, vLink.Text.Length);
+                    continue;
                 }
+                FLinks.Add(new TLinkRange() { Start = vStart, Length = vLink.Text.Length, Link = vLink });
+                vFrom = vStart + vLink.Text.Length;
+                StyleLink(vStart, vLink.Text.Length);
             }
             Select(0, 0);
             ResizeToText();
+        }
+
+        /// <summary>The links in the order their texts first appear in aPlain.</summary>
+        private static List<RichEditLink> OrderByPlace(List<RichEditLink> aLinks, string aPlain)
+        {
+            List<RichEditLink> vResult = new List<RichEditLink>();
+            foreach (RichEditLink vLink in aLinks)
+            {
+                if (vLink != null && !string.IsNullOrEmpty(vLink.Text))
+                {
+                    vResult.Add(vLink);
+                }
+            }
+            // a stable sort: links whose texts are equal keep their given order
+            List<RichEditLink> vSorted = new List<RichEditLink>();
+            foreach (RichEditLink vLink in vResult)
+            {
+                int vAt = aPlain.IndexOf(vLink.Text, StringComparison.Ordinal);
+                int vPos = vSorted.Count;
+                while (vPos > 0 && aPlain.IndexOf(vSorted[vPos - 1].Text, StringComparison.Ordinal) > vAt)
+                {
+                    vPos--;
+                }
+                vSorted.Insert(vPos, vLink);
+            }
+            return vSorted;
+        }
+
+        /// <summary>
+        /// Replaces each RTF hyperlink field of aRtf by its shown text and adds the link
+        /// (text, id) to aLinks, in order.
+        /// </summary>
+        private static string TakeFieldLinks(string aRtf, List<RichEditLink> aLinks)
+        {
+            const string C_Field = "{\\field";
+            int vStart = aRtf.IndexOf(C_Field, StringComparison.Ordinal);
+            if (vStart < 0)
+            {
+                return aRtf;
+            }
+            StringBuilder vResult = new StringBuilder();
+            int vFrom = 0;
+            while (vStart >= 0)
+            {
+                int vEnd = MatchingBrace(aRtf, vStart);
+                if (vEnd < 0)
+                {
+                    break;
+                }
+                string vField = aRtf.Substring(vStart, vEnd - vStart + 1);
+                Match vId = Regex.Match(vField, "HYPERLINK\\s+\"([^\"]*)\"");
+                int vResultAt = vField.IndexOf("\\fldrslt", StringComparison.Ordinal);
+                string vShown = vResultAt < 0 ? string.Empty : PlainOf(vField.Substring(vResultAt + 8));
+                vResult.Append(aRtf, vFrom, vStart - vFrom);
+                vResult.Append(EscapeRtfText(vShown));
+                if (vId.Success && vShown.Length > 0)
+                {
+                    aLinks.Add(new RichEditLink(vShown, vId.Groups[1].Value));
+                }
+                vFrom = vEnd + 1;
+                vStart = aRtf.IndexOf(C_Field, vFrom, StringComparison.Ordinal);
+            }
+            vResult.Append(aRtf, vFrom, aRtf.Length - vFrom);
+            return vResult.ToString();
+        }
+
+        private static int MatchingBrace(string aText, int aOpen)
+        {
+            int vDepth = 0;
+            for (int i = aOpen; i < aText.Length; i++)
+            {
+                if (aText[i] == '\\')
+                {
+                    i++;
+                    continue;
+                }
+                if (aText[i] == '{')
+                {
+                    vDepth++;
+                }
+                else if (aText[i] == '}')
+                {
+                    vDepth--;
+                    if (vDepth == 0)
+                    {
+                        return i;
+                    }
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>The text of an RTF fragment without its braces and control words.</summary>
+        private static string PlainOf(string aRtf)
+        {
+            string vText = Regex.Replace(aRtf, "\\\\u(-?\\d+)\\??", delegate(Match aMatch)
+            {
+                return ((char)(short)int.Parse(aMatch.Groups[1].Value)).ToString();
+            });
+            vText = Regex.Replace(vText, "\\\\([{}\\\\])", "$1");
+            vText = Regex.Replace(vText, "\\\\[a-zA-Z]+-?\\d* ?", string.Empty);
+            vText = vText.Replace("{", string.Empty).Replace("}", string.Empty);
+            return vText.Trim();
+        }
+
+        /// <summary>Link styles set before the control had a window (or was shown) are given again then.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            RestyleLinks();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                RestyleLinks();
+            }
+        }
+
+        private void RestyleLinks()
+        {
+            if (FLinks.Count > 0)
+            {
+                foreach (TLinkRange vRange in FLinks)
+                {
+                    StyleLink(vRange.Start, vRange.Length);
+                }
+                Select(0, 0);
+            }
+        }
+
+        private void FollowParentColor()
+        {
+            if (FTransparent && Parent != null)
+            {
+                BackColor = Parent.BackColor;
+            }
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            FollowParentColor();
+        }
+
+        protected override void OnParentBackColorChanged(EventArgs e)
+        {
+            base.OnParentBackColorChanged(e);
+            FollowParentColor();
         }
 
         private void SetContent(string aContent)

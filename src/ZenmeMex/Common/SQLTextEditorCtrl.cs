@@ -61,6 +61,7 @@ namespace ZenmeMex.Common
         private readonly ContextMenuStrip FMenu = new ContextMenuStrip();
         private readonly List<ToolStripItem> FTopItems = new List<ToolStripItem>();
         private MenuPopup FMenuPopup;
+        private readonly List<Action> FHighlights = new List<Action>();
         private bool FShowToolBar = true;
         private BarItemVisibility FWordWapVisibility = BarItemVisibility.Always;
         #endregion
@@ -81,6 +82,15 @@ namespace ZenmeMex.Common
                 }
             };
             syeSQLText.ContextMenuStrip = FMenu;
+            // formatting given before the editor had a window is given again once it has one
+            syeSQLText.HandleCreated += delegate { ReapplyHighlights(); };
+            syeSQLText.VisibleChanged += delegate
+            {
+                if (syeSQLText.Visible)
+                {
+                    ReapplyHighlights();
+                }
+            };
 
             FToolBar.Dock = DockStyle.Top;
             FToolBar.GripStyle = ToolStripGripStyle.Hidden;
@@ -190,6 +200,12 @@ namespace ZenmeMex.Common
         {
             FMenuPopup = aMenu ?? new MenuPopup();
             BuildMenu();
+        }
+
+        /// <summary>Puts a menu item for aBtn first on the menu (a line under it when aShowBreakline).</summary>
+        public void AddRightClickMenuItemOnTop(BarItem aBtn, bool aShowBreakline)
+        {
+            AddRightClickMenuItemOnTop(aBtn, aShowBreakline, 0);
         }
 
         /// <summary>
@@ -361,7 +377,7 @@ namespace ZenmeMex.Common
             return SQLText.IndexOf(aText, StringComparison.Ordinal);
         }
 
-        /// <summary>Paints the background of aLength characters from aPosition in aBackColor.</summary>
+        /// <summary>Paints the background of aLength characters from aPosition in aBackColor (and shows them in bold).</summary>
         public void AddHighlightIndicator(int aPosition, int aLength, Color aBackColor)
         {
             AddHighlightIndicator(null, aPosition, aLength, syeSQLText.ForeColor, aBackColor, DefaultableBoolean.False, DefaultableBoolean.False, HighlightingStyleLineStyle.None);
@@ -373,6 +389,13 @@ namespace ZenmeMex.Common
         /// </summary>
         public void AddHighlightIndicator(string aID, int aPosition, int aLength, Color aForeColor, Color aBackColor, DefaultableBoolean aBold, DefaultableBoolean aUnderline, HighlightingStyleLineStyle aLineStyle)
         {
+            Action vApply = delegate { ApplyHighlight(aPosition, aLength, aForeColor, aBackColor, aBold, aUnderline); };
+            FHighlights.Add(vApply);
+            vApply();
+        }
+
+        private void ApplyHighlight(int aPosition, int aLength, Color aForeColor, Color aBackColor, DefaultableBoolean aBold, DefaultableBoolean aUnderline)
+        {
             int vLength = syeSQLText.TextLength;
             if (aPosition < 0 || aLength <= 0 || aPosition >= vLength)
             {
@@ -383,7 +406,9 @@ namespace ZenmeMex.Common
             bool vModified = syeSQLText.Modified;
             syeSQLText.Select(aPosition, Math.Min(aLength, vLength - aPosition));
             FontStyle vStyle = FontStyle.Regular;
-            if (aBold == DefaultableBoolean.True)
+            // a background-only highlight is also shown in bold: some runtimes draw no
+            // background colour in a rich text box
+            if (aBold == DefaultableBoolean.True || (aBold == DefaultableBoolean.False && aForeColor == syeSQLText.ForeColor && !aBackColor.IsEmpty))
             {
                 vStyle |= FontStyle.Bold;
             }
@@ -404,9 +429,18 @@ namespace ZenmeMex.Common
             syeSQLText.Modified = vModified;
         }
 
+        private void ReapplyHighlights()
+        {
+            foreach (Action vHighlight in FHighlights.ToArray())
+            {
+                vHighlight();
+            }
+        }
+
         /// <summary>Takes every highlight away: the whole text is shown plain again.</summary>
         public void ClearHighlightIndicator()
         {
+            FHighlights.Clear();
             syeSQLText.Document.SpanIndicatorLayers.Clear();
             int vSelStart = syeSQLText.SelectionStart;
             int vSelLength = syeSQLText.SelectionLength;

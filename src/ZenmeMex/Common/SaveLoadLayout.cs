@@ -11,6 +11,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 
 namespace ZenmeMex.Common
 {
@@ -19,6 +20,8 @@ namespace ZenmeMex.Common
     /// folder (%APPDATA%/SQLLab/Layouts) and loads them back. When the user has no file for a
     /// layout yet, Load* uses the default layout the program ships in its resources under the
     /// same name (with or without ".xml"); with neither, the control keeps its designer layout.
+    /// Grid views and docking windows write the stand-ins' own layout text; bars and tree lists
+    /// are written here as small XML documents of their public settings.
     /// The "custom columns" of the schema grids (which columns show, in which order, and the
     /// sort) are kept as lists of GridColumn and saved as a small XML file.
     /// </summary>
@@ -103,6 +106,25 @@ namespace ZenmeMex.Common
             return null;
         }
 
+        private static XmlDocument ReadXml(ResourceManager aResources, string aName)
+        {
+            string vLayout = ReadLayout(aResources, aName);
+            if (string.IsNullOrEmpty(vLayout))
+            {
+                return null;
+            }
+            XmlDocument vDoc = new XmlDocument();
+            try
+            {
+                vDoc.LoadXml(vLayout);
+            }
+            catch (XmlException)
+            {
+                return null;
+            }
+            return vDoc;
+        }
+
         private static void WriteLayout(string aName, string aLayout)
         {
             string vFile = LayoutFilePath(aName);
@@ -147,6 +169,12 @@ namespace ZenmeMex.Common
                 {
                     // a layout that cannot be read leaves the control as it is
                 }
+                catch (FormatException)
+                {
+                }
+                catch (ArgumentException)
+                {
+                }
             }
         }
 
@@ -164,7 +192,20 @@ namespace ZenmeMex.Common
             string vLayout = ReadLayout(aResources, aName);
             if (!string.IsNullOrEmpty(vLayout))
             {
-                aManager.LoadToolWindowLayoutFromString(vLayout);
+                try
+                {
+                    aManager.LoadToolWindowLayoutFromString(vLayout);
+                }
+                catch (XmlException)
+                {
+                    // a layout that cannot be read leaves the windows as they are
+                }
+                catch (FormatException)
+                {
+                }
+                catch (ArgumentException)
+                {
+                }
             }
         }
 
@@ -172,14 +213,121 @@ namespace ZenmeMex.Common
 
         #region Bars
 
+        /// <summary>
+        /// Saves each bar's visibility and position and its items (by name) with their group
+        /// lines and caption style, as &lt;Bars&gt;&lt;Bar Name Visible DockRow DockCol&gt;&lt;Item Name BeginGroup PaintStyle/&gt;...
+        /// </summary>
         public static void SaveBarManager(BarManager aManager, string aName)
         {
-            WriteLayout(aName, ToText(aManager.SaveLayoutToStream));
+            XmlDocument vDoc = new XmlDocument();
+            XmlElement vRoot = vDoc.CreateElement("Bars");
+            vDoc.AppendChild(vRoot);
+            foreach (Bar vBar in aManager.Bars)
+            {
+                XmlElement vBarNode = vDoc.CreateElement("Bar");
+                vBarNode.SetAttribute(C_Name, vBar.BarName);
+                vBarNode.SetAttribute("Visible", vBar.Visible.ToString());
+                vBarNode.SetAttribute("DockRow", vBar.DockRow.ToString());
+                vBarNode.SetAttribute("DockCol", vBar.DockCol.ToString());
+                foreach (BarItemLink vLink in vBar.ItemLinks)
+                {
+                    if (string.IsNullOrEmpty(vLink.Item.Name))
+                    {
+                        continue;
+                    }
+                    XmlElement vItem = vDoc.CreateElement("Item");
+                    vItem.SetAttribute(C_Name, vLink.Item.Name);
+                    vItem.SetAttribute("BeginGroup", vLink.BeginGroup.ToString());
+                    vItem.SetAttribute("PaintStyle", vLink.UserPaintStyle.ToString());
+                    vBarNode.AppendChild(vItem);
+                }
+                vRoot.AppendChild(vBarNode);
+            }
+            WriteLayout(aName, vDoc.OuterXml);
         }
 
+        /// <summary>
+        /// Gives the bars the saved visibility, position and items; items the layout does not
+        /// name keep their place at the end, and a layout naming unknown bars or items changes
+        /// nothing for them.
+        /// </summary>
         public static void LoadBarManager(ResourceManager aResources, BarManager aManager, string aName)
         {
-            FromText(ReadLayout(aResources, aName), aManager.RestoreLayoutFromStream);
+            XmlDocument vDoc = ReadXml(aResources, aName);
+            if (vDoc == null || vDoc.DocumentElement == null || vDoc.DocumentElement.Name != "Bars")
+            {
+                return;
+            }
+            foreach (XmlElement vBarNode in vDoc.DocumentElement.SelectNodes("Bar"))
+            {
+                Bar vBar = null;
+                foreach (Bar vOne in aManager.Bars)
+                {
+                    if (vOne.BarName == vBarNode.GetAttribute(C_Name))
+                    {
+                        vBar = vOne;
+                    }
+                }
+                if (vBar == null)
+                {
+                    continue;
+                }
+                bool vVisible;
+                int vNumber;
+                if (bool.TryParse(vBarNode.GetAttribute("Visible"), out vVisible))
+                {
+                    vBar.Visible = vVisible;
+                }
+                if (int.TryParse(vBarNode.GetAttribute("DockRow"), out vNumber))
+                {
+                    vBar.DockRow = vNumber;
+                }
+                if (int.TryParse(vBarNode.GetAttribute("DockCol"), out vNumber))
+                {
+                    vBar.DockCol = vNumber;
+                }
+
+                System.Collections.Generic.List<BarItemLink> vOld = new System.Collections.Generic.List<BarItemLink>(vBar.ItemLinks);
+                System.Collections.Generic.List<BarItem> vPlaced = new System.Collections.Generic.List<BarItem>();
+                vBar.Reset();
+                foreach (XmlElement vItemNode in vBarNode.SelectNodes("Item"))
+                {
+                    BarItem vItem = null;
+                    foreach (BarItem vOne in aManager.Items)
+                    {
+                        if (vOne.Name == vItemNode.GetAttribute(C_Name))
+                        {
+                            vItem = vOne;
+                        }
+                    }
+                    if (vItem == null || vPlaced.Contains(vItem))
+                    {
+                        continue;
+                    }
+                    BarItemLink vLink = vBar.AddItem(vItem);
+                    vPlaced.Add(vItem);
+                    bool vGroup;
+                    if (bool.TryParse(vItemNode.GetAttribute("BeginGroup"), out vGroup))
+                    {
+                        vLink.BeginGroup = vGroup;
+                    }
+                    BarItemPaintStyle vStyle;
+                    if (Enum.TryParse(vItemNode.GetAttribute("PaintStyle"), out vStyle))
+                    {
+                        vLink.UserPaintStyle = vStyle;
+                    }
+                }
+                foreach (BarItemLink vOldLink in vOld)
+                {
+                    if (!vPlaced.Contains(vOldLink.Item))
+                    {
+                        BarItemLink vLink = vBar.AddItem(vOldLink.Item);
+                        vLink.BeginGroup = vOldLink.BeginGroup;
+                        vLink.UserPaintStyle = vOldLink.UserPaintStyle;
+                        vPlaced.Add(vOldLink.Item);
+                    }
+                }
+            }
         }
 
         #endregion
@@ -206,14 +354,91 @@ namespace ZenmeMex.Common
             FromText(ReadLayout(aResources, aName), aView.RestoreLayoutFromStream);
         }
 
+        /// <summary>Saves the tree's columns (by field name): width, visibility and position.</summary>
         public static void SaveTreeList(TreeList aTree, string aName)
         {
-            WriteLayout(aName, ToText(aTree.SaveLayoutToStream));
+            XmlDocument vDoc = new XmlDocument();
+            XmlElement vRoot = vDoc.CreateElement("TreeList");
+            vDoc.AppendChild(vRoot);
+            foreach (TreeListColumn vColumn in aTree.Columns)
+            {
+                XmlElement vItem = vDoc.CreateElement(C_Column);
+                vItem.SetAttribute(C_Name, string.IsNullOrEmpty(vColumn.FieldName) ? vColumn.Name : vColumn.FieldName);
+                vItem.SetAttribute("Width", vColumn.Width.ToString());
+                vItem.SetAttribute("Visible", vColumn.Visible.ToString());
+                vItem.SetAttribute(C_Index, vColumn.VisibleIndex.ToString());
+                vRoot.AppendChild(vItem);
+            }
+            WriteLayout(aName, vDoc.OuterXml);
         }
 
+        /// <summary>Gives the tree's columns the saved width, visibility and position.</summary>
         public static void LoadTreeList(ResourceManager aResources, TreeList aTree, string aName)
         {
-            FromText(ReadLayout(aResources, aName), aTree.RestoreLayoutFromStream);
+            XmlDocument vDoc = ReadXml(aResources, aName);
+            if (vDoc == null || vDoc.DocumentElement == null || vDoc.DocumentElement.Name != "TreeList")
+            {
+                return;
+            }
+            foreach (XmlElement vItem in vDoc.DocumentElement.SelectNodes(C_Column))
+            {
+                string vName = vItem.GetAttribute(C_Name);
+                foreach (TreeListColumn vColumn in aTree.Columns)
+                {
+                    if (vColumn.FieldName != vName && vColumn.Name != vName)
+                    {
+                        continue;
+                    }
+                    int vNumber;
+                    bool vVisible;
+                    if (int.TryParse(vItem.GetAttribute("Width"), out vNumber) && vNumber > 0)
+                    {
+                        vColumn.Width = vNumber;
+                    }
+                    if (bool.TryParse(vItem.GetAttribute("Visible"), out vVisible))
+                    {
+                        vColumn.Visible = vVisible;
+                    }
+                    if (vVisible && int.TryParse(vItem.GetAttribute(C_Index), out vNumber) && vNumber >= 0)
+                    {
+                        vColumn.VisibleIndex = vNumber;
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region Deleting
+
+        /// <summary>Forgets the user's layout aName: the default is used from now on.</summary>
+        public static void DeleteLayout(string aName)
+        {
+            DeleteFile(aName);
+        }
+
+        /// <summary>Forgets the saved size of the popup whose layout file is aName.</summary>
+        public static void DeleteLookUpEditLayoutInCommon(string aName)
+        {
+            DeleteFile(aName);
+        }
+
+        private static void DeleteFile(string aName)
+        {
+            string vFile = LayoutFilePath(aName);
+            try
+            {
+                if (vFile != null && File.Exists(vFile))
+                {
+                    File.Delete(vFile);
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
         }
 
         #endregion

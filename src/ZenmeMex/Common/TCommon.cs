@@ -9,7 +9,8 @@ namespace ZenmeMex.Common
     /// <summary>
     /// Shared colours of the program (original SQL, fastest/faster/slower alternatives, the two
     /// sides of a comparison) and small helpers for text, numbers and dates read from the engine's
-    /// XML, which always writes them in the invariant culture.
+    /// XML, which always writes them in the invariant culture. HasElement and RtfFormat can also
+    /// be called as extension methods.
     /// </summary>
     public static class TCommon
     {
@@ -29,7 +30,7 @@ namespace ZenmeMex.Common
         #region Collections
 
         /// <summary>True when aList is not null and holds at least one element.</summary>
-        public static bool HasElement(IEnumerable aList)
+        public static bool HasElement(this IEnumerable aList)
         {
             if (aList == null)
             {
@@ -47,6 +48,12 @@ namespace ZenmeMex.Common
         #endregion
 
         #region Text and files
+
+        /// <summary>aFormat (an RTF template) with its {n} places filled, see DevExpressRichTextEdit.RtfFormat.</summary>
+        public static string RtfFormat(this string aFormat, params object[] aArgs)
+        {
+            return DevExpressRichTextEdit.RtfFormat(aFormat, aArgs);
+        }
 
         /// <summary>The whole text of a file, its encoding taken from its byte order mark (else UTF-8).</summary>
         public static string ReadAllText(string aFileName)

@@ -165,7 +165,6 @@ namespace ZenmeMex.Common
             FLink.Dock = DockStyle.Fill;
             FLink.FontLineStyle = TFontLineStyle.UnderlineOnHover;
             FLink.OpenLink += delegate { OpenPopup(); };
-            FLink.Click += delegate { OpenPopup(); };
 
             FTree.Dock = DockStyle.Fill;
             FTree.BeforeFocusNode += Tree_BeforeFocusNode;
@@ -362,7 +361,6 @@ namespace ZenmeMex.Common
                 vEditor.Height = Math.Max(18, Height - 2);
                 HeadButton vClicked = vButton;
                 vEditor.OpenLink += delegate { HeadButton_Click(vClicked, vEditor); };
-                vEditor.Click += delegate { HeadButton_Click(vClicked, vEditor); };
                 vButton.Changed -= HeadButton_Changed;
                 vButton.Changed += HeadButton_Changed;
                 FHead.Controls.Add(vEditor);

@@ -223,7 +223,7 @@ namespace ZenmeMex.Preferences
             }
             else if (!string.IsNullOrEmpty(lError))
             {
-                MessageBox.Show(this, lError, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                System.Windows.Forms.MessageBox.Show(this, lError, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -252,7 +252,7 @@ namespace ZenmeMex.Preferences
             }
             if (lErrors.Count > 0 && !IsDisposed)
             {
-                MessageBox.Show(this, string.Join(Environment.NewLine, lErrors.ToArray()), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                System.Windows.Forms.MessageBox.Show(this, string.Join(Environment.NewLine, lErrors.ToArray()), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             return lResult;
         }
@@ -282,12 +282,12 @@ namespace ZenmeMex.Preferences
                     {
                         ShowPage(lPage);
                     }
-                    MessageBox.Show(this, lMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show(this, lMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
                 if (lResult == ValidateResult.Warning && !string.IsNullOrEmpty(lMessage))
                 {
-                    MessageBox.Show(this, lMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    System.Windows.Forms.MessageBox.Show(this, lMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             return true;

@@ -168,7 +168,8 @@ namespace ZenmeMex.Preferences
         }
 
         /// <summary>
-        /// Sets the time from text: a count of seconds ("90" is 01:30) or a time ("00:01:30").
+        /// Sets the time from text: a count of seconds ("90" is 01:30) or a time ("00:01:30"); the
+        /// date part is today.
         /// </summary>
         protected void UpdateTimeEdit(TimeEdit aTimeEdit, string aValue)
         {
@@ -177,11 +178,11 @@ namespace ZenmeMex.Preferences
             DateTime lTime;
             if (int.TryParse(aValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out lSeconds) && lSeconds >= 0)
             {
-                aTimeEdit.Time = new DateTime().AddSeconds(lSeconds);
+                aTimeEdit.Time = DateTime.Today.AddSeconds(lSeconds);
             }
             else if (TimeSpan.TryParse(aValue, CultureInfo.InvariantCulture, out lSpan) && lSpan.Ticks >= 0)
             {
-                aTimeEdit.Time = new DateTime().Add(lSpan);
+                aTimeEdit.Time = DateTime.Today.Add(lSpan);
             }
             else if (DateTime.TryParse(aValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out lTime))
             {

@@ -47,9 +47,14 @@ namespace DevExpress.Utils
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
         #region Methods
+        /// <summary>Sets the tooltip of a control and of the controls inside it (the mouse is over those).</summary>
         public void SetToolTip(Control aControl, string aText)
         {
             FToolTip.SetToolTip(aControl, aText);
+            foreach (Control vChild in aControl.Controls)
+            {
+                SetToolTip(vChild, aText);
+            }
         }
 
         public void ShowHint(string aText)
@@ -60,6 +65,19 @@ namespace DevExpress.Utils
                 return;
             }
             Point vPoint = vForm.PointToClient(Cursor.Position);
+            FToolTip.Show(aText, vForm, vPoint.X + 12, vPoint.Y + 16, FToolTip.AutoPopDelay > 0 ? FToolTip.AutoPopDelay : 5000);
+        }
+
+        /// <summary>Shows aText under the title aTitle near aScreenPoint (screen coordinates).</summary>
+        public void ShowHint(string aText, string aTitle, Point aScreenPoint)
+        {
+            Form vForm = Form.ActiveForm;
+            if (vForm == null || string.IsNullOrEmpty(aText))
+            {
+                return;
+            }
+            FToolTip.ToolTipTitle = aTitle ?? string.Empty;
+            Point vPoint = vForm.PointToClient(aScreenPoint);
             FToolTip.Show(aText, vForm, vPoint.X + 12, vPoint.Y + 16, FToolTip.AutoPopDelay > 0 ? FToolTip.AutoPopDelay : 5000);
         }
 

@@ -10,6 +10,7 @@ namespace DevExpress.XtraBars
         private BarButtonStyle FButtonStyle = BarButtonStyle.Default;
         private PopupMenu FDropDownControl;
         private bool FDown;
+        private bool FActAsDropDown;
         #endregion
 
         public BarButtonItem()
@@ -27,18 +28,43 @@ namespace DevExpress.XtraBars
 
         #region Properties
         public System.Windows.Forms.BorderStyle BorderStyle { get; set; }
-        public bool ActAsDropDown { get; set; }
+        public bool ActAsDropDown
+        {
+            get { return FActAsDropDown; }
+            set
+            {
+                if (FActAsDropDown != value)
+                {
+                    FActAsDropDown = value;
+                    RecreateStripItems();
+                }
+            }
+        }
 
         public BarButtonStyle ButtonStyle
         {
             get { return FButtonStyle; }
-            set { FButtonStyle = value; UpdateStripItems(); }
+            set
+            {
+                if (FButtonStyle != value)
+                {
+                    FButtonStyle = value;
+                    RecreateStripItems();
+                }
+            }
         }
 
         public PopupMenu DropDownControl
         {
             get { return FDropDownControl; }
-            set { FDropDownControl = value; UpdateStripItems(); }
+            set
+            {
+                if (FDropDownControl != value)
+                {
+                    FDropDownControl = value;
+                    RecreateStripItems();
+                }
+            }
         }
 
         public bool Down

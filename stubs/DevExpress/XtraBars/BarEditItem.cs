@@ -22,7 +22,14 @@ namespace DevExpress.XtraBars
         public RepositoryItem Edit
         {
             get { return FEdit; }
-            set { FEdit = value; UpdateStripItems(); }
+            set
+            {
+                if (FEdit != value)
+                {
+                    FEdit = value;
+                    RecreateStripItems();
+                }
+            }
         }
 
         public object EditValue

@@ -246,6 +246,23 @@ namespace DevExpress.XtraBars
             return null;
         }
 
+        /// <summary>Makes the holders of the item's links render them again, so new ToolStripItems of the right kind are made.</summary>
+        internal void RecreateStripItems()
+        {
+            List<BarItemLinkCollection> vOwners = new List<BarItemLinkCollection>();
+            foreach (BarItemLink vLink in FLinks)
+            {
+                if (vLink.Owner != null && !vOwners.Contains(vLink.Owner))
+                {
+                    vOwners.Add(vLink.Owner);
+                }
+            }
+            foreach (BarItemLinkCollection vOwner in vOwners)
+            {
+                vOwner.OnChanged();
+            }
+        }
+
         /// <summary>Brings every ToolStripItem of every link in step with the item.</summary>
         internal void UpdateStripItems()
         {

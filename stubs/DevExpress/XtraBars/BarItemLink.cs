@@ -27,6 +27,9 @@ namespace DevExpress.XtraBars
         #region Properties
         public BarItem Item { get { return FItem; } }
 
+        /// <summary>The sub item this link is in (null for a link of a bar or popup menu).</summary>
+        public BarItem OwnerItem { get { return FOwner == null ? null : FOwner.OwnerItem; } }
+
         public bool BeginGroup
         {
             get { return FBeginGroup; }
@@ -136,6 +139,9 @@ namespace DevExpress.XtraBars
         }
 
         internal IEnumerable<ToolStripItem> StripItems { get { return FStripItems; } }
+
+        /// <summary>The links collection (bar, popup menu or sub item) this link is in.</summary>
+        internal BarItemLinkCollection Owner { get { return FOwner; } }
         #endregion
     }
 }

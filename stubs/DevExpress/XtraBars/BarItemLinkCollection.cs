@@ -14,14 +14,21 @@ namespace DevExpress.XtraBars
         #endregion
 
         /// <summary>aOnChanged re-renders the holder; null for a read-only list.</summary>
-        internal BarItemLinkCollection(Action aOnChanged)
+        internal BarItemLinkCollection(Action aOnChanged) : this(aOnChanged, null)
+        {
+        }
+
+        /// <summary>aOwnerItem: the sub item whose links these are.</summary>
+        internal BarItemLinkCollection(Action aOnChanged, BarItem aOwnerItem)
         {
             FOnChanged = aOnChanged;
+            OwnerItem = aOwnerItem;
         }
 
         #region Properties
         public int Count { get { return FLinks.Count; } }
         public BarItemLink this[int aIndex] { get { return FLinks[aIndex]; } }
+        internal BarItem OwnerItem { get; private set; }
         #endregion
 
         #region Methods

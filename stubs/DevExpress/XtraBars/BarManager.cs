@@ -1,6 +1,10 @@
 // Stand-in for the DevExpress BarManager: owns the bar items and bars of a form or user control; each bar's
 // ToolStrip is docked in the BarDockControl of its side (or straight into Form when there is none).
+using System;
 using System.ComponentModel;
+using System.IO;
+using System.Text;
+using System.Xml;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
@@ -88,6 +92,99 @@ namespace DevExpress.XtraBars
                 RefreshItems();
                 LayoutBars();
             }
+        }
+
+        /// <summary>Writes the bars' place and visibility and the items' visibility as a small XML document.</summary>
+        public void SaveLayoutToStream(Stream aStream)
+        {
+            XmlWriterSettings vSettings = new XmlWriterSettings();
+            vSettings.Encoding = new UTF8Encoding(false);
+            vSettings.Indent = true;
+            using (XmlWriter vWriter = XmlWriter.Create(aStream, vSettings))
+            {
+                vWriter.WriteStartElement("BarManagerLayout");
+                foreach (Bar vBar in FBars)
+                {
+                    vWriter.WriteStartElement("Bar");
+                    vWriter.WriteAttributeString("Name", vBar.BarName);
+                    vWriter.WriteAttributeString("Visible", XmlConvert.ToString(vBar.Visible));
+                    vWriter.WriteAttributeString("DockStyle", vBar.DockStyle.ToString());
+                    vWriter.WriteAttributeString("DockRow", XmlConvert.ToString(vBar.DockRow));
+                    vWriter.WriteAttributeString("DockCol", XmlConvert.ToString(vBar.DockCol));
+                    vWriter.WriteEndElement();
+                }
+                foreach (BarItem vItem in FItems)
+                {
+                    vWriter.WriteStartElement("Item");
+                    vWriter.WriteAttributeString("Name", vItem.Name ?? string.Empty);
+                    vWriter.WriteAttributeString("Id", XmlConvert.ToString(vItem.Id));
+                    vWriter.WriteAttributeString("Visibility", vItem.Visibility.ToString());
+                    vWriter.WriteEndElement();
+                }
+                vWriter.WriteEndElement();
+            }
+        }
+
+        /// <summary>Reads a layout written by SaveLayoutToStream; bars and items it does not name stay as they are.</summary>
+        public void RestoreLayoutFromStream(Stream aStream)
+        {
+            XmlDocument vDocument = new XmlDocument();
+            try
+            {
+                vDocument.Load(aStream);
+            }
+            catch (XmlException)
+            {
+                return;
+            }
+            if (vDocument.DocumentElement == null)
+            {
+                return;
+            }
+            foreach (XmlElement vElement in vDocument.DocumentElement.SelectNodes("Bar"))
+            {
+                foreach (Bar vBar in FBars)
+                {
+                    if (vBar.BarName == vElement.GetAttribute("Name"))
+                    {
+                        BarDockStyle vDock;
+                        if (Enum.TryParse(vElement.GetAttribute("DockStyle"), out vDock))
+                        {
+                            vBar.DockStyle = vDock;
+                        }
+                        int vNumber;
+                        if (int.TryParse(vElement.GetAttribute("DockRow"), out vNumber))
+                        {
+                            vBar.DockRow = vNumber;
+                        }
+                        if (int.TryParse(vElement.GetAttribute("DockCol"), out vNumber))
+                        {
+                            vBar.DockCol = vNumber;
+                        }
+                        bool vVisible;
+                        if (bool.TryParse(vElement.GetAttribute("Visible"), out vVisible))
+                        {
+                            vBar.Visible = vVisible;
+                        }
+                    }
+                }
+            }
+            foreach (XmlElement vElement in vDocument.DocumentElement.SelectNodes("Item"))
+            {
+                BarItemVisibility vVisibility;
+                if (!Enum.TryParse(vElement.GetAttribute("Visibility"), out vVisibility))
+                {
+                    continue;
+                }
+                foreach (BarItem vItem in FItems)
+                {
+                    if (!string.IsNullOrEmpty(vItem.Name) && vItem.Name == vElement.GetAttribute("Name"))
+                    {
+                        vItem.Visibility = vVisibility;
+                    }
+                }
+            }
+            LayoutBars();
         }
 
         public int GetNewItemId()

@@ -15,7 +15,7 @@ namespace DevExpress.XtraBars
 
         public BarSubItem()
         {
-            FItemLinks = new BarItemLinkCollection(RenderAll);
+            FItemLinks = new BarItemLinkCollection(RenderAll, this);
             FLinksPersistInfo = new LinksInfo(FItemLinks);
         }
 

@@ -8,7 +8,7 @@ namespace DevExpress.XtraBars
     {
         #region Fields
         private readonly BarItem FItem;
-        private readonly bool FBeginGroup;
+        private bool FBeginGroup;
         private readonly BarLinkUserDefines FUserDefine;
         private readonly BarItemPaintStyle FPaintStyle = BarItemPaintStyle.Standard;
         #endregion
@@ -40,7 +40,7 @@ namespace DevExpress.XtraBars
 
         #region Properties
         public BarItem Item { get { return FItem; } }
-        public bool BeginGroup { get { return FBeginGroup; } }
+        public bool BeginGroup { get { return FBeginGroup; } set { FBeginGroup = value; } }
         #endregion
 
         #region Methods

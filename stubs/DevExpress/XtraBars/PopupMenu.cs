@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress PopupMenu: a context menu of bar item links, shown by a Windows Forms
 // ContextMenuStrip; ShowPopup opens it at a screen point.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -14,6 +15,7 @@ namespace DevExpress.XtraBars
         private readonly BarItemLinkCollection FItemLinks;
         private readonly LinksInfo FLinksPersistInfo;
         private BarManager FManager;
+        private readonly List<ToolStripDropDownItem> FOwnerItems = new List<ToolStripDropDownItem>();
         #endregion
 
         public PopupMenu()
@@ -105,6 +107,10 @@ namespace DevExpress.XtraBars
             {
                 return;
             }
+            if (!FOwnerItems.Contains(aOwner))
+            {
+                FOwnerItems.Add(aOwner);
+            }
             PrepareItems();
             FItemLinks.Render(aOwner.DropDown, true);
         }
@@ -143,6 +149,11 @@ namespace DevExpress.XtraBars
         {
             PrepareItems();
             FItemLinks.Render(FMenu, true);
+            FOwnerItems.RemoveAll(aOwner => aOwner.IsDisposed);
+            foreach (ToolStripDropDownItem vOwner in FOwnerItems.ToArray())
+            {
+                FItemLinks.Render(vOwner.DropDown, true);
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -96,8 +96,12 @@ namespace DevExpress.XtraCharts
             }
 
             // the axis titles and labels
-            int vLeftMargin = (int)Math.Max(aGraphics.MeasureString(FormatValue(vMax, vXY.AxisY), aFont).Width,
-                aGraphics.MeasureString(FormatValue(vMin, vXY.AxisY), aFont).Width) + 6;
+            int vLeftMargin = 0;
+            for (int i = 0; i <= 4; i++)
+            {
+                vLeftMargin = Math.Max(vLeftMargin, (int)aGraphics.MeasureString(FormatValue(vMin + (vMax - vMin) * i / 4, vXY.AxisY), aFont).Width);
+            }
+            vLeftMargin += 6;
             if (vXY.AxisY.Title.Visible && vXY.AxisY.Title.Text.Length > 0)
             {
                 vLeftMargin += vLineHeight + 2;
@@ -151,9 +155,11 @@ namespace DevExpress.XtraCharts
 
             // the series
             List<Series> vBars = vSeries.FindAll(delegate(Series s) { return !(s.View is LineSeriesView); });
-            for (int vIndex = 0; vIndex < vSeries.Count; vIndex++)
+            List<Series> vOrder = new List<Series>(vBars);
+            vOrder.AddRange(vSeries.FindAll(delegate(Series s) { return s.View is LineSeriesView; }));
+            foreach (Series vItem in vOrder)
             {
-                Series vItem = vSeries[vIndex];
+                int vIndex = vSeries.IndexOf(vItem);
                 Color vBase = SeriesColor(vItem, vIndex);
                 LineSeriesView vLine = vItem.View as LineSeriesView;
                 PointF? vPrevious = null;

@@ -136,6 +136,13 @@ namespace DevExpress.XtraEditors
             FProperties.Appearance.ApplyTo(FInner);
         }
 
+        /// <summary>The user clicked the inner control: raises Click.</summary>
+        protected virtual void OnInnerClick()
+        {
+            OnClick(EventArgs.Empty);
+            FProperties.RaiseClick(this);
+        }
+
         protected virtual void OnEditValueChanged()
         {
             if (EditValueChanged != null)
@@ -192,13 +199,21 @@ namespace DevExpress.XtraEditors
         {
             if (FInner != null)
             {
+                if (FToolTipController != null)
+                {
+                    FToolTipController.Detach(FInner);
+                }
                 Controls.Remove(FInner);
                 FInner.Dispose();
             }
             FInner = aInner;
+            if (FToolTipController != null)
+            {
+                FToolTipController.Attach(this, FInner);
+            }
             FInner.Dock = DockStyle.Fill;
             FInner.TextChanged += delegate { OnTextChanged(EventArgs.Empty); };
-            FInner.Click += delegate { OnClick(EventArgs.Empty); FProperties.RaiseClick(this); };
+            FInner.Click += delegate { OnInnerClick(); };
             FInner.DoubleClick += delegate { OnDoubleClick(EventArgs.Empty); };
             FInner.MouseDown += delegate(object s, MouseEventArgs e) { OnMouseDown(Translate(e)); };
             FInner.MouseUp += delegate(object s, MouseEventArgs e) { OnMouseUp(Translate(e)); };

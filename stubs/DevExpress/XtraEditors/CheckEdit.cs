@@ -21,7 +21,6 @@ namespace DevExpress.XtraEditors
         public CheckEdit()
         {
             base.EditValue = false;
-            HookInner();
         }
 
         #region Properties
@@ -109,7 +108,6 @@ namespace DevExpress.XtraEditors
                 {
                     SetInnerControl(CreateInnerControl());
                 }
-                HookInner();
                 SetInnerChecked(FChecked);
             }
             base.ApplyProperties();
@@ -143,27 +141,27 @@ namespace DevExpress.XtraEditors
             return new CheckEditViewInfo(new CheckObjectInfoArgs(new Rectangle(vLeft, vTop, CGlyph, CGlyph)));
         }
 
-        private void HookInner()
+        /// <summary>A click switches the check (a radio button only on) before Click is raised.</summary>
+        protected override void OnInnerClick()
         {
-            InnerControl.Click += delegate
+            if (Properties.ReadOnly || !Enabled)
             {
-                if (Properties.ReadOnly || !Enabled)
+                base.OnInnerClick();
+                return;
+            }
+            // a radio button is only switched on by a click; a check box toggles
+            if (FRadio)
+            {
+                if (!FChecked)
                 {
-                    return;
+                    EditValue = true;
                 }
-                // a radio button is only switched on by a click; a check box toggles
-                if (FRadio)
-                {
-                    if (!FChecked)
-                    {
-                        EditValue = true;
-                    }
-                }
-                else
-                {
-                    EditValue = !FChecked;
-                }
-            };
+            }
+            else
+            {
+                EditValue = !FChecked;
+            }
+            base.OnInnerClick();
         }
 
         private void SetInnerChecked(bool aChecked)

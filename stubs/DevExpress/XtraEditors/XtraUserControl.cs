@@ -1,9 +1,22 @@
-// Stand-in for the DevExpress XtraUserControl: a Windows Forms UserControl.
+// Stand-in for the DevExpress XtraUserControl: a Windows Forms UserControl whose appearance (font, colours)
+// is copied onto it.
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
     public class XtraUserControl : UserControl
     {
+        private readonly AppearanceObject FAppearance = new AppearanceObject();
+        private readonly UserLookAndFeel FLookAndFeel = new UserLookAndFeel();
+
+        public XtraUserControl()
+        {
+            FAppearance.Changed += delegate { FAppearance.ApplyTo(this); };
+        }
+
+        public AppearanceObject Appearance { get { return FAppearance; } }
+        public UserLookAndFeel LookAndFeel { get { return FLookAndFeel; } }
     }
 }

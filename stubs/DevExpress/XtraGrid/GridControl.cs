@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Drawing;
@@ -546,9 +547,21 @@ namespace DevExpress.XtraGrid
         {
             ColumnView vView = FMainView as ColumnView;
             GridColumn vColumn = ColumnAt(e.ColumnIndex);
-            if (vView != null && vColumn != null)
+            if (vView == null || vColumn == null)
             {
-                vView.SetRowCellValue(e.RowIndex, vColumn, e.Value);
+                return;
+            }
+            vView.SetRowCellValue(e.RowIndex, vColumn, e.Value);
+            RepositoryItem vEdit = vColumn.ColumnEdit;
+            if (vEdit != null)
+            {
+                // the column's editor settings tell their handlers, with an editor holding the new value as sender
+                BaseEdit vEditor = vEdit.CreateEditor();
+                if (vEditor != null)
+                {
+                    vEditor.EditValue = e.Value;
+                }
+                vEdit.RaiseEditValueChanged(vEditor ?? (object)vView);
             }
         }
 

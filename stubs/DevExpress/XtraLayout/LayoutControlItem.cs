@@ -11,6 +11,7 @@ namespace DevExpress.XtraLayout
         private Control FControl;
         private ContentAlignment FControlAlignment = ContentAlignment.TopLeft;
         private bool FAligned;
+        private Size FControlSize;
         #endregion
 
         #region Properties
@@ -31,6 +32,7 @@ namespace DevExpress.XtraLayout
                 if (FControl != null)
                 {
                     FControl.Click += OnControlClick;
+                    FControlSize = FControl.Size;
                 }
                 Changed();
             }
@@ -76,7 +78,12 @@ namespace DevExpress.XtraLayout
                 FControl.Bounds = vArea;
                 return;
             }
-            Size vSize = new Size(System.Math.Min(FControl.Width, vArea.Width), System.Math.Min(FControl.Height, vArea.Height));
+            // an aligned control keeps the size it had when it was put in the item
+            if (FControlSize.Width <= 0 || FControlSize.Height <= 0)
+            {
+                FControlSize = FControl.Size;
+            }
+            Size vSize = new Size(System.Math.Min(FControlSize.Width, vArea.Width), System.Math.Min(FControlSize.Height, vArea.Height));
             int vX = vArea.Left;
             int vY = vArea.Top;
             switch (FControlAlignment)

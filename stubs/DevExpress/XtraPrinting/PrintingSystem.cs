@@ -27,6 +27,12 @@ namespace DevExpress.XtraPrinting
         public int PageCount { get { return FPages.Count; } }
 
         internal PrintDocument PrintDocument { get { return FPrintDocument; } }
+
+        /// <summary>The bricks of each page, for a preview that draws them itself.</summary>
+        internal List<List<PrintBrick>> Pages { get { return FPages; } }
+
+        /// <summary>The page size in hundredths of an inch.</summary>
+        internal System.Drawing.Size PageSize { get; private set; } = new System.Drawing.Size(850, 1100);
         #endregion
 
         #region Events
@@ -63,8 +69,9 @@ namespace DevExpress.XtraPrinting
             }
         }
 
-        internal void SetPages(List<List<PrintBrick>> aPages, PageSettings aSettings)
+        internal void SetPages(List<List<PrintBrick>> aPages, PageSettings aSettings, System.Drawing.Size aPageSize)
         {
+            PageSize = aPageSize;
             FPages.Clear();
             FPages.AddRange(aPages);
             if (aSettings != null)

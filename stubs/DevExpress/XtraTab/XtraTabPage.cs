@@ -7,17 +7,25 @@ namespace DevExpress.XtraTab
     public class XtraTabPage : System.Windows.Forms.TabPage
     {
         #region Fields
-        private readonly AppearanceObject FAppearance = new AppearanceObject();
+        private readonly PageAppearance FAppearance = new PageAppearance();
         private bool FPageVisible = true;
         #endregion
 
         public XtraTabPage()
         {
             UseVisualStyleBackColor = true;
+            FAppearance.PageClient.Changed += delegate
+            {
+                if (!FAppearance.PageClient.BackColor.IsEmpty)
+                {
+                    UseVisualStyleBackColor = false;
+                    BackColor = FAppearance.PageClient.BackColor;
+                }
+            };
         }
 
         #region Properties
-        public AppearanceObject Appearance { get { return FAppearance; } }
+        public PageAppearance Appearance { get { return FAppearance; } }
 
         public string Tooltip
         {

@@ -5,6 +5,7 @@ namespace DevExpress.XtraTreeList
     {
         None,
         Empty,
+        EmptyRow,
         Cell,
         Button,
         StateImage,

@@ -7,6 +7,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Xml;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
@@ -63,6 +66,12 @@ namespace DevExpress.XtraTreeList
         public RepositoryItemCollection RepositoryItems { get { return FRepositoryItems; } }
         public ToolTipController ToolTipController { get; set; }
         public string KeyFieldName { get; set; }
+
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default; }
+            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
         public string ParentFieldName { get; set; }
         public object RootValue { get; set; }
 
@@ -229,21 +238,87 @@ namespace DevExpress.XtraTreeList
             TreeListNode vNode = vInfo.Node as TreeListNode;
             if (vNode == null)
             {
-                return new TreeListHitInfo(null, null, HitInfoType.Empty);
+                // below the last node is an empty row; beside the nodes, empty space
+                bool vBelow = aPoint.Y >= 0 && aPoint.Y < ClientSize.Height && aPoint.X >= 0 && aPoint.X < ClientSize.Width;
+                return new TreeListHitInfo(null, null, vBelow ? HitInfoType.EmptyRow : HitInfoType.Empty, Rectangle.Empty);
             }
             switch (vInfo.Location)
             {
                 case TreeViewHitTestLocations.PlusMinus:
-                    return new TreeListHitInfo(vNode, null, HitInfoType.Button);
+                    return new TreeListHitInfo(vNode, null, HitInfoType.Button, vNode.Bounds);
                 case TreeViewHitTestLocations.Image:
                 case TreeViewHitTestLocations.StateImage:
-                    return new TreeListHitInfo(vNode, null, HitInfoType.StateImage);
+                    return new TreeListHitInfo(vNode, null, HitInfoType.StateImage, vNode.Bounds);
                 case TreeViewHitTestLocations.Label:
                 case TreeViewHitTestLocations.RightOfLabel:
-                    return new TreeListHitInfo(vNode, ColumnAt(vNode, aPoint.X), HitInfoType.Cell);
+                    Rectangle vBounds;
+                    TreeListColumn vColumn = ColumnAt(vNode, aPoint.X, out vBounds);
+                    return new TreeListHitInfo(vNode, vColumn, HitInfoType.Cell, vBounds);
                 default:
-                    return new TreeListHitInfo(vNode, null, HitInfoType.RowIndent);
+                    return new TreeListHitInfo(vNode, null, HitInfoType.RowIndent, vNode.Bounds);
             }
+        }
+
+        /// <summary>Writes the columns' visibility, order and width as a small XML document.</summary>
+        public void SaveLayoutToStream(Stream aStream)
+        {
+            XmlWriterSettings vSettings = new XmlWriterSettings();
+            vSettings.Encoding = new UTF8Encoding(false);
+            vSettings.Indent = true;
+            using (XmlWriter vWriter = XmlWriter.Create(aStream, vSettings))
+            {
+                vWriter.WriteStartElement("TreeListLayout");
+                foreach (TreeListColumn vColumn in FColumns)
+                {
+                    vWriter.WriteStartElement("Column");
+                    vWriter.WriteAttributeString("Name", vColumn.Name ?? string.Empty);
+                    vWriter.WriteAttributeString("FieldName", vColumn.FieldName);
+                    vWriter.WriteAttributeString("VisibleIndex", XmlConvert.ToString(vColumn.VisibleIndex));
+                    vWriter.WriteAttributeString("Width", XmlConvert.ToString(vColumn.Width));
+                    vWriter.WriteEndElement();
+                }
+                vWriter.WriteEndElement();
+            }
+        }
+
+        /// <summary>Reads a layout written by SaveLayoutToStream; columns it does not name stay as they are.</summary>
+        public void RestoreLayoutFromStream(Stream aStream)
+        {
+            XmlDocument vDocument = new XmlDocument();
+            try
+            {
+                vDocument.Load(aStream);
+            }
+            catch (XmlException)
+            {
+                return;
+            }
+            if (vDocument.DocumentElement == null)
+            {
+                return;
+            }
+            foreach (XmlElement vElement in vDocument.DocumentElement.SelectNodes("Column"))
+            {
+                foreach (TreeListColumn vColumn in FColumns)
+                {
+                    bool vSame = !string.IsNullOrEmpty(vColumn.Name) ? vColumn.Name == vElement.GetAttribute("Name")
+                        : vColumn.FieldName == vElement.GetAttribute("FieldName");
+                    if (!vSame)
+                    {
+                        continue;
+                    }
+                    int vNumber;
+                    if (int.TryParse(vElement.GetAttribute("VisibleIndex"), out vNumber))
+                    {
+                        vColumn.VisibleIndex = vNumber;
+                    }
+                    if (int.TryParse(vElement.GetAttribute("Width"), out vNumber) && vNumber > 0)
+                    {
+                        vColumn.Width = vNumber;
+                    }
+                }
+            }
+            RefreshNodeTexts();
         }
 
         /// <summary>Builds the nodes again from DataSource, keeping expanded and focused records.</summary>
@@ -258,6 +333,7 @@ namespace DevExpress.XtraTreeList
             {
                 return;
             }
+            DrawMode = VisibleColumns().Count > 1 || FCustomDrawNodeCell != null ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
             BeginUpdate();
             ForEachNode(base.Nodes, delegate(TreeListNode aNode) { aNode.UpdateText(); });
             EndUpdate();
@@ -320,26 +396,50 @@ namespace DevExpress.XtraTreeList
             return vColumns;
         }
 
-        private TreeListColumn ColumnAt(TreeListNode aNode, int aX)
+        /// <summary>The column whose cell in aNode's row is at aX, and the rectangle of that cell.</summary>
+        private TreeListColumn ColumnAt(TreeListNode aNode, int aX, out Rectangle aBounds)
         {
-            int vLeft = aNode.Bounds.Left;
+            aBounds = aNode.Bounds;
             TreeListColumn vLast = null;
-            foreach (TreeListColumn vColumn in VisibleColumns())
+            foreach (KeyValuePair<TreeListColumn, Rectangle> vCell in CellLayout(aNode, aNode.Bounds, null))
             {
-                object vValue = aNode.GetValue(vColumn);
-                string vText = vValue == null ? string.Empty : vValue.ToString();
-                if (vText.Length == 0)
+                vLast = vCell.Key;
+                aBounds = vCell.Value;
+                if (aX < vCell.Value.Right)
                 {
-                    continue;
-                }
-                vLeft += TextRenderer.MeasureText(vText + C_CellSeparator, Font).Width;
-                vLast = vColumn;
-                if (aX < vLeft)
-                {
-                    return vColumn;
+                    return vCell.Key;
                 }
             }
             return vLast;
+        }
+
+        /// <summary>
+        /// The cells of aNode's row: the first column from the node's label to the first column's width, the others
+        /// side by side at their Widths from the control's left edge (never over the text before them).
+        /// </summary>
+        private List<KeyValuePair<TreeListColumn, Rectangle>> CellLayout(TreeListNode aNode, Rectangle aLabel, Graphics aGraphics)
+        {
+            List<KeyValuePair<TreeListColumn, Rectangle>> vCells = new List<KeyValuePair<TreeListColumn, Rectangle>>();
+            List<TreeListColumn> vColumns = VisibleColumns();
+            int vGrid = 0;
+            int vRight = aLabel.Left;
+            for (int i = 0; i < vColumns.Count; i++)
+            {
+                TreeListColumn vColumn = vColumns[i];
+                string vText = aNode.GetDisplayText(vColumn);
+                int vTextWidth = (aGraphics == null ? TextRenderer.MeasureText(vText, Font) : TextRenderer.MeasureText(aGraphics, vText, Font)).Width + 6;
+                int vLeft = i == 0 ? aLabel.Left : Math.Max(vGrid, vRight);
+                int vWidth = i == 0 ? Math.Max(vColumn.Width - vLeft, vTextWidth) : Math.Max(vColumn.Width, vTextWidth);
+                if (vColumns.Count == 1)
+                {
+                    vWidth = Math.Max(vTextWidth, ClientSize.Width - vLeft);
+                }
+                Rectangle vCell = new Rectangle(vLeft, aLabel.Top, vWidth, aLabel.Height);
+                vCells.Add(new KeyValuePair<TreeListColumn, Rectangle>(vColumn, vCell));
+                vGrid += vColumn.Width;
+                vRight = vCell.Right;
+            }
+            return vCells;
         }
 
         private static DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo NewEditViewInfo(RepositoryItem aEdit)
@@ -686,29 +786,24 @@ namespace DevExpress.XtraTreeList
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
             TreeListNode vNode = e.Node as TreeListNode;
-            if (vNode == null || FCustomDrawNodeCell == null || e.Bounds.IsEmpty)
+            if (vNode == null || e.Bounds.IsEmpty || e.Bounds.Width <= 0)
             {
                 e.DrawDefault = true;
                 base.OnDrawNode(e);
                 return;
             }
             bool vSelected = (e.State & TreeNodeStates.Selected) != 0;
-            Color vBack = vSelected ? SystemColors.Highlight : BackColor;
-            using (SolidBrush vBrush = new SolidBrush(vBack))
+            List<KeyValuePair<TreeListColumn, Rectangle>> vCells = CellLayout(vNode, e.Bounds, e.Graphics);
+            int vRowRight = vCells.Count > 0 ? vCells[vCells.Count - 1].Value.Right : e.Bounds.Right;
+            Rectangle vRow = Rectangle.FromLTRB(e.Bounds.Left, e.Bounds.Top, Math.Max(e.Bounds.Right, vRowRight), e.Bounds.Bottom);
+            using (SolidBrush vBrush = new SolidBrush(vSelected ? SystemColors.Highlight : BackColor))
             {
-                e.Graphics.FillRectangle(vBrush, e.Bounds);
+                e.Graphics.FillRectangle(vBrush, vRow);
             }
-            int vLeft = e.Bounds.Left;
-            foreach (TreeListColumn vColumn in VisibleColumns())
+            foreach (KeyValuePair<TreeListColumn, Rectangle> vCell in vCells)
             {
+                TreeListColumn vColumn = vCell.Key;
                 object vValue = vNode.GetValue(vColumn);
-                string vText = vValue == null ? string.Empty : vValue.ToString();
-                if (vText.Length == 0)
-                {
-                    continue;
-                }
-                int vWidth = TextRenderer.MeasureText(e.Graphics, vText + C_CellSeparator, Font).Width;
-                Rectangle vBounds = new Rectangle(vLeft, e.Bounds.Top, vWidth, e.Bounds.Height);
                 AppearanceObject vAppearance = new AppearanceObject();
                 vAppearance.ForeColor = vColumn.AppearanceCell.ForeColor;
                 RepositoryItem vEdit = vColumn.ColumnEdit;
@@ -718,18 +813,31 @@ namespace DevExpress.XtraTreeList
                     CustomNodeCellEdit(this, vEditArgs);
                     vEdit = vEditArgs.RepositoryItem;
                 }
+                DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo vViewInfo = NewEditViewInfo(vEdit);
                 CustomDrawNodeCellEventArgs vArgs = new CustomDrawNodeCellEventArgs(vNode, vColumn, vAppearance, e.Graphics,
-                    vBounds, vValue, NewEditViewInfo(vEdit));
-                FCustomDrawNodeCell(this, vArgs);
-                if (!vArgs.Handled)
+                    vCell.Value, vValue, vViewInfo);
+                if (FCustomDrawNodeCell != null)
                 {
-                    Color vFore = vSelected ? SystemColors.HighlightText
-                        : !vAppearance.ForeColor.IsEmpty ? vAppearance.ForeColor
-                        : vEdit != null && !vEdit.Appearance.ForeColor.IsEmpty ? vEdit.Appearance.ForeColor : ForeColor;
-                    TextRenderer.DrawText(e.Graphics, vArgs.CellText, Font, vBounds, vFore,
-                        TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                    FCustomDrawNodeCell(this, vArgs);
                 }
-                vLeft += vWidth;
+                if (vArgs.Handled)
+                {
+                    continue;
+                }
+                Color vFore = vSelected ? SystemColors.HighlightText
+                    : !vAppearance.ForeColor.IsEmpty ? vAppearance.ForeColor
+                    : vEdit != null && !vEdit.Appearance.ForeColor.IsEmpty ? vEdit.Appearance.ForeColor : ForeColor;
+                TextFormatFlags vFlags = TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis;
+                if (vColumn.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Far)
+                {
+                    vFlags |= TextFormatFlags.Right;
+                }
+                else if (vColumn.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Center)
+                {
+                    vFlags |= TextFormatFlags.HorizontalCenter;
+                }
+                Rectangle vText = new Rectangle(vCell.Value.Left + 2, vCell.Value.Top, Math.Max(0, vCell.Value.Width - 4), vCell.Value.Height);
+                TextRenderer.DrawText(e.Graphics, vArgs.CellText, Font, vText, vFore, vFlags);
             }
         }
         #endregion

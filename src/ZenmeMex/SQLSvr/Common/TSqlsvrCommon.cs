@@ -314,13 +314,14 @@ namespace ZenmeMex.SQLSvr.Common
         }
 
         /// <summary>
-        /// Shows aMessage as a warning and answers true when no row of aView is selected, so the
-        /// caller stops; answers false when the action can go on.
+        /// For actions that work on one row only: shows aMessage ("select one ... only") as a
+        /// warning and answers true, so the caller stops, unless exactly one row of aView is
+        /// selected; answers false when the action can go on.
         /// </summary>
         public static bool WarningSingleOnly(GridView aView, string aMessage)
         {
             int[] lHandles = aView == null ? null : aView.GetSelectedRows();
-            if (lHandles == null || lHandles.Length == 0)
+            if (lHandles == null || lHandles.Length != 1)
             {
                 ShowMessage.Warning(aMessage, MessageBoxButtons.OK);
                 return true;

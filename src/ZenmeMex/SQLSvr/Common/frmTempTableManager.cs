@@ -599,7 +599,7 @@ namespace ZenmeMex.SQLSvr.Common
             {
                 return;
             }
-            if (MessageBox.Show(this, "Drop all temp tables?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(this, "Drop all temp tables?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
             }

@@ -141,7 +141,7 @@ namespace ZenmeMex.SQLSvr.Common
         {
             if (FReport != null)
             {
-                FPrintControl.ExecCommand(PrintingSystemCommand.Print);
+                RunCommand(delegate { FPrintControl.ExecCommand(PrintingSystemCommand.Print); });
             }
         }
 
@@ -149,7 +149,23 @@ namespace ZenmeMex.SQLSvr.Common
         {
             if (FReport != null)
             {
-                FReport.ShowPreviewDialog();
+                RunCommand(delegate { FReport.ShowPreviewDialog(); });
+            }
+        }
+
+        /// <summary>
+        /// Runs a print command; a failure (for example no printer installed) is shown, not
+        /// thrown.
+        /// </summary>
+        private void RunCommand(MethodInvoker aCommand)
+        {
+            try
+            {
+                aCommand();
+            }
+            catch (Exception lEx)
+            {
+                System.Windows.Forms.MessageBox.Show(this, lEx.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

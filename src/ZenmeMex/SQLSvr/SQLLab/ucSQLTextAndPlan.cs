@@ -50,6 +50,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private SplitContainer splMain;
         private TPanelVisibility FPanelVisibility = TPanelVisibility.Both;
         private bool FSettingSplit;
+        private int FRequestedSplit = -1;
         #endregion
 
         public ucSQLTextAndPlan()
@@ -87,27 +88,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public int SplitPosition
         {
-            get { return splMain.SplitterDistance; }
+            get { return FRequestedSplit >= 0 ? FRequestedSplit : splMain.SplitterDistance; }
             set
             {
-                int lMax = (splMain.Orientation == Orientation.Vertical ? splMain.Width : splMain.Height) - splMain.Panel2MinSize - splMain.SplitterWidth;
-                int lValue = Math.Max(splMain.Panel1MinSize, value);
-                if (lMax > splMain.Panel1MinSize)
-                {
-                    lValue = Math.Min(lValue, lMax);
-                }
-                FSettingSplit = true;
-                try
-                {
-                    splMain.SplitterDistance = lValue;
-                }
-                catch (ArgumentException)
-                {
-                }
-                finally
-                {
-                    FSettingSplit = false;
-                }
+                FRequestedSplit = value;
+                ApplySplitPosition();
             }
         }
 
@@ -117,11 +102,49 @@ namespace ZenmeMex.SQLSvr.SQLLab
         public bool SplitComtailnerHorizontal
         {
             get { return splMain.Orientation == Orientation.Horizontal; }
-            set { splMain.Orientation = value ? Orientation.Horizontal : Orientation.Vertical; }
+            set
+            {
+                splMain.Orientation = value ? Orientation.Horizontal : Orientation.Vertical;
+                ApplySplitPosition();
+            }
         }
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Puts the splitter where it was asked to be once the control is big enough for it; a
+        /// position set before the first layout is kept until then.
+        /// </summary>
+        private void ApplySplitPosition()
+        {
+            if (FRequestedSplit < 0)
+            {
+                return;
+            }
+            int lSize = splMain.Orientation == Orientation.Vertical ? splMain.Width : splMain.Height;
+            int lMax = lSize - splMain.Panel2MinSize - splMain.SplitterWidth;
+            if (lMax <= splMain.Panel1MinSize || FRequestedSplit > lMax)
+            {
+                return;
+            }
+            FSettingSplit = true;
+            try
+            {
+                splMain.SplitterDistance = Math.Max(splMain.Panel1MinSize, FRequestedSplit);
+                FRequestedSplit = -1;
+            }
+            catch (ArgumentException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            finally
+            {
+                FSettingSplit = false;
+            }
+        }
+
         public void SetPanelVisibility(TPanelVisibility aVisibility)
         {
             FPanelVisibility = aVisibility;
@@ -244,6 +267,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         }
 
+        private void splMain_SizeChanged(object sender, EventArgs e)
+        {
+            ApplySplitPosition();
+        }
+
         private void splMain_SplitterMoved(object sender, SplitterEventArgs e)
         {
             if (!FSettingSplit && SplitPositionChangeHandler != null)
@@ -290,6 +318,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             this.splMain.Size = new Size(480, 420);
             this.splMain.SplitterDistance = 171;
             this.splMain.SplitterMoved += new SplitterEventHandler(this.splMain_SplitterMoved);
+            this.splMain.SizeChanged += new EventHandler(this.splMain_SizeChanged);
             // 
             // ucSQLTextAndPlan
             // 

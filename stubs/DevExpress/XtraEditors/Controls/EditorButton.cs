@@ -73,6 +73,9 @@ namespace DevExpress.XtraEditors.Controls
         internal string ToolTip { get; private set; }
         internal object Tag { get; private set; }
         internal EditorButtonCollection Collection { get; set; }
+
+        /// <summary>True for the button an editor's settings create by themselves (replaced by designer buttons).</summary>
+        internal bool IsDefault { get; set; }
         #endregion
 
         /// <summary>The text a stand-in draws on the button.</summary>

@@ -10,6 +10,13 @@ namespace DevExpress.XtraEditors.Controls
 
         public void AddRange(EditorButton[] aButtons)
         {
+            for (int i = Count - 1; i >= 0; i--)
+            {
+                if (this[i].IsDefault)
+                {
+                    RemoveAt(i);
+                }
+            }
             foreach (EditorButton vButton in aButtons)
             {
                 Add(vButton);

@@ -147,6 +147,12 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
+        /// <summary>An editor of these settings, the sender of their events when a grid cell is edited (null: none).</summary>
+        internal virtual BaseEdit CreateEditor()
+        {
+            return null;
+        }
+
         /// <summary>The text a cell or bar item shows for a value edited through these settings.</summary>
         internal virtual string GetDisplayText(object aValue)
         {

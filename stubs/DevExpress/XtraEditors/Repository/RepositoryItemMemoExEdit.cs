@@ -4,6 +4,9 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemMemoExEdit : RepositoryItemPopupBase
     {
-
+        internal override BaseEdit CreateEditor()
+        {
+            return new MemoExEdit();
+        }
     }
 }

@@ -11,7 +11,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public RepositoryItemPopupBase()
         {
-            Buttons.Add(new EditorButton(ButtonPredefines.Combo));
+            EditorButton vDefault = new EditorButton(ButtonPredefines.Combo);
+            vDefault.IsDefault = true;
+            Buttons.Add(vDefault);
         }
 
         public AppearanceObject AppearanceDropDown { get { return FAppearanceDropDown; } }

@@ -1,6 +1,9 @@
-// Stand-in for the DevExpress PrintControl: shows the pages of a printing system, on a Windows Forms
-// PrintPreviewControl; ExecCommand prints, sets up the page, zooms and pages.
+// Stand-in for the DevExpress PrintControl: a scrolling view of the pages of a printing system, one under
+// the other, drawn from their bricks (no printer is needed to preview); ExecCommand prints, sets up the
+// page, zooms and pages.
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraPrinting.Control
@@ -8,16 +11,17 @@ namespace DevExpress.XtraPrinting.Control
     public class PrintControl : UserControl
     {
         #region Fields
-        private readonly PrintPreviewControl FPreview = new PrintPreviewControl();
+        private const int C_Gap = 16;
         private PrintingSystem FPrintingSystem;
+        private float FZoom = 1f;
+        private bool FFitWidth = true;
         #endregion
 
         public PrintControl()
         {
-            FPreview.Dock = DockStyle.Fill;
-            FPreview.AutoZoom = true;
-            FPreview.UseAntiAlias = true;
-            Controls.Add(FPreview);
+            AutoScroll = true;
+            BackColor = SystemColors.AppWorkspace;
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
         }
 
         #region Properties
@@ -35,7 +39,7 @@ namespace DevExpress.XtraPrinting.Control
                 {
                     FPrintingSystem.DocumentChanged += OnDocumentChanged;
                 }
-                ShowDocument();
+                UpdateScrollSize();
             }
         }
         #endregion
@@ -46,27 +50,26 @@ namespace DevExpress.XtraPrinting.Control
             switch (aCommand)
             {
                 case PrintingSystemCommand.ZoomIn:
-                    FPreview.AutoZoom = false;
-                    FPreview.Zoom = Math.Min(5, FPreview.Zoom * 1.25);
+                    SetZoom(FZoom * 1.25f);
                     break;
                 case PrintingSystemCommand.ZoomOut:
-                    FPreview.AutoZoom = false;
-                    FPreview.Zoom = Math.Max(0.1, FPreview.Zoom / 1.25);
+                    SetZoom(FZoom / 1.25f);
                     break;
                 case PrintingSystemCommand.ViewWholePage:
-                    FPreview.AutoZoom = true;
+                    FFitWidth = true;
+                    UpdateScrollSize();
                     break;
                 case PrintingSystemCommand.ShowFirstPage:
-                    FPreview.StartPage = 0;
+                    ShowPage(0);
                     break;
                 case PrintingSystemCommand.ShowPrevPage:
-                    FPreview.StartPage = Math.Max(0, FPreview.StartPage - 1);
+                    ShowPage(CurrentPage() - 1);
                     break;
                 case PrintingSystemCommand.ShowNextPage:
-                    FPreview.StartPage = FPreview.StartPage + 1;
+                    ShowPage(CurrentPage() + 1);
                     break;
                 case PrintingSystemCommand.ShowLastPage:
-                    FPreview.StartPage = FPrintingSystem == null ? 0 : Math.Max(0, FPrintingSystem.PageCount - 1);
+                    ShowPage(FPrintingSystem == null ? 0 : FPrintingSystem.PageCount - 1);
                     break;
                 default:
                     if (FPrintingSystem != null)
@@ -77,15 +80,105 @@ namespace DevExpress.XtraPrinting.Control
             }
         }
 
-        private void OnDocumentChanged(object sender, EventArgs e)
+        private void SetZoom(float aZoom)
         {
-            ShowDocument();
+            FFitWidth = false;
+            FZoom = Math.Max(0.1f, Math.Min(5f, aZoom));
+            UpdateScrollSize();
         }
 
-        private void ShowDocument()
+        private int PageStep()
         {
-            FPreview.Document = FPrintingSystem == null ? null : FPrintingSystem.PrintDocument;
-            FPreview.InvalidatePreview();
+            return FPrintingSystem == null ? 0 : (int)(FPrintingSystem.PageSize.Height * FZoom) + C_Gap;
+        }
+
+        private int CurrentPage()
+        {
+            int vStep = PageStep();
+            return vStep <= 0 ? 0 : -AutoScrollPosition.Y / vStep;
+        }
+
+        private void ShowPage(int aPage)
+        {
+            if (FPrintingSystem == null)
+            {
+                return;
+            }
+            aPage = Math.Max(0, Math.Min(FPrintingSystem.PageCount - 1, aPage));
+            AutoScrollPosition = new Point(-AutoScrollPosition.X, aPage * PageStep());
+            Invalidate();
+        }
+
+        private void OnDocumentChanged(object sender, EventArgs e)
+        {
+            UpdateScrollSize();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (FFitWidth)
+            {
+                UpdateScrollSize();
+            }
+        }
+
+        private void UpdateScrollSize()
+        {
+            if (FFitWidth && FPrintingSystem != null && FPrintingSystem.PageSize.Width > 0 && ClientSize.Width > 4 * C_Gap)
+            {
+                FZoom = Math.Max(0.1f, (float)(ClientSize.Width - 2 * C_Gap - SystemInformation.VerticalScrollBarWidth) / FPrintingSystem.PageSize.Width);
+            }
+            if (FPrintingSystem == null)
+            {
+                AutoScrollMinSize = Size.Empty;
+            }
+            else
+            {
+                Size vPage = FPrintingSystem.PageSize;
+                int vCount = Math.Max(1, FPrintingSystem.PageCount);
+                AutoScrollMinSize = new Size((int)(vPage.Width * FZoom) + 2 * C_Gap, vCount * PageStep() + C_Gap);
+            }
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (FPrintingSystem == null)
+            {
+                return;
+            }
+            Size vPage = FPrintingSystem.PageSize;
+            int vWidth = (int)(vPage.Width * FZoom);
+            int vHeight = (int)(vPage.Height * FZoom);
+            int vLeft = Math.Max(C_Gap, (ClientSize.Width - vWidth) / 2) + AutoScrollPosition.X;
+            List<List<PrintBrick>> vPages = FPrintingSystem.Pages;
+            int vCount = Math.Max(1, vPages.Count);
+            for (int i = 0; i < vCount; i++)
+            {
+                int vTop = C_Gap + i * PageStep() + AutoScrollPosition.Y;
+                Rectangle vBounds = new Rectangle(vLeft, vTop, vWidth, vHeight);
+                if (!vBounds.IntersectsWith(e.ClipRectangle))
+                {
+                    continue;
+                }
+                e.Graphics.FillRectangle(Brushes.White, vBounds);
+                e.Graphics.DrawRectangle(Pens.Gray, vBounds);
+                if (i >= vPages.Count)
+                {
+                    continue;
+                }
+                System.Drawing.Drawing2D.GraphicsState vState = e.Graphics.Save();
+                e.Graphics.SetClip(vBounds);
+                e.Graphics.TranslateTransform(vLeft, vTop);
+                e.Graphics.ScaleTransform(FZoom, FZoom);
+                foreach (PrintBrick vBrick in vPages[i])
+                {
+                    vBrick.Draw(e.Graphics, i + 1, vPages.Count);
+                }
+                e.Graphics.Restore(vState);
+            }
         }
         #endregion
     }

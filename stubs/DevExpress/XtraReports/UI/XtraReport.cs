@@ -51,7 +51,7 @@ namespace DevExpress.XtraReports.UI
             PageSettings vSettings = new PageSettings();
             vSettings.Landscape = Landscape;
             vSettings.Margins = new Margins(0, 0, 0, 0);
-            FPrintingSystem.SetPages(new ReportRenderer(this).RenderPages(), vSettings);
+            FPrintingSystem.SetPages(new ReportRenderer(this).RenderPages(), vSettings, new System.Drawing.Size(PageWidth, PageHeight));
             FDocumentMade = true;
         }
 

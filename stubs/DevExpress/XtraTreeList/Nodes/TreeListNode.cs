@@ -166,6 +166,23 @@ namespace DevExpress.XtraTreeList.Nodes
             return GetValue(FTreeList.Columns.ColumnByFieldName(aFieldName));
         }
 
+        public string GetDisplayText(TreeListColumn aColumn)
+        {
+            object vValue = GetValue(aColumn);
+            return vValue == null ? string.Empty : vValue.ToString();
+        }
+
+        public string GetDisplayText(int aColumnIndex)
+        {
+            object vValue = GetValue(aColumnIndex);
+            return vValue == null ? string.Empty : vValue.ToString();
+        }
+
+        public string GetDisplayText(string aFieldName)
+        {
+            return GetDisplayText(FTreeList.Columns.ColumnByFieldName(aFieldName));
+        }
+
         public void SetValue(TreeListColumn aColumn, object aValue)
         {
             if (aColumn != null)

@@ -29,6 +29,8 @@ namespace DevExpress.XtraGrid.Views.Base
         private int FSelectionLock;
         private bool FSelectionChangedPending;
         private GridColumn FFocusedColumn;
+        /// <summary>The focused row handle the view last reported through FocusedRowChanged.</summary>
+        private int FReportedFocus = GridControl.InvalidRowHandle;
         #endregion
 
         public ColumnView()
@@ -372,6 +374,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnFocusedRowChanged(int aOld, int aNew)
         {
+            FReportedFocus = aNew;
             if (FocusedRowChanged != null)
             {
                 FocusedRowChanged(this, new FocusedRowChangedEventArgs(aOld, aNew));
@@ -607,6 +610,12 @@ namespace DevExpress.XtraGrid.Views.Base
             if (FFocusedSourceRow < 0 && FRows.Count > 0)
             {
                 FFocusedSourceRow = FRows[0];
+            }
+            // new rows move the focus (to the first row, or to none): tell the handlers as the user's moves do
+            int vHandle = FFocusedSourceRow < 0 ? GridControl.InvalidRowHandle : FRows.IndexOf(FFocusedSourceRow);
+            if (vHandle != FReportedFocus && GridControl != null)
+            {
+                OnFocusedRowChanged(FReportedFocus, vHandle);
             }
         }
 

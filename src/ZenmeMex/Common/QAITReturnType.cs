@@ -1,0 +1,10 @@
+namespace ZenmeMex.Common
+{
+    /// <summary>
+    /// The kind of data the SQL Lab sends back to a calling tool.
+    /// </summary>
+    public enum QAITReturnType
+    {
+        SQL
+    }
+}

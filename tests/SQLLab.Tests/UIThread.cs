@@ -1,0 +1,66 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZenmeMex.SQLSvr.SQLLab.Tests
+{
+    /// <summary>
+    /// One Windows Forms thread for the whole test run (Mono's Windows Forms keeps to one UI thread);
+    /// tests hand their work to it and wait for the answer.
+    /// </summary>
+    internal static class UIThread
+    {
+        private static readonly Control FMarshal;
+
+        static UIThread()
+        {
+            Environment.SetEnvironmentVariable("SQLLAB_ENGINE_STEP_MS", "0");
+            using (ManualResetEvent lReady = new ManualResetEvent(false))
+            {
+                Control lMarshal = null;
+                Thread lThread = new Thread(() =>
+                {
+                    lMarshal = new Control();
+                    lMarshal.CreateControl();
+                    IntPtr lHandle = lMarshal.Handle;
+                    lReady.Set();
+                    Application.Run();
+                });
+                lThread.SetApartmentState(ApartmentState.STA);
+                lThread.IsBackground = true;
+                lThread.Start();
+                lReady.WaitOne();
+                FMarshal = lMarshal;
+            }
+        }
+
+        public static T Run<T>(Func<T> aWork)
+        {
+            return (T)FMarshal.Invoke(aWork);
+        }
+
+        public static void Run(Action aWork)
+        {
+            FMarshal.Invoke(aWork);
+        }
+
+        /// <summary>
+        /// Lets the UI thread work (queued replies, BeginInvoke calls) until aDone answers true or
+        /// the time is up; returns aDone's last answer.
+        /// </summary>
+        public static bool WaitFor(Func<bool> aDone, int aSeconds = 20)
+        {
+            DateTime lEnd = DateTime.Now.AddSeconds(aSeconds);
+            while (DateTime.Now < lEnd)
+            {
+                if (Run(aDone))
+                    return true;
+                Thread.Sleep(50);
+            }
+            return Run(aDone);
+        }
+    }
+}
