@@ -21,7 +21,6 @@ using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ActiproSoftware.SyntaxEditor;
-using DevExpress.XtraBars.Docking2010.Views;
 
 
 
@@ -215,7 +214,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // Both child panels report user actions through the same Action handler, so this
             // control handles them all in one place.
             this.ucDeployPlanGuideConfigure.OnAction += new ucDeployPlanGuideConfigure.object_TActionObject(Action);
-            this.ucDeployPlanGuideSQLAndPlan.OnAction += new ucDeployPlanGuideSQLAndPlan.object_TActionObject(Action);
+            this.ucDeployPlanGuideSQLAndPlan.OnAction += new ucDeployPlanGuideSQLAndPlan.TActionObject(Action);
             this.ucDeployPlanGuideConfigure.OnActionIsHighlightSucess += new ucDeployPlanGuideConfigure.delegate_ProcUIRequirt_bool(ucDeployPlanGuideConfigure_OnActionIsHighlightSucess);
             this.ucDeployPlanGuideConfigure.OnActionValidate += new ucDeployPlanGuideConfigure.delegate_ProcUIRequirt_bool_bool(ucDeployPlanGuideConfigure_OnActionValidate);
             // This is a static event, so the subscription keeps this control reachable from
@@ -429,7 +428,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 //only if the scenario is shown
                 if ((this.ScenarioID == obj.ScenarioID) && (obj.Status != TLabScenarioStatus.GettingPlan))
                 {
-                    if ((obj.Status != TLabScenarioStatus.GetPlanError) && (obj.Status != TLabScenarioStatus.Original))
+                    if ((obj.Status != TLabScenarioStatus.GetPlanError) && (obj.Status != TLabScenarioStatus.None))
                     {                        
                         // Error and Original states have no new plan to show, so the actual plan
                         // is cleared instead.

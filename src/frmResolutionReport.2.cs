@@ -138,7 +138,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             get {  
                 bool returnValue = false;
-                returnValue = FCurrentSession != null && FHasBestScenario &&((FCurrentSession.OptimizationGoal != TExeOptimizationGoal.CostPercentage)&&
+                returnValue = FCurrentSession != null && FHasBestScenario &&((FCurrentSession.OptimizationGoal != TExeOptimizationGoal.TotalElapsedTime)&&
                                                                             (FCurrentSession.OptimizationGoal != TExeOptimizationGoal.ExecutionElapsedTime)&&
                                                                             (FCurrentSession.OptimizationGoal != TExeOptimizationGoal.TotalElapsedTime_First)&&
                                                                             (FCurrentSession.OptimizationGoal != TExeOptimizationGoal.ExecutionElapsedTime_First)&&
@@ -182,7 +182,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // Elapsed times, CPU time and logical and physical reads follow the goal mode,
                 // either all records or first record. Scan count and read-ahead reads are always
                 // taken from the all-records values.
-                if (aTune.OptimizationGoalType == TExeMode.AllRecords)
+                if (aTune.OptimizationGoalType == TExeOptimizationGoalType.AllRecords)
                 {
                     FOriginalTotalElapsedTime = aTune.OriginalScenario.TotalElapsedTime;
                     FOriginalExecutionElapsedTime = aTune.OriginalScenario.ExecutionElapsedTime;
@@ -207,7 +207,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 FBestAltScanRows = aTune.BestScenario.ScanCount;
                 FBestAltAheadReads = aTune.BestScenario.AheadReads;
 
-                if (aTune.OptimizationGoalType == TExeMode.AllRecords)
+                if (aTune.OptimizationGoalType == TExeOptimizationGoalType.AllRecords)
                 {
                     FBestAltTotalElapsedTime = aTune.BestScenario.TotalElapsedTime;
                     FBestAltExecutionElapsedTime = aTune.BestScenario.ExecutionElapsedTime;
@@ -449,7 +449,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 xrTableImpBestCriterion.Visible = false;
                 // Because it formats the cell's current text and writes it back, running this a
                 // second time would wrap the label twice.
-                if ((FCurrentSession.OptimizationGoal == TExeOptimizationGoal.CostPercentage )|| ( FCurrentSession.OptimizationGoal == TExeOptimizationGoal.TotalElapsedTime_First))
+                if ((FCurrentSession.OptimizationGoal == TExeOptimizationGoal.TotalElapsedTime )|| ( FCurrentSession.OptimizationGoal == TExeOptimizationGoal.TotalElapsedTime_First))
                 {
                     copyOptimizationGoalDisplayText = string.Format(rcString.ResolutionReport_BestCriteria, xrCellTotalElapsedTime.Text);
                     xrCellTotalElapsedTime.Text = copyOptimizationGoalDisplayText;

@@ -9,7 +9,6 @@ using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.Domain.Common;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.Common.DevExpressCtrls;
-using ZenmeMex.Common.DevExpressCtrls.Utils;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraCharts;
 

@@ -36,7 +36,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // action, including IsShown and HasPlan, which pass null.
             List<List<string>> KeysToCheck = GetKeysToCheck(aAction, (Scenario)aObject);
             TuningSession tempTuningSession = null;
-            rtn = IsActionAllowed(aAction, KeysToCheck, SearchingObjList);
+            rtn = IsActionAllowed(aAction, KeysToCheck, out SearchingObjList);
             switch (rtn)
             {
                 case ZenmeMex.Common.Business.Concurrent.ConcurrentSearchingRtn.NotPass:
@@ -691,15 +691,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         /// <summary>
         /// Returns an image index into the combo box's image list, with -1 meaning no image. The
-        /// best scenario has priority, unless it is of type Fake: 8 when its parameter type is not
-        /// Normal, and 7 otherwise.
+        /// best scenario has priority, unless it is of type Fake: 8 when its parameter type is
+        /// assigned, and 7 otherwise.
         /// </summary>
         private int ChooseIConForPlan(Scenario scenario)
         {
             Scenario bestScenario = FCurrentSession.GetBestScerio();
             if (bestScenario != null && bestScenario.ScenarioID == scenario.ScenarioID && scenario.GeneratedType != TScenarioType.Fake)
             {
-                if (bestScenario.ParameterType != TClassificationType.Normal)
+                if (bestScenario.ParameterType != TParameterizationType.NotAssigned)
                 {
                     return 8;
                 }
@@ -732,9 +732,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     return 9;
                 case TScenarioType.TunedPlan:
                 case TScenarioType.HintsPlan:
-                    // Tuned and hinted plans get icon 6 only when their parameter type is not
-                    // Normal.
-                    if (scenario.ParameterType != TClassificationType.Normal)
+                    // Tuned and hinted plans get icon 6 only when their parameter type is
+                    // assigned.
+                    if (scenario.ParameterType != TParameterizationType.NotAssigned)
                         return 6;
                     else
                         return -1;

@@ -8,8 +8,6 @@ using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.MessageBox;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraBars.Localization;
-using DevExpress.XtraTreeList.Localization;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
 namespace ZenmeMex.SQLSvr.SQLLab

@@ -16,7 +16,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
     using ZenmeMex.MessageBox;
     using System.Drawing;
     using DevExpress.XtraCharts;
-    using DevExpress.XtraCharts.Designer;
 	using DevExpress.XtraEditors.Controls;
     /// <summary>
     /// DexExpress control. The control has the following layout.

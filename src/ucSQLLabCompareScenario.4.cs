@@ -6,7 +6,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Columns;

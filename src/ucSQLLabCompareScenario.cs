@@ -14,7 +14,6 @@ using ActiproSoftware.SyntaxEditor;
 using ZenmeMex.SQLSvr.Domain.Common;
 using DevExpress.XtraGrid.Views.Base;
 using ZenmeMex.SQLSvr.Business.Common;
-using DevExpress.XtraBars.Ribbon;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 using ZenmeMex.Common.Business;
 using System.IO;

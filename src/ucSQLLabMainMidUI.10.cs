@@ -386,6 +386,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             if (lSession == null && aData is TuningSessions && ((TuningSessions)aData).Sessions.Count > 0)
                 lSession = ((TuningSessions)aData).Sessions[0];
 
+            // The tabs show results of the current session only, and their Return_* methods
+            // expect one; without it only the close request is acted on.
+            if (FCurrentSession == null && aAction != TLabControllerActions.LabCloseAll_Request && aAction != TLabControllerActions.LabModuleClose)
+                return;
+
             switch (aAction)
             {
                 case TLabControllerActions.LabCloseAll_Request:
@@ -439,7 +444,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     if (lSession == null)
                         return;
                     ReleaseProcessing(lSession, TLabProcessing.Aborting);
-                    RunInUI(new delegate_GeneralProcSendTune(ucSQLDetails.UpdateScenarioExplorerAbortedState), lSession);
+                    UpdateExplorerState(lSession, TLabControllerActions.Abort_Completed);
                     ucSQLDetails.UpdateUIComponentsIfRelevant(lSession);
                     ucCompareScenario.UpdateUIComponentsIfRelevant(lSession);
                     return;
@@ -741,11 +746,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                            aFamily.StartsWith("LabGaussianExeOrder") ||
                            aFamily == "LabGetScenarioPlanThenCreateUserAlt";
 
-            RunInUI(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateScenarioExplorerState), aSession, aAction);
+            UpdateExplorerState(aSession, aAction);
             if (!lGoesOn)
                 ReleaseProcessing(aSession, ProcessingOf(aFamily));
 
-            switch (lFamily)
+            // A first step that goes on leaves the views in their running state.
+            switch (lGoesOn ? TResultFamily.Other : lFamily)
             {
                 case TResultFamily.AutoTune:
                     ucSQLDetails.Return_AutoTuneComplete(aSession);
@@ -784,7 +790,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // The dialogs of the next step are shown on the UI thread, not on the dispatcher's.
                 if (IsHandleCreated)
                     BeginInvoke(new delegate_GeneralProcSendTuneWithAction_NoRtn(GoOnAfterBindVarList), ControllerActionToOriginalAction(aAction), aSession);
-                aSession = null;
             }
             else if (aFamily.StartsWith("LabRequestFileGroupAndThen"))
             {
@@ -800,12 +805,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 ShowRunResult(aSession);
             }
 
-            if (aSession != null)
-            {
-                LoadOutdatedFlag(aAction, aSession);
-                ucSQLDetails.UpdateUIComponentsIfRelevant(aSession);
-                ucCompareScenario.UpdateUIComponentsIfRelevant(aSession);
-            }
+            RunInUI(new delegate_GeneralProcWithControllerActionPara(LoadOutdatedFlagOf), aSession, aAction);
+            ucSQLDetails.UpdateUIComponentsIfRelevant(aSession);
+            ucCompareScenario.UpdateUIComponentsIfRelevant(aSession);
         }
 
         /// <summary>
@@ -815,15 +817,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private void ReturnEnd(TLabControllerActions aAction, string aFamily, string aStage, TuningSession aSession)
         {
             ReleaseProcessing(aSession, ProcessingOf(aFamily));
-            RunInUI(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateScenarioExplorerState), aSession, aAction);
+            UpdateExplorerState(aSession, aAction);
             switch (aStage)
             {
                 case "Invalid":
                     RunInUI(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateSchemaConnectionState), aSession, aAction);
-                    LoadOutdatedFlag(aAction, aSession);
+                    RunInUI(new delegate_GeneralProcWithControllerActionPara(LoadOutdatedFlagOf), aSession, aAction);
                     break;
                 case "Abort":
-                    RunInUI(new delegate_GeneralProcSendTune(ucSQLDetails.UpdateScenarioExplorerAbortedState), aSession);
+                    UpdateExplorerState(aSession, TLabControllerActions.Abort_Completed);
                     break;
                 case "Error":
                     if (!string.IsNullOrEmpty(aSession.Message) && IsHandleCreated)
@@ -865,7 +867,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             TuningSession lSession = aSentSession;
             if (lListSession.BindVariables != null)
                 lSession.BindVariables = lListSession.BindVariables.Clone();
-            List<Scenario> lScenarios = lListSession.GetScenarios(aSentSession.ScenarioList);
+            List<Scenario> lScenarios = lListSession.GetScenarios(aSentSession.ScenarioList).ConvertAll(delegate(Scenario aScenario) { return aScenario.Clone(); });
             lSession.ClearAllScenario();
             lSession.AddScenario(lScenarios);
 
@@ -997,6 +999,35 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 RunInUI(new delegate_GeneralProcSendTune_RtnObj(TuningLabList.UpdateOrAddSession), aSession);
             }
+        }
+
+        /// <summary>
+        /// The scenario mode pane of SQL details shows the state of a request (aborted for
+        /// Abort_Completed and the _Abort results); it needs a current session.
+        /// </summary>
+        private void UpdateExplorerState(TuningSession aSession, TLabControllerActions aAction)
+        {
+            if (FCurrentSession == null)
+            {
+                return;
+            }
+            if (aAction == TLabControllerActions.Abort_Completed)
+            {
+                RunInUI(new delegate_GeneralProcSendTune(ucSQLDetails.UpdateScenarioExplorerAbortedState), aSession);
+            }
+            else
+            {
+                RunInUI(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateScenarioExplorerState), aSession, aAction);
+            }
+        }
+
+        /// <summary>
+        /// LoadOutdatedFlag for a controller result, on the UI thread (the plan panes show the
+        /// flags).
+        /// </summary>
+        private void LoadOutdatedFlagOf(TuningSession aSession, TLabControllerActions aAction)
+        {
+            LoadOutdatedFlag(aAction, aSession);
         }
 
         private void UpdateSessionStatus(TuningSession aSession)

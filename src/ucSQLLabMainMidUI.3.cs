@@ -298,7 +298,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 object RtnObj = null;
                 if (BindVarResult == DialogResult.OK)
                 {
-                    aTunSession.AddOrUpdateBindVariable(BVfrm.BindVars); // add the optional variables as well, this will update the original bind variable also.
+                    aTunSession.AddOrUpdateBindVariable(BVfrm.BindVars, BindVarOwnerIDType.Scenario); // add the optional variables as well, this will update the original bind variable also.
                     // Modified bind variables has to be added to LastModifyVarList
                     aTunSession.UpdateLastModifyBindVariable(BVfrm.BindVars);
                     // A null result from the controller is treated as a cancel below.

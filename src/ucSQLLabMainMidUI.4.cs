@@ -51,7 +51,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             // The session is updated before Bindvars is reassigned, and the
                             // notification sends a clone, so listeners receive a snapshot rather
                             // than the live session.
-                            lSession.AddOrUpdateBindVariable(frm.BindVars);
+                            lSession.AddOrUpdateBindVariable(frm.BindVars, BindVarOwnerIDType.Scenario);
 
                             Bindvars = frm.BindVars;
                             Action_OnLabMidUI(TAction.ModifyBindVarList, TScenarioScope.None, lSession.Clone());
@@ -110,7 +110,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 {
                     // Throws when the session has no scenarios, even though lSce itself is not
                     // used afterwards.
-                    TuningScenario lSce = aTun.ScenarioList[0];
+                    Scenario lSce = aTun.ScenarioList[0];
 
                     List<string> lIDs = aTun.GetScenarioIDs();
 

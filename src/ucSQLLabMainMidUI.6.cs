@@ -288,7 +288,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 								return null;
 							}
 
-							if(aScenario.HintAltObject.Parameterizable && aScenario.HintAltObject.ParameterizationType != TParameterizationType.None)
+							if(aScenario.HintAltObject.Parameterizable && aScenario.HintAltObject.ParameterizationType != TParameterizationType.NotAssigned)
 							{
 								this.Invoke(new delegate_PassString(this.ShowCreateUserAltWarning), new object[] { rcString.C_CreateManualPlanGudie_Already_Parameterized });
 								return null;

@@ -31,7 +31,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private void LoadLab_UpdateReportContent(TuningSession incomingSession)
         {
             //report + chart
-            Invoke(new Tuning.Common.delegate_GeneralProcSendTune(ucResolution.Return_LoadLabContect), incomingSession);
+            Invoke(new delegate_GeneralProcSendTune(ucResolution.Return_LoadLabContect), incomingSession);
         }
 
         /// <summary>
@@ -45,21 +45,21 @@ namespace ZenmeMex.SQLSvr.SQLLab
             if (ucSQLDetails.IsCurrentSession(incomingSession.SessionID))
             {
                 //begin batch add.
-                BeginInvoke(new Tuning.Common.delegate_GeneralProc(ucSQLDetails.ScenarioExplorerGrid.BeginBatchAdd));
+                BeginInvoke(new delegate_GeneralProc(ucSQLDetails.ScenarioExplorerGrid.BeginBatchAdd));
                 // The grids' batch adds start here and end further down after UpdateOrAddSession;
                 // these BeginInvoke calls are queued to the UI thread in this order, ahead of the
                 // matching ResumeGrid and EndBatchAdd calls.
-                BeginInvoke(new Tuning.Common.delegate_GeneralProc(ucCompareScenario.ScenarioExplorerGrid.BeginBatchAdd));
-                BeginInvoke(new Tuning.Common.delegate_GeneralProc(ucDeploy.BeginBatchAdd));
+                BeginInvoke(new delegate_GeneralProc(ucCompareScenario.ScenarioExplorerGrid.BeginBatchAdd));
+                BeginInvoke(new delegate_GeneralProc(ucDeploy.BeginBatchAdd));
 
-                BeginInvoke(new Tuning.Common.delegate_GeneralProc(ucSQLDetails.SuspendGrid));
-                BeginInvoke(new Tuning.Common.delegate_GeneralProc(ucCompareScenario.SuspendGrid));
+                BeginInvoke(new delegate_GeneralProc(ucSQLDetails.SuspendGrid));
+                BeginInvoke(new delegate_GeneralProc(ucCompareScenario.SuspendGrid));
             }
             #endregion
 
             // This Invoke blocks until the session list holds the incoming session, so the
             // GetSession lookup below finds the updated copy.
-            Invoke(new Tuning.Common.delegate_GeneralProcSendTune_RtnObj(TuningLabList.UpdateOrAddSession), incomingSession);
+            Invoke(new delegate_GeneralProcSendTune_RtnObj(TuningLabList.UpdateOrAddSession), incomingSession);
 
             #region SQLTextDetail,Compare & Deploy Buidl data
             // The same check runs as before the update, so grids suspended above are the ones
@@ -70,15 +70,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                 // Grids are resumed before EndBatchAdd is posted, and both are queued after the
                 // BeginBatchAdd and SuspendGrid calls above.
-                BeginInvoke(new Tuning.Common.delegate_GeneralProc(ucCompareScenario.ResumeGrid));
-                BeginInvoke(new Tuning.Common.delegate_GeneralProc(ucSQLDetails.ResumeGrid));
+                BeginInvoke(new delegate_GeneralProc(ucCompareScenario.ResumeGrid));
+                BeginInvoke(new delegate_GeneralProc(ucSQLDetails.ResumeGrid));
 
                 //end batch add
-                BeginInvoke(new Tuning.Common.delegate_GeneralProcBatchRemove(
+                BeginInvoke(new delegate_GeneralProcBatchRemove(
                     ucCompareScenario.ScenarioExplorerGrid.EndBatchAdd), incomingSession.ScenarioList);
-                BeginInvoke(new Tuning.Common.delegate_GeneralProcBatchRemove(
+                BeginInvoke(new delegate_GeneralProcBatchRemove(
                     ucDeploy.EndBatchAdd), incomingSession.ScenarioList);
-                BeginInvoke(new Tuning.Common.delegate_GeneralProcBatchRemove(
+                BeginInvoke(new delegate_GeneralProcBatchRemove(
                     ucSQLDetails.ScenarioExplorerGrid.EndBatchAdd), incomingSession.ScenarioList);
 
                 //Check available index only when current session.
@@ -86,16 +86,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 {
                     // Index availability is checked only when the incoming session is the one open
                     // in the lab, not merely the one shown in the details view.
-                    Invoke(new Tuning.Common.delegate_GeneralProcSendTune(ManageAvailableIndex), incomingSession);
+                    Invoke(new delegate_GeneralProcSendTune(ManageAvailableIndex), incomingSession);
                 }
 
-                ucSQLDetails.Invoke(new Tuning.Common.delegate_GeneralProcSendTune(ucSQLDetails.SetScenarioModeLayout), incomingSession);
-                ucCompareScenario.Invoke(new Tuning.Common.delegate_GeneralProcSendTune(ucCompareScenario.SetScenarioBarLayout), incomingSession);
+                ucSQLDetails.Invoke(new delegate_GeneralProcSendTune(ucSQLDetails.SetScenarioModeLayout), incomingSession);
+                ucCompareScenario.Invoke(new delegate_GeneralProcSendTune(ucCompareScenario.SetScenarioBarLayout), incomingSession);
 
                 //Load original SQL detail here
                 if (incomingSession.ScenarioList.Count > 0 && incomingSession.ScenarioList[0].ScenarioID == 0 && incomingSession.ScenarioList[0].HasSQLText())
                 {
-                    ucSQLDetails.BeginInvoke(new Tuning.Common.delegate_GeneralProcSendTune(
+                    ucSQLDetails.BeginInvoke(new delegate_GeneralProcSendTune(
                         ucSQLDetails.LoadScenarioDetail), incomingSession);
                 }
 
@@ -103,7 +103,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                 //Scenario sql box & bind value box - refresh
                 //Selected scenario sql box for modification
-                ucSQLDetails.Invoke(new Tuning.Common.delegate_GeneralProcSendTune(ucSQLDetails.Return_SessionUpdated), incomingSession);
+                ucSQLDetails.Invoke(new delegate_GeneralProcSendTune(ucSQLDetails.Return_SessionUpdated), incomingSession);
                 #endregion
 
                 // Views are bound to the session held in the lab list, not to the incoming object,
@@ -120,11 +120,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     ucCompareScenario.Return_SessionUpdated(lLabSession);                    
 
                     //bindvalue, indexadvisor, deploy topbar, - refresh after <=2/3 or completed
-                    ucDeploy.Invoke(new Tuning.Common.delegate_GeneralProcSendTune(ucDeploy.Return_SessionUpdated), incomingSession);
+                    ucDeploy.Invoke(new delegate_GeneralProcSendTune(ucDeploy.Return_SessionUpdated), incomingSession);
 
                     // Posted with BeginInvoke so the deploy tab toggles after the queued
                     // EndBatchAdd calls have run.
-                    BeginInvoke(new Tuning.Common.delegate_GeneralProc(ToggleDeployTab));
+                    BeginInvoke(new delegate_GeneralProc(ToggleDeployTab));
                 }
             }
             #endregion

@@ -88,6 +88,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 return null;
             }
 
+            // A lab has a mode; an unset default mode creates an SQL rewrite lab.
+            if (aMode == LabMode.None)
+            {
+                aMode = LabMode.Rewrite;
+            }
+
             TuningSession vRequest = new TuningSession();
             vRequest.Mode = aMode;
             vRequest.Name = NextSessionName();
@@ -446,9 +452,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void LoadSessionForm_OnGetSessionList(object aObject)
         {
+            // The form shows the loading state from the Wait reply on, and the saved sessions as
+            // the Content replies arrive.
             if (ExecuteInController_Dispatcher != null)
             {
-                FLoadSessionForm.LoadSessoinFromEngine(true);
                 ExecuteInController_Dispatcher(TSQLLabUIActions.LabGetListOfLab, new TuningSessions());
             }
         }

@@ -447,7 +447,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             if (CurrentTuning.BestScenario != null)
             {
                 Scenario CurrectBestScenario = CurrentTuning.BestScenario;
-                if (CurrectBestScenario.ParameterType == TParameterType.Parameterized)
+                if (CurrectBestScenario.ParameterType != TParameterizationType.NotAssigned)
                 {
                     hplCurrentFastest.Properties.Image = ZenmeMex.SQLSvr.SQLLab.Properties.Resources.qso_trophy_parameterization16;
                 }

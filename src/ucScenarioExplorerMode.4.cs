@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTab;
 using ZenmeMex.Common;
@@ -34,7 +33,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             hyperLayout.Height = DPI.Scale(hyperLayout.Height, QAutoScaleFactor, BoundsScale.Height);
 
             //Margins for links in Optimizer, Indexer, Batch run and User-defined actions
-            Padding margin = new Padding(DPI.Scale(3, QAutoScaleFactor, BoundsScale.Width), DPI.Scale(2, QAutoScaleFactor, BoundsScale.Height), DPI.Scale(3, QAutoScaleFactor, BoundsScale.Width), DPI.Scale(2, QAutoScaleFactor, BoundsScale.Height));
+            System.Windows.Forms.Padding margin = new System.Windows.Forms.Padding(DPI.Scale(3, QAutoScaleFactor, BoundsScale.Width), DPI.Scale(2, QAutoScaleFactor, BoundsScale.Height), DPI.Scale(3, QAutoScaleFactor, BoundsScale.Width), DPI.Scale(2, QAutoScaleFactor, BoundsScale.Height));
             
             //Resize default links user can not change
             //Hyperlinks for Depth
@@ -151,9 +150,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (!IsUpdatingStateLayout)
             {
-                // For the optimize bar a negative percentage is ignored, while other bar types
+                // For the plain progress bar a negative percentage is ignored, while other bar types
                 // take any value. The bar changes only when it is visible.
-                if (ProgressBarVisible && ((CurrentProBarType != ProgressBarType.Optimize) || ((CurrentProBarType == ProgressBarType.Optimize) && (aPercent >= 0))))
+                if (ProgressBarVisible && ((CurrentProBarType != ProgrssBarType.ProgressBar) || ((CurrentProBarType == ProgrssBarType.ProgressBar) && (aPercent >= 0))))
                 {
                     this.ProgressBarPercent = aPercent;
 
@@ -538,7 +537,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private void flpGetSQL_SizeChanged(Object sender, EventArgs e)
         {
             // The flow style is reset only on the paste page, where this panel is in use.
-            if (CurrentPageMode == ScenarioExplorerMode.PasteSQL)
+            if (CurrentPageMode == ScenarioExplorerMode.GetSQL)
             {
                 ResetFlowStyle(sender as VSFlowLayoutPanel);
             }

@@ -220,7 +220,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // With a single scenario, the grid is shown once it has left Original status, or
                 // while still Original if it already has an explain plan or a test run; otherwise
                 // the mode chosen above stands. ScenarioCount of zero skips both branches.
-                if (CurrentTuning.ScenarioList[0].Status != Tuning.SQLSvr.Business.Common.ScenarioStatus.Original)
+                if (CurrentTuning.ScenarioList[0].Status != TLabScenarioStatus.None)
                 {
                     FOriginalSQLState = SEOriginalSQLState.HasWork;
                     CurrentPageMode = ScenarioExplorerMode.Grid;

@@ -737,7 +737,15 @@ namespace ZenmeMex.Common
             }
             trvPlan.EndUpdate();
             ShowNoPlanPanel(string.IsNullOrEmpty(lXml));
-            ReloadWarningPanelXML();
+            // A cleared plan has nothing to warn about, and its owner may have no session yet.
+            if (string.IsNullOrEmpty(lXml))
+            {
+                ShowWarningPanel(string.Empty);
+            }
+            else
+            {
+                ReloadWarningPanelXML();
+            }
             OnPlanShown(lDoc);
             if (!string.IsNullOrEmpty(FCompareToPlanXML))
             {

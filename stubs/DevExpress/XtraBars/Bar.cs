@@ -45,10 +45,10 @@ namespace DevExpress.XtraBars
         public int DockCol { get; set; }
         public int DockRow { get; set; }
 
-        public BarManager Manager
+        internal BarManager Manager
         {
             get { return FManager; }
-            internal set { FManager = value; Render(); }
+            set { FManager = value; Render(); }
         }
 
         public string BarName
@@ -115,10 +115,6 @@ namespace DevExpress.XtraBars
                 }
             }
             FItemLinks.Render(FStrip, false);
-            if (FManager != null && FManager.Controller != null)
-            {
-                FManager.Controller.ApplyTo(FStrip);
-            }
         }
 
         protected override void Dispose(bool disposing)

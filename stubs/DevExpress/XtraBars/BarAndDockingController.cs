@@ -1,8 +1,5 @@
-// Stand-in for the DevExpress BarAndDockingController: shared look settings of bars; the bar background
-// colour is applied to the ToolStrips of the bar managers that use it.
+// Stand-in for the DevExpress BarAndDockingController: shared look settings of bars (kept, not painted).
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 
@@ -16,11 +13,7 @@ namespace DevExpress.XtraBars
         private readonly UserLookAndFeel FLookAndFeel = new UserLookAndFeel();
         #endregion
 
-        public BarAndDockingController()
-        {
-        }
-
-        public BarAndDockingController(IContainer aContainer) : this()
+        public BarAndDockingController(IContainer aContainer)
         {
             if (aContainer != null)
             {
@@ -35,21 +28,12 @@ namespace DevExpress.XtraBars
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
-        }
-
-        internal void ApplyTo(ToolStrip aStrip)
-        {
-            Color vBack = FAppearancesBar.Bar.BackColor;
-            if (!vBack.IsEmpty && vBack != Color.Transparent)
-            {
-                aStrip.BackColor = vBack;
-            }
         }
         #endregion
 

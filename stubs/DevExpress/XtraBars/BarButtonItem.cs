@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress BarButtonItem: a button on a bar (ToolStripButton, or ToolStripSplitButton when
-// it drops down a popup menu) or in a menu (ToolStripMenuItem).
+// Stand-in for the DevExpress BarButtonItem: a button on a bar (ToolStripButton, checked while Down, or
+// ToolStripSplitButton when it drops a popup menu down) or in a menu (ToolStripMenuItem).
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
@@ -10,13 +10,13 @@ namespace DevExpress.XtraBars
         private BarButtonStyle FButtonStyle = BarButtonStyle.Default;
         private PopupMenu FDropDownControl;
         private bool FDown;
-        private bool FActAsDropDown;
         #endregion
 
         public BarButtonItem()
         {
         }
 
+        /// <summary>A button with aCaption, owned by aManager.</summary>
         public BarButtonItem(BarManager aManager, string aCaption)
         {
             Caption = aCaption;
@@ -27,20 +27,6 @@ namespace DevExpress.XtraBars
         }
 
         #region Properties
-        public System.Windows.Forms.BorderStyle BorderStyle { get; set; }
-        public bool ActAsDropDown
-        {
-            get { return FActAsDropDown; }
-            set
-            {
-                if (FActAsDropDown != value)
-                {
-                    FActAsDropDown = value;
-                    RecreateStripItems();
-                }
-            }
-        }
-
         public BarButtonStyle ButtonStyle
         {
             get { return FButtonStyle; }
@@ -52,6 +38,13 @@ namespace DevExpress.XtraBars
                     RecreateStripItems();
                 }
             }
+        }
+
+        /// <summary>Whether the button shows pressed (checked).</summary>
+        public bool Down
+        {
+            get { return FDown; }
+            set { FDown = value; UpdateStripItems(); }
         }
 
         public PopupMenu DropDownControl
@@ -66,19 +59,12 @@ namespace DevExpress.XtraBars
                 }
             }
         }
-
-        public bool Down
-        {
-            get { return FDown; }
-            set { FDown = value; UpdateStripItems(); }
-        }
         #endregion
 
         #region Methods
         internal override ToolStripItem CreateStripItem(BarItemLink aLink, bool aInMenu)
         {
-            bool vDrops = FDropDownControl != null && (FButtonStyle == BarButtonStyle.DropDown || FButtonStyle == BarButtonStyle.CheckDropDown);
-            if (!vDrops)
+            if (FDropDownControl == null || FButtonStyle != BarButtonStyle.DropDown)
             {
                 return base.CreateStripItem(aLink, aInMenu);
             }
@@ -86,21 +72,6 @@ namespace DevExpress.XtraBars
             if (aInMenu)
             {
                 vItem = new ToolStripMenuItem();
-            }
-            else if (ActAsDropDown)
-            {
-                vItem = new ToolStripDropDownButton();
-            }
-            else
-            {
-                ToolStripSplitButton vSplit = new ToolStripSplitButton();
-                vSplit.ButtonClick += delegate { OnClick(aLink); };
-                vItem = vSplit;
-            }
-            FDropDownControl.RenderInto(vItem, false);
-            vItem.DropDownOpening += delegate { FDropDownControl.RenderInto(vItem, true); };
-            if (aInMenu)
-            {
                 vItem.Click += delegate
                 {
                     if (vItem.DropDownItems.Count == 0)
@@ -109,7 +80,24 @@ namespace DevExpress.XtraBars
                     }
                 };
             }
+            else
+            {
+                ToolStripSplitButton vSplit = new ToolStripSplitButton();
+                vSplit.ButtonClick += delegate { OnClick(aLink); };
+                vItem = vSplit;
+            }
+            FDropDownControl.RenderInto(vItem);
+            vItem.DropDownOpening += delegate { FDropDownControl.RenderInto(vItem); };
             return vItem;
+        }
+
+        internal override void OnClick(BarItemLink aLink)
+        {
+            if (FButtonStyle == BarButtonStyle.Check)
+            {
+                Down = !FDown;
+            }
+            base.OnClick(aLink);
         }
 
         internal override void ApplyTo(ToolStripItem aStripItem, BarItemLink aLink, bool aInMenu)
@@ -121,17 +109,8 @@ namespace DevExpress.XtraBars
             }
             else if (aStripItem is ToolStripMenuItem)
             {
-                ((ToolStripMenuItem)aStripItem).Checked = FDown && FButtonStyle == BarButtonStyle.Check;
+                ((ToolStripMenuItem)aStripItem).Checked = FDown;
             }
-        }
-
-        internal override void OnClick(BarItemLink aLink)
-        {
-            if (FButtonStyle == BarButtonStyle.Check || FButtonStyle == BarButtonStyle.CheckDropDown)
-            {
-                Down = !FDown;
-            }
-            base.OnClick(aLink);
         }
         #endregion
     }

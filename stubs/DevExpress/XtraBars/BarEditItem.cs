@@ -43,10 +43,6 @@ namespace DevExpress.XtraBars
                 }
                 FEditValue = value;
                 ShowValue();
-                if (EditValueChanged != null)
-                {
-                    EditValueChanged(this, EventArgs.Empty);
-                }
             }
         }
 
@@ -58,7 +54,6 @@ namespace DevExpress.XtraBars
         #endregion
 
         #region Events
-        public event EventHandler EditValueChanged;
         public event ItemCancelEventHandler ShowingEditor;
         #endregion
 
@@ -76,14 +71,14 @@ namespace DevExpress.XtraBars
                 vCombo.DropDownStyle = ComboBoxStyle.DropDownList;
                 vCombo.DropDown += delegate { FillCombo(vCombo); };
                 vCombo.SelectedIndexChanged += delegate { OnEditorChanged(vCombo); };
-                vCombo.Enter += delegate { OnEnter(vCombo, aLink); };
+                vCombo.Enter += delegate { OnEnter(vCombo); };
                 vItem = vCombo;
             }
             else
             {
                 ToolStripTextBox vText = new ToolStripTextBox();
                 vText.TextChanged += delegate { OnEditorChanged(vText); };
-                vText.Enter += delegate { OnEnter(vText, aLink); };
+                vText.Enter += delegate { OnEnter(vText); };
                 vItem = vText;
             }
             FEditors.RemoveAll(aOld => aOld.IsDisposed);
@@ -100,9 +95,9 @@ namespace DevExpress.XtraBars
             ShowValue(aStripItem);
         }
 
-        private void OnEnter(ToolStripControlHost aHost, BarItemLink aLink)
+        private void OnEnter(ToolStripControlHost aHost)
         {
-            ItemCancelEventArgs vArgs = new ItemCancelEventArgs(this, aLink);
+            ItemCancelEventArgs vArgs = new ItemCancelEventArgs();
             if (ShowingEditor != null)
             {
                 ShowingEditor(this, vArgs);

@@ -20,14 +20,14 @@ namespace DevExpress.XtraBars
         private bool FEnabled = true;
         private BarItemVisibility FVisibility = BarItemVisibility.Always;
         private BarItemPaintStyle FPaintStyle = BarItemPaintStyle.Standard;
-        private BarItemLinkAlignment FAlignment = BarItemLinkAlignment.Default;
+        private BarItemLinkAlignment FAlignment = BarItemLinkAlignment.Left;
         private int FImageIndex = -1;
         private Image FGlyph;
         private SuperToolTip FSuperTip;
         private BarManager FManager;
         #endregion
 
-        public BarItem()
+        internal BarItem()
         {
             FAppearance.Changed += delegate { UpdateStripItems(); };
         }
@@ -93,7 +93,7 @@ namespace DevExpress.XtraBars
             set { FSuperTip = value; UpdateStripItems(); }
         }
 
-        public BarManager Manager
+        internal BarManager Manager
         {
             get { return FManager; }
             set { FManager = value; UpdateStripItems(); }
@@ -124,7 +124,7 @@ namespace DevExpress.XtraBars
             OnClick(FLinks.Count > 0 ? FLinks[0] : null);
         }
 
-        public void Refresh()
+        internal void Refresh()
         {
             UpdateStripItems();
         }
@@ -150,10 +150,6 @@ namespace DevExpress.XtraBars
             if (ItemClick != null)
             {
                 ItemClick(this, new ItemClickEventArgs(this, aLink));
-            }
-            if (FManager != null)
-            {
-                FManager.RaiseItemClick(this, aLink);
             }
         }
 

@@ -77,7 +77,6 @@ namespace DevExpress.XtraBars
                 {
                     vSeparator.Alignment = ToolStripItemAlignment.Right;
                 }
-                vSeparator.Available = FItem.Visibility != BarItemVisibility.Never;
                 FSeparators.Add(vSeparator);
                 aTarget.Add(vSeparator);
             }
@@ -132,9 +131,32 @@ namespace DevExpress.XtraBars
             {
                 FItem.ApplyTo(FStripItems[i], this, FInMenu[i]);
             }
+            if (FOwner != null)
+            {
+                FOwner.RefreshSeparators();
+            }
+            else
+            {
+                UpdateSeparators();
+            }
+        }
+
+        /// <summary>A separator shows only with its item and after some other shown item of its strip.</summary>
+        internal void UpdateSeparators()
+        {
             foreach (ToolStripSeparator vSeparator in FSeparators)
             {
-                vSeparator.Available = FItem.Visibility != BarItemVisibility.Never;
+                bool vAfterShown = false;
+                if (vSeparator.Owner != null)
+                {
+                    int vIndex = vSeparator.Owner.Items.IndexOf(vSeparator);
+                    for (int i = 0; i < vIndex && !vAfterShown; i++)
+                    {
+                        ToolStripItem vItem = vSeparator.Owner.Items[i];
+                        vAfterShown = !(vItem is ToolStripSeparator) && vItem.Available;
+                    }
+                }
+                vSeparator.Available = FItem.Visibility != BarItemVisibility.Never && vAfterShown;
             }
         }
 

@@ -3,7 +3,6 @@ namespace DevExpress.XtraBars
 {
     public enum BarItemLinkAlignment
     {
-        Default,
         Left,
         Right
     }

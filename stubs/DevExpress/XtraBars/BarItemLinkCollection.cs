@@ -108,7 +108,16 @@ namespace DevExpress.XtraBars
                     vLink.RenderInto(aStrip.Items, aInMenu);
                 }
             }
+            RefreshSeparators();
             aStrip.ResumeLayout();
+        }
+
+        internal void RefreshSeparators()
+        {
+            foreach (BarItemLink vLink in FLinks)
+            {
+                vLink.UpdateSeparators();
+            }
         }
 
         private BarItemLink NewLink(BarItem aItem)

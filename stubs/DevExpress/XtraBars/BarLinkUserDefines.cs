@@ -1,15 +1,8 @@
-// Stand-in for the DevExpress BarLinkUserDefines: which settings of a link override its item's.
-using System;
-
+// Stand-in for the DevExpress BarLinkUserDefines: which setting of a link overrides its item's.
 namespace DevExpress.XtraBars
 {
-    [Flags]
     public enum BarLinkUserDefines
     {
-        None = 0,
-        Caption = 1,
-        Glyph = 2,
-        PaintStyle = 4,
-        Width = 8
+        PaintStyle
     }
 }

@@ -8,7 +8,7 @@ namespace DevExpress.XtraBars
     public class BarStaticItem : BarItem
     {
         #region Fields
-        private BarStaticItemSize FAutoSize = BarStaticItemSize.Content;
+        private BarStaticItemSize FAutoSize = BarStaticItemSize.None;
         private int FWidth;
         private StringAlignment FTextAlignment = StringAlignment.Near;
         #endregion
@@ -48,7 +48,7 @@ namespace DevExpress.XtraBars
         {
             base.ApplyTo(aStripItem, aLink, aInMenu);
             aStripItem.Padding = new Padding(LeftIndent, 0, 0, 0);
-            if (FAutoSize == BarStaticItemSize.None && FWidth > 0)
+            if (FWidth > 0)
             {
                 aStripItem.AutoSize = false;
                 aStripItem.Width = FWidth;

@@ -3,8 +3,6 @@ namespace DevExpress.XtraBars
 {
     public enum BarStaticItemSize
     {
-        None,
-        Content,
-        Spring
+        None
     }
 }

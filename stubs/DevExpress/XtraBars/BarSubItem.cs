@@ -19,22 +19,9 @@ namespace DevExpress.XtraBars
             FLinksPersistInfo = new LinksInfo(FItemLinks);
         }
 
-        public BarSubItem(BarManager aManager, string aCaption) : this()
-        {
-            Caption = aCaption;
-            if (aManager != null)
-            {
-                aManager.Items.Add(this);
-            }
-        }
-
         #region Properties
         public BarItemLinkCollection ItemLinks { get { return FItemLinks; } }
         public LinksInfo LinksPersistInfo { get { return FLinksPersistInfo; } }
-        #endregion
-
-        #region Events
-        public event System.EventHandler Popup;
         #endregion
 
         #region Methods
@@ -58,13 +45,6 @@ namespace DevExpress.XtraBars
             {
                 vItem = new ToolStripDropDownButton();
             }
-            vItem.DropDownOpening += delegate
-            {
-                if (Popup != null)
-                {
-                    Popup(this, System.EventArgs.Empty);
-                }
-            };
             FDropDownItems.RemoveAll(aOld => aOld.IsDisposed);
             FDropDownItems.Add(vItem);
             Render(vItem);

@@ -5,20 +5,8 @@ namespace DevExpress.XtraBars
 {
     public class ItemCancelEventArgs : CancelEventArgs
     {
-        #region Fields
-        private readonly BarItem FItem;
-        private readonly BarItemLink FLink;
-        #endregion
-
-        public ItemCancelEventArgs(BarItem aItem, BarItemLink aLink)
+        internal ItemCancelEventArgs()
         {
-            FItem = aItem;
-            FLink = aLink;
         }
-
-        #region Properties
-        public BarItem Item { get { return FItem; } }
-        public BarItemLink Link { get { return FLink; } }
-        #endregion
     }
 }

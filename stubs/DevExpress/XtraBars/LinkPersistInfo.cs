@@ -9,7 +9,7 @@ namespace DevExpress.XtraBars
         #region Fields
         private readonly BarItem FItem;
         private bool FBeginGroup;
-        private readonly BarLinkUserDefines FUserDefine;
+        private readonly bool FHasPaintStyle;
         private readonly BarItemPaintStyle FPaintStyle = BarItemPaintStyle.Standard;
         #endregion
 
@@ -26,7 +26,7 @@ namespace DevExpress.XtraBars
         public LinkPersistInfo(BarLinkUserDefines aUserDefine, BarItem aItem, BarItemPaintStyle aPaintStyle)
             : this(aItem, false)
         {
-            FUserDefine = aUserDefine;
+            FHasPaintStyle = aUserDefine == BarLinkUserDefines.PaintStyle;
             FPaintStyle = aPaintStyle;
         }
 
@@ -34,12 +34,11 @@ namespace DevExpress.XtraBars
             bool aMostRecentlyUsed, bool aVisible, int aWidth, Image aGlyph, BarItemPaintStyle aPaintStyle)
             : this(aItem, aBeginGroup)
         {
-            FUserDefine = aUserDefine;
+            FHasPaintStyle = aUserDefine == BarLinkUserDefines.PaintStyle;
             FPaintStyle = aPaintStyle;
         }
 
         #region Properties
-        public BarItem Item { get { return FItem; } }
         public bool BeginGroup { get { return FBeginGroup; } set { FBeginGroup = value; } }
         #endregion
 
@@ -56,7 +55,7 @@ namespace DevExpress.XtraBars
             {
                 vLink.BeginGroup = true;
             }
-            if ((FUserDefine & BarLinkUserDefines.PaintStyle) != 0)
+            if (FHasPaintStyle)
             {
                 vLink.UserPaintStyle = FPaintStyle;
             }

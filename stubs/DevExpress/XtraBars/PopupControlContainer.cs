@@ -15,19 +15,14 @@ namespace DevExpress.XtraBars
         private Control FHomeParent;
         #endregion
 
-        public PopupControlContainer()
+        public PopupControlContainer(IContainer aContainer)
         {
             CloseOnOuterMouseClick = true;
-        }
-
-        public PopupControlContainer(IContainer aContainer) : this()
-        {
         }
 
         #region Properties
         public new BorderStyles BorderStyle { get; set; }
         public bool CloseOnOuterMouseClick { get; set; }
-        public BarManager Manager { get; set; }
         #endregion
 
         #region Events
@@ -35,11 +30,11 @@ namespace DevExpress.XtraBars
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
         }
 

@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress PopupMenu: a context menu of bar item links, shown by a Windows Forms
 // ContextMenuStrip; ShowPopup opens it at a screen point.
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -14,22 +13,15 @@ namespace DevExpress.XtraBars
         private readonly ContextMenuStrip FMenu = new ContextMenuStrip();
         private readonly BarItemLinkCollection FItemLinks;
         private readonly LinksInfo FLinksPersistInfo;
-        private BarManager FManager;
         private readonly List<ToolStripDropDownItem> FOwnerItems = new List<ToolStripDropDownItem>();
+        private BarManager FManager;
         #endregion
 
         public PopupMenu()
         {
             FItemLinks = new BarItemLinkCollection(Render);
             FLinksPersistInfo = new LinksInfo(FItemLinks);
-            FMenu.Opening += OnMenuOpening;
-            FMenu.Closed += delegate
-            {
-                if (CloseUp != null)
-                {
-                    CloseUp(this, EventArgs.Empty);
-                }
-            };
+            FMenu.Opening += delegate(object sender, CancelEventArgs e) { e.Cancel = FMenu.Items.Count == 0; };
         }
 
         public PopupMenu(IContainer aContainer) : this()
@@ -43,7 +35,6 @@ namespace DevExpress.XtraBars
         #region Properties
         public string Name { get; set; }
         public string MenuCaption { get; set; }
-        public bool ShowCaption { get; set; }
         public BarItemLinkCollection ItemLinks { get { return FItemLinks; } }
         public LinksInfo LinksPersistInfo { get { return FLinksPersistInfo; } }
 
@@ -54,18 +45,12 @@ namespace DevExpress.XtraBars
         }
         #endregion
 
-        #region Events
-        public event CancelEventHandler BeforePopup;
-        public event EventHandler Popup;
-        public event EventHandler CloseUp;
-        #endregion
-
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
             Render();
         }
@@ -95,43 +80,15 @@ namespace DevExpress.XtraBars
             ShowPopup(aScreenPoint);
         }
 
-        public void HidePopup()
-        {
-            FMenu.Close();
-        }
-
         /// <summary>Fills the drop-down of a button that drops this menu down.</summary>
-        internal void RenderInto(ToolStripDropDownItem aOwner, bool aRaiseEvents)
+        internal void RenderInto(ToolStripDropDownItem aOwner)
         {
-            if (aRaiseEvents && !RaiseBeforePopup())
-            {
-                return;
-            }
             if (!FOwnerItems.Contains(aOwner))
             {
                 FOwnerItems.Add(aOwner);
             }
             PrepareItems();
             FItemLinks.Render(aOwner.DropDown, true);
-        }
-
-        private void OnMenuOpening(object sender, CancelEventArgs e)
-        {
-            e.Cancel = !RaiseBeforePopup() || FMenu.Items.Count == 0;
-        }
-
-        private bool RaiseBeforePopup()
-        {
-            CancelEventArgs vArgs = new CancelEventArgs();
-            if (BeforePopup != null)
-            {
-                BeforePopup(this, vArgs);
-            }
-            if (!vArgs.Cancel && Popup != null)
-            {
-                Popup(this, EventArgs.Empty);
-            }
-            return !vArgs.Cancel;
         }
 
         private void PrepareItems()

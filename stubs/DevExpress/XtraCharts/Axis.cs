@@ -20,7 +20,6 @@ namespace DevExpress.XtraCharts
         public bool GridSpacingAuto { get; set; } = true;
         public int MinorCount { get; set; } = 2;
         public string VisibleInPanesSerializable { get; set; }
-        public bool Visible { get; set; } = true;
         #endregion
     }
 }

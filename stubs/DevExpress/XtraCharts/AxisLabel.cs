@@ -6,11 +6,8 @@ namespace DevExpress.XtraCharts
     public class AxisLabel
     {
         #region Properties
-        public string BeginText { get; set; } = string.Empty;
         public string EndText { get; set; } = string.Empty;
         public Color TextColor { get; set; } = Color.Empty;
-        public Font Font { get; set; }
-        public bool Visible { get; set; } = true;
         #endregion
     }
 }

@@ -60,17 +60,13 @@ namespace DevExpress.XtraCharts
         }
         #endregion
 
-        #region Events
-        public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
-        #endregion
-
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
             FInitCount++;
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
             if (FInitCount > 0)
             {
@@ -90,21 +86,10 @@ namespace DevExpress.XtraCharts
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            ChartPainter.Paint(e.Graphics, ClientRectangle, FSeries, FDiagram, FLegend, Font, ForeColor, RaiseCustomDraw);
-            if (FBorderOptions.Visible)
+            ChartPainter.Paint(e.Graphics, ClientRectangle, FSeries, FDiagram, FLegend, Font, ForeColor, null);
+            using (Pen vPen = new Pen(FBorderOptions.Color.IsEmpty ? Color.Gray : FBorderOptions.Color))
             {
-                using (Pen vPen = new Pen(FBorderOptions.Color.IsEmpty ? Color.Gray : FBorderOptions.Color))
-                {
-                    e.Graphics.DrawRectangle(vPen, 0, 0, Width - 1, Height - 1);
-                }
-            }
-        }
-
-        private void RaiseCustomDraw(CustomDrawSeriesPointEventArgs aArgs)
-        {
-            if (CustomDrawSeriesPoint != null)
-            {
-                CustomDrawSeriesPoint(this, aArgs);
+                e.Graphics.DrawRectangle(vPen, 0, 0, Width - 1, Height - 1);
             }
         }
         #endregion

@@ -26,14 +26,7 @@ namespace DevExpress.XtraCharts
             {
                 return;
             }
-            List<Series> vSeries = new List<Series>();
-            foreach (Series vItem in aSeries)
-            {
-                if (vItem.Visible)
-                {
-                    vSeries.Add(vItem);
-                }
-            }
+            List<Series> vSeries = new List<Series>(aSeries);
             XYDiagram vXY = aDiagram as XYDiagram ?? new XYDiagram();
             List<string> vArguments = new List<string>();
             double vMin = 0;
@@ -69,13 +62,13 @@ namespace DevExpress.XtraCharts
 
             // the legend, at the right
             Rectangle vArea = Rectangle.Inflate(aBounds, -4, -4);
-            List<Series> vLegendItems = vSeries.FindAll(delegate(Series s) { return s.ShowInLegend && !string.IsNullOrEmpty(LegendName(s)); });
-            if (aLegend != null && aLegend.Visible && vLegendItems.Count > 0)
+            List<Series> vLegendItems = vSeries.FindAll(delegate(Series s) { return !string.IsNullOrEmpty(s.Name); });
+            if (aLegend != null && vLegendItems.Count > 0)
             {
                 int vWidth = 0;
                 foreach (Series vItem in vLegendItems)
                 {
-                    vWidth = Math.Max(vWidth, (int)aGraphics.MeasureString(LegendName(vItem), aFont).Width);
+                    vWidth = Math.Max(vWidth, (int)aGraphics.MeasureString(vItem.Name, aFont).Width);
                 }
                 vWidth += 22;
                 Rectangle vLegendBounds = new Rectangle(vArea.Right - vWidth, vArea.Top, vWidth, vLegendItems.Count * (vLineHeight + 2) + 4);
@@ -89,7 +82,7 @@ namespace DevExpress.XtraCharts
                     }
                     using (SolidBrush vBrush = new SolidBrush(vLegendFore))
                     {
-                        aGraphics.DrawString(LegendName(vLegendItems[i]), aFont, vBrush, vLegendBounds.Left + 18, vY);
+                        aGraphics.DrawString(vLegendItems[i].Name, aFont, vBrush, vLegendBounds.Left + 18, vY);
                     }
                 }
                 vArea.Width -= vWidth + 6;
@@ -166,16 +159,8 @@ namespace DevExpress.XtraCharts
                 foreach (SeriesPoint vPoint in vItem.Points)
                 {
                     int vArgument = vArguments.IndexOf(vPoint.Argument);
-                    DrawOptions vOptions = vLine != null ? (DrawOptions)new LineDrawOptions() : new BarDrawOptions();
-                    vOptions.Color = vPoint.Color.IsEmpty ? vBase : vPoint.Color;
-                    if (vLine != null)
-                    {
-                        ((LineDrawOptions)vOptions).Marker.FillStyle.FillMode = vLine.LineMarkerOptions.FillStyle.FillMode;
-                    }
-                    else if (vItem.View is SideBySideBarSeriesView)
-                    {
-                        ((BarDrawOptions)vOptions).FillStyle.FillMode = ((SideBySideBarSeriesView)vItem.View).FillStyle.FillMode;
-                    }
+                    DrawOptions vOptions = vLine != null ? new DrawOptions() : new BarDrawOptions();
+                    vOptions.Color = vBase;
                     CustomDrawSeriesPointEventArgs vArgs = new CustomDrawSeriesPointEventArgs(vItem, vPoint, vOptions, FormatPoint(vPoint.Value));
                     if (aCustomDraw != null)
                     {
@@ -196,7 +181,7 @@ namespace DevExpress.XtraCharts
                             if (vLine.MarkerVisibility != DefaultBoolean.False)
                             {
                                 RectangleF vMarker = new RectangleF(vCenter.X - 4, vCenter.Y - 4, 8, 8);
-                                if (((LineDrawOptions)vOptions).Marker.FillStyle.FillMode == FillMode.Empty)
+                                if (vLine.LineMarkerOptions.FillStyle.FillMode == FillMode.Empty)
                                 {
                                     aGraphics.FillEllipse(Brushes.White, vMarker);
                                     aGraphics.DrawEllipse(vPen, vMarker.X, vMarker.Y, vMarker.Width, vMarker.Height);
@@ -237,7 +222,7 @@ namespace DevExpress.XtraCharts
                     }
                     if (vItem.LabelsVisibility != DefaultBoolean.False && !string.IsNullOrEmpty(vArgs.LabelText))
                     {
-                        Color vLabelColor = vItem.Label.TextColor.IsEmpty ? vFore : vItem.Label.TextColor;
+                        Color vLabelColor = vFore;
                         SizeF vSize = aGraphics.MeasureString(vArgs.LabelText, aFont);
                         using (SolidBrush vBrush = new SolidBrush(vLabelColor))
                         {
@@ -277,11 +262,6 @@ namespace DevExpress.XtraCharts
             }
         }
 
-        private static string LegendName(Series aSeries)
-        {
-            return string.IsNullOrEmpty(aSeries.LegendText) ? aSeries.Name : aSeries.LegendText;
-        }
-
         private static Color SeriesColor(Series aSeries, int aIndex)
         {
             if (aSeries.View != null && !aSeries.View.Color.IsEmpty)
@@ -300,7 +280,7 @@ namespace DevExpress.XtraCharts
 
         private static string FormatValue(double aValue, Axis aAxis)
         {
-            return aAxis.Label.BeginText + FormatPoint(aValue) + aAxis.Label.EndText;
+            return FormatPoint(aValue) + aAxis.Label.EndText;
         }
 
         private static string FormatPoint(double aValue)

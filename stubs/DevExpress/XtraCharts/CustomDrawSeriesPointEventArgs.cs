@@ -12,7 +12,7 @@ namespace DevExpress.XtraCharts
         private readonly DrawOptions FSeriesDrawOptions;
         #endregion
 
-        public CustomDrawSeriesPointEventArgs(Series aSeries, SeriesPoint aPoint, DrawOptions aOptions, string aLabelText)
+        internal CustomDrawSeriesPointEventArgs(Series aSeries, SeriesPoint aPoint, DrawOptions aOptions, string aLabelText)
         {
             FSeries = aSeries;
             FSeriesPoint = aPoint;
@@ -25,7 +25,6 @@ namespace DevExpress.XtraCharts
         public SeriesPoint SeriesPoint { get { return FSeriesPoint; } }
         public DrawOptions SeriesDrawOptions { get { return FSeriesDrawOptions; } }
         public string LabelText { get; set; }
-        public string LegendText { get; set; }
         #endregion
     }
 }

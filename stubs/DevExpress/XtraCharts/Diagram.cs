@@ -6,11 +6,11 @@ namespace DevExpress.XtraCharts
     public class Diagram : ISupportInitialize
     {
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
         }
         #endregion

@@ -3,9 +3,7 @@ namespace DevExpress.XtraCharts
 {
     public enum FillMode
     {
-        Empty,
         Solid,
-        Gradient,
-        Hatch
+        Empty
     }
 }

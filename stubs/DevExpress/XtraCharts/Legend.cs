@@ -7,8 +7,7 @@ namespace DevExpress.XtraCharts
     {
         #region Properties
         public Color TextColor { get; set; } = Color.Empty;
-        public LegendAlignmentHorizontal AlignmentHorizontal { get; set; } = LegendAlignmentHorizontal.RightOutside;
-        public bool Visible { get; set; } = true;
+        public LegendAlignmentHorizontal AlignmentHorizontal { get; set; } = LegendAlignmentHorizontal.Center;
         #endregion
     }
 }

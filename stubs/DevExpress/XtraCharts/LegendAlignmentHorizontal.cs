@@ -3,10 +3,7 @@ namespace DevExpress.XtraCharts
 {
     public enum LegendAlignmentHorizontal
     {
-        LeftOutside,
-        Left,
         Center,
-        Right,
-        RightOutside
+        Right
     }
 }

@@ -9,7 +9,6 @@ namespace DevExpress.XtraCharts
 
         #region Properties
         public FillStyle2D FillStyle { get { return FFillStyle; } }
-        public int Size { get; set; } = 8;
         #endregion
     }
 }

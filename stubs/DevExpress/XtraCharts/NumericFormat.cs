@@ -3,11 +3,6 @@ namespace DevExpress.XtraCharts
 {
     public enum NumericFormat
     {
-        General,
-        Scientific,
-        Percent,
-        Currency,
-        FixedPoint,
-        Number
+        General
     }
 }

@@ -5,7 +5,6 @@ namespace DevExpress.XtraCharts
     {
         #region Properties
         public NumericFormat Format { get; set; } = NumericFormat.General;
-        public int Precision { get; set; } = 2;
         #endregion
     }
 }

@@ -7,7 +7,6 @@ namespace DevExpress.XtraCharts
     {
         #region Properties
         public Color Color { get; set; } = Color.Empty;
-        public bool Visible { get; set; } = true;
         #endregion
     }
 }

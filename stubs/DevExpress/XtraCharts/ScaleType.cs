@@ -3,9 +3,7 @@ namespace DevExpress.XtraCharts
 {
     public enum ScaleType
     {
-        Qualitative,
         Numerical,
-        DateTime,
-        Auto
+        DateTime
     }
 }

@@ -12,17 +12,9 @@ namespace DevExpress.XtraCharts
             FPoints = new SeriesPointCollection(this);
         }
 
-        public Series(string aName) : this()
-        {
-            Name = aName;
-        }
-
         #region Properties
         public string Name { get; set; }
-        public string LegendText { get; set; }
         public SeriesPointCollection Points { get { return FPoints; } }
-        public object Tag { get; set; }
-        public bool Visible { get; set; } = true;
         internal IChartOwner Owner { get; set; }
         #endregion
 

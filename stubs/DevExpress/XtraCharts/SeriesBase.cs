@@ -7,20 +7,19 @@ namespace DevExpress.XtraCharts
     public class SeriesBase : ISupportInitialize
     {
         #region Fields
-        private SeriesViewBase FView = new SideBySideBarSeriesView();
+        private SeriesViewBase FView = new SeriesViewBase();
         private SeriesLabelBase FLabel = new SideBySideBarSeriesLabel();
         #endregion
 
         #region Properties
         public DefaultBoolean LabelsVisibility { get; set; } = DefaultBoolean.Default;
-        public ScaleType ArgumentScaleType { get; set; } = ScaleType.Auto;
+        public ScaleType ArgumentScaleType { get; set; }
         public ScaleType ValueScaleType { get; set; } = ScaleType.Numerical;
-        public bool ShowInLegend { get; set; } = true;
 
         public SeriesViewBase View
         {
             get { return FView; }
-            set { FView = value ?? new SideBySideBarSeriesView(); Changed(); }
+            set { FView = value ?? new SeriesViewBase(); Changed(); }
         }
 
         public SeriesLabelBase Label
@@ -31,11 +30,11 @@ namespace DevExpress.XtraCharts
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
             Changed();
         }

@@ -14,25 +14,8 @@ namespace DevExpress.XtraCharts
             FOwner = aOwner;
         }
 
-        #region Properties
-        public Series this[string aName]
-        {
-            get
-            {
-                foreach (Series vSeries in this)
-                {
-                    if (vSeries.Name == aName)
-                    {
-                        return vSeries;
-                    }
-                }
-                return null;
-            }
-        }
-        #endregion
-
         #region Methods
-        public void AddRange(Series[] aSeries)
+        internal void AddRange(Series[] aSeries)
         {
             foreach (Series vSeries in aSeries)
             {

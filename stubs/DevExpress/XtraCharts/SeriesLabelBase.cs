@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress SeriesLabelBase: the value labels of a series' points.
 using System.ComponentModel;
-using System.Drawing;
 
 namespace DevExpress.XtraCharts
 {
@@ -14,16 +13,14 @@ namespace DevExpress.XtraCharts
         public FillStyle2D FillStyle { get { return FFillStyle; } }
         public int LineLength { get; set; } = 10;
         public bool LineVisible { get; set; }
-        public Color TextColor { get; set; } = Color.Empty;
-        public Font Font { get; set; }
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
         }
         #endregion

@@ -1,6 +1,5 @@
 // Stand-in for the DevExpress SeriesPoint: one point of a series, an argument and its values.
 using System;
-using System.Drawing;
 
 namespace DevExpress.XtraCharts
 {
@@ -27,10 +26,6 @@ namespace DevExpress.XtraCharts
             FValues = aValues ?? new double[0];
         }
 
-        public SeriesPoint(double aArgument, params double[] aValues) : this((object)aArgument, aValues)
-        {
-        }
-
         #region Properties
         /// <summary>The argument as the chart shows it.</summary>
         public string Argument
@@ -44,9 +39,6 @@ namespace DevExpress.XtraCharts
             get { return FValues; }
             set { FValues = value ?? new double[0]; }
         }
-
-        public object Tag { get; set; }
-        public Color Color { get; set; } = Color.Empty;
 
         internal double Value { get { return FValues.Length > 0 ? FValues[0] : 0; } }
         #endregion

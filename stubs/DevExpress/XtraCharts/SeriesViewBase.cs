@@ -11,11 +11,11 @@ namespace DevExpress.XtraCharts
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
         }
         #endregion

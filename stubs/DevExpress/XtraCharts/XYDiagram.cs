@@ -11,7 +11,6 @@ namespace DevExpress.XtraCharts
         #region Properties
         public AxisX AxisX { get { return FAxisX; } }
         public AxisY AxisY { get { return FAxisY; } }
-        public bool Rotated { get; set; }
         #endregion
     }
 }

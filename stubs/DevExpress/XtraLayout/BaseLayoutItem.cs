@@ -8,7 +8,7 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout
 {
-    public class BaseLayoutItem : Component
+    public class BaseLayoutItem : Component, ISupportInitialize
     {
         #region Fields
         private readonly AppearanceObject FAppearanceItemCaption = new AppearanceObject();
@@ -32,7 +32,7 @@ namespace DevExpress.XtraLayout
         public TextAlignModeItem TextAlignMode { get; set; }
         public ContentAlignment ImageAlignment { get; set; }
         public AppearanceObject AppearanceItemCaption { get { return FAppearanceItemCaption; } }
-        public LayoutControlGroup Parent { get; internal set; }
+        internal LayoutControlGroup Parent { get; set; }
 
         public string Text
         {
@@ -52,7 +52,7 @@ namespace DevExpress.XtraLayout
             set { FVisibility = value; Changed(); }
         }
 
-        internal bool IsShown { get { return FVisibility != LayoutVisibility.Never && FVisibility != LayoutVisibility.OnlyInCustomization; } }
+        internal bool IsShown { get { return FVisibility != LayoutVisibility.Never; } }
 
         internal LayoutControl Owner
         {
@@ -89,6 +89,15 @@ namespace DevExpress.XtraLayout
 
         /// <summary>The rectangle of the layout control the item was last placed in.</summary>
         internal Rectangle Bounds { get; set; }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            Changed();
+        }
 
         internal void Changed()
         {

@@ -50,12 +50,12 @@ namespace DevExpress.XtraLayout
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
             FInitCount++;
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
             if (FInitCount > 0)
             {

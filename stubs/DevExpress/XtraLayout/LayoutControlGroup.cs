@@ -20,7 +20,7 @@ namespace DevExpress.XtraLayout
         public LayoutGroupItemCollection Items { get { return FItems; } }
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public bool GroupBordersVisible { get; set; } = true;
-        public LayoutControl LayoutControl { get; internal set; }
+        internal LayoutControl LayoutControl { get; set; }
         #endregion
 
         #region Methods

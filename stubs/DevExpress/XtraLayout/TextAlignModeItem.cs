@@ -4,7 +4,6 @@ namespace DevExpress.XtraLayout
     public enum TextAlignModeItem
     {
         UseParentOptions,
-        AutoSize,
         CustomSize
     }
 }

@@ -1,8 +1,9 @@
-// Stand-in for the DevExpress PrintingSystem: the pages of a made document, printed or previewed through a
-// System.Drawing.Printing.PrintDocument that draws each page's bricks.
+// Stand-in for the DevExpress PrintingSystem: the pages of a made document, printed through a
+// System.Drawing.Printing.PrintDocument that draws each page's bricks, and shown by a PrintControl.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -16,68 +17,48 @@ namespace DevExpress.XtraPrinting
         private int FPrintedPage;
         #endregion
 
-        public PrintingSystem()
+        internal PrintingSystem()
         {
             FPrintDocument.BeginPrint += delegate { FPrintedPage = 0; };
             FPrintDocument.PrintPage += OnPrintPage;
         }
 
         #region Properties
-        /// <summary>The number of pages of the document made last.</summary>
-        public int PageCount { get { return FPages.Count; } }
-
-        internal PrintDocument PrintDocument { get { return FPrintDocument; } }
+        internal int PageCount { get { return FPages.Count; } }
 
         /// <summary>The bricks of each page, for a preview that draws them itself.</summary>
         internal List<List<PrintBrick>> Pages { get { return FPages; } }
 
         /// <summary>The page size in hundredths of an inch.</summary>
-        internal System.Drawing.Size PageSize { get; private set; } = new System.Drawing.Size(850, 1100);
+        internal Size PageSize { get; private set; } = new Size(850, 1100);
         #endregion
 
         #region Events
         /// <summary>Raised when a new document has been made.</summary>
-        public event EventHandler DocumentChanged;
+        internal event EventHandler DocumentChanged;
         #endregion
 
         #region Methods
-        public void ExecCommand(PrintingSystemCommand aCommand)
+        /// <summary>Asks for a printer and prints the pages.</summary>
+        internal void Print()
         {
-            switch (aCommand)
+            using (PrintDialog vDialog = new PrintDialog())
             {
-                case PrintingSystemCommand.Print:
-                    using (PrintDialog vDialog = new PrintDialog())
-                    {
-                        vDialog.Document = FPrintDocument;
-                        vDialog.UseEXDialog = true;
-                        if (vDialog.ShowDialog() == DialogResult.OK)
-                        {
-                            FPrintDocument.Print();
-                        }
-                    }
-                    break;
-                case PrintingSystemCommand.PrintDirect:
+                vDialog.Document = FPrintDocument;
+                vDialog.UseEXDialog = true;
+                if (vDialog.ShowDialog() == DialogResult.OK)
+                {
                     FPrintDocument.Print();
-                    break;
-                case PrintingSystemCommand.PageSetup:
-                    using (PageSetupDialog vDialog = new PageSetupDialog())
-                    {
-                        vDialog.Document = FPrintDocument;
-                        vDialog.ShowDialog();
-                    }
-                    break;
+                }
             }
         }
 
-        internal void SetPages(List<List<PrintBrick>> aPages, PageSettings aSettings, System.Drawing.Size aPageSize)
+        internal void SetPages(List<List<PrintBrick>> aPages, PageSettings aSettings, Size aPageSize)
         {
             PageSize = aPageSize;
             FPages.Clear();
             FPages.AddRange(aPages);
-            if (aSettings != null)
-            {
-                FPrintDocument.DefaultPageSettings = aSettings;
-            }
+            FPrintDocument.DefaultPageSettings = aSettings;
             if (DocumentChanged != null)
             {
                 DocumentChanged(this, EventArgs.Empty);
@@ -90,7 +71,7 @@ namespace DevExpress.XtraPrinting
             {
                 foreach (PrintBrick vBrick in FPages[FPrintedPage])
                 {
-                    vBrick.Draw(e.Graphics, FPrintedPage + 1, FPages.Count);
+                    vBrick.Draw(e.Graphics);
                 }
             }
             FPrintedPage++;

@@ -3,19 +3,7 @@ namespace DevExpress.XtraPrinting
 {
     public enum PrintingSystemCommand
     {
-        None,
         Print,
-        PrintDirect,
-        PageSetup,
-        DesignReport,
-        ExportFile,
-        ZoomIn,
-        ZoomOut,
-        ViewWholePage,
-        ShowFirstPage,
-        ShowPrevPage,
-        ShowNextPage,
-        ShowLastPage,
-        ClosePreview
+        DesignReport
     }
 }

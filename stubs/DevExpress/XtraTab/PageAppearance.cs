@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress PageAppearance: the appearances of a tab page's header and client area.
+// Stand-in for the DevExpress PageAppearance: the appearance of a tab page's client area.
 using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
@@ -6,10 +6,6 @@ namespace DevExpress.XtraTab
     public class PageAppearance
     {
         #region Properties
-        public AppearanceObject Header { get; } = new AppearanceObject();
-        public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-        public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
-        public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
         #endregion
     }

@@ -6,10 +6,7 @@ namespace DevExpress.XtraTab
     [Flags]
     public enum TabButtons
     {
-        None = 0,
         Prev = 1,
-        Next = 2,
-        Close = 4,
-        Default = 8
+        Next = 2
     }
 }

@@ -4,8 +4,6 @@ namespace DevExpress.XtraTab
     public enum TabHeaderLocation
     {
         Top,
-        Left,
-        Right,
         Bottom
     }
 }

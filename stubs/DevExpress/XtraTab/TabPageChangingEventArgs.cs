@@ -3,7 +3,7 @@ namespace DevExpress.XtraTab
 {
     public class TabPageChangingEventArgs : TabPageChangedEventArgs
     {
-        public TabPageChangingEventArgs(XtraTabPage aPrevPage, XtraTabPage aPage) : base(aPrevPage, aPage)
+        internal TabPageChangingEventArgs(XtraTabPage aPrevPage, XtraTabPage aPage) : base(aPrevPage, aPage)
         {
         }
 

@@ -3,7 +3,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
@@ -14,7 +13,6 @@ namespace DevExpress.XtraTab
         #region Fields
         private readonly XtraTabPageCollection FPages;
         private readonly AppearanceObject FAppearance = new AppearanceObject();
-        private readonly UserLookAndFeel FLookAndFeel = new UserLookAndFeel();
         private DefaultBoolean FShowTabHeader = DefaultBoolean.Default;
         private TabHeaderLocation FHeaderLocation = TabHeaderLocation.Top;
         private XtraTabPage FLastPage;
@@ -30,7 +28,6 @@ namespace DevExpress.XtraTab
         #region Properties
         public new XtraTabPageCollection TabPages { get { return FPages; } }
         public new AppearanceObject Appearance { get { return FAppearance; } }
-        public UserLookAndFeel LookAndFeel { get { return FLookAndFeel; } }
         public BorderStyles BorderStyle { get; set; }
         public BorderStyles BorderStylePage { get; set; }
         public TabButtons HeaderButtons { get; set; }
@@ -53,21 +50,7 @@ namespace DevExpress.XtraTab
             set
             {
                 FHeaderLocation = value;
-                switch (value)
-                {
-                    case TabHeaderLocation.Bottom:
-                        Alignment = TabAlignment.Bottom;
-                        break;
-                    case TabHeaderLocation.Left:
-                        Alignment = TabAlignment.Left;
-                        break;
-                    case TabHeaderLocation.Right:
-                        Alignment = TabAlignment.Right;
-                        break;
-                    default:
-                        Alignment = TabAlignment.Top;
-                        break;
-                }
+                Alignment = value == TabHeaderLocation.Bottom ? TabAlignment.Bottom : TabAlignment.Top;
             }
         }
 
@@ -124,11 +107,11 @@ namespace DevExpress.XtraTab
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
         }
 
@@ -173,6 +156,17 @@ namespace DevExpress.XtraTab
                 base.SelectedTab = vSelected;
             }
             OnPageMaybeChanged();
+        }
+
+        /// <summary>A page added straight to Controls joins TabPages too.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            XtraTabPage vPage = e.Control as XtraTabPage;
+            if (!FSyncing && vPage != null && !FPages.Contains(vPage))
+            {
+                FPages.Add(vPage);
+            }
         }
 
         protected override void OnSelecting(TabControlCancelEventArgs e)

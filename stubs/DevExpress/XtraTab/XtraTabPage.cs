@@ -43,15 +43,15 @@ namespace DevExpress.XtraTab
                     return;
                 }
                 FPageVisible = value;
-                if (TabControl != null)
+                if (Owner != null)
                 {
-                    TabControl.SyncPages();
+                    Owner.SyncPages();
                 }
             }
         }
 
         /// <summary>The tab control whose TabPages holds this page, shown or not.</summary>
-        public XtraTabControl TabControl { get; internal set; }
+        internal XtraTabControl Owner { get; set; }
         #endregion
     }
 }

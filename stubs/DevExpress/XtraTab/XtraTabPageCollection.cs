@@ -34,7 +34,7 @@ namespace DevExpress.XtraTab
         protected override void InsertItem(int index, XtraTabPage item)
         {
             base.InsertItem(index, item);
-            item.TabControl = FOwner;
+            item.Owner = FOwner;
             FOwner.SyncPages();
         }
 
@@ -42,7 +42,7 @@ namespace DevExpress.XtraTab
         {
             XtraTabPage vPage = this[index];
             base.RemoveItem(index);
-            vPage.TabControl = null;
+            vPage.Owner = null;
             FOwner.SyncPages();
         }
 
@@ -50,7 +50,7 @@ namespace DevExpress.XtraTab
         {
             foreach (XtraTabPage vPage in this)
             {
-                vPage.TabControl = null;
+                vPage.Owner = null;
             }
             base.ClearItems();
             FOwner.SyncPages();

@@ -11,7 +11,7 @@ namespace DevExpress.XtraTreeList
         private readonly TreeListColumn FColumn;
         #endregion
 
-        public GetCustomNodeCellEditEventArgs(TreeListNode aNode, TreeListColumn aColumn, RepositoryItem aItem) : base(aNode)
+        internal GetCustomNodeCellEditEventArgs(TreeListNode aNode, TreeListColumn aColumn, RepositoryItem aItem) : base(aNode)
         {
             FColumn = aColumn;
             RepositoryItem = aItem;

@@ -5,7 +5,7 @@ namespace DevExpress.XtraTreeList
 {
     public class GetStateImageEventArgs : NodeEventArgs
     {
-        public GetStateImageEventArgs(TreeListNode aNode) : base(aNode)
+        internal GetStateImageEventArgs(TreeListNode aNode) : base(aNode)
         {
             NodeImageIndex = -1;
         }

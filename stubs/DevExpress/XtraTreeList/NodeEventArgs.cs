@@ -10,7 +10,7 @@ namespace DevExpress.XtraTreeList
         private readonly TreeListNode FNode;
         #endregion
 
-        public NodeEventArgs(TreeListNode aNode)
+        internal NodeEventArgs(TreeListNode aNode)
         {
             FNode = aNode;
         }

@@ -1,17 +1,15 @@
 // Stand-in for the DevExpress TreeList: a Windows Forms TreeView whose nodes carry one value per column and
 // show the visible columns' values as their text. Nodes come from AppendNode, or from DataSource: a virtual
 // source (TreeList.IVirtualTreeListData, asked for children and cell values, children loaded on expand) or a
-// list (flat, or a hierarchy by KeyFieldName/ParentFieldName).
+// flat list. A click on a cell of the focused node edits it in place (a text or combo box over the cell).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.IO;
-using System.Text;
-using System.Xml;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
@@ -34,7 +32,7 @@ namespace DevExpress.XtraTreeList
         private const string C_CellSeparator = "   ";
         private readonly TreeListColumnCollection FColumns;
         private readonly TreeListAppearanceCollection FAppearance = new TreeListAppearanceCollection();
-        private readonly TreeListOptionsView FOptionsView;
+        private readonly TreeListOptionsView FOptionsView = new TreeListOptionsView();
         private readonly TreeListOptionsBehavior FOptionsBehavior = new TreeListOptionsBehavior();
         private readonly TreeListOptionsSelection FOptionsSelection = new TreeListOptionsSelection();
         private readonly RepositoryItemCollection FRepositoryItems = new RepositoryItemCollection();
@@ -45,35 +43,38 @@ namespace DevExpress.XtraTreeList
         private int FInitCount;
         private TreeListNode FLastFocused;
         private CustomDrawNodeCellEventHandler FCustomDrawNodeCell;
+        private Control FEditor;
+        private TreeListNode FEditNode;
+        private TreeListColumn FEditColumn;
+        private bool FClickedFocused;
         #endregion
 
         public TreeList()
         {
             FColumns = new TreeListColumnCollection(this);
-            FOptionsView = new TreeListOptionsView(this);
             HideSelection = false;
             FullRowSelect = true;
-            KeyFieldName = "ID";
-            ParentFieldName = "ParentID";
         }
 
         #region Properties
         public TreeListColumnCollection Columns { get { return FColumns; } }
-        public new TreeListAppearanceCollection Appearance { get { return FAppearance; } }
+        public TreeListAppearanceCollection Appearance { get { return FAppearance; } }
         public TreeListOptionsView OptionsView { get { return FOptionsView; } }
         public TreeListOptionsBehavior OptionsBehavior { get { return FOptionsBehavior; } }
         public TreeListOptionsSelection OptionsSelection { get { return FOptionsSelection; } }
         public RepositoryItemCollection RepositoryItems { get { return FRepositoryItems; } }
         public ToolTipController ToolTipController { get; set; }
-        public string KeyFieldName { get; set; }
 
-        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        /// <summary>NoBorder takes the TreeView's border away; any other style keeps a single line.</summary>
+        public new BorderStyles BorderStyle
         {
-            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default; }
-            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; }
+            set
+            {
+                base.BorderStyle = value == BorderStyles.NoBorder
+                    ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
         }
-        public string ParentFieldName { get; set; }
-        public object RootValue { get; set; }
 
         public new TreeListNodes Nodes
         {
@@ -119,8 +120,6 @@ namespace DevExpress.XtraTreeList
         #region Events
         public new event BeforeExpandEventHandler BeforeExpand;
         public new event NodeEventHandler AfterExpand;
-        public new event NodeEventHandler AfterCollapse;
-        public event NodeEventHandler AfterCheckNode;
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         public event GetStateImageEventHandler GetStateImage;
@@ -142,12 +141,12 @@ namespace DevExpress.XtraTreeList
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
             FInitCount++;
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
             if (FInitCount > 0)
             {
@@ -173,13 +172,6 @@ namespace DevExpress.XtraTreeList
             return vNode;
         }
 
-        public TreeListNode AppendNode(object aNodeData, TreeListNode aParentNode, object aTag)
-        {
-            TreeListNode vNode = AppendNode(aNodeData, aParentNode);
-            vNode.Tag = aTag;
-            return vNode;
-        }
-
         public TreeListNode AppendNode(object aNodeData, int aParentNodeId)
         {
             return AppendNode(aNodeData, aParentNodeId < 0 ? null : FindNodeByID(aParentNodeId));
@@ -194,12 +186,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNode FindNodeByID(int aId)
         {
             return FindNode(base.Nodes, delegate(TreeListNode aNode) { return aNode.Id == aId; });
-        }
-
-        public TreeListNode FindNodeByFieldValue(string aFieldName, object aValue)
-        {
-            TreeListColumn vColumn = FColumns.ColumnByFieldName(aFieldName);
-            return FindNode(base.Nodes, delegate(TreeListNode aNode) { return Equals(aNode.GetValue(vColumn), aValue); });
         }
 
         /// <summary>The record of DataSource a node shows (null for a node made by AppendNode).</summary>
@@ -240,85 +226,23 @@ namespace DevExpress.XtraTreeList
             {
                 // below the last node is an empty row; beside the nodes, empty space
                 bool vBelow = aPoint.Y >= 0 && aPoint.Y < ClientSize.Height && aPoint.X >= 0 && aPoint.X < ClientSize.Width;
-                return new TreeListHitInfo(null, null, vBelow ? HitInfoType.EmptyRow : HitInfoType.Empty, Rectangle.Empty);
+                return new TreeListHitInfo(null, null, vBelow ? HitInfoType.EmptyRow : HitInfoType.None, Rectangle.Empty);
             }
             switch (vInfo.Location)
             {
                 case TreeViewHitTestLocations.PlusMinus:
-                    return new TreeListHitInfo(vNode, null, HitInfoType.Button, vNode.Bounds);
+                    return new TreeListHitInfo(vNode, null, HitInfoType.None, vNode.Bounds);
                 case TreeViewHitTestLocations.Image:
                 case TreeViewHitTestLocations.StateImage:
-                    return new TreeListHitInfo(vNode, null, HitInfoType.StateImage, vNode.Bounds);
+                    return new TreeListHitInfo(vNode, null, HitInfoType.None, vNode.Bounds);
                 case TreeViewHitTestLocations.Label:
                 case TreeViewHitTestLocations.RightOfLabel:
                     Rectangle vBounds;
                     TreeListColumn vColumn = ColumnAt(vNode, aPoint.X, out vBounds);
                     return new TreeListHitInfo(vNode, vColumn, HitInfoType.Cell, vBounds);
                 default:
-                    return new TreeListHitInfo(vNode, null, HitInfoType.RowIndent, vNode.Bounds);
+                    return new TreeListHitInfo(vNode, null, HitInfoType.None, vNode.Bounds);
             }
-        }
-
-        /// <summary>Writes the columns' visibility, order and width as a small XML document.</summary>
-        public void SaveLayoutToStream(Stream aStream)
-        {
-            XmlWriterSettings vSettings = new XmlWriterSettings();
-            vSettings.Encoding = new UTF8Encoding(false);
-            vSettings.Indent = true;
-            using (XmlWriter vWriter = XmlWriter.Create(aStream, vSettings))
-            {
-                vWriter.WriteStartElement("TreeListLayout");
-                foreach (TreeListColumn vColumn in FColumns)
-                {
-                    vWriter.WriteStartElement("Column");
-                    vWriter.WriteAttributeString("Name", vColumn.Name ?? string.Empty);
-                    vWriter.WriteAttributeString("FieldName", vColumn.FieldName);
-                    vWriter.WriteAttributeString("VisibleIndex", XmlConvert.ToString(vColumn.VisibleIndex));
-                    vWriter.WriteAttributeString("Width", XmlConvert.ToString(vColumn.Width));
-                    vWriter.WriteEndElement();
-                }
-                vWriter.WriteEndElement();
-            }
-        }
-
-        /// <summary>Reads a layout written by SaveLayoutToStream; columns it does not name stay as they are.</summary>
-        public void RestoreLayoutFromStream(Stream aStream)
-        {
-            XmlDocument vDocument = new XmlDocument();
-            try
-            {
-                vDocument.Load(aStream);
-            }
-            catch (XmlException)
-            {
-                return;
-            }
-            if (vDocument.DocumentElement == null)
-            {
-                return;
-            }
-            foreach (XmlElement vElement in vDocument.DocumentElement.SelectNodes("Column"))
-            {
-                foreach (TreeListColumn vColumn in FColumns)
-                {
-                    bool vSame = !string.IsNullOrEmpty(vColumn.Name) ? vColumn.Name == vElement.GetAttribute("Name")
-                        : vColumn.FieldName == vElement.GetAttribute("FieldName");
-                    if (!vSame)
-                    {
-                        continue;
-                    }
-                    int vNumber;
-                    if (int.TryParse(vElement.GetAttribute("VisibleIndex"), out vNumber))
-                    {
-                        vColumn.VisibleIndex = vNumber;
-                    }
-                    if (int.TryParse(vElement.GetAttribute("Width"), out vNumber) && vNumber > 0)
-                    {
-                        vColumn.Width = vNumber;
-                    }
-                }
-            }
-            RefreshNodeTexts();
         }
 
         /// <summary>Builds the nodes again from DataSource, keeping expanded and focused records.</summary>
@@ -364,7 +288,11 @@ namespace DevExpress.XtraTreeList
             IVirtualTreeListData vVirtual = FDataSource as IVirtualTreeListData;
             if (vVirtual != null && aNode.DataRecord != null)
             {
-                vVirtual.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(aNode.DataRecord, aColumn, null, aValue));
+                vVirtual.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(aNode.DataRecord, aColumn, aValue));
+                // the source may keep the value in its own form; the cell shows what it keeps
+                VirtualTreeGetCellValueInfo vInfo = new VirtualTreeGetCellValueInfo(aNode.DataRecord, aColumn);
+                vVirtual.VirtualTreeGetCellValue(vInfo);
+                aNode.SetValue(aColumn.AbsoluteIndex, vInfo.CellData);
             }
         }
 
@@ -444,7 +372,9 @@ namespace DevExpress.XtraTreeList
 
         private static DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo NewEditViewInfo(RepositoryItem aEdit)
         {
-            return new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo();
+            DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo vInfo = new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo();
+            vInfo.Item = aEdit;
+            return vInfo;
         }
 
         private TreeListNode NewNode()
@@ -649,10 +579,6 @@ namespace DevExpress.XtraTreeList
                 return;
             }
             PropertyDescriptorCollection vProperties = ListBindingHelper.GetListItemProperties(FDataSource);
-            PropertyDescriptor vKey = string.IsNullOrEmpty(KeyFieldName) ? null : vProperties.Find(KeyFieldName, true);
-            PropertyDescriptor vParent = string.IsNullOrEmpty(ParentFieldName) ? null : vProperties.Find(ParentFieldName, true);
-            Dictionary<object, TreeListNode> vByKey = new Dictionary<object, TreeListNode>();
-            List<KeyValuePair<TreeListNode, object>> vPending = new List<KeyValuePair<TreeListNode, object>>();
             foreach (object vRecord in vList)
             {
                 TreeListNode vNode = NewNode();
@@ -664,26 +590,9 @@ namespace DevExpress.XtraTreeList
                     vValues[i] = vProperty == null ? null : vProperty.GetValue(vRecord);
                 }
                 vNode.SetValues(vValues);
-                object vKeyValue = vKey == null ? null : vKey.GetValue(vRecord);
-                if (vKeyValue != null && vKeyValue != DBNull.Value && !vByKey.ContainsKey(vKeyValue))
-                {
-                    vByKey.Add(vKeyValue, vNode);
-                }
-                vPending.Add(new KeyValuePair<TreeListNode, object>(vNode, vParent == null ? null : vParent.GetValue(vRecord)));
+                base.Nodes.Add(vNode);
+                ApplyStateImage(vNode);
             }
-            foreach (KeyValuePair<TreeListNode, object> vPair in vPending)
-            {
-                TreeListNode vParentNode;
-                if (vKey != null && vPair.Value != null && !Equals(vPair.Value, RootValue) && vByKey.TryGetValue(vPair.Value, out vParentNode) && vParentNode != vPair.Key)
-                {
-                    ((TreeNode)vParentNode).Nodes.Add(vPair.Key);
-                }
-                else
-                {
-                    base.Nodes.Add(vPair.Key);
-                }
-            }
-            ForEachNode(base.Nodes, ApplyStateImage);
         }
         #endregion
 
@@ -700,11 +609,6 @@ namespace DevExpress.XtraTreeList
             if (BeforeExpand != null)
             {
                 BeforeExpand(this, vArgs);
-            }
-            if (!vArgs.CanExpand)
-            {
-                e.Cancel = true;
-                return;
             }
             if (vNode.HasPlaceholder && FDataSource is IVirtualTreeListData)
             {
@@ -728,32 +632,12 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        protected override void OnAfterCollapse(TreeViewEventArgs e)
-        {
-            base.OnAfterCollapse(e);
-            TreeListNode vNode = e.Node as TreeListNode;
-            if (vNode != null && AfterCollapse != null)
-            {
-                AfterCollapse(this, new NodeEventArgs(vNode));
-            }
-        }
-
-        protected override void OnAfterCheck(TreeViewEventArgs e)
-        {
-            base.OnAfterCheck(e);
-            TreeListNode vNode = e.Node as TreeListNode;
-            if (vNode != null && AfterCheckNode != null)
-            {
-                AfterCheckNode(this, new NodeEventArgs(vNode));
-            }
-        }
-
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
         {
             base.OnBeforeSelect(e);
             if (BeforeFocusNode != null && e.Node is TreeListNode)
             {
-                BeforeFocusNodeEventArgs vArgs = new BeforeFocusNodeEventArgs(FLastFocused, (TreeListNode)e.Node);
+                BeforeFocusNodeEventArgs vArgs = new BeforeFocusNodeEventArgs((TreeListNode)e.Node);
                 BeforeFocusNode(this, vArgs);
                 e.Cancel = !vArgs.CanFocus;
             }
@@ -766,12 +650,113 @@ namespace DevExpress.XtraTreeList
             FLastFocused = e.Node as TreeListNode;
             if (FocusedNodeChanged != null && vOld != FLastFocused)
             {
-                FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(vOld, FLastFocused));
+                FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(FLastFocused));
             }
+        }
+
+        /// <summary>A left click on a cell of the node that already has the focus opens the cell's editor.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            TreeListNode vFocused = FocusedNode;
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Left || vFocused == null || !FOptionsBehavior.Editable)
+            {
+                return;
+            }
+            TreeListHitInfo vHit = CalcHitInfo(e.Location);
+            if (vHit.Node == vFocused && vHit.Column != null && vHit.HitInfoType == HitInfoType.Cell && FClickedFocused)
+            {
+                ShowEditor(vHit.Node, vHit.Column, vHit.Bounds);
+            }
+        }
+
+        /// <summary>
+        /// Raises ShowingEditor and, unless cancelled or the column is read-only, puts a text box (or a combo box
+        /// for a combo box editor) over the cell; Enter or leaving it stores the value with SetValue, Escape drops it.
+        /// </summary>
+        private void ShowEditor(TreeListNode aNode, TreeListColumn aColumn, Rectangle aBounds)
+        {
+            CloseEditor(false);
+            if (!aColumn.OptionsColumn.AllowEdit || aColumn.OptionsColumn.ReadOnly)
+            {
+                return;
+            }
+            CancelEventArgs vArgs = new CancelEventArgs();
+            if (ShowingEditor != null)
+            {
+                ShowingEditor(this, vArgs);
+            }
+            if (vArgs.Cancel)
+            {
+                return;
+            }
+            RepositoryItem vEdit = null;
+            if (CustomNodeCellEdit != null)
+            {
+                GetCustomNodeCellEditEventArgs vEditArgs = new GetCustomNodeCellEditEventArgs(aNode, aColumn, null);
+                CustomNodeCellEdit(this, vEditArgs);
+                vEdit = vEditArgs.RepositoryItem;
+            }
+            if (vEdit is RepositoryItemHyperLinkEdit || (vEdit != null && vEdit.ReadOnly))
+            {
+                return;
+            }
+            string vText = aNode.GetDisplayText(aColumn);
+            RepositoryItemComboBox vCombo = vEdit as RepositoryItemComboBox;
+            if (vCombo != null)
+            {
+                ComboBox vBox = new ComboBox();
+                foreach (object vItem in vCombo.Items)
+                {
+                    vBox.Items.Add(vItem);
+                }
+                vBox.Text = vText;
+                vBox.SelectionChangeCommitted += delegate { BeginInvoke(new Action<bool>(CloseEditor), true); };
+                FEditor = vBox;
+            }
+            else
+            {
+                TextBox vBox = new TextBox();
+                vBox.Text = vText;
+                FEditor = vBox;
+            }
+            FEditNode = aNode;
+            FEditColumn = aColumn;
+            FEditor.Font = Font;
+            FEditor.Bounds = new Rectangle(aBounds.Left, aBounds.Top, Math.Max(60, aBounds.Width), Math.Max(aBounds.Height, FEditor.Height));
+            FEditor.KeyDown += delegate(object sender, KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+                {
+                    e.Handled = true;
+                    CloseEditor(e.KeyCode == Keys.Enter);
+                }
+            };
+            FEditor.Leave += delegate { CloseEditor(true); };
+            Controls.Add(FEditor);
+            FEditor.Focus();
+        }
+
+        private void CloseEditor(bool aSave)
+        {
+            Control vEditor = FEditor;
+            if (vEditor == null)
+            {
+                return;
+            }
+            FEditor = null;
+            if (aSave && FEditNode != null && FEditColumn != null && FEditNode.TreeView == this)
+            {
+                FEditNode.SetValue(FEditColumn, vEditor.Text);
+            }
+            Controls.Remove(vEditor);
+            vEditor.Dispose();
+            Focus();
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            FClickedFocused = FocusedNode != null && GetNodeAt(e.Location) == FocusedNode;
             if (e.Button == MouseButtons.Right)
             {
                 TreeNode vNode = GetNodeAt(e.Location);
@@ -806,7 +791,7 @@ namespace DevExpress.XtraTreeList
                 object vValue = vNode.GetValue(vColumn);
                 AppearanceObject vAppearance = new AppearanceObject();
                 vAppearance.ForeColor = vColumn.AppearanceCell.ForeColor;
-                RepositoryItem vEdit = vColumn.ColumnEdit;
+                RepositoryItem vEdit = null;
                 if (CustomNodeCellEdit != null)
                 {
                     GetCustomNodeCellEditEventArgs vEditArgs = new GetCustomNodeCellEditEventArgs(vNode, vColumn, vEdit);
@@ -814,19 +799,13 @@ namespace DevExpress.XtraTreeList
                     vEdit = vEditArgs.RepositoryItem;
                 }
                 DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo vViewInfo = NewEditViewInfo(vEdit);
-                CustomDrawNodeCellEventArgs vArgs = new CustomDrawNodeCellEventArgs(vNode, vColumn, vAppearance, e.Graphics,
-                    vCell.Value, vValue, vViewInfo);
                 if (FCustomDrawNodeCell != null)
                 {
-                    FCustomDrawNodeCell(this, vArgs);
-                }
-                if (vArgs.Handled)
-                {
-                    continue;
+                    FCustomDrawNodeCell(this, new CustomDrawNodeCellEventArgs(vNode, vColumn, vAppearance, vViewInfo));
                 }
                 Color vFore = vSelected ? SystemColors.HighlightText
                     : !vAppearance.ForeColor.IsEmpty ? vAppearance.ForeColor
-                    : vEdit != null && !vEdit.Appearance.ForeColor.IsEmpty ? vEdit.Appearance.ForeColor : ForeColor;
+                    : !vViewInfo.Item.Appearance.ForeColor.IsEmpty ? vViewInfo.Item.Appearance.ForeColor : ForeColor;
                 TextFormatFlags vFlags = TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis;
                 if (vColumn.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Far)
                 {
@@ -837,7 +816,7 @@ namespace DevExpress.XtraTreeList
                     vFlags |= TextFormatFlags.HorizontalCenter;
                 }
                 Rectangle vText = new Rectangle(vCell.Value.Left + 2, vCell.Value.Top, Math.Max(0, vCell.Value.Width - 4), vCell.Value.Height);
-                TextRenderer.DrawText(e.Graphics, vArgs.CellText, Font, vText, vFore, vFlags);
+                TextRenderer.DrawText(e.Graphics, vValue == null ? string.Empty : vValue.ToString(), Font, vText, vFore, vFlags);
             }
         }
         #endregion

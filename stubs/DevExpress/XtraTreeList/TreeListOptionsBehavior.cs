@@ -6,8 +6,6 @@ namespace DevExpress.XtraTreeList
         #region Properties
         public bool Editable { get; set; } = true;
         public bool AutoFocusNewNode { get; set; }
-        public bool AllowIncrementalSearch { get; set; }
-        public bool EnableFiltering { get; set; }
         #endregion
     }
 }

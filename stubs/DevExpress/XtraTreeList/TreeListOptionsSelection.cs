@@ -5,8 +5,6 @@ namespace DevExpress.XtraTreeList
     {
         #region Properties
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool MultiSelect { get; set; }
         #endregion
     }
 }

@@ -10,7 +10,7 @@ namespace DevExpress.XtraTreeList
         private readonly TreeListColumn FColumn;
         #endregion
 
-        public VirtualTreeGetCellValueInfo(object aNode, TreeListColumn aColumn)
+        internal VirtualTreeGetCellValueInfo(object aNode, TreeListColumn aColumn)
         {
             FNode = aNode;
             FColumn = aColumn;

@@ -9,7 +9,7 @@ namespace DevExpress.XtraTreeList
         private readonly object FNode;
         #endregion
 
-        public VirtualTreeGetChildNodesInfo(object aNode)
+        internal VirtualTreeGetChildNodesInfo(object aNode)
         {
             FNode = aNode;
         }

@@ -8,24 +8,20 @@ namespace DevExpress.XtraTreeList
         #region Fields
         private readonly object FNode;
         private readonly TreeListColumn FColumn;
-        private readonly object FOldCellData;
         private readonly object FNewCellData;
         #endregion
 
-        public VirtualTreeSetCellValueInfo(object aNode, TreeListColumn aColumn, object aOldCellData, object aNewCellData)
+        internal VirtualTreeSetCellValueInfo(object aNode, TreeListColumn aColumn, object aNewCellData)
         {
             FNode = aNode;
             FColumn = aColumn;
-            FOldCellData = aOldCellData;
             FNewCellData = aNewCellData;
         }
 
         #region Properties
         public object Node { get { return FNode; } }
         public TreeListColumn Column { get { return FColumn; } }
-        public object OldCellData { get { return FOldCellData; } }
         public object NewCellData { get { return FNewCellData; } }
-        public bool Cancel { get; set; }
         #endregion
     }
 }

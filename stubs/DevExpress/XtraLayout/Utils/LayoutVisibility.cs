@@ -4,8 +4,6 @@ namespace DevExpress.XtraLayout.Utils
     public enum LayoutVisibility
     {
         Always,
-        Never,
-        OnlyInCustomization,
-        OnlyInRuntime
+        Never
     }
 }

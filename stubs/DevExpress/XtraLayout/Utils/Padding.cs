@@ -10,10 +10,6 @@ namespace DevExpress.XtraLayout.Utils
         private readonly int FBottom;
         #endregion
 
-        public Padding(int aAll) : this(aAll, aAll, aAll, aAll)
-        {
-        }
-
         public Padding(int aLeft, int aRight, int aTop, int aBottom)
         {
             FLeft = aLeft;
@@ -23,10 +19,10 @@ namespace DevExpress.XtraLayout.Utils
         }
 
         #region Properties
-        public int Left { get { return FLeft; } }
-        public int Right { get { return FRight; } }
-        public int Top { get { return FTop; } }
-        public int Bottom { get { return FBottom; } }
+        internal int Left { get { return FLeft; } }
+        internal int Right { get { return FRight; } }
+        internal int Top { get { return FTop; } }
+        internal int Bottom { get { return FBottom; } }
         #endregion
     }
 }

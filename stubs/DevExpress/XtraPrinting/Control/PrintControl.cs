@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress PrintControl: a scrolling view of the pages of a printing system, one under
-// the other, drawn from their bricks (no printer is needed to preview); ExecCommand prints, sets up the
-// page, zooms and pages.
+// the other at the control's width, drawn from their bricks (no printer is needed to preview); ExecCommand
+// prints.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,7 +14,6 @@ namespace DevExpress.XtraPrinting.Control
         private const int C_Gap = 16;
         private PrintingSystem FPrintingSystem;
         private float FZoom = 1f;
-        private bool FFitWidth = true;
         #endregion
 
         public PrintControl()
@@ -45,68 +44,18 @@ namespace DevExpress.XtraPrinting.Control
         #endregion
 
         #region Methods
+        /// <summary>Print asks for a printer and prints; DesignReport has no designer here and does nothing.</summary>
         public void ExecCommand(PrintingSystemCommand aCommand)
         {
-            switch (aCommand)
+            if (aCommand == PrintingSystemCommand.Print && FPrintingSystem != null)
             {
-                case PrintingSystemCommand.ZoomIn:
-                    SetZoom(FZoom * 1.25f);
-                    break;
-                case PrintingSystemCommand.ZoomOut:
-                    SetZoom(FZoom / 1.25f);
-                    break;
-                case PrintingSystemCommand.ViewWholePage:
-                    FFitWidth = true;
-                    UpdateScrollSize();
-                    break;
-                case PrintingSystemCommand.ShowFirstPage:
-                    ShowPage(0);
-                    break;
-                case PrintingSystemCommand.ShowPrevPage:
-                    ShowPage(CurrentPage() - 1);
-                    break;
-                case PrintingSystemCommand.ShowNextPage:
-                    ShowPage(CurrentPage() + 1);
-                    break;
-                case PrintingSystemCommand.ShowLastPage:
-                    ShowPage(FPrintingSystem == null ? 0 : FPrintingSystem.PageCount - 1);
-                    break;
-                default:
-                    if (FPrintingSystem != null)
-                    {
-                        FPrintingSystem.ExecCommand(aCommand);
-                    }
-                    break;
+                FPrintingSystem.Print();
             }
-        }
-
-        private void SetZoom(float aZoom)
-        {
-            FFitWidth = false;
-            FZoom = Math.Max(0.1f, Math.Min(5f, aZoom));
-            UpdateScrollSize();
         }
 
         private int PageStep()
         {
             return FPrintingSystem == null ? 0 : (int)(FPrintingSystem.PageSize.Height * FZoom) + C_Gap;
-        }
-
-        private int CurrentPage()
-        {
-            int vStep = PageStep();
-            return vStep <= 0 ? 0 : -AutoScrollPosition.Y / vStep;
-        }
-
-        private void ShowPage(int aPage)
-        {
-            if (FPrintingSystem == null)
-            {
-                return;
-            }
-            aPage = Math.Max(0, Math.Min(FPrintingSystem.PageCount - 1, aPage));
-            AutoScrollPosition = new Point(-AutoScrollPosition.X, aPage * PageStep());
-            Invalidate();
         }
 
         private void OnDocumentChanged(object sender, EventArgs e)
@@ -117,28 +66,25 @@ namespace DevExpress.XtraPrinting.Control
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (FFitWidth)
-            {
-                UpdateScrollSize();
-            }
+            UpdateScrollSize();
         }
 
+        /// <summary>Fits the page width to the control and sizes the scrolled area to the pages.</summary>
         private void UpdateScrollSize()
         {
-            if (FFitWidth && FPrintingSystem != null && FPrintingSystem.PageSize.Width > 0 && ClientSize.Width > 4 * C_Gap)
-            {
-                FZoom = Math.Max(0.1f, (float)(ClientSize.Width - 2 * C_Gap - SystemInformation.VerticalScrollBarWidth) / FPrintingSystem.PageSize.Width);
-            }
             if (FPrintingSystem == null)
             {
                 AutoScrollMinSize = Size.Empty;
+                Invalidate();
+                return;
             }
-            else
+            Size vPage = FPrintingSystem.PageSize;
+            if (vPage.Width > 0 && ClientSize.Width > 4 * C_Gap)
             {
-                Size vPage = FPrintingSystem.PageSize;
-                int vCount = Math.Max(1, FPrintingSystem.PageCount);
-                AutoScrollMinSize = new Size((int)(vPage.Width * FZoom) + 2 * C_Gap, vCount * PageStep() + C_Gap);
+                FZoom = Math.Max(0.1f, (float)(ClientSize.Width - 2 * C_Gap - SystemInformation.VerticalScrollBarWidth) / vPage.Width);
             }
+            int vCount = Math.Max(1, FPrintingSystem.PageCount);
+            AutoScrollMinSize = new Size((int)(vPage.Width * FZoom) + 2 * C_Gap, vCount * PageStep() + C_Gap);
             Invalidate();
         }
 
@@ -175,7 +121,7 @@ namespace DevExpress.XtraPrinting.Control
                 e.Graphics.ScaleTransform(FZoom, FZoom);
                 foreach (PrintBrick vBrick in vPages[i])
                 {
-                    vBrick.Draw(e.Graphics, i + 1, vPages.Count);
+                    vBrick.Draw(e.Graphics);
                 }
                 e.Graphics.Restore(vState);
             }

@@ -1,5 +1,4 @@
 // Stand-in for the DevExpress PrintBarManager: the bar manager of a print preview, tied to its PrintControl.
-using System.ComponentModel;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting.Control;
 
@@ -7,14 +6,6 @@ namespace DevExpress.XtraPrinting.Preview
 {
     public class PrintBarManager : BarManager
     {
-        public PrintBarManager()
-        {
-        }
-
-        public PrintBarManager(IContainer aContainer) : base(aContainer)
-        {
-        }
-
         #region Properties
         public PrintControl PrintControl { get; set; }
         #endregion

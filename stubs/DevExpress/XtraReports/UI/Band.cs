@@ -6,14 +6,10 @@ namespace DevExpress.XtraReports.UI
 {
     public class Band : XRControl
     {
-        public Band()
+        internal Band()
         {
             Size = new System.Drawing.Size(650, 100);
         }
-
-        #region Properties
-        public bool PageBreakBefore { get; set; }
-        #endregion
 
         #region Methods
         internal override float RenderSelf(List<PrintBrick> aBricks, float aX, float aY)

@@ -15,14 +15,6 @@ namespace DevExpress.XtraReports.UI
         }
 
         #region Methods
-        public void AddRange(Band[] aBands)
-        {
-            foreach (Band vBand in aBands)
-            {
-                Add(vBand);
-            }
-        }
-
         protected override void InsertItem(int index, Band item)
         {
             base.InsertItem(index, item);

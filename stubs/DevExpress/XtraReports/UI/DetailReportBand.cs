@@ -4,8 +4,5 @@ namespace DevExpress.XtraReports.UI
 {
     public class DetailReportBand : XtraReportBase
     {
-        #region Properties
-        public int Level { get; set; }
-        #endregion
     }
 }

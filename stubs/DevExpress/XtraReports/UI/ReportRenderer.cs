@@ -1,7 +1,7 @@
 // Part of the DevExpress report stand-in: makes the pages of a report. It walks the bands (report header,
-// then for each data row the group headers, detail, detail reports and group footers, then the report
-// footer), raises BeforePrint, records each printed band's bricks, and starts a new page (with the page
-// header and footer) when a band does not fit.
+// then for each data row the group headers, detail and detail reports), raises BeforePrint, records each
+// printed band's bricks, and starts a new page when a band does not fit; the top and bottom margin bands
+// are printed on every page.
 using System.Collections;
 using System.Collections.Generic;
 using DevExpress.XtraPrinting;
@@ -33,8 +33,7 @@ namespace DevExpress.XtraReports.UI
             FFlow = false;
             FLeft = FReport.Margins.Left;
             FTop = FReport.Margins.Top;
-            PageFooterBand vFooter = FReport.Bands.Find<PageFooterBand>();
-            FBottom = FReport.PageHeight - FReport.Margins.Bottom - (vFooter != null && vFooter.Visible ? vFooter.Height : 0);
+            FBottom = FReport.PageHeight - FReport.Margins.Bottom;
             NewPage();
             RenderBase(FReport);
             FinishPage();
@@ -70,54 +69,28 @@ namespace DevExpress.XtraReports.UI
             }
             if (vItems.Count > 0)
             {
+                aBase.CurrentRow = vItems[0];
                 foreach (Band vBand in aBase.Bands)
                 {
                     if (vBand is GroupHeaderBand)
                     {
-                        SetRow(aBase, vItems[0], 0);
                         Place(vBand);
                     }
                 }
             }
-            for (int i = 0; i < vItems.Count; i++)
+            foreach (object vItem in vItems)
             {
-                SetRow(aBase, vItems[i], vRows == null ? -1 : i);
+                aBase.CurrentRow = vItem;
                 Place(aBase.Bands.Find<DetailBand>());
-                List<DetailReportBand> vDetails = new List<DetailReportBand>();
                 foreach (Band vBand in aBase.Bands)
                 {
-                    if (vBand is DetailReportBand)
+                    if (vBand is DetailReportBand && vBand.Visible)
                     {
-                        vDetails.Add((DetailReportBand)vBand);
-                    }
-                }
-                vDetails.Sort(delegate(DetailReportBand a, DetailReportBand b) { return a.Level.CompareTo(b.Level); });
-                foreach (DetailReportBand vDetail in vDetails)
-                {
-                    if (vDetail.Visible)
-                    {
-                        RenderBase(vDetail);
+                        RenderBase((DetailReportBand)vBand);
                     }
                 }
             }
-            if (vItems.Count > 0)
-            {
-                foreach (Band vBand in aBase.Bands)
-                {
-                    if (vBand is GroupFooterBand)
-                    {
-                        Place(vBand);
-                    }
-                }
-            }
-            SetRow(aBase, null, -1);
-            Place(aBase.Bands.Find<ReportFooterBand>());
-        }
-
-        private static void SetRow(XtraReportBase aBase, object aRow, int aIndex)
-        {
-            aBase.CurrentRow = aRow;
-            aBase.CurrentRowIndex = aIndex;
+            aBase.CurrentRow = null;
         }
 
         private void Place(Band aBand)
@@ -132,7 +105,7 @@ namespace DevExpress.XtraReports.UI
             {
                 return;
             }
-            if (!FFlow && (aBand.PageBreakBefore || FY + vHeight > FBottom) && FPage.Count > 0 && FY > FTop + HeaderHeight())
+            if (!FFlow && FY + vHeight > FBottom && FY > FTop)
             {
                 FinishPage();
                 NewPage();
@@ -142,13 +115,6 @@ namespace DevExpress.XtraReports.UI
                 FPage.Add(vBrick.Offset(FLeft, FY));
             }
             FY += vHeight;
-        }
-
-        private float FHeaderHeight;
-
-        private float HeaderHeight()
-        {
-            return FHeaderHeight;
         }
 
         private void NewPage()
@@ -166,33 +132,10 @@ namespace DevExpress.XtraReports.UI
                 }
             }
             FY = FTop;
-            PageHeaderBand vHeader = FReport.Bands.Find<PageHeaderBand>();
-            float vStart = FY;
-            if (vHeader != null && vHeader.Visible)
-            {
-                List<PrintBrick> vBricks = new List<PrintBrick>();
-                float vHeight = vHeader.RenderBand(vBricks);
-                foreach (PrintBrick vBrick in vBricks)
-                {
-                    FPage.Add(vBrick.Offset(FLeft, FY));
-                }
-                FY += vHeight;
-            }
-            FHeaderHeight = FY - vStart;
         }
 
         private void FinishPage()
         {
-            PageFooterBand vFooter = FReport.Bands.Find<PageFooterBand>();
-            if (vFooter != null && vFooter.Visible)
-            {
-                List<PrintBrick> vBricks = new List<PrintBrick>();
-                vFooter.RenderBand(vBricks);
-                foreach (PrintBrick vBrick in vBricks)
-                {
-                    FPage.Add(vBrick.Offset(FLeft, FBottom));
-                }
-            }
             BottomMarginBand vMargin = FReport.Bands.Find<BottomMarginBand>();
             if (vMargin != null && vMargin.Visible)
             {
@@ -200,7 +143,7 @@ namespace DevExpress.XtraReports.UI
                 vMargin.RenderBand(vBricks);
                 foreach (PrintBrick vBrick in vBricks)
                 {
-                    FPage.Add(vBrick.Offset(FLeft, FReport.PageHeight - FReport.Margins.Bottom));
+                    FPage.Add(vBrick.Offset(FLeft, FBottom));
                 }
             }
         }

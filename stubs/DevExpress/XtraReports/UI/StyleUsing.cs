@@ -6,10 +6,6 @@ namespace DevExpress.XtraReports.UI
         #region Properties
         public bool UseFont { get; set; } = true;
         public bool UseTextAlignment { get; set; } = true;
-        public bool UseForeColor { get; set; } = true;
-        public bool UseBackColor { get; set; } = true;
-        public bool UseBorders { get; set; } = true;
-        public bool UseBorderColor { get; set; } = true;
         #endregion
     }
 }

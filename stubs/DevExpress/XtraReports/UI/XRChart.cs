@@ -13,9 +13,7 @@ namespace DevExpress.XtraReports.UI
         #region Fields
         private const int C_Scale = 3;
         private readonly SeriesCollection FSeries;
-        private readonly SeriesBase FSeriesTemplate = new SeriesBase();
         private readonly Legend FLegend = new Legend();
-        private readonly RectangularBorder FBorderOptions = new RectangularBorder();
         private Diagram FDiagram = new XYDiagram();
         #endregion
 
@@ -27,34 +25,11 @@ namespace DevExpress.XtraReports.UI
 
         #region Properties
         public SeriesCollection Series { get { return FSeries; } }
-        public SeriesBase SeriesTemplate { get { return FSeriesTemplate; } }
-        public Legend Legend { get { return FLegend; } }
-        public RectangularBorder BorderOptions { get { return FBorderOptions; } }
-        public string AppearanceName { get; set; }
-        public string AppearanceNameSerializable { get; set; }
 
         public Diagram Diagram
         {
             get { return FDiagram; }
             set { FDiagram = value ?? new XYDiagram(); }
-        }
-
-        public Series[] SeriesSerializable
-        {
-            get
-            {
-                Series[] vSeries = new Series[FSeries.Count];
-                FSeries.CopyTo(vSeries, 0);
-                return vSeries;
-            }
-            set
-            {
-                FSeries.Clear();
-                if (value != null)
-                {
-                    FSeries.AddRange(value);
-                }
-            }
         }
         #endregion
 
@@ -63,11 +38,11 @@ namespace DevExpress.XtraReports.UI
         #endregion
 
         #region Methods
-        public void BeginInit()
+        void ISupportInitialize.BeginInit()
         {
         }
 
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
         }
 
@@ -85,7 +60,7 @@ namespace DevExpress.XtraReports.UI
             vBitmap.SetResolution(100 * C_Scale, 100 * C_Scale);
             using (Graphics vGraphics = Graphics.FromImage(vBitmap))
             {
-                vGraphics.Clear(BackColor.IsEmpty ? Color.White : BackColor);
+                vGraphics.Clear(Color.White);
                 vGraphics.ScaleTransform(C_Scale, C_Scale);
                 vGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 using (Font vFont = new Font("Tahoma", 8f))
@@ -95,10 +70,8 @@ namespace DevExpress.XtraReports.UI
                 }
             }
             PrintBrick vBrick = new PrintBrick();
-            vBrick.Bounds = new RectangleF(aX + Left, aY + Top, Width, Height);
+            vBrick.Bounds = new RectangleF(aX + Location.X, aY + Location.Y, Width, Height);
             vBrick.Image = vBitmap;
-            vBrick.BorderColor = Borders == BorderSide.None ? Color.Empty : BorderColor;
-            vBrick.Borders = Borders;
             aBricks.Add(vBrick);
             return Height;
         }

@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress XRControl: a control of a report with a rectangle in hundredths of an inch,
-// a text, font and colours and child controls. When the report is made it raises BeforePrint and records
-// its bricks (the things it draws) for the printing system.
+// a text, a font and child controls. When the report is made it raises BeforePrint and records its bricks
+// (the things it draws) for the printing system.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,33 +19,22 @@ namespace DevExpress.XtraReports.UI
         private Size FSize = new Size(100, 25);
         private Font FFont;
         private Color FForeColor = Color.Empty;
-        private Color FBackColor = Color.Empty;
-        private Color FBorderColor = Color.Empty;
-        private TextAlignment? FTextAlignment;
         private string FText = string.Empty;
         #endregion
 
-        public XRControl()
+        internal XRControl()
         {
             FControls = new XRControlCollection(this);
             Visible = true;
-            WordWrap = true;
-            Borders = BorderSide.None;
         }
 
         #region Properties
         public string Name { get; set; }
-        public object Tag { get; set; }
         public bool Visible { get; set; }
         public bool CanGrow { get; set; } = true;
-        public bool CanShrink { get; set; }
-        public bool WordWrap { get; set; }
-        public bool Multiline { get; set; }
-        public BorderSide Borders { get; set; }
-        public int BorderWidth { get; set; } = 1;
         public XRControlCollection Controls { get { return FControls; } }
         public StyleUsing ParentStyleUsing { get { return FParentStyleUsing; } }
-        public XRControl Parent { get; internal set; }
+        internal XRControl Parent { get; set; }
 
         public virtual string Text
         {
@@ -68,21 +57,9 @@ namespace DevExpress.XtraReports.UI
                 FSize = value;
                 if (vOld != value && SizeChanged != null)
                 {
-                    SizeChanged(this, new ChangeEventArgs("Size", vOld, value));
+                    SizeChanged(this, new ChangeEventArgs());
                 }
             }
-        }
-
-        public int Left
-        {
-            get { return FLocation.X; }
-            set { Location = new Point(value, FLocation.Y); }
-        }
-
-        public int Top
-        {
-            get { return FLocation.Y; }
-            set { Location = new Point(FLocation.X, value); }
         }
 
         public int Width
@@ -95,12 +72,6 @@ namespace DevExpress.XtraReports.UI
         {
             get { return FSize.Height; }
             set { Size = new Size(FSize.Width, value); }
-        }
-
-        public Rectangle Bounds
-        {
-            get { return new Rectangle(FLocation, FSize); }
-            set { Location = value.Location; Size = value.Size; }
         }
 
         /// <summary>The font in use: the control's own, else its parent's.</summary>
@@ -122,43 +93,10 @@ namespace DevExpress.XtraReports.UI
             get { return !FForeColor.IsEmpty ? FForeColor : Parent != null ? Parent.ForeColor : Color.Black; }
             set { FForeColor = value; }
         }
-
-        public Color BackColor
-        {
-            get { return FBackColor; }
-            set { FBackColor = value; }
-        }
-
-        public Color BorderColor
-        {
-            get { return !FBorderColor.IsEmpty ? FBorderColor : Parent != null ? Parent.BorderColor : Color.Black; }
-            set { FBorderColor = value; }
-        }
-
-        public TextAlignment TextAlignment
-        {
-            get { return FTextAlignment.HasValue ? FTextAlignment.Value : Parent != null ? Parent.TextAlignment : TextAlignment.TopLeft; }
-            set { FTextAlignment = value; }
-        }
-
-        /// <summary>The report this control is in.</summary>
-        public XtraReport RootReport
-        {
-            get
-            {
-                XRControl vControl = this;
-                while (vControl.Parent != null)
-                {
-                    vControl = vControl.Parent;
-                }
-                return vControl as XtraReport;
-            }
-        }
         #endregion
 
         #region Events
         public event PrintEventHandler BeforePrint;
-        public event PrintEventHandler AfterPrint;
         public event ChangeEventHandler SizeChanged;
         #endregion
 
@@ -176,12 +114,7 @@ namespace DevExpress.XtraReports.UI
                 return 0;
             }
             float vHeight = RenderSelf(aBricks, aX, aY);
-            vHeight = Math.Max(vHeight, RenderChildren(aBricks, aX, aY));
-            if (AfterPrint != null)
-            {
-                AfterPrint(this, new PrintEventArgs());
-            }
-            return vHeight;
+            return Math.Max(vHeight, RenderChildren(aBricks, aX, aY));
         }
 
         internal void RaiseBeforePrint(PrintEventArgs aArgs)
@@ -195,16 +128,6 @@ namespace DevExpress.XtraReports.UI
         /// <summary>Records this control's own bricks; answers its height.</summary>
         internal virtual float RenderSelf(List<PrintBrick> aBricks, float aX, float aY)
         {
-            RectangleF vBounds = new RectangleF(aX + Left, aY + Top, Width, Height);
-            if (!BackColor.IsEmpty || Borders != BorderSide.None)
-            {
-                PrintBrick vBox = new PrintBrick();
-                vBox.Bounds = vBounds;
-                vBox.BackColor = BackColor;
-                vBox.BorderColor = Borders == BorderSide.None ? Color.Empty : BorderColor;
-                vBox.Borders = Borders;
-                aBricks.Add(vBox);
-            }
             return Height;
         }
 
@@ -214,14 +137,13 @@ namespace DevExpress.XtraReports.UI
             float vBottom = 0;
             float vGrowth = 0;
             List<XRControl> vChildren = new List<XRControl>(FControls);
-            vChildren.Sort(delegate(XRControl a, XRControl b) { return a.Top.CompareTo(b.Top); });
+            vChildren.Sort(delegate(XRControl a, XRControl b) { return a.Location.Y.CompareTo(b.Location.Y); });
             float vLastTop = float.MinValue;
             foreach (XRControl vChild in vChildren)
             {
                 // a child below a grown one moves down by the growth so far
-                float vShift = vChild.Top > vLastTop ? vGrowth : 0;
-                int vCount = aBricks.Count;
-                float vHeight = vChild.Render(aBricks, aX + Left, aY + Top + vShift);
+                float vShift = vChild.Location.Y > vLastTop ? vGrowth : 0;
+                float vHeight = vChild.Render(aBricks, aX + FLocation.X, aY + FLocation.Y + vShift);
                 if (vHeight <= 0)
                 {
                     continue;
@@ -229,31 +151,23 @@ namespace DevExpress.XtraReports.UI
                 if (vHeight > vChild.Height)
                 {
                     vGrowth += vHeight - vChild.Height;
-                    vLastTop = vChild.Top;
+                    vLastTop = vChild.Location.Y;
                 }
-                vBottom = Math.Max(vBottom, vChild.Top + vShift + vHeight);
+                vBottom = Math.Max(vBottom, vChild.Location.Y + vShift + vHeight);
             }
             return vBottom;
         }
 
-        /// <summary>A text brick for this control's text in aBounds; grows the height to fit when CanGrow.</summary>
+        /// <summary>A text brick for aText in aBounds, grown downwards to fit when CanGrow.</summary>
         internal PrintBrick TextBrick(string aText, RectangleF aBounds)
         {
             PrintBrick vBrick = new PrintBrick();
             vBrick.Text = aText;
             vBrick.Font = Font;
             vBrick.ForeColor = ForeColor;
-            vBrick.BackColor = BackColor;
-            vBrick.BorderColor = Borders == BorderSide.None ? Color.Empty : BorderColor;
-            vBrick.Borders = Borders;
-            vBrick.WordWrap = WordWrap;
-            TextAlignment vAlignment = TextAlignment;
-            string vName = vAlignment.ToString();
-            vBrick.Alignment = vName.EndsWith("Center") ? StringAlignment.Center : vName.EndsWith("Right") ? StringAlignment.Far : StringAlignment.Near;
-            vBrick.LineAlignment = vName.StartsWith("Middle") ? StringAlignment.Center : vName.StartsWith("Bottom") ? StringAlignment.Far : StringAlignment.Near;
             if (CanGrow && !string.IsNullOrEmpty(aText))
             {
-                float vNeeded = MeasureHeight(aText, vBrick.Font, aBounds.Width, WordWrap);
+                float vNeeded = MeasureHeight(aText, vBrick.Font, aBounds.Width);
                 if (vNeeded > aBounds.Height)
                 {
                     aBounds.Height = vNeeded;
@@ -263,14 +177,14 @@ namespace DevExpress.XtraReports.UI
             return vBrick;
         }
 
-        private static float MeasureHeight(string aText, Font aFont, float aWidth, bool aWrap)
+        private static float MeasureHeight(string aText, Font aFont, float aWidth)
         {
             using (Bitmap vBitmap = new Bitmap(1, 1))
             {
                 vBitmap.SetResolution(100, 100);
                 using (Graphics vGraphics = Graphics.FromImage(vBitmap))
                 {
-                    SizeF vSize = aWrap ? vGraphics.MeasureString(aText, aFont, (int)Math.Max(1, aWidth)) : vGraphics.MeasureString(aText, aFont);
+                    SizeF vSize = vGraphics.MeasureString(aText, aFont, (int)Math.Max(1, aWidth));
                     return (float)Math.Ceiling(vSize.Height) + 2;
                 }
             }

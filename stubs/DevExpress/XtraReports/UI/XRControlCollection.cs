@@ -15,14 +15,6 @@ namespace DevExpress.XtraReports.UI
         }
 
         #region Methods
-        public void AddRange(XRControl[] aControls)
-        {
-            foreach (XRControl vControl in aControls)
-            {
-                Add(vControl);
-            }
-        }
-
         protected override void InsertItem(int index, XRControl item)
         {
             base.InsertItem(index, item);

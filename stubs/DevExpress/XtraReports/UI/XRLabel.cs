@@ -7,10 +7,15 @@ namespace DevExpress.XtraReports.UI
 {
     public class XRLabel : XRControl
     {
+        #region Properties
+        /// <summary>Whether the text may take several lines (it always wraps to the label's width here).</summary>
+        public bool Multiline { get; set; }
+        #endregion
+
         #region Methods
         internal override float RenderSelf(List<PrintBrick> aBricks, float aX, float aY)
         {
-            PrintBrick vBrick = TextBrick(Text, new RectangleF(aX + Left, aY + Top, Width, Height));
+            PrintBrick vBrick = TextBrick(Text, new RectangleF(aX + Location.X, aY + Location.Y, Width, Height));
             aBricks.Add(vBrick);
             return vBrick.Bounds.Height;
         }

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress XRPictureBox: an image of a report.
+// Stand-in for the DevExpress XRPictureBox: an image of a report, drawn at its own size from the top-left.
 using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.XtraPrinting;
@@ -9,26 +9,15 @@ namespace DevExpress.XtraReports.UI
     {
         #region Properties
         public Image Image { get; set; }
-        public ImageSizeMode Sizing { get; set; }
         #endregion
 
         #region Methods
         internal override float RenderSelf(List<PrintBrick> aBricks, float aX, float aY)
         {
-            base.RenderSelf(aBricks, aX, aY);
             if (Image != null)
             {
                 PrintBrick vBrick = new PrintBrick();
-                RectangleF vBounds = new RectangleF(aX + Left, aY + Top, Width, Height);
-                if (Sizing == ImageSizeMode.Normal || Sizing == ImageSizeMode.CenterImage)
-                {
-                    float vWidth = System.Math.Min(Width, Image.Width);
-                    float vHeight = System.Math.Min(Height, Image.Height);
-                    float vX = Sizing == ImageSizeMode.CenterImage ? vBounds.X + (Width - vWidth) / 2 : vBounds.X;
-                    float vY = Sizing == ImageSizeMode.CenterImage ? vBounds.Y + (Height - vHeight) / 2 : vBounds.Y;
-                    vBounds = new RectangleF(vX, vY, vWidth, vHeight);
-                }
-                vBrick.Bounds = vBounds;
+                vBrick.Bounds = new RectangleF(aX + Location.X, aY + Location.Y, System.Math.Min(Width, Image.Width), System.Math.Min(Height, Image.Height));
                 vBrick.Image = Image;
                 aBricks.Add(vBrick);
             }

@@ -27,7 +27,7 @@ namespace DevExpress.XtraReports.UI
         #region Methods
         internal override float RenderSelf(List<PrintBrick> aBricks, float aX, float aY)
         {
-            PrintBrick vBrick = TextBrick(Text, new RectangleF(aX + Left, aY + Top, Width, Height));
+            PrintBrick vBrick = TextBrick(Text, new RectangleF(aX + Location.X, aY + Location.Y, Width, Height));
             aBricks.Add(vBrick);
             return vBrick.Bounds.Height;
         }

@@ -22,7 +22,7 @@ namespace DevExpress.XtraReports.UI
             float vHeight = new ReportRenderer(ReportSource).RenderFlow(vBricks);
             foreach (PrintBrick vBrick in vBricks)
             {
-                aBricks.Add(vBrick.Offset(aX + Left, aY + Top));
+                aBricks.Add(vBrick.Offset(aX + Location.X, aY + Location.Y));
             }
             return System.Math.Max(vHeight, 0);
         }

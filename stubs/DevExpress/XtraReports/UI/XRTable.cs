@@ -21,24 +21,16 @@ namespace DevExpress.XtraReports.UI
         #endregion
 
         #region Methods
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
-
         internal override float RenderSelf(List<PrintBrick> aBricks, float aX, float aY)
         {
-            float vY = aY + Top;
+            float vY = aY + Location.Y;
             int vDefault = FRows.Count > 0 ? System.Math.Max(1, Height / FRows.Count) : Height;
             foreach (XRTableRow vRow in FRows)
             {
                 int vRowHeight = vRow.Height > 0 ? vRow.Height : vDefault;
-                vY += vRow.RenderRow(aBricks, new RectangleF(aX + Left, vY, Width, vRowHeight));
+                vY += vRow.RenderRow(aBricks, new RectangleF(aX + Location.X, vY, Width, vRowHeight));
             }
-            return vY - (aY + Top);
+            return vY - (aY + Location.Y);
         }
         #endregion
     }

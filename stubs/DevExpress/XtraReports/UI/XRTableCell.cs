@@ -7,11 +7,6 @@ namespace DevExpress.XtraReports.UI
 {
     public class XRTableCell : XRControl
     {
-        #region Properties
-        /// <summary>The cell's share of its row's width (its Width, unless set).</summary>
-        public double Weight { get; set; }
-        #endregion
-
         #region Methods
         /// <summary>Records the cell in aBounds (its place in the row); answers the height it needs.</summary>
         internal float RenderCell(List<PrintBrick> aBricks, RectangleF aBounds)
@@ -21,7 +16,7 @@ namespace DevExpress.XtraReports.UI
             float vHeight = vBrick.Bounds.Height;
             foreach (XRControl vChild in Controls)
             {
-                vHeight = System.Math.Max(vHeight, vChild.Top + vChild.Render(aBricks, aBounds.X, aBounds.Y));
+                vHeight = System.Math.Max(vHeight, vChild.Location.Y + vChild.Render(aBricks, aBounds.X, aBounds.Y));
             }
             return vHeight;
         }

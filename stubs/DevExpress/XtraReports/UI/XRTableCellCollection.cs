@@ -15,14 +15,6 @@ namespace DevExpress.XtraReports.UI
         }
 
         #region Methods
-        public void AddRange(XRTableCell[] aCells)
-        {
-            foreach (XRTableCell vCell in aCells)
-            {
-                Add(vCell);
-            }
-        }
-
         protected override void InsertItem(int index, XRTableCell item)
         {
             base.InsertItem(index, item);

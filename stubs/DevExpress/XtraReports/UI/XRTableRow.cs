@@ -55,7 +55,7 @@ namespace DevExpress.XtraReports.UI
                 if (vCell.Visible && !vCellArgs.Cancel)
                 {
                     vCells.Add(vCell);
-                    vTotal += vCell.Weight > 0 ? vCell.Weight : Math.Max(1, vCell.Width);
+                    vTotal += Math.Max(1, vCell.Width);
                 }
             }
             float vHeight = aBounds.Height;
@@ -63,7 +63,7 @@ namespace DevExpress.XtraReports.UI
             float vX = aBounds.X;
             foreach (XRTableCell vCell in vCells)
             {
-                double vShare = (vCell.Weight > 0 ? vCell.Weight : Math.Max(1, vCell.Width)) / vTotal;
+                double vShare = Math.Max(1, vCell.Width) / vTotal;
                 float vWidth = (float)(aBounds.Width * vShare);
                 vHeight = Math.Max(vHeight, vCell.RenderCell(vRowBricks, new RectangleF(vX, aBounds.Y, vWidth, aBounds.Height)));
                 vX += vWidth;

@@ -20,14 +20,6 @@ namespace DevExpress.XtraReports.UI
         #endregion
 
         #region Methods
-        public void AddRange(XRTableRow[] aRows)
-        {
-            foreach (XRTableRow vRow in aRows)
-            {
-                Add(vRow);
-            }
-        }
-
         protected override void InsertItem(int index, XRTableRow item)
         {
             base.InsertItem(index, item);

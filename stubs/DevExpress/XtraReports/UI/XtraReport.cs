@@ -1,6 +1,7 @@
-// Stand-in for the DevExpress XtraReport: a report of bands on pages of PaperKind (Landscape) with Margins,
-// in hundredths of an inch. CreateDocument makes its pages into its PrintingSystem, which prints and
-// previews them through System.Drawing.Printing.
+// Stand-in for the DevExpress XtraReport: a report of bands on Letter pages with Margins, in hundredths of an
+// inch. CreateDocument makes its pages into its PrintingSystem, which prints them through
+// System.Drawing.Printing and shows them in a PrintControl.
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
@@ -11,17 +12,13 @@ namespace DevExpress.XtraReports.UI
     public class XtraReport : XtraReportBase
     {
         #region Fields
+        private const int C_PageHeight = 1100;
         private readonly PrintingSystem FPrintingSystem = new PrintingSystem();
         private Margins FMargins = new Margins(100, 100, 100, 100);
-        private bool FDocumentMade;
         #endregion
 
         #region Properties
         public PrintingSystem PrintingSystem { get { return FPrintingSystem; } }
-        public bool Landscape { get; set; }
-        public PaperKind PaperKind { get; set; } = PaperKind.Letter;
-        public string DisplayName { get; set; }
-        public string Version { get; set; }
 
         public Margins Margins
         {
@@ -29,19 +26,16 @@ namespace DevExpress.XtraReports.UI
             set { FMargins = value ?? new Margins(100, 100, 100, 100); }
         }
 
-        /// <summary>The page width in hundredths of an inch (Letter or A4, turned when Landscape).</summary>
+        /// <summary>The page width in hundredths of an inch (Letter).</summary>
         public int PageWidth
         {
-            get { return Landscape ? PaperHeight : PaperWidth; }
+            get { return 850; }
         }
 
-        public int PageHeight
+        internal int PageHeight
         {
-            get { return Landscape ? PaperWidth : PaperHeight; }
+            get { return C_PageHeight; }
         }
-
-        private int PaperWidth { get { return PaperKind == PaperKind.A4 ? 827 : PaperKind == PaperKind.Legal ? 850 : 850; } }
-        private int PaperHeight { get { return PaperKind == PaperKind.A4 ? 1169 : PaperKind == PaperKind.Legal ? 1400 : 1100; } }
         #endregion
 
         #region Methods
@@ -49,57 +43,27 @@ namespace DevExpress.XtraReports.UI
         public void CreateDocument()
         {
             PageSettings vSettings = new PageSettings();
-            vSettings.Landscape = Landscape;
             vSettings.Margins = new Margins(0, 0, 0, 0);
-            FPrintingSystem.SetPages(new ReportRenderer(this).RenderPages(), vSettings, new System.Drawing.Size(PageWidth, PageHeight));
-            FDocumentMade = true;
+            FPrintingSystem.SetPages(new ReportRenderer(this).RenderPages(), vSettings, new Size(PageWidth, PageHeight));
         }
 
-        public void Print()
-        {
-            EnsureDocument();
-            FPrintingSystem.ExecCommand(PrintingSystemCommand.PrintDirect);
-        }
-
-        public DialogResult PrintDialog()
-        {
-            EnsureDocument();
-            FPrintingSystem.ExecCommand(PrintingSystemCommand.Print);
-            return DialogResult.OK;
-        }
-
-        public void ShowPreview()
-        {
-            PreviewForm().Show();
-        }
-
+        /// <summary>Shows the made pages in a window of their own until it is closed.</summary>
         public void ShowPreviewDialog()
         {
-            using (Form vForm = PreviewForm())
-            {
-                vForm.ShowDialog();
-            }
-        }
-
-        private Form PreviewForm()
-        {
-            EnsureDocument();
-            Form vForm = new Form();
-            vForm.Text = string.IsNullOrEmpty(DisplayName) ? Name : DisplayName;
-            vForm.Width = 800;
-            vForm.Height = 900;
-            PrintControl vControl = new PrintControl();
-            vControl.Dock = DockStyle.Fill;
-            vControl.PrintingSystem = FPrintingSystem;
-            vForm.Controls.Add(vControl);
-            return vForm;
-        }
-
-        private void EnsureDocument()
-        {
-            if (!FDocumentMade)
+            if (FPrintingSystem.PageCount == 0)
             {
                 CreateDocument();
+            }
+            using (Form vForm = new Form())
+            {
+                vForm.Text = Name;
+                vForm.Width = 800;
+                vForm.Height = 900;
+                PrintControl vControl = new PrintControl();
+                vControl.Dock = DockStyle.Fill;
+                vControl.PrintingSystem = FPrintingSystem;
+                vForm.Controls.Add(vControl);
+                vForm.ShowDialog();
             }
         }
 

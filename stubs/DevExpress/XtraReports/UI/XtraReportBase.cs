@@ -11,7 +11,7 @@ namespace DevExpress.XtraReports.UI
         private readonly BandCollection FBands;
         #endregion
 
-        public XtraReportBase()
+        internal XtraReportBase()
         {
             FBands = new BandCollection(this);
         }
@@ -19,19 +19,7 @@ namespace DevExpress.XtraReports.UI
         #region Properties
         public BandCollection Bands { get { return FBands; } }
         public object DataSource { get; set; }
-        public string DataMember { get; set; }
-        public int CurrentRowIndex { get; internal set; } = -1;
         internal object CurrentRow { get; set; }
-
-        /// <summary>The number of rows of DataSource.</summary>
-        public int RowCount
-        {
-            get
-            {
-                IList vList = GetRows();
-                return vList == null ? 0 : vList.Count;
-            }
-        }
         #endregion
 
         #region Methods
@@ -47,7 +35,7 @@ namespace DevExpress.XtraReports.UI
             {
                 return null;
             }
-            return ListBindingHelper.GetList(DataSource, DataMember ?? string.Empty) as IList;
+            return ListBindingHelper.GetList(DataSource) as IList;
         }
         #endregion
     }

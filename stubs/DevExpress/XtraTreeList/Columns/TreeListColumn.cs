@@ -2,7 +2,6 @@
 // node shows in it, and the visible columns' values, in VisibleIndex order, make the node's text.
 using System.ComponentModel;
 using DevExpress.Utils;
-using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraTreeList.Columns
 {
@@ -10,7 +9,6 @@ namespace DevExpress.XtraTreeList.Columns
     {
         #region Fields
         private readonly AppearanceObject FAppearanceCell = new AppearanceObject();
-        private readonly AppearanceObject FAppearanceHeader = new AppearanceObject();
         private readonly TreeListOptionsColumn FOptionsColumn = new TreeListOptionsColumn();
         private string FCaption = string.Empty;
         private string FFieldName = string.Empty;
@@ -22,14 +20,12 @@ namespace DevExpress.XtraTreeList.Columns
         public string Name { get; set; }
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; }
-        public RepositoryItem ColumnEdit { get; set; }
         public AppearanceObject AppearanceCell { get { return FAppearanceCell; } }
-        public AppearanceObject AppearanceHeader { get { return FAppearanceHeader; } }
         public TreeListOptionsColumn OptionsColumn { get { return FOptionsColumn; } }
         public TreeList TreeList { get; internal set; }
 
         /// <summary>The position of the column in its tree list's Columns.</summary>
-        public int AbsoluteIndex { get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); } }
+        internal int AbsoluteIndex { get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); } }
 
         public string Caption
         {

@@ -14,10 +14,6 @@ namespace DevExpress.XtraTreeList.Columns
             FOwner = aOwner;
         }
 
-        #region Properties
-        public TreeListColumn this[string aFieldName] { get { return ColumnByFieldName(aFieldName); } }
-        #endregion
-
         #region Methods
         public void AddRange(TreeListColumn[] aColumns)
         {
@@ -27,14 +23,7 @@ namespace DevExpress.XtraTreeList.Columns
             }
         }
 
-        public TreeListColumn Add()
-        {
-            TreeListColumn vColumn = new TreeListColumn();
-            Add(vColumn);
-            return vColumn;
-        }
-
-        public TreeListColumn ColumnByFieldName(string aFieldName)
+        internal TreeListColumn ColumnByFieldName(string aFieldName)
         {
             foreach (TreeListColumn vColumn in this)
             {

@@ -6,12 +6,8 @@ namespace DevExpress.XtraTreeList.Columns
         #region Properties
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
-        public bool ShowInCustomizationForm { get; set; } = true;
         #endregion
     }
 }

@@ -26,7 +26,6 @@ namespace DevExpress.XtraTreeList.Nodes
 
         #region Properties
         public int Id { get { return FId; } }
-        public TreeList TreeList { get { return FTreeList; } }
         public TreeListNode ParentNode { get { return Parent as TreeListNode; } }
         public new TreeListNodes Nodes
         {
@@ -40,10 +39,7 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        public new TreeListNode FirstNode { get { return Nodes.FirstNode; } }
-        public new TreeListNode LastNode { get { return Nodes.LastNode; } }
-        public new TreeListNode NextNode { get { return base.NextNode as TreeListNode; } }
-        public new TreeListNode PrevNode { get { return base.PrevNode as TreeListNode; } }
+        public new TreeListNode FirstNode { get { return Nodes.Count > 0 ? Nodes[0] : null; } }
 
         public TreeListNode RootNode
         {
@@ -151,7 +147,7 @@ namespace DevExpress.XtraTreeList.Nodes
         #endregion
 
         #region Methods
-        public object GetValue(TreeListColumn aColumn)
+        internal object GetValue(TreeListColumn aColumn)
         {
             return aColumn == null ? null : GetValue(aColumn.AbsoluteIndex);
         }
@@ -166,7 +162,7 @@ namespace DevExpress.XtraTreeList.Nodes
             return GetValue(FTreeList.Columns.ColumnByFieldName(aFieldName));
         }
 
-        public string GetDisplayText(TreeListColumn aColumn)
+        internal string GetDisplayText(TreeListColumn aColumn)
         {
             object vValue = GetValue(aColumn);
             return vValue == null ? string.Empty : vValue.ToString();
@@ -178,12 +174,7 @@ namespace DevExpress.XtraTreeList.Nodes
             return vValue == null ? string.Empty : vValue.ToString();
         }
 
-        public string GetDisplayText(string aFieldName)
-        {
-            return GetDisplayText(FTreeList.Columns.ColumnByFieldName(aFieldName));
-        }
-
-        public void SetValue(TreeListColumn aColumn, object aValue)
+        internal void SetValue(TreeListColumn aColumn, object aValue)
         {
             if (aColumn != null)
             {

@@ -9,14 +9,10 @@ namespace DevExpress.XtraTreeList.Nodes
     {
         #region Fields
         private readonly TreeNodeCollection FNodes;
-        private readonly TreeList FTreeList;
-        private readonly TreeListNode FParent;
         #endregion
 
         internal TreeListNodes(TreeList aTreeList, TreeListNode aParent, TreeNodeCollection aNodes)
         {
-            FTreeList = aTreeList;
-            FParent = aParent;
             FNodes = aNodes;
         }
 
@@ -38,31 +34,12 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public TreeListNode this[int aIndex] { get { return List()[aIndex]; } }
-        public TreeListNode FirstNode { get { return Count > 0 ? this[0] : null; } }
-        public TreeListNode LastNode { get { return Count > 0 ? this[Count - 1] : null; } }
-        public TreeListNode ParentNode { get { return FParent; } }
-        public TreeList TreeList { get { return FTreeList; } }
         #endregion
 
         #region Methods
-        public TreeListNode Add(object aNodeData)
-        {
-            return FTreeList.AppendNode(aNodeData, FParent);
-        }
-
-        public void Remove(TreeListNode aNode)
-        {
-            FNodes.Remove(aNode);
-        }
-
         public void Clear()
         {
             FNodes.Clear();
-        }
-
-        public int IndexOf(TreeListNode aNode)
-        {
-            return List().IndexOf(aNode);
         }
 
         public IEnumerator<TreeListNode> GetEnumerator()

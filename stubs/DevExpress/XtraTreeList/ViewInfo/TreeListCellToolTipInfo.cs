@@ -9,21 +9,13 @@ namespace DevExpress.XtraTreeList.ViewInfo
         #region Fields
         private readonly TreeListNode FNode;
         private readonly TreeListColumn FColumn;
-        private readonly object FObject;
         #endregion
 
         public TreeListCellToolTipInfo(TreeListNode aNode, TreeListColumn aColumn, object aObject)
         {
             FNode = aNode;
             FColumn = aColumn;
-            FObject = aObject;
         }
-
-        #region Properties
-        public TreeListNode Node { get { return FNode; } }
-        public TreeListColumn Column { get { return FColumn; } }
-        public object Object { get { return FObject; } }
-        #endregion
 
         #region Methods
         public override bool Equals(object obj)

@@ -1,7 +1,0 @@
-// Stand-in for the DevExpress PageHeaderBand: the band printed at the top of every page.
-namespace DevExpress.XtraReports.UI
-{
-    public class PageHeaderBand : Band
-    {
-    }
-}
