@@ -195,12 +195,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
         }
 
         /// <summary>
-        /// Navigator updates run only in Default mode. In other modes the combo box is left as it
-        /// is.
+        /// Navigator updates run only in plan guide mode (the only mode with a Deploy tab). In other
+        /// modes the combo box is left as it is.
         /// </summary>
         private void ScenarioList_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            if (FCurrentSession.Mode == LabMode.Default)
+            if (FCurrentSession.Mode == LabMode.PlanGuide)
             {
                 ScenarioList_ListChanged_HandleNavigator(e);
             }
@@ -274,7 +274,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             //Because in batch commands(remove, select best...), the UI should manually add/remove navigator items,
             //  these code is restricted in non-batch state.
-            if (!FBatchListChange && FCurrentSession.Mode == LabMode.Default)
+            if (!FBatchListChange && FCurrentSession.Mode == LabMode.PlanGuide)
             {
                 NavigatorRemoveItem(new List<Scenario> { s });
                 NavigatorShowFirstScenario();
@@ -499,7 +499,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (aScenariosToAdd != null
                 && FCurrentSession != null
-                && FCurrentSession.Mode == LabMode.Default)
+                && FCurrentSession.Mode == LabMode.PlanGuide)
             {
                 // This sorts the caller's list in place.
                 aScenariosToAdd.Sort(ScenariosNavigatorCompare.Instance);
@@ -583,14 +583,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
          /// <summary>
          /// The items and the selection are cleared in every mode. They are only filled again in
-         /// Default mode.
+         /// plan guide mode.
          /// </summary>
          void NavigatorRefillItem(List<Scenario> aScenarios)
         {
             imgCbbSelToDeploy.Properties.Items.Clear();
             imgCbbSelToDeploy.EditValue = null;
             
-            if (FCurrentSession.Mode != LabMode.Default) return;
+            if (FCurrentSession.Mode != LabMode.PlanGuide) return;
             
             aScenarios.Sort(ScenariosNavigatorCompare.Instance);
             
@@ -643,7 +643,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             //if Mode is OptimizationAdvisor, Comparison or nothing, do nothing. 
             if (aScenariosToRemove == null
                || FCurrentSession == null
-               || FCurrentSession.Mode != LabMode.Default) return;
+               || FCurrentSession.Mode != LabMode.PlanGuide) return;
 
             //why not remove aScenariosToRemove in FCurrentSession, prefer to create a copy here?
             aScenariosToRemove = new List<Scenario>(aScenariosToRemove);

@@ -348,9 +348,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             bool b1 = bool.Parse(string.Concat(FGeneralProcInUI.Invoke(ChildrenAction.UIStore_ExistKey, new object[] { k1 })));
             string rtnV = string.Empty;
             // With no store key yet, the live grid holds the current session's layout, so it is
-            // read straight from the grid. For any other session the stored value is used, and a
-            // null one comes back as an empty string.
-            if (!b1 && aTune.SessionID == FCurrentSession.SessionID)
+            // read straight from the grid. For any other session (or none yet, when the Compare
+            // page was never shown) the stored value is used, and a null one comes back as an
+            // empty string.
+            if (!b1 && FCurrentSession != null && aTune.SessionID == FCurrentSession.SessionID)
             {
                 rtnV = ScenarioExplorerGrid.ScenarioGridBarLayout;
             }

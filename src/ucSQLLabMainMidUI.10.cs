@@ -684,6 +684,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
 
             UpdateLabListFromResult(aSession);
+            // Indexes the engine added or changed (index advice) go to the virtual index panes.
+            if (aSession.AvailableIndex != null && aSession.AvailableIndex.Count > 0)
+            {
+                RunInUI(new delegate_GeneralProcSendTune(ManageAvailableIndex), aSession);
+            }
             HandleBaselineExtraReturn(aAction, TuningLabList.GetSession(aSession.SessionID), aSession);
             switch (lFamily)
             {

@@ -287,9 +287,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.Execute_FirstRecords_FromComparer:
                     switch (aScope)
                     {
-                        // Selected scope adds no keys for these actions, so this case returns an
-                        // empty list.
+                        // The selected rows of the grid; without any, the scenario shown in the
+                        // SQL Text editor.
                         case TSqlsvrCommon.TActionScope.Selected:
+                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.Selected)));
+                            if (dwKeys.Count == 0)
+                            {
+                                dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
+                            }
                             break;
 
                         case TSqlsvrCommon.TActionScope.AllGenerated:

@@ -182,6 +182,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (vPage != null)
                 {
                     RemoveSessionTab(vPage);
+
+                    // As after a close, the main mid UI shows the session of the tab selected now.
+                    TuningSession vNext = CurrentSession;
+                    if (vNext != null)
+                    {
+                        ToMainMidUI(TSQLLabMidUIActions.Lab_FocusSession, vNext);
+                    }
                 }
                 return aSession;
             }

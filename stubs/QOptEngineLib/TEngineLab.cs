@@ -59,6 +59,18 @@ namespace QOptEngineLib
             return lScen;
         }
 
+        /// <summary>
+        /// A change to the lab: a saved lab becomes Modified; a lab never saved stays New, so that
+        /// closing it asks for a name.
+        /// </summary>
+        public void MarkModified()
+        {
+            if (Status != "New")
+            {
+                Status = "Modified";
+            }
+        }
+
         #region XML
         /// <summary>
         /// The Group element. aFull adds the lab's own data (name, connection, goal, raw client data);
@@ -82,6 +94,11 @@ namespace QOptEngineLib
                     {
                         lGroup.Add(new XElement(Raw[lName]));
                     }
+                }
+                // A lab always has a temp table list, empty until the client defines one.
+                if (!Raw.ContainsKey("TempTableList"))
+                {
+                    lGroup.Add(new XElement("TempTableList"));
                 }
             }
             if (aScenarios != null)

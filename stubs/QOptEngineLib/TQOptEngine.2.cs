@@ -37,6 +37,12 @@ namespace QOptEngineLib
             TEngineLab lLab = new TEngineLab { Id = "Tuning" + NextLabNumber().ToString("00000"), Status = "New" };
             lLab.Name = Text(aGroup, "SessionName") ?? lLab.Id;
             lLab.Mode = aGroup == null ? "" : (string)aGroup.Attribute("mode") ?? "";
+            // A new lab starts with the default optimization goal unless the request names one.
+            lLab.OptGoal = Text(aGroup, "OptGoal");
+            if (string.IsNullOrEmpty(lLab.OptGoal))
+            {
+                lLab.OptGoal = "TotalElapsedTime";
+            }
             FLabs[lLab.Id] = lLab;
             Content(aReq, lLab.ToXml(true, new[] { lLab.Original.ToXml("Add") }));
         }
@@ -123,7 +129,7 @@ namespace QOptEngineLib
                     lLab.Raw[lName] = new XElement(aGroup.Element(lName));
                 }
             }
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             Content(aReq, lLab.ToXml(true, null));
         }
 
@@ -168,7 +174,7 @@ namespace QOptEngineLib
             {
                 lOrg.SqlDisp = lOrg.SqlRun = "";
             }
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             Content(aReq, lLab.ToXml(false, lGone.Select(s => s.ToXml("Delete", "none")).Concat(new[] { lOrg.ToXml(null) })));
         }
         #endregion
@@ -190,6 +196,7 @@ namespace QOptEngineLib
                 }
                 string lDisp = Text(lEl, "SQL_Disp");
                 string lRun = Text(lEl, "SQL_Run");
+                string lOldRun = lScen.RunText;
                 bool lChanged = false;
                 if (lDisp != null)
                 {
@@ -200,6 +207,11 @@ namespace QOptEngineLib
                 if (lRun != null)
                 {
                     lRun = lRun == " " ? "" : lRun;
+                    // the run text this engine reported for the old display text follows the new one
+                    if (lChanged && lRun == lOldRun)
+                    {
+                        lRun = "";
+                    }
                     lChanged |= lRun != lScen.SqlRun;
                     lScen.SqlRun = lRun;
                 }
@@ -217,7 +229,7 @@ namespace QOptEngineLib
                 }
                 lOut.Add(lScen.ToXml(null, "SQLText"));
             }
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             Content(aReq, Light(lLab, Scens(lOut)));
         }
 
@@ -260,7 +272,7 @@ namespace QOptEngineLib
             TEngineScenario lNew = lLab.AddScenario("UserDefined", "User defined (" + lAction + ") from scenario " + lRef.Id, lRef.SqlDisp);
             lNew.SqlRun = lRef.SqlRun;
             lNew.Hints = lRef.Hints;
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             Content(aReq, Light(lLab, Scens(new[] { lNew.ToXml("Add") })));
         }
 
@@ -324,7 +336,7 @@ namespace QOptEngineLib
             TEngineLab lLab = LabOf(aGroup);
             List<TEngineScenario> lGone = Selected(lLab, aGroup).Where(s => s.Id != 0).ToList();
             lLab.Scenarios.RemoveAll(s => lGone.Contains(s));
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             Content(aReq, Light(lLab, Scens(lGone.Select(s => s.ToXml("Delete", "none")))));
         }
 
@@ -369,7 +381,7 @@ namespace QOptEngineLib
                     lOut.Add(new XElement(aGroup.Element(lName)));
                 }
             }
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             Content(aReq, Light(lLab, lOut.Where(e => e.Name != "DefaultBindVars")));
         }
 

@@ -172,7 +172,7 @@ namespace QOptEngineLib
                     Content(aReq, Light(lLab, Scens(new[] { lEl })));
                 }
             }
-            lLab.Status = "Modified";
+            lLab.MarkModified();
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace QOptEngineLib
                         new XAttribute("SQLGenerated", lGenerated), new XAttribute("SamePlan", lCosts.Skip(1).Count(c => c == lCosts[0]))),
                     Scens(new[] { lNew.ToXml(lUIAction) })));
             }
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             List<object> lEnd = new List<object> { new XElement("Progress", new XAttribute("Type", aRunFor == null ? "Optimize" : "AutoOptimize"), new XAttribute("Stage", "Done"), new XAttribute("Percentage", 100)) };
             XElement lDetail = new XElement(aPlanGuide ? "PlanGuideDetail" : "OptimizationDetail", new XAttribute("Start", lStart.ToString("yyyy-MM-ddTHH:mm:ss", FInv)), new XAttribute("End", Now),
                 new XAttribute("SQLGenerated", lGenerated), new XAttribute("SQLRemained", 0), new XAttribute("HintQuota", lWork.Count), new XAttribute("HintQuotaReached", "False"),
@@ -362,13 +362,19 @@ namespace QOptEngineLib
                 }
                 TEngineScenario lNew = lLab.AddScenario("IndexGen", lName, lOrg.SqlDisp);
                 lNew.SqlRun = lOrg.SqlRun;
-                int lIdx = 1;
-                lNew.IndexObjs = lSet.Select(p => IndexObj(lIdx++, p.Key, p.Value, "Add")).ToList();
+                // The candidates join the lab's available indexes (one entry per index, shared by the
+                // scenarios that use it); the scenario references them in Idx_Disp.
+                List<XElement> lUsed = lSet.Select(p => AvailableIndexFor(lLab, p.Key, p.Value, lNew.Id)).ToList();
+                lNew.IdxDisp = new XElement("Idx_Disp", lUsed.Select(i => new XElement("IndexObj", new XAttribute("id", (string)i.Attribute("id")), new XAttribute("FileGroup", ""))));
                 MakePlan(lLab, lNew, true);
                 lMade++;
-                Content(aReq, Light(lLab, new XElement("Progress", new XAttribute("Stage", "GeneratingIndex"), new XAttribute("Percentage", 100 * lChecked / lSets.Count)), Scens(new[] { lNew.ToXml("Add") })));
+                Content(aReq, Light(lLab, new XElement("Progress", new XAttribute("Stage", "GeneratingIndex"), new XAttribute("Percentage", 100 * lChecked / lSets.Count)),
+                    lUsed.Select(i => new XElement(i)), Scens(new[] { lNew.ToXml("Add") })));
             }
-            lLab.Status = lMade > 0 ? "Modified" : lLab.Status;
+            if (lMade > 0)
+            {
+                lLab.MarkModified();
+            }
             Content(aReq, Light(lLab,
                 new XElement("Message", new XAttribute("Type", "IndexAdvising"), new XAttribute("Percentage", 100), new XCData(System.Net.WebUtility.HtmlEncode(lMade + " index scenario(s) from " + lCands.Count + " candidate index(es).")) ),
                 new XElement("GenIdxResult", new XAttribute("Start", lStart.ToString("yyyy-MM-ddTHH:mm:ss", FInv)), new XAttribute("End", Now), new XAttribute("IdxIntelligenceLv", 1),
@@ -377,6 +383,38 @@ namespace QOptEngineLib
                     new XAttribute("IdxInvestageQuota", "False"), new XAttribute("TotalIdxInvestageQuota", lCands.Count), new XAttribute("IdxSetInvestageQuota", "False"),
                     new XAttribute("TotalIdxSetInvestageQuota", lSets.Count),
                     new XElement("RowSample", lSql.Tables.Select(t => t.Table.Rows).DefaultIfEmpty(0).Max()))));
+        }
+
+        /// <summary>
+        /// The lab's available index for aIndex on aTable (added with the next free id when the lab
+        /// has none of that name), with aScenarioId among the scenarios that reference it.
+        /// </summary>
+        private static XElement AvailableIndexFor(TEngineLab aLab, TSampleDatabase.TTable aTable, TSampleDatabase.TIndex aIndex, int aScenarioId)
+        {
+            if (!aLab.Raw.ContainsKey("AvaiableIdxList_Disp"))
+            {
+                aLab.Raw["AvaiableIdxList_Disp"] = new XElement("AvaiableIdxList_Disp");
+            }
+            XElement lList = aLab.Raw["AvaiableIdxList_Disp"];
+            XElement lObj = lList.Elements("IndexObj").FirstOrDefault(i => string.Equals(TEngineScenario.Value(i.Element("Name")), aIndex.Name, StringComparison.OrdinalIgnoreCase)
+                && string.Equals(TEngineScenario.Value(i.Element("TableObj")), aTable.Name, StringComparison.OrdinalIgnoreCase));
+            if (lObj == null)
+            {
+                int lId = lList.Elements("IndexObj").Select(i => (int?)i.Attribute("id") ?? 0).DefaultIfEmpty(0).Max() + 1;
+                lObj = IndexObj(lId, aTable, aIndex, "Add");
+                lList.Add(lObj);
+            }
+            XElement lRefs = lObj.Element("ReferenceByScenarios");
+            if (lRefs == null)
+            {
+                lRefs = new XElement("ReferenceByScenarios");
+                lObj.Add(lRefs);
+            }
+            if (!lRefs.Elements("Scenario").Any(e => (int?)e.Attribute("id") == aScenarioId))
+            {
+                lRefs.Add(new XElement("Scenario", new XAttribute("id", aScenarioId)));
+            }
+            return lObj;
         }
 
         private void ModifyIndexes(TRequest aReq, XElement aGroup)
@@ -404,7 +442,7 @@ namespace QOptEngineLib
             {
                 lPlan.SetAttributeValue("refreshPlan", "IndexModified");
             }
-            lLab.Status = "Modified";
+            lLab.MarkModified();
             Content(aReq, Light(lLab, lOut));
         }
 

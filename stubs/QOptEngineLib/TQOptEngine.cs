@@ -85,6 +85,7 @@ namespace QOptEngineLib
         public void ProcessRequest(string aRequestXML, Action<string> aOnReply)
         {
             TRequest lReq = new TRequest { OnReply = aOnReply ?? (s => { }) };
+            if (Environment.GetEnvironmentVariable("JOBCORE_TMP_TRACE") != null) { System.IO.File.AppendAllText("/tmp/jobcore-req.log", aRequestXML + "\n----\n"); } // JOBCORE-TEMP
             try
             {
                 lReq.Command = XElement.Parse(aRequestXML);

@@ -2,29 +2,63 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Xunit;
 
 namespace ZenmeMex.SQLSvr.SQLLab.Tests
 {
     /// <summary>
     /// The program's main window, built once as Main builds it (the lab controller is one per
-    /// program), shown on the test UI thread.
+    /// program) and shown on the test UI thread.
     /// </summary>
     internal static class LabWindow
     {
         public static readonly string LabFolder = Path.Combine(Path.GetTempPath(), "SQLLabTests-" + System.Guid.NewGuid().ToString("N"));
-        public static readonly Form Window;
-        public static readonly ucSQLLabMainMidUI MainMidUI;
+        private static readonly object FLock = new object();
+        private static Form FWindow;
+        private static ucSQLLabMainMidUI FMainMidUI;
 
-        static LabWindow()
+        public static Form Window
         {
-            System.Environment.SetEnvironmentVariable("SQLLAB_LAB_FOLDER", LabFolder);
-            Window = UIThread.Run(() =>
+            get { Open(); return FWindow; }
+        }
+
+        public static ucSQLLabMainMidUI MainMidUI
+        {
+            get { Open(); return FMainMidUI; }
+        }
+
+        private static void Open()
+        {
+            lock (FLock)
             {
-                Form lForm = Program.CreateMainWindow();
-                lForm.Show();
-                return lForm;
-            });
-            MainMidUI = UIThread.Run(() => Find<ucSQLLabMainMidUI>(Window).Single());
+                if (FWindow != null)
+                    return;
+                System.Environment.SetEnvironmentVariable("SQLLAB_LAB_FOLDER", LabFolder);
+                ZenmeMex.MessageBox.ShowMessage.Answer = (aContent, aCaption, aHead, aButtons, aIcon) => DialogResult.OK;
+                Form lForm = UIThread.Run(() =>
+                {
+                    Form lMain = Program.CreateMainWindow();
+                    lMain.Show();
+                    return lMain;
+                });
+                FMainMidUI = UIThread.Run(() => Find<ucSQLLabMainMidUI>(lForm).Single());
+                FWindow = lForm;
+            }
+        }
+
+        /// <summary>
+        /// Opens a SQL Rewrite session from the description page, as a user does, unless one is open.
+        /// </summary>
+        public static void EnsureSession()
+        {
+            Form lWindow = Window;
+            ucSQLLabMainMidUI lMid = MainMidUI;
+            if (UIThread.Run(() => lMid.SQLLabSessionTabMideUI.SessionCount) == 0)
+            {
+                UIThread.Run(() => Find<SimpleButton>(lWindow).First(b => b.Text == "SQL Rewrite").PerformClick());
+            }
+            Assert.True(UIThread.WaitFor(() => lMid.SQLLabSessionTabMideUI.SessionCount >= 1 && lMid.CurrentLabSession != null));
         }
 
         public static IEnumerable<T> Find<T>(Control aRoot) where T : Control

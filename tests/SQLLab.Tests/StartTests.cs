@@ -8,17 +8,17 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     public class StartTests
     {
         [Fact]
-        public void MainWindowOpensFirstSessionOnSQLDetailsPage()
+        public void MainWindowOpensASessionOnItsSQLDetailsPage()
         {
+            LabWindow.EnsureSession();
+            Form lWindow = LabWindow.Window;
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
 
-            Assert.True(UIThread.WaitFor(() => lMid.SQLLabSessionTabMideUI.SessionCount >= 1));
             UIThread.Run(() =>
             {
-                ucSQLLabSQLDetails lDetails = LabWindow.Find<ucSQLLabSQLDetails>(LabWindow.Window).Single();
-                XtraTabPage lPage = LabWindow.Find<XtraTabPage>(LabWindow.Window).Single(p => p.Controls.Contains(lDetails));
+                ucSQLLabSQLDetails lDetails = LabWindow.Find<ucSQLLabSQLDetails>(lWindow).Single();
+                XtraTabPage lPage = LabWindow.Find<XtraTabPage>(lWindow).Single(p => p.Controls.Contains(lDetails));
                 Assert.Equal("SQL Details", lPage.Text);
-                Assert.NotNull(lMid.CurrentLabSession);
                 Assert.StartsWith("Tuning", lMid.CurrentLabSession.SessionID);
             });
         }

@@ -100,7 +100,6 @@ namespace ZenmeMex.Common
 
             Controls.Add(syeSQLText);
             Controls.Add(FToolBar);
-            ShowMenuBar = true;
             AttachCommonPopup(false);
         }
 
@@ -159,15 +158,10 @@ namespace ZenmeMex.Common
             }
         }
 
-        /// <summary>Whether the right-click menu is offered.</summary>
-        public bool ShowMenuBar
-        {
-            get { return syeSQLText.ContextMenuStrip != null; }
-            set { syeSQLText.ContextMenuStrip = value ? FMenu : null; }
-        }
-
-        // Buttons of the full product's SQL editor (repository, optimizer queue, SQL inspector);
-        // this program has none of those tools, so they stay hidden whatever is set.
+        // The menu bar and the buttons of the full product's SQL editor (repository, optimizer
+        // queue, SQL inspector); this program has none of those tools, so they stay hidden
+        // whatever is set. The right-click menu is AttachCommonPopup's.
+        public bool ShowMenuBar { get; set; }
         public bool ShowSavetoRepositoryBtn { get; set; }
         public bool ShowOptimizeInSQLabBtn { get; set; }
         public bool ShowOptimizeInQueueBtn { get; set; }

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
@@ -158,7 +159,19 @@ namespace DevExpress.XtraBars
             {
                 vValue = aItem.Text;
             }
+            object vOld = FEditValue;
             EditValue = vValue;
+            if (FEdit != null && !Equals(vOld, FEditValue))
+            {
+                // the editor settings tell their handlers of a user's change, with an editor holding the new value
+                // as sender (as a grid cell does)
+                BaseEdit vEditor = FEdit.CreateEditor();
+                if (vEditor != null)
+                {
+                    vEditor.EditValue = FEditValue;
+                }
+                FEdit.RaiseEditValueChanged(vEditor ?? (object)this);
+            }
         }
 
         private void ShowValue()

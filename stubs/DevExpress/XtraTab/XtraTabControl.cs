@@ -82,7 +82,14 @@ namespace DevExpress.XtraTab
             {
                 if (value != null && value.PageVisible && base.TabPages.Contains(value))
                 {
+                    // Mono's TabControl takes the focus when code changes its page; the real
+                    // control leaves the focus where it was.
+                    Control vFocused = ContainsFocus ? null : FindFocused(FindForm());
                     base.SelectedTab = value;
+                    if (vFocused != null && !vFocused.Focused && vFocused.CanFocus)
+                    {
+                        vFocused.Focus();
+                    }
                 }
             }
         }
@@ -115,6 +122,27 @@ namespace DevExpress.XtraTab
         {
         }
 
+        private static Control FindFocused(Control aRoot)
+        {
+            if (aRoot == null || !aRoot.ContainsFocus)
+            {
+                return null;
+            }
+            if (aRoot.Focused)
+            {
+                return aRoot;
+            }
+            foreach (Control vChild in aRoot.Controls)
+            {
+                Control vFound = FindFocused(vChild);
+                if (vFound != null)
+                {
+                    return vFound;
+                }
+            }
+            return null;
+        }
+
         /// <summary>Makes the Windows Forms tab strip show the visible pages of TabPages, in order.</summary>
         internal void SyncPages()
         {
@@ -144,6 +172,15 @@ namespace DevExpress.XtraTab
                 while (base.TabPages.Count > vIndex)
                 {
                     base.TabPages.RemoveAt(base.TabPages.Count - 1);
+                }
+                // A hidden page keeps a window handle, as a page of the real control does, so that
+                // Invoke on the controls it holds still finds one.
+                foreach (XtraTabPage vPage in FPages)
+                {
+                    if (!vPage.PageVisible && !vPage.IsHandleCreated)
+                    {
+                        System.IntPtr vHandle = vPage.Handle;
+                    }
                 }
                 ResumeLayout();
             }

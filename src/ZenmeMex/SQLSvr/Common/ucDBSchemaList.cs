@@ -14,8 +14,9 @@ namespace ZenmeMex.SQLSvr.Common
     /// DatabaseEditor's data source has the columns DBName / DBNameDisplay and UserEditor's
     /// UserName / UserNameDisplay, so toolbar look-ups can share them. Picking a database reloads
     /// the users of that database. SelectedDBChanged and SelectedSchemaChanged are raised with the
-    /// look-up editor as sender when the user (not the code) changes a pick; between
-    /// BeginUpdatingData and EndUpdatingData no event is raised.
+    /// look-up editor as sender when a pick changes, from the editors or through SelectedDatabase /
+    /// SelectedUser (the toolbar look-ups pass their picks that way); between BeginUpdatingData and
+    /// EndUpdatingData no event is raised.
     /// </summary>
     public class ucDBSchemaList : XtraUserControl
     {
@@ -76,6 +77,7 @@ namespace ZenmeMex.SQLSvr.Common
             set
             {
                 string lValue = value ?? string.Empty;
+                bool lRaise = FUpdating == 0 && lValue != SelectedDatabase;
                 BeginUpdatingData();
                 try
                 {
@@ -90,6 +92,10 @@ namespace ZenmeMex.SQLSvr.Common
                 {
                     EndUpdatingData();
                 }
+                if (lRaise && SelectedDBChanged != null)
+                {
+                    SelectedDBChanged(FDatabaseEditor, EventArgs.Empty);
+                }
             }
         }
 
@@ -99,6 +105,7 @@ namespace ZenmeMex.SQLSvr.Common
             set
             {
                 string lValue = value ?? string.Empty;
+                bool lRaise = FUpdating == 0 && lValue != SelectedUser;
                 BeginUpdatingData();
                 try
                 {
@@ -107,6 +114,10 @@ namespace ZenmeMex.SQLSvr.Common
                 finally
                 {
                     EndUpdatingData();
+                }
+                if (lRaise && SelectedSchemaChanged != null)
+                {
+                    SelectedSchemaChanged(FUserEditor, EventArgs.Empty);
                 }
             }
         }

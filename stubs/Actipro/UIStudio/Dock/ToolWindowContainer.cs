@@ -101,6 +101,23 @@ namespace ActiproSoftware.UIStudio.Dock
             }
         }
 
+        /// <summary>
+        /// The real dock manager creates the controls of every tool window up front, so each one has
+        /// loaded even while another window of the same container is shown.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            foreach (TabbedMdiWindow lWindow in FWindows.ToArray())
+            {
+                if (!lWindow.Created && lWindow.IsOpen)
+                {
+                    lWindow.Visible = true;
+                    lWindow.Visible = lWindow == FSelectedWindow;
+                }
+            }
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);

@@ -14,9 +14,14 @@ namespace DevExpress.XtraEditors.Controls
         public object Value { get; set; }
         public int ImageIndex { get; set; }
 
+        /// <summary>The caption: the description, or the value's text when the item has no description.</summary>
         public override string ToString()
         {
-            return Description;
+            if (!string.IsNullOrEmpty(Description))
+            {
+                return Description;
+            }
+            return Value == null ? string.Empty : Value.ToString();
         }
     }
 }

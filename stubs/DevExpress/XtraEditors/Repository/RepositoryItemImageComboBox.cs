@@ -21,7 +21,7 @@ namespace DevExpress.XtraEditors.Repository
             {
                 if (Equals(vItem.Value, aValue))
                 {
-                    return vItem.Description;
+                    return vItem.ToString();
                 }
             }
             return base.GetDisplayText(aValue);

@@ -52,6 +52,11 @@ namespace DevExpress.XtraEditors.Repository
             return vProp == null ? aRow : vProp.GetValue(aRow);
         }
 
+        internal override BaseEdit CreateEditor()
+        {
+            return new LookUpEdit();
+        }
+
         internal override string GetDisplayText(object aValue)
         {
             string vText = LookUpText(aValue);
