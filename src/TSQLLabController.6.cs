@@ -201,7 +201,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     aGroupSent.Sessions[0].OmitScenarioInXML = false;
 
                     // A null exception means the Error message carries session XML rather than a
-                    // failure.
+                    // failure; that session is passed on as the content of the request.
                     wException = TSqlsvrCommon.IsErrorMessage(aXMLreturn);
                     if (wException == null)
                     {
@@ -253,13 +253,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             }
                             else
                             {
-                                ExecuteInUI(new TCommandWithCallerID(MapCommandToTLabControllerActions(wAction, wMessageType), ((TCommandWithCallerID)aCommand).UserControlID),
+                                ExecuteInUI(new TCommandWithCallerID(MapCommandToTLabControllerActions(wAction, TMessageType.Content), ((TCommandWithCallerID)aCommand).UserControlID),
                                             wGroup);
                             }
                         }
                         else
                         {
-                            ExecuteInUI(new TCommandWithCallerID(MapCommandToTLabControllerActions(wAction, wMessageType), ((TCommandWithCallerID)aCommand).UserControlID),
+                            ExecuteInUI(new TCommandWithCallerID(MapCommandToTLabControllerActions(wAction, TMessageType.Content), ((TCommandWithCallerID)aCommand).UserControlID),
                                         wGroup);
                         }
 

@@ -108,6 +108,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     if (lSession != null)
                     {
                         ForceLoadSession(TuningLabList.GetSession(lSession.SessionID));
+                        CreateSessionPageControls();
                         SelectSessionHeaderSQLDetailPage();
                         ToggleDeployTab();
                     }
@@ -131,6 +132,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         {
                             ShowMainUI();
                             ChangeFocusSession(lListSession);
+                            CreateSessionPageControls();
                             ToggleDeployTab();
                         }
                     }
@@ -670,7 +672,21 @@ namespace ZenmeMex.SQLSvr.SQLLab
             TResultFamily lFamily = FamilyOf(aFamily);
             if (lFamily == TResultFamily.DeleteScenario)
             {
+                // As LoadLab_Content does for added scenarios: the grids hold their navigator
+                // updates while the session drops the scenarios, then take the removed ones out
+                // of the navigators and show the first scenario.
+                bool lShown = ucSQLDetails.IsCurrentSession(aSession.SessionID);
+                if (lShown)
+                {
+                    RunInUI(new delegate_GeneralProc(ucSQLDetails.ScenarioExplorerGrid.BeginBatchRemove));
+                    RunInUI(new delegate_GeneralProc(ucCompareScenario.ScenarioExplorerGrid.BeginBatchRemove));
+                }
                 RunInUI(new delegate_GeneralProcSendTune(TuningLabList.DeleteScenarioInSession), aSession);
+                if (lShown)
+                {
+                    RunInUI(new delegate_GeneralProcBatchRemove(ucSQLDetails.ScenarioExplorerGrid.EndBatchRemove), aSession.ScenarioList);
+                    RunInUI(new delegate_GeneralProcBatchRemove(ucCompareScenario.ScenarioExplorerGrid.EndBatchRemove), aSession.ScenarioList);
+                }
                 ucSQLDetails.UpdateUIComponentsIfRelevant(aSession);
                 ucCompareScenario.UpdateUIComponentsIfRelevant(aSession);
                 return;
@@ -749,7 +765,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             bool lGoesOn = ControllerActionToNextAction(aAction) != TAction.None ||
                            aFamily.StartsWith("LabRequestFileGroupAndThen") ||
                            aFamily.StartsWith("LabGaussianExeOrder") ||
-                           aFamily == "LabGetScenarioPlanThenCreateUserAlt";
+                           aFamily == "LabGetScenarioPlanThenCreateUserAlt" ||
+                           aFamily == "LabOptimizeAndIndexOptimizeStage";
 
             UpdateExplorerState(aSession, aAction);
             if (!lGoesOn)
@@ -764,7 +781,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     ucResolution.Return_ActionComplete(aSession);
                     break;
                 case TResultFamily.Execute:
-                    ucSQLDetails.Return_ExecuteSQLCompleteUpdate(aSession, aFamily.EndsWith("FirstRecord") ? TActionOptimizeFor.FirstRecord : TActionOptimizeFor.AllRecords);
+                    // The statistics pane is updated directly there, so it runs on the UI thread.
+                    RunInUI(new Action<TuningSession, TActionOptimizeFor>(ucSQLDetails.Return_ExecuteSQLCompleteUpdate), aSession,
+                        aFamily.EndsWith("FirstRecord") ? TActionOptimizeFor.FirstRecord : TActionOptimizeFor.AllRecords);
                     ucCompareScenario.Return_ExecuteSQLCompleteUpdate(aSession);
                     ucResolution.Return_ActionComplete(aSession);
                     break;
@@ -790,7 +809,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     break;
             }
 
-            if (ControllerActionToNextAction(aAction) != TAction.None)
+            if (aFamily == "LabOptimizeAndIndexOptimizeStage")
+            {
+                // The index stage of Rewrite and Index starts when its rewrite stage is done.
+                if (IsHandleCreated)
+                    BeginInvoke(new Func<TAction, TScenarioScope, object, object>(Action_OnLabMidUI), TAction.OptimizeAndIndexIndexStage, TScenarioScope.None, aSession);
+            }
+            else if (ControllerActionToNextAction(aAction) != TAction.None)
             {
                 // The dialogs of the next step are shown on the UI thread, not on the dispatcher's.
                 if (IsHandleCreated)
@@ -973,6 +998,28 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #endregion
 
         #region Helpers
+        /// <summary>
+        /// Once a session is shown, the session tabs' pages load their controls, as the pages of
+        /// the real tab control are all created with it: Compare then follows the session's
+        /// scenarios before it is first opened. A page not in the tab strip (Deploy outside plan
+        /// guide mode) loads when it is shown.
+        /// </summary>
+        private void CreateSessionPageControls()
+        {
+            foreach (DevExpress.XtraTab.XtraTabPage lPage in tabSessionHeader.TabPages)
+            {
+                if (!lPage.Created && lPage.Parent != null)
+                {
+                    // through Control: a tab page's own Visible does not show a page not selected
+                    Control lControl = lPage;
+                    bool lVisible = lControl.Visible;
+                    lControl.Visible = true;
+                    lPage.CreateControl();
+                    lControl.Visible = lVisible;
+                }
+            }
+        }
+
 
         /// <summary>
         /// Runs on the UI thread: through Invoke from another thread, directly on it (or before

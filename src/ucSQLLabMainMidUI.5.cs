@@ -934,7 +934,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     break;
                 case TAction.ModifyBindVarAndThenOptimizeAndIndexOptimizeStage:
                     if (lSrcSession == null) return aObject;
-                    lResult = ExecuteInController_Dispatcher(TSQLLabUIActions.LabOptimizeAndIndexIndexStage, lSrcSession);
+                    lResult = ExecuteInController_Dispatcher(TSQLLabUIActions.LabOptimizeAndIndexOptimizeStage, lSrcSession);
                     break;
                 case TAction.ModifyBindVarAndThenGenPlanGuide:
                     if (lSrcSession == null) return aObject;

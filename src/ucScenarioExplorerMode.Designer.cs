@@ -455,10 +455,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // 
             // flpLeftFirst
             // 
-            this.flpLeftFirst.Controls.Add(this.flpPicture);
             this.flpLeftFirst.Controls.Add(this.pnlTempPicLine);
-            this.flpLeftFirst.Controls.Add(this.flpProgressBar);
+            this.flpLeftFirst.Controls.Add(this.flpPicture);
             this.flpLeftFirst.Controls.Add(this.pnlTempBarLine);
+            this.flpLeftFirst.Controls.Add(this.flpProgressBar);
             this.flpLeftFirst.AutoSize = true;
             this.flpLeftFirst.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
             this.flpLeftFirst.Name = "flpLeftFirst";
@@ -553,8 +553,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // 
             // flpLeftSecond
             // 
-            this.flpLeftSecond.Controls.Add(this.flpCurrentFastest);
             this.flpLeftSecond.Controls.Add(this.pnlTempCurrentFastest);
+            this.flpLeftSecond.Controls.Add(this.flpCurrentFastest);
             this.flpLeftSecond.Controls.Add(this.flpExecuting);
             this.flpLeftSecond.AutoSize = true;
             this.flpLeftSecond.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;

@@ -201,18 +201,18 @@ namespace QOptEngineLib
                 if (lDisp != null)
                 {
                     lDisp = lDisp == " " ? "" : lDisp;
-                    lChanged |= lDisp != lScen.SqlDisp;
+                    lChanged |= SameText(lDisp, lScen.SqlDisp) == false;
                     lScen.SqlDisp = lDisp;
                 }
                 if (lRun != null)
                 {
                     lRun = lRun == " " ? "" : lRun;
                     // the run text this engine reported for the old display text follows the new one
-                    if (lChanged && lRun == lOldRun)
+                    if (lChanged && SameText(lRun, lOldRun))
                     {
                         lRun = "";
                     }
-                    lChanged |= lRun != lScen.SqlRun;
+                    lChanged |= SameText(lRun, lScen.SqlRun) == false && SameText(lRun, lScen.RunText) == false;
                     lScen.SqlRun = lRun;
                 }
                 lScen.Comments = Text(lEl, "UserComments") ?? lScen.Comments;
@@ -231,6 +231,15 @@ namespace QOptEngineLib
             }
             lLab.MarkModified();
             Content(aReq, Light(lLab, Scens(lOut)));
+        }
+
+        /// <summary>
+        /// Texts the client sends back are equal to what it was sent when they differ only in line
+        /// ends (an XML reader turns CR LF into LF).
+        /// </summary>
+        private static bool SameText(string aText, string aOther)
+        {
+            return string.Equals((aText ?? "").Replace("\r\n", "\n"), (aOther ?? "").Replace("\r\n", "\n"));
         }
 
         private void ChangeScenarioStatus(TRequest aReq, XElement aGroup)
@@ -364,7 +373,8 @@ namespace QOptEngineLib
             {
                 lRanked = lRanked.Take(lTop).ToList();
             }
-            Content(aReq, Light(lLab, TEngineScenario.Text("OptGoal", lGoal), Scens(lRanked.Select(s => s.ToXml(null, "Runs")))));
+            // the report prints each listed scenario with its SQL text, plan and index scripts
+            Content(aReq, Light(lLab, TEngineScenario.Text("OptGoal", lGoal), Scens(lRanked.Select(s => s.ToXml(null, "SQLText", "Plan", "Runs", "Indexes")))));
         }
         #endregion
 

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 
 namespace QOptEngineLib
@@ -466,7 +467,27 @@ namespace QOptEngineLib
                     lOut.Add(lScen.ToXml(null, "Indexes"));
                 }
             }
-            Content(aReq, Light(lLab, Scens(lOut)));
+            // A new index is a blank one on the first table the scenario reads, added to the lab's
+            // available indexes with the next id; the client then fills it in (LabModifyIndex).
+            XElement lNew = null;
+            if (aReq.Name == "LabNewIndex")
+            {
+                TEngineScenario lFirst = Selected(lLab, aGroup).FirstOrDefault() ?? lLab.Original;
+                TSampleDatabase.TTable lTable = TablesOf(lLab, new[] { lFirst }).FirstOrDefault();
+                if (!lLab.Raw.ContainsKey("AvaiableIdxList_Disp"))
+                {
+                    lLab.Raw["AvaiableIdxList_Disp"] = new XElement("AvaiableIdxList_Disp");
+                }
+                XElement lList = lLab.Raw["AvaiableIdxList_Disp"];
+                int lId = lList.Elements("IndexObj").Select(i => (int?)i.Attribute("id") ?? 0).DefaultIfEmpty(0).Max() + 1;
+                lNew = new XElement("IndexObj", new XAttribute("id", lId), new XAttribute("type", "NONCLUSTERED"), new XAttribute("status", 0), new XAttribute("UIaction", "Add"),
+                    TEngineScenario.Text("Name", "IX_" + (lTable == null ? "New" : lTable.Name) + "_" + lId),
+                    lTable == null ? null : new XElement("TableObj", new XAttribute("Schema", lTable.Schema), new XAttribute("Database", lTable.Database), new XCData(System.Net.WebUtility.HtmlEncode(lTable.Name))),
+                    new XElement("Columns"), new XElement("IncludeColumns"));
+                lList.Add(lNew);
+                lLab.MarkModified();
+            }
+            Content(aReq, Light(lLab, lNew == null ? null : new XElement(lNew), Scens(lOut)));
         }
 
         private void TableIndexes(TRequest aReq, XElement aGroup)
@@ -534,18 +555,60 @@ namespace QOptEngineLib
             if (aGroup.Element("TempTableList") != null)
             {
                 lLab.Raw["TempTableList"] = new XElement(aGroup.Element("TempTableList"));
+                NameTempTables(lLab.Raw["TempTableList"]);
             }
             List<TEngineScenario> lScens = Selected(lLab, aGroup);
             List<string> lTypes;
             XElement lBinds = BindsFor(lLab, lLab.Scenarios.Where(s => s.Type != "UserDefined" || s.Name != "Bind variables"), lScens, out lTypes);
             foreach (TEngineScenario lScen in lScens)
             {
-                lScen.Status = lScen.RunText.Trim() == "" ? "DetectingBindVarsNoTSql" : "DetectingBindVarsDone";
+                lScen.Status = BindDetectStatus(lLab, lScen);
             }
             lLab.Raw["Binds"] = lBinds;
             Content(aReq, Light(lLab, new XElement(lBinds), lTypes.Select(t => TEngineScenario.Text("DataType", t)),
                 lLab.Raw.ContainsKey("TempTableList") ? new XElement(lLab.Raw["TempTableList"]) : null,
                 Scens(lScens.Select(s => s.ToXml(null, "SQLText")))));
+        }
+
+        /// <summary>
+        /// Reads each temp table script of the list: the table it makes or drops (name), how
+        /// (StatementType CreateTable, SELECT for SELECT ... INTO, DropTable) and its place in the
+        /// list (StepOrder, from 1).
+        /// </summary>
+        private static void NameTempTables(XElement aList)
+        {
+            int lStep = 0;
+            foreach (XElement lTemp in aList.Elements("TempTable"))
+            {
+                lStep++;
+                string lScript = TEngineScenario.Value(lTemp.Element("SQL")) ?? "";
+                Match lMatch = Regex.Match(lScript, @"\b(CREATE\s+TABLE|INTO|DROP\s+TABLE)\s+(#{1,2}[\w$#]+)", RegexOptions.IgnoreCase);
+                if (lMatch.Success)
+                {
+                    string lVerb = lMatch.Groups[1].Value.ToUpperInvariant();
+                    lTemp.SetAttributeValue("name", lMatch.Groups[2].Value);
+                    lTemp.SetAttributeValue("StatementType", lVerb.StartsWith("CREATE") ? "CreateTable" : lVerb.StartsWith("DROP") ? "DropTable" : "SELECT");
+                }
+                lTemp.SetAttributeValue("StepOrder", lStep);
+            }
+        }
+
+        /// <summary>
+        /// NoTSql when the scenario holds no single statement to tune (no text, or a batch of several
+        /// statements that the SQL wizard scans); TempTableUndefined when it reads a #temp table the lab
+        /// has not defined; otherwise Done.
+        /// </summary>
+        private static string BindDetectStatus(TEngineLab aLab, TEngineScenario aScen)
+        {
+            string lText = aScen.RunText;
+            if (lText.Trim() == "" || TSqlAnalyzer.Split(lText).Count > 1)
+            {
+                return "DetectingBindVarsNoTSql";
+            }
+            XElement lTemps = aLab.Raw.ContainsKey("TempTableList") ? aLab.Raw["TempTableList"] : null;
+            bool lUndefined = TSqlAnalyzer.Tokens(lText).Any(t => t.StartsWith("#")
+                && (lTemps == null || !lTemps.Descendants("TempTable").Any(e => string.Equals((string)e.Attribute("name"), t, StringComparison.OrdinalIgnoreCase))));
+            return lUndefined ? "DetectingBindVarsTempTableUndefined" : "DetectingBindVarsDone";
         }
 
         private void DummyBinds(TRequest aReq, XElement aGroup)

@@ -85,7 +85,6 @@ namespace QOptEngineLib
         public void ProcessRequest(string aRequestXML, Action<string> aOnReply)
         {
             TRequest lReq = new TRequest { OnReply = aOnReply ?? (s => { }) };
-            if (Environment.GetEnvironmentVariable("JOBCORE_TMP_TRACE") != null) { System.IO.File.AppendAllText("/tmp/jobcore-req.log", aRequestXML + "\n----\n"); } // JOBCORE-TEMP
             try
             {
                 lReq.Command = XElement.Parse(aRequestXML);
@@ -171,6 +170,10 @@ namespace QOptEngineLib
                 THandle lHandle;
                 FHandles.TryGetValue(aConnHandle, out lHandle);
                 TSampleDatabase.TDatabase lDb = (lHandle == null ? null : TSampleDatabase.Instance.FindDatabase(lHandle.Database)) ?? TSampleDatabase.Instance.Databases.First();
+                if (aWhat == "RunSQL")
+                {
+                    return RunSql(lDb, aArgs != null && aArgs.Length > 0 ? aArgs[0] : "");
+                }
                 if (aWhat != "PlanGuides")
                 {
                     return TSampleDatabase.Instance.GetCatalog(lDb, lHandle == null ? null : lHandle.User, aWhat, aArgs);
@@ -188,6 +191,88 @@ namespace QOptEngineLib
                 }
                 return lGuides;
             }
+        }
+
+        /// <summary>
+        /// The rows a statement returns on the stand-in server: for a SELECT, a column per select-list
+        /// item (all columns of the tables for *) and as many made-up rows as the plan estimates (at
+        /// most 50); other statements return no result set. An unknown object is an error.
+        /// </summary>
+        private static DataTable RunSql(TSampleDatabase.TDatabase aDb, string aText)
+        {
+            TSqlAnalyzer lSql = new TSqlAnalyzer(aText ?? "", aDb);
+            if (lSql.UnknownTables.Count > 0)
+            {
+                throw new InvalidOperationException("Invalid object name '" + lSql.UnknownTables[0] + "'.");
+            }
+            DataTable lResult = new DataTable("Result");
+            if (lSql.StatementType != "SELECT" || lSql.Tables.Count == 0)
+            {
+                return lResult;
+            }
+            List<KeyValuePair<string, TSampleDatabase.TColumn>> lColumns = new List<KeyValuePair<string, TSampleDatabase.TColumn>>();
+            Match lList = Regex.Match(aText, @"\bSELECT\s+(?:DISTINCT\s+|TOP\s*\(?\s*\d+\s*\)?\s+)*(.*?)\s+FROM\b",
+                RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            foreach (string lItem in (lList.Success ? lList.Groups[1].Value : "*").Split(','))
+            {
+                string lName = lItem.Trim();
+                string lAlias = null;
+                Match lAs = Regex.Match(lName, @"^(.*?)\s+(?:AS\s+)?\[?(\w+)\]?$", RegexOptions.IgnoreCase);
+                if (lAs.Success && !lName.EndsWith(")"))
+                {
+                    lName = lAs.Groups[1].Value.Trim();
+                    lAlias = lAs.Groups[2].Value;
+                }
+                if (lName == "*" || lName.EndsWith(".*"))
+                {
+                    foreach (TSqlAnalyzer.TTableRef lRef in lSql.Tables.Where(t => lName == "*" || string.Equals(t.Alias ?? t.Table.Name, lName.Substring(0, lName.Length - 2), StringComparison.OrdinalIgnoreCase)))
+                    {
+                        lColumns.AddRange(lRef.Table.Columns.Select(c => new KeyValuePair<string, TSampleDatabase.TColumn>(c.Name, c)));
+                    }
+                    continue;
+                }
+                string lColumnName = lName.Split('.').Last().Trim('[', ']');
+                TSampleDatabase.TColumn lColumn = lSql.Tables.Select(t => t.Table.FindColumn(lColumnName)).FirstOrDefault(c => c != null);
+                lColumns.Add(new KeyValuePair<string, TSampleDatabase.TColumn>(lAlias ?? (lColumn != null ? lColumn.Name : lName), lColumn));
+            }
+            foreach (KeyValuePair<string, TSampleDatabase.TColumn> lColumn in lColumns)
+            {
+                string lCaption = lColumn.Key;
+                for (int i = 2; lResult.Columns.Contains(lCaption); i++)
+                {
+                    lCaption = lColumn.Key + i;
+                }
+                lResult.Columns.Add(lCaption);
+            }
+            TPlanBuilder lPlan = new TPlanBuilder(lSql, aDb, null);
+            int lRows = (int)Math.Min(50, Math.Max(0, Math.Round(lPlan.Root == null ? 0 : lPlan.Root.Rows)));
+            for (int lRow = 1; lRow <= lRows; lRow++)
+            {
+                lResult.Rows.Add(lColumns.Select(c => (object)SampleValue(c.Value, c.Key, lRow)).ToArray());
+            }
+            return lResult;
+        }
+
+        private static string SampleValue(TSampleDatabase.TColumn aColumn, string aName, int aRow)
+        {
+            string lType = aColumn == null ? "" : aColumn.Type.ToLowerInvariant();
+            if (lType.Contains("int"))
+            {
+                return (aRow * 7 + 1).ToString(CultureInfo.InvariantCulture);
+            }
+            if (lType.Contains("money") || lType.Contains("decimal"))
+            {
+                return (aRow * 12.5m).ToString("0.00", CultureInfo.InvariantCulture);
+            }
+            if (lType.Contains("date"))
+            {
+                return new DateTime(2020, 1, 1).AddDays(aRow * 3).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            }
+            if (lType == "bit")
+            {
+                return (aRow % 2).ToString(CultureInfo.InvariantCulture);
+            }
+            return aName + " " + aRow;
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 if (FWindow != null)
                     return;
                 System.Environment.SetEnvironmentVariable("SQLLAB_LAB_FOLDER", LabFolder);
-                ZenmeMex.MessageBox.ShowMessage.Answer = (aContent, aCaption, aHead, aButtons, aIcon) => DialogResult.OK;
+                ZenmeMex.MessageBox.ShowMessage.Answer = (aContent, aCaption, aHead, aButtons, aIcon) => { System.IO.File.AppendAllText(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SQLLabTests-messages.log"), aContent + "\n"); return DialogResult.OK; };
                 Form lForm = UIThread.Run(() =>
                 {
                     Form lMain = Program.CreateMainWindow();

@@ -49,6 +49,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             FMarshal.Invoke(aWork);
         }
 
+        public static void Begin(Action aWork)
+        {
+            FMarshal.BeginInvoke(aWork);
+        }
+
         /// <summary>
         /// Lets the UI thread work (queued replies, BeginInvoke calls) until aDone answers true or
         /// the time is up; returns aDone's last answer.

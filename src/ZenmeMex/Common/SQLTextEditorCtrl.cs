@@ -210,7 +210,23 @@ namespace ZenmeMex.Common
         {
             ToolStripMenuItem vItem = new ToolStripMenuItem(aBtn.Caption, aBtn.Glyph);
             vItem.Tag = aBtn;
-            vItem.Click += delegate { aBtn.PerformClick(); };
+            BarSubItem vSubItem = aBtn as BarSubItem;
+            if (vSubItem != null)
+            {
+                // a sub item opens its own links
+                foreach (BarItemLink vLink in vSubItem.ItemLinks)
+                {
+                    BarItem vChild = vLink.Item;
+                    ToolStripMenuItem vChildItem = new ToolStripMenuItem(vChild.Caption, vChild.Glyph);
+                    vChildItem.Tag = vChild;
+                    vChildItem.Click += delegate { vChild.PerformClick(); };
+                    vItem.DropDownItems.Add(vChildItem);
+                }
+            }
+            else
+            {
+                vItem.Click += delegate { aBtn.PerformClick(); };
+            }
             FTopItems.Insert(Math.Max(0, Math.Min(aIndex, FTopItems.Count)), vItem);
             if (aShowBreakline)
             {

@@ -55,6 +55,8 @@ namespace DevExpress.XtraBars
             }
             FHomeParent = Parent;
             Size vSize = Size;
+            // the drop-down shows the panel from its own corner, not where the designer put it
+            Location = Point.Empty;
             FDropDown.Items.Clear();
             ToolStripControlHost vHost = new ToolStripControlHost(this);
             vHost.AutoSize = false;

@@ -48,7 +48,8 @@ namespace DevExpress.XtraEditors
         public int SelectedIndex
         {
             get { return Combo.SelectedIndex; }
-            set { Combo.SelectedIndex = value; }
+            // as the real editor does, an index outside the list selects nothing
+            set { Combo.SelectedIndex = value >= -1 && value < Combo.Items.Count ? value : -1; }
         }
 
         public object SelectedItem

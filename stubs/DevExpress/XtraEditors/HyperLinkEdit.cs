@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress HyperLinkEdit: a Windows Forms LinkLabel showing EditValue (with
-// Properties.Image before it); clicking the link raises OpenLink.
+// Properties.Image drawn before it); clicking the link raises OpenLink.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -9,6 +9,8 @@ namespace DevExpress.XtraEditors
 {
     public class HyperLinkEdit : BaseEdit
     {
+        private Image FImage;
+
         public HyperLinkEdit()
         {
             LinkLabel vLink = Link;
@@ -49,7 +51,9 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             LinkLabel vLink = Link;
-            vLink.Image = Properties.Image;
+            // the image is drawn left of the label (OnPaint): Mono's link label places neither the
+            // image nor the text right when it has padding
+            FImage = Properties.Image;
             if (!Properties.LinkColor.IsEmpty)
             {
                 vLink.LinkColor = Properties.LinkColor;
@@ -63,8 +67,17 @@ namespace DevExpress.XtraEditors
 
         private void ApplyImagePadding()
         {
-            LinkLabel vLink = Link;
-            vLink.Padding = new Padding(vLink.Image == null ? 0 : vLink.Image.Width + 3, 0, 0, 0);
+            Padding = new Padding(FImage == null ? 0 : FImage.Width + 3, 0, 0, 0);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (FImage != null)
+            {
+                e.Graphics.DrawImage(FImage, 0, (ClientSize.Height - FImage.Height) / 2, FImage.Width, FImage.Height);
+            }
         }
     }
 }

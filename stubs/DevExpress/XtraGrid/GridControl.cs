@@ -433,6 +433,10 @@ namespace DevExpress.XtraGrid
             {
                 // the grid is in the middle of its own change of the current cell
             }
+            catch (ArgumentOutOfRangeException)
+            {
+                // the grid's rows or columns are being rebuilt; the focused row shows once they are
+            }
             finally
             {
                 FBuilding = false;

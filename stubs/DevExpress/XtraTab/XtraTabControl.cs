@@ -173,13 +173,14 @@ namespace DevExpress.XtraTab
                 {
                     base.TabPages.RemoveAt(base.TabPages.Count - 1);
                 }
-                // A hidden page keeps a window handle, as a page of the real control does, so that
-                // Invoke on the controls it holds still finds one.
-                foreach (XtraTabPage vPage in FPages)
+                // Every page, hidden or not yet shown, and the controls on it keep window handles,
+                // as the pages of the real control do, so that Invoke and IsHandleCreated on the
+                // controls it holds behave as on a page that was shown.
+                if (IsHandleCreated)
                 {
-                    if (!vPage.PageVisible && !vPage.IsHandleCreated)
+                    foreach (XtraTabPage vPage in FPages)
                     {
-                        System.IntPtr vHandle = vPage.Handle;
+                        CreateHandles(vPage);
                     }
                 }
                 ResumeLayout();
@@ -221,6 +222,27 @@ namespace DevExpress.XtraTab
             }
         }
 
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (XtraTabPage vPage in FPages)
+            {
+                CreateHandles(vPage);
+            }
+        }
+
+        private static void CreateHandles(Control aControl)
+        {
+            if (!aControl.IsHandleCreated)
+            {
+                System.IntPtr vHandle = aControl.Handle;
+            }
+            foreach (Control vChild in aControl.Controls)
+            {
+                CreateHandles(vChild);
+            }
+        }
+
         protected override void OnSelectedIndexChanged(System.EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
@@ -239,6 +261,13 @@ namespace DevExpress.XtraTab
             }
             XtraTabPage vPrev = FLastPage;
             FLastPage = vPage;
+            // as with the real control, the controls of the page shown have their windows by the
+            // time SelectedPageChanged is raised
+            if (vPage != null && IsHandleCreated)
+            {
+                ((Control)vPage).Visible = true;
+                vPage.CreateControl();
+            }
             if (SelectedPageChanged != null)
             {
                 SelectedPageChanged(this, new TabPageChangedEventArgs(vPrev, vPage));

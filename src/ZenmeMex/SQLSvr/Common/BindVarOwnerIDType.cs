@@ -10,10 +10,11 @@ namespace ZenmeMex.SQLSvr.Common
         Scanario = Scenario,
         ScenarioID = Scenario,
         BelongScenario = Scenario,
+        /// <summary>The IDs of the scenarios a job runs: scenario IDs.</summary>
+        ScenariosAndJobs = Scenario,
         TempTable = 1,
         TempTableID = TempTable,
         TempTableName = TempTable,
-        ScenariosAndJobs = 2,
         QueryOptimizer = 3,
         SQLEnv = 4,
         modQuery = 5

@@ -53,7 +53,8 @@ namespace ZenmeMex.SQLSvr.Common
             public const int All = 0;
             public const int AllRows = 1;
             public const int AllValidRecord = 2;
-            public const int AllGenerated = 3;
+            /// <summary>Every row of the grid, as All: the batch run of "all alternatives" sends All.</summary>
+            public const int AllGenerated = All;
             public const int AllAuto = 4;
             public const int AllRewrite = 5;
             public const int AllRewriteAndIndex = 6;
@@ -64,7 +65,8 @@ namespace ZenmeMex.SQLSvr.Common
             public const int SelectedPlusOriginal = 11;
             public const int Selected2ofSQlText = 12;
             public const int V_Selected = 13;
-            public const int FocusedRow = 14;
+            /// <summary>The grid's (multi-)selected rows, as Selected: the buttons for "the selected alternatives" send this.</summary>
+            public const int FocusedRow = Selected;
             public const int Focused = 15;
             public const int Current = 16;
             public const int Cursor = 17;
@@ -288,7 +290,6 @@ namespace ZenmeMex.SQLSvr.Common
                         }
                         break;
                     }
-                case TActionScope.FocusedRow:
                 case TActionScope.Focused:
                 case TActionScope.Current:
                 case TActionScope.OnOne:

@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace ZenmeMex.SQLSvr.SQLLab.Tests
+{
+    /// <summary>
+    /// Reaches the program's designer fields (private, as designers make them) and its modal dialogs.
+    /// </summary>
+    internal static class Reach
+    {
+        private const BindingFlags CAll = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Field<T>(object aOwner, string aName)
+        {
+            for (Type lType = aOwner.GetType(); lType != null; lType = lType.BaseType)
+            {
+                FieldInfo lField = lType.GetField(aName, CAll | BindingFlags.DeclaredOnly);
+                if (lField != null)
+                    return (T)lField.GetValue(aOwner);
+            }
+            throw new MissingFieldException(aOwner.GetType().Name, aName);
+        }
+
+        public static object Call(object aOwner, string aName, params object[] aArgs)
+        {
+            MethodInfo lMethod = aOwner.GetType().GetMethods(CAll).First(m => m.Name == aName && m.GetParameters().Length == aArgs.Length);
+            return lMethod.Invoke(aOwner, aArgs);
+        }
+
+        /// <summary>
+        /// Starts aOpen on the UI thread without waiting (it opens a modal dialog), then answers the
+        /// dialog of type T with aAnswer once it shows.
+        /// </summary>
+        public static void AnswerDialog<T>(Action aOpen, Action<T> aAnswer) where T : Form
+        {
+            UIThread.Begin(aOpen);
+            T lDialog = null;
+            UIThread.WaitFor(() => (lDialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null);
+            if (lDialog == null)
+                throw new TimeoutException(typeof(T).Name + " did not open");
+            UIThread.Run(() => aAnswer(lDialog));
+        }
+    }
+}
