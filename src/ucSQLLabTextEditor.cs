@@ -78,7 +78,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private bool FCheckReadOnly = true;
         private TTextInputTypes FTextInputType;
         private bool FIsSQLChangeByProgram = true;
-        private Dictionary<string, int> FDictSelectedIDOfEachSession;
+        private Dictionary<string, int> FDictSelectedIDOfEachSession = new Dictionary<string, int>(0);
 
         private bool FIsContainedInSQLDetails;
 
@@ -1078,8 +1078,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             int rtn = 0;
             // TryGetValue leaves rtn at 0 when the session has no entry. Math.Max turns a stored
-            // -1 (nothing selected) into 0, the original scenario. This needs
-            // DictSelectedIDOfEachSession, which is only created in Load, and a non-null
+            // -1 (nothing selected) into 0, the original scenario. This needs a non-null
             // FCurrentSession.
             DictSelectedIDOfEachSession.TryGetValue(FCurrentSession.SessionID, out rtn);
             return Math.Max(0, rtn);
@@ -2187,9 +2186,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (!DesignMode)
             {
-                // The per-session selection map is created only at runtime load. Code that reads
-                // it must not run before Load.
-                DictSelectedIDOfEachSession = new Dictionary<string, int>(0);
                 if (IsContainedInSQLDetails)
                 {
                     ucLabIndex.EditorSQLText.syeSQLText.CheckTextFromClipboardHasInvalidCharacters += new delegeate_bool(ucLabIndex.EditorSQLText.CheckClipBoardHasInvalidCharacters);

@@ -198,10 +198,12 @@ namespace QOptEngineLib
                 string lRun = Text(lEl, "SQL_Run");
                 string lOldRun = lScen.RunText;
                 bool lChanged = false;
+                bool lDispChanged = false;
                 if (lDisp != null)
                 {
                     lDisp = lDisp == " " ? "" : lDisp;
-                    lChanged |= SameText(lDisp, lScen.SqlDisp) == false;
+                    lDispChanged = SameText(lDisp, lScen.SqlDisp) == false;
+                    lChanged |= lDispChanged;
                     lScen.SqlDisp = lDisp;
                 }
                 if (lRun != null)
@@ -223,6 +225,12 @@ namespace QOptEngineLib
                 {
                     lScen.HintAltObject = new XElement(lEl.Element("HintAltObject"));
                 }
+                if (lDispChanged && lLab.Mode == "PlanGuide")
+                {
+                    // new text, new tables: the hint spaces are read from it again
+                    lScen.HintAltObject = null;
+                }
+                EnsureHintAlt(lLab, lScen);
                 if (lChanged)
                 {
                     lScen.ClearResults();
@@ -267,6 +275,7 @@ namespace QOptEngineLib
             {
                 XElement lEl = lAsked.FirstOrDefault(e => (int?)e.Attribute("id") == lScen.Id);
                 string[] lSections = ((string)lEl?.Attribute("Section") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                EnsureHintAlt(lLab, lScen);
                 lOut.Add(lScen.ToXml(null, lSections.Length == 0 ? null : lSections.Concat(new[] { "Runs", "Indexes" }).ToArray()));
             }
             Content(aReq, Light(lLab, Scens(lOut)));
@@ -281,6 +290,10 @@ namespace QOptEngineLib
             TEngineScenario lNew = lLab.AddScenario("UserDefined", "User defined (" + lAction + ") from scenario " + lRef.Id, lRef.SqlDisp);
             lNew.SqlRun = lRef.SqlRun;
             lNew.Hints = lRef.Hints;
+            if (lLab.Mode == "PlanGuide")
+            {
+                lNew.HintAltObject = HintAltObjectOf(lLab, lRef.SqlDisp, lAction == "Parameterized" ? "Parameterized" : "Original");
+            }
             lLab.MarkModified();
             Content(aReq, Light(lLab, Scens(new[] { lNew.ToXml("Add") })));
         }

@@ -35,6 +35,54 @@ namespace QOptEngineLib
         }
 
         /// <summary>
+        /// The hint spaces of a scenario of a plan control lab (the HintAltObject element Scenario reads):
+        /// the text without hints, its parameterized form, one TableHints per table the text reads (its hint
+        /// position just after the table's name or alias, its indexes to pick from) and the QueryHints at the
+        /// end. aAction (Original or Parameterized, else null) says which text the positions refer to.
+        /// </summary>
+        private XElement HintAltObjectOf(TEngineLab aLab, string aText, string aAction)
+        {
+            const string lNested = @"\((?:[^()]|\([^()]*\))*\)";
+            string lNoHints = System.Text.RegularExpressions.Regex.Replace(aText ?? "", @"\s*\bOPTION\s*" + lNested, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            lNoHints = System.Text.RegularExpressions.Regex.Replace(lNoHints, @"\s+WITH\s*" + lNested, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            lNoHints = lNoHints.TrimEnd().TrimEnd(';').TrimEnd();
+            string lParams;
+            string lParameterized = TSqlAnalyzer.Parameterize(lNoHints, out lParams);
+            string lText = aAction == "Parameterized" ? lParameterized : lNoHints;
+            TSampleDatabase.TDatabase lDb = DbOf(aLab);
+            TSqlAnalyzer lSql = new TSqlAnalyzer(lText, lDb);
+            XElement lTables = new XElement("TableHintsList");
+            foreach (TSqlAnalyzer.TTableRef lRef in lSql.Tables)
+            {
+                int lParts = lRef.Text.Split('.').Length;
+                string lAliasType = lRef.Alias != null ? "taAlias" : lParts >= 3 ? "taDatabase" : lParts == 2 ? "taSchema" : "taName";
+                lTables.Add(new XElement("TableHints", new XAttribute("HintPosition", lRef.End), new XAttribute("SegmentSize", -1), new XAttribute("TableAliasType", lAliasType),
+                    TEngineScenario.Text("Database", lRef.Table.Database ?? lDb.Name), TEngineScenario.Text("Schema", lRef.Table.Schema), TEngineScenario.Text("TableName", lRef.Table.Name),
+                    TEngineScenario.Text("TableAlias", lRef.Alias ?? ""), TEngineScenario.Text("InternalAlias", lRef.Alias ?? lRef.Table.Name),
+                    new XElement("IndexHintsList", lRef.Table.Indexes.Where(i => !i.Hypothetical).Select(i => new XElement("IndexHints", new XAttribute("Selected", "False"),
+                        TEngineScenario.Text("Name", i.Name), new XElement("ReferencedColumns", i.Columns.Select(c => TEngineScenario.Text("ReferencedColumn", c))))))));
+            }
+            return new XElement("HintAltObject", new XAttribute("Parameterizable", lParams != "" ? "True" : "False"),
+                new XAttribute("TemplateType", aAction == "Parameterized" ? "Forced" : ""), new XAttribute("UserDefinedAction", aAction ?? "NotAssigned"),
+                new XAttribute("StatementType", lSql.StatementType == "SELECT" ? "SELECT" : "Unknown"),
+                new XElement("QueryHints", new XAttribute("HintPosition", lText.Length)), lTables,
+                TEngineScenario.Text("OrignalSQL", aText), TEngineScenario.Text("OrignalSQL_Disp", aText), TEngineScenario.Text("OrignalSQLNoHints", lNoHints),
+                TEngineScenario.Text("STMTSQL", lParameterized), TEngineScenario.Text("STMTSQL_Disp", lParameterized), TEngineScenario.Text("BindVaribles", lParams),
+                TEngineScenario.Text("OrgAlias", ""), TEngineScenario.Text("NewAlias", ""), TEngineScenario.Text("PlanXML", ""));
+        }
+
+        /// <summary>
+        /// A scenario of a plan control lab that has SQL text and no hint spaces gets them.
+        /// </summary>
+        private void EnsureHintAlt(TEngineLab aLab, TEngineScenario aScen)
+        {
+            if (aLab.Mode == "PlanGuide" && aScen.HintAltObject == null && !string.IsNullOrWhiteSpace(aScen.SqlDisp))
+            {
+                aScen.HintAltObject = HintAltObjectOf(aLab, aScen.SqlDisp, null);
+            }
+        }
+
+        /// <summary>
         /// LabGenDeployScripts (aDeploy false) and LabDeployBaseline (aDeploy true): for each scenario,
         /// the DeployPlanGuides it sent (or keeps) with scripts, and when deploying, the guides created.
         /// </summary>

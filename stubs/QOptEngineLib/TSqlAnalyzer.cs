@@ -17,6 +17,8 @@ namespace QOptEngineLib
             public string Text;
             public string Alias;
             public TSampleDatabase.TTable Table;
+            /// <summary>Where the reference (name and alias) ends in the text: where a table hint goes.</summary>
+            public int End;
         }
 
         public class TColumnRef
@@ -70,12 +72,17 @@ namespace QOptEngineLib
 
         public static List<string> Tokens(string aText)
         {
-            List<string> lResult = new List<string>();
+            return TokenMatches(aText).Select(m => m.Value).ToList();
+        }
+
+        private static List<Match> TokenMatches(string aText)
+        {
+            List<Match> lResult = new List<Match>();
             foreach (Match lMatch in FTokenRegex.Matches(aText ?? ""))
             {
                 if (!lMatch.Value.StartsWith("--") && !lMatch.Value.StartsWith("/*"))
                 {
-                    lResult.Add(lMatch.Value);
+                    lResult.Add(lMatch);
                 }
             }
             return lResult;
@@ -83,7 +90,8 @@ namespace QOptEngineLib
 
         private void Analyse(TSampleDatabase.TDatabase aDb)
         {
-            List<string> lTok = Tokens(Text);
+            List<Match> lMatches = TokenMatches(Text);
+            List<string> lTok = lMatches.Select(m => m.Value).ToList();
             List<string> lUp = lTok.Select(t => t.ToUpperInvariant()).ToList();
             string lFirst = lUp.FirstOrDefault(t => t == "SELECT" || t == "INSERT" || t == "UPDATE" || t == "DELETE" || t == "MERGE");
             StatementType = lFirst ?? (lUp.Count > 0 ? lUp[0] : "");
@@ -111,6 +119,7 @@ namespace QOptEngineLib
                             lRef.Alias = lTok[j];
                             j++;
                         }
+                        lRef.End = lMatches[j - 1].Index + lMatches[j - 1].Length;
                         if (lRef.Table != null && !Tables.Any(t => t.Table == lRef.Table && t.Alias == lRef.Alias))
                         {
                             Tables.Add(lRef);
@@ -358,6 +367,35 @@ namespace QOptEngineLib
                 lResult.Add(Tuple.Create("OPTION (" + lHint + ")", lHint, AddHint(Text, lHint)));
             }
             return lResult;
+        }
+
+        /// <summary>
+        /// The text with each literal (string or number, not a TOP count) replaced by @0, @1, ... in order;
+        /// aParams gets their declarations ("@0 int,@1 varchar(4)").
+        /// </summary>
+        public static string Parameterize(string aText, out string aParams)
+        {
+            string lText = aText ?? "";
+            StringBuilder lSB = new StringBuilder();
+            List<string> lParams = new List<string>();
+            List<Match> lMatches = TokenMatches(lText);
+            int lLast = 0;
+            for (int i = 0; i < lMatches.Count; i++)
+            {
+                string lTok = lMatches[i].Value;
+                string lType = lTok.StartsWith("'") ? "varchar(" + Math.Max(1, lTok.Length - 2) + ")" :
+                    Regex.IsMatch(lTok, @"^\d+$") ? "int" : Regex.IsMatch(lTok, @"^\d+\.\d+$") ? "numeric(38," + (lTok.Length - lTok.IndexOf('.') - 1) + ")" : null;
+                if (lType == null || (i > 0 && lMatches[i - 1].Value.ToUpperInvariant() == "TOP"))
+                {
+                    continue;
+                }
+                lSB.Append(lText, lLast, lMatches[i].Index - lLast).Append("@" + lParams.Count);
+                lParams.Add("@" + lParams.Count + " " + lType);
+                lLast = lMatches[i].Index + lTok.Length;
+            }
+            lSB.Append(lText.Substring(lLast));
+            aParams = string.Join(",", lParams);
+            return lSB.ToString();
         }
 
         /// <summary>

@@ -32,36 +32,50 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
                 ucSQLLabSQLDetails lDetails = UIThread.Run(() => LabWindow.Find<ucSQLLabSQLDetails>(lWindow).Single());
 
-                Reach.AnswerDialog<frmSelectConnection>(() => Reach.Field<BarButtonItem>(lMid, "FBtnConnect").PerformClick(), aDialog =>
-                {
-                    Reach.Field<ComboBox>(aDialog, "cboServer").Text = "lab-tests";
-                    Reach.Field<ComboBox>(aDialog, "cboDatabase").Text = "SalesDemo";
-                    Reach.Field<Button>(aDialog, "btnOK").PerformClick();
-                });
-                Assert.True(UIThread.WaitFor(() => (lMid.CurrentLabSession.ConnectionProfile ?? "").Contains("SalesDemo")));
+                WaitUntilIdle();
+                Connect("SalesDemo");
 
-                UIThread.Run(() =>
-                {
-                    lDetails.SQLTextScenario.SQLLabIndex.EditorSQLText.SQLText = CSQL;
-                    Reach.Call(lDetails, "SaveSQLDetailsData");
-                });
+                WaitUntilIdle();
+                UIThread.Run(() => lDetails.SQLTextScenario.SQLLabIndex.EditorSQLText.SQLText = CSQL);
+                Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == CSQL));
                 FDetails = lDetails;
                 return lDetails;
             }
         }
 
         /// <summary>
-        /// Clicks a toolbar button once no earlier job of the session is running (a running job
-        /// blocks the next by the lab's concurrency rules, as it does for a user).
+        /// Connects the current session through the toolbar's Connect dialog.
         /// </summary>
-        private static void Click(ucSQLLabSQLDetails aDetails, string aButton)
+        private static void Connect(string aDatabase)
+        {
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            Reach.AnswerDialog<frmSelectConnection>(() => Reach.Field<BarButtonItem>(lMid, "FBtnConnect").PerformClick(), aDialog =>
+            {
+                Reach.Field<ComboBox>(aDialog, "cboServer").Text = "lab-tests";
+                Reach.Field<ComboBox>(aDialog, "cboDatabase").Text = aDatabase;
+                Reach.Field<Button>(aDialog, "btnOK").PerformClick();
+            });
+            UIThread.Settle();
+        }
+
+        /// <summary>
+        /// Waits until no job of the current session runs (a running job blocks the next by the
+        /// lab's concurrency rules, as it does for a user) and the page shows what came back.
+        /// </summary>
+        private static void WaitUntilIdle()
         {
             Form lWindow = LabWindow.Window;
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             ucSQLLabBaseUI lBase = UIThread.Run(() => LabWindow.Find<ucSQLLabBaseUI>(lWindow).Single());
             List<string> lLab = new List<string> { UIThread.Run(() => lMid.CurrentLabSession.SessionID) };
             Assert.True(UIThread.WaitFor(() => SQLLabCommon.Concurrent(new TConcurrentManipulation(lBase.ConcurrentManipulation), lLab,
-                TLabProcessing.CloseLab, null, ConcurrentAction.Check) == ConcurrentSearchingRtn.Allow));
+                TLabProcessing.CloseLab, null, ConcurrentAction.Check) == ConcurrentSearchingRtn.Allow), LabWindow.Shown());
+            UIThread.Settle();
+        }
+
+        private static void Click(ucSQLLabSQLDetails aDetails, string aButton)
+        {
+            WaitUntilIdle();
             UIThread.Run(() => Reach.Field<BarButtonItem>(aDetails, aButton).PerformClick());
         }
 
@@ -73,7 +87,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
             Click(lDetails, "btnGetPlan");
 
-            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.OriginalScenario.HasActualPlan()));
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.OriginalScenario.HasActualPlan()), LabWindow.Shown());
             UIThread.Run(() => Assert.Contains("Orders", lMid.CurrentLabSession.OriginalScenario.SQL.PlanXML));
         }
 
@@ -86,7 +100,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Click(lDetails, "btnOptimize");
 
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))
-                && lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("FORCE ORDER"))));
+                && lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("FORCE ORDER"))), LabWindow.Shown());
         }
 
         [Fact]
@@ -97,7 +111,22 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
             Click(lDetails, "btnExecute_All");
 
-            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.OriginalScenario.TestedAllRecords));
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.OriginalScenario.TestedAllRecords), LabWindow.Shown());
+        }
+    
+        [Fact]
+        public void ConnectingToADatabaseTheServerLacksShowsTheServersError()
+        {
+            PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+
+            Connect("NoSuchDatabase");
+
+            Assert.True(UIThread.WaitFor(() => LabWindow.Messages.Any(m => m.Contains("Cannot open database \"NoSuchDatabase\""))));
+
+            // The sample database is accepted again, for the jobs that run after this one.
+            Connect("SalesDemo");
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ConnectionProfile.Contains("SalesDemo")));
         }
     }
 }

@@ -15,6 +15,9 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     {
         public static readonly string LabFolder = Path.Combine(Path.GetTempPath(), "SQLLabTests-" + System.Guid.NewGuid().ToString("N"));
         private static readonly object FLock = new object();
+
+        /// <summary>What the program showed in its message boxes (answered OK).</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentQueue<string> Messages = new System.Collections.Concurrent.ConcurrentQueue<string>();
         private static Form FWindow;
         private static ucSQLLabMainMidUI FMainMidUI;
 
@@ -35,7 +38,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 if (FWindow != null)
                     return;
                 System.Environment.SetEnvironmentVariable("SQLLAB_LAB_FOLDER", LabFolder);
-                ZenmeMex.MessageBox.ShowMessage.Answer = (aContent, aCaption, aHead, aButtons, aIcon) => { System.IO.File.AppendAllText(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SQLLabTests-messages.log"), aContent + "\n"); return DialogResult.OK; };
+                ZenmeMex.MessageBox.ShowMessage.Answer = (aContent, aCaption, aHead, aButtons, aIcon) =>
+                {
+                    Messages.Enqueue(aContent);
+                    return DialogResult.OK;
+                };
                 Form lForm = UIThread.Run(() =>
                 {
                     Form lMain = Program.CreateMainWindow();
@@ -59,6 +66,12 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 UIThread.Run(() => Find<SimpleButton>(lWindow).First(b => b.Text == "SQL Rewrite").PerformClick());
             }
             Assert.True(UIThread.WaitFor(() => lMid.SQLLabSessionTabMideUI.SessionCount >= 1 && lMid.CurrentLabSession != null));
+        }
+
+        /// <summary>The messages shown so far, to explain a failed wait.</summary>
+        public static string Shown()
+        {
+            return "Messages shown: " + string.Join(" | ", Messages);
         }
 
         public static IEnumerable<T> Find<T>(Control aRoot) where T : Control

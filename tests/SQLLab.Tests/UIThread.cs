@@ -55,6 +55,22 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         /// <summary>
+        /// Waits until the UI thread has worked through what was queued to it before this call
+        /// (the rest of a click, the results it queued itself).
+        /// </summary>
+        public static void Settle()
+        {
+            for (int lRound = 0; lRound < 3; lRound++)
+            {
+                using (ManualResetEvent lDone = new ManualResetEvent(false))
+                {
+                    FMarshal.BeginInvoke(new Action(() => lDone.Set()));
+                    lDone.WaitOne(20000);
+                }
+            }
+        }
+
+        /// <summary>
         /// Lets the UI thread work (queued replies, BeginInvoke calls) until aDone answers true or
         /// the time is up; returns aDone's last answer.
         /// </summary>

@@ -130,7 +130,8 @@ namespace ZenmeMex.Common
             }
         }
 
-        /// <summary>The grid takes the change first (it is bound to the same list); the event follows on the UI thread.</summary>
+        /// <summary>The grid takes the change first (it is bound to the same list); the event follows at once on the
+        /// UI thread, or is posted to it from another thread.</summary>
         private void List_ListChanged(object sender, ListChangedEventArgs e)
         {
             ListChangedEventHandler vHandler = FAfterListChanged;
@@ -139,7 +140,7 @@ namespace ZenmeMex.Common
                 return;
             }
             Control vControl = GridControl;
-            if (vControl != null && vControl.IsHandleCreated && !vControl.IsDisposed)
+            if (vControl != null && vControl.IsHandleCreated && !vControl.IsDisposed && vControl.InvokeRequired)
             {
                 vControl.BeginInvoke((MethodInvoker)delegate { vHandler(sender, e); });
             }

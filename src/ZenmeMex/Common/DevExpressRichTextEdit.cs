@@ -9,7 +9,7 @@ namespace ZenmeMex.Common
 {
     /// <summary>
     /// A read-mostly rich text label/editor on the Windows Forms RichTextBox. RtfFormat fills the
-    /// {0}, {1}... places of an RTF template with text (escaped for RTF); RtfFormatWithLink puts
+    /// {0}, {1}... places (or \{0\}, \{1\}...) of an RTF template with text (escaped for RTF); RtfFormatWithLink puts
     /// links there, shown underlined in the link colour, and clicking one raises LinkClicked with
     /// a QLinkClickedEventArgs (link text and id); LoadText shows RTF whose hyperlink fields
     /// become such links. With AutoSize the control takes the size of its
@@ -27,7 +27,8 @@ namespace ZenmeMex.Common
         #endregion
 
         #region Fields
-        private static readonly Regex FPlaceholder = new Regex(@"\{(\d+)\}");
+        /// <summary>A place {n}, also written with RTF-escaped braces (\{n\}) as in text made RTF.</summary>
+        private static readonly Regex FPlaceholder = new Regex(@"\\?\{(\d+)\\?\}");
         private readonly List<TLinkRange> FLinks = new List<TLinkRange>();
         private RichEditAutoSizeMode FAutoSizeMode = RichEditAutoSizeMode.None;
         private bool FAutoSize;

@@ -32,8 +32,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #endregion
 
         #region Virtual tree
+        /// <summary>The list itself gives the root nodes; the nodes' children come from OnVirtualTreeGetChildNodes.</summary>
         void TreeList.IVirtualTreeListData.VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info)
         {
+            if (object.ReferenceEquals(info.Node, this))
+            {
+                info.Children = this;
+                return;
+            }
             OnVirtualTreeGetChildNodes(info);
         }
 
@@ -49,11 +55,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         protected virtual void OnVirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info)
         {
-            if (object.ReferenceEquals(info.Node, this))
-            {
-                info.Children = this;
-                return;
-            }
             DataNode<TType, TData> lNode = info.Node as DataNode<TType, TData>;
             info.Children = lNode == null ? null : lNode.Nodes;
         }
