@@ -17,9 +17,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
         static UIThread()
         {
-            // The engine answers without its pauses, and preferences go to a registry of the run's own.
+            // The engine answers without its pauses.
             Environment.SetEnvironmentVariable("SQLLAB_ENGINE_STEP_MS", "0");
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SQLLabTests-registry-" + Guid.NewGuid().ToString("N")));
             using (ManualResetEvent lReady = new ManualResetEvent(false))
             {
                 Control lMarshal = null;

@@ -252,7 +252,7 @@ namespace ZenmeMex.Preferences
             d(SSParameterKey.SQLLabIndexRowsSampled, "10");
             d(SSParameterKey.ScenarioComparisonFreezeRows, C_True);
             d(SSParameterKey.SelectedPlanGuideSet, "Use default intelligence levels");
-            d(SSParameterKey.SessionMode, "Tuning");
+            d(SSParameterKey.SessionMode, ZenmeMex.SQLSvr.Business.Common.LabMode.ScenarioTemplate.ToString());
             d(SSParameterKey.ShowCreatingDescription, C_True);
             d(SSParameterKey.ShowTableStatInSchemaInfo, C_True);
             d(SSParameterKey.TerminationCriteria_CancelWhenExceedValue, "150");
