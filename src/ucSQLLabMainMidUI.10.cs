@@ -748,6 +748,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     ucSQLDetails.Return_ReqDummyBindVar(aAction, aSession);
                     break;
                 case TResultFamily.TempTable:
+                    // The tables the engine now knows stay with the session; the request's Complete
+                    // hands on the session as it was sent.
+                    TuningSession lKept = TuningLabList.GetSession(aSession.SessionID);
+                    if (lKept != null && aSession.TempTableList != null)
+                        lKept.TempTableList = aSession.TempTableList;
                     RunInUI(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateTempTableStatus), aSession, aAction);
                     break;
             }
@@ -805,7 +810,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     ucSQLDetails.Return_ReqDummyBindVar(aAction, aSession);
                     break;
                 case TResultFamily.TempTable:
-                    RunInUI(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateTempTableStatus), aSession, aAction);
+                    RunInUI(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateTempTableStatus), TempTablesOf(aSession), aAction);
                     break;
             }
 
@@ -1039,6 +1044,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 aMethod.DynamicInvoke(aArgs);
             }
+        }
+
+        /// <summary>
+        /// The session of the lab list when it holds the temp tables a content reply brought (see
+        /// ReturnContent), else aSession.
+        /// </summary>
+        private TuningSession TempTablesOf(TuningSession aSession)
+        {
+            TuningSession lKept = TuningLabList.GetSession(aSession.SessionID);
+            return lKept != null && lKept.TempTableList != null ? lKept : aSession;
         }
 
         /// <summary>

@@ -174,15 +174,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
         }
 
         /// <summary>
-        /// Starts a batch edit on a copy of a saved layout. Node updates go into this document, not
-        /// into the live panel state. Calling it again discards any edit that has not yet been
-        /// ended.
+        /// Starts a batch edit on a copy of a saved layout; with no saved layout (empty text) the
+        /// copy starts from the live panel state. Node updates go into this document, not into the
+        /// live panel state. Calling it again discards any edit that has not yet been ended.
         /// </summary>
         public void BeginUpdateStateLayout(string aXML)
         {
+            string lXML = string.IsNullOrEmpty(aXML) ? StateLayout : aXML;
             FStateLayoutXML = new XmlDocument();
             FStateLayoutXML.XmlResolver = null;
-            FStateLayoutXML.LoadXml(aXML);
+            FStateLayoutXML.LoadXml(lXML);
         }
 
         /// <summary>

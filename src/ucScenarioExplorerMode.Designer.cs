@@ -860,7 +860,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             this.hyperLayout.Name = "hyperLayout";
             this.hyperLayout.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.hyperLayout.Properties.Appearance.Options.UseFont = true;
-            this.hyperLayout.Size = new System.Drawing.Size(90, 20);
+            this.hyperLayout.Size = new System.Drawing.Size(190, 20);
             this.hyperLayout.TabIndex = 0;
             this.hyperLayout.Click += new System.EventHandler(this.hyperLayout_Click);
             this.hyperLayout.MouseEnter += new System.EventHandler(this.hyperLayout_MouseEnter);

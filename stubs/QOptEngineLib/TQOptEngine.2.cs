@@ -231,6 +231,12 @@ namespace QOptEngineLib
                     lScen.HintAltObject = null;
                 }
                 EnsureHintAlt(lLab, lScen);
+                if (lEl.Element("HintAltObject") != null && lLab.Mode == "PlanGuide" && lScen.Type == "UserDefined")
+                {
+                    string lBefore = lScen.RunText;
+                    ApplyUserHints(lScen);
+                    lChanged |= !SameText(lBefore, lScen.RunText);
+                }
                 if (lChanged)
                 {
                     lScen.ClearResults();

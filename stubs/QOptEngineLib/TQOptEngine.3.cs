@@ -447,28 +447,69 @@ namespace QOptEngineLib
             Content(aReq, Light(lLab, lOut));
         }
 
+        /// <summary>
+        /// LabNewIndex, LabAddIndex, LabDeleteIndex, LabUnlinkIndex. Add and delete send the references to add
+        /// or take away: the scenario keeps the rest, the reply names them (scenario UIaction Add or Delete,
+        /// Idx_Disp the references, the indexes as IndexReference). A new index is referenced by the scenario
+        /// the reply names (UIaction Add); the client adds that reference itself.
+        /// </summary>
         private void IndexReferences(TRequest aReq, XElement aGroup)
         {
             TEngineLab lLab = LabOf(aGroup);
             List<XElement> lOut = new List<XElement>();
+            List<XElement> lIndexes = new List<XElement>();
+            bool lAdd = aReq.Name == "LabAddIndex";
+            bool lDelete = aReq.Name == "LabDeleteIndex";
+            XElement lAvailable = lLab.Raw.ContainsKey("AvaiableIdxList_Disp") ? lLab.Raw["AvaiableIdxList_Disp"] : null;
             foreach (XElement lEl in aGroup.Elements("Scenarios").Elements("Scenario"))
             {
                 TEngineScenario lScen = lLab.Find((int?)lEl.Attribute("id") ?? -1);
                 if (lScen != null)
                 {
-                    if (lEl.Element("Idx_Disp") != null)
+                    XElement lSent = lEl.Element("Idx_Disp");
+                    if ((lAdd || lDelete) && lSent != null)
                     {
-                        lScen.IdxDisp = new XElement(lEl.Element("Idx_Disp"));
+                        List<string> lIds = lSent.Elements("IndexObj").Select(r => (string)r.Attribute("id")).ToList();
+                        XElement lKept = new XElement("Idx_Disp", lScen.IdxDisp == null ? null : lScen.IdxDisp.Elements("IndexObj").Where(r => !lIds.Contains((string)r.Attribute("id"))).Select(r => new XElement(r)));
+                        if (lAdd)
+                        {
+                            lKept.Add(lSent.Elements("IndexObj").Select(r => new XElement(r)));
+                        }
+                        lScen.IdxDisp = lKept;
+                        if (lAvailable != null)
+                        {
+                            lIndexes.AddRange(lAvailable.Elements("IndexObj").Where(i => lIds.Contains((string)i.Attribute("id"))).Select(i =>
+                            {
+                                XElement lCopy = new XElement(i);
+                                lCopy.SetAttributeValue("UIaction", "IndexReference");
+                                return lCopy;
+                            }));
+                        }
+                        XElement lReply = lScen.ToXml(lAdd ? "Add" : "Delete", "none");
+                        lReply.Add(new XElement(lSent));
+                        lOut.Add(lReply);
+                    }
+                    else if (aReq.Name == "LabNewIndex")
+                    {
+                        lOut.Add(lScen.ToXml("Add", "none"));
+                    }
+                    else
+                    {
+                        if (lSent != null)
+                        {
+                            lScen.IdxDisp = new XElement(lSent);
+                        }
+                        lOut.Add(lScen.ToXml(null, "Indexes"));
                     }
                     if (lScen.VirtualPlan != null)
                     {
                         lScen.VirtualPlan.SetAttributeValue("refreshPlan", "IndexModified");
                     }
-                    lOut.Add(lScen.ToXml(null, "Indexes"));
                 }
             }
             // A new index is a blank one on the first table the scenario reads, added to the lab's
-            // available indexes with the next id; the client then fills it in (LabModifyIndex).
+            // available indexes with the next id and to the scenario's references; the client then
+            // fills it in (LabModifyIndex).
             XElement lNew = null;
             if (aReq.Name == "LabNewIndex")
             {
@@ -485,9 +526,14 @@ namespace QOptEngineLib
                     lTable == null ? null : new XElement("TableObj", new XAttribute("Schema", lTable.Schema), new XAttribute("Database", lTable.Database), new XCData(System.Net.WebUtility.HtmlEncode(lTable.Name))),
                     new XElement("Columns"), new XElement("IncludeColumns"));
                 lList.Add(lNew);
+                if (lFirst.IdxDisp == null)
+                {
+                    lFirst.IdxDisp = new XElement("Idx_Disp");
+                }
+                lFirst.IdxDisp.Add(new XElement("IndexObj", new XAttribute("id", lId), new XAttribute("FileGroup", "")));
                 lLab.MarkModified();
             }
-            Content(aReq, Light(lLab, lNew == null ? null : new XElement(lNew), Scens(lOut)));
+            Content(aReq, Light(lLab, lNew == null ? null : new XElement(lNew), lIndexes, Scens(lOut)));
         }
 
         private void TableIndexes(TRequest aReq, XElement aGroup)
@@ -554,8 +600,34 @@ namespace QOptEngineLib
             TEngineLab lLab = LabOf(aGroup);
             if (aGroup.Element("TempTableList") != null)
             {
-                lLab.Raw["TempTableList"] = new XElement(aGroup.Element("TempTableList"));
-                NameTempTables(lLab.Raw["TempTableList"]);
+                XElement lSent = new XElement(aGroup.Element("TempTableList"));
+                NameTempTables(lSent);
+                if (aReq.Name == "LabTempTableBindVarReq" && lLab.Raw.ContainsKey("TempTableList"))
+                {
+                    // LabTempTableBindVarReq sends the tables to add: a table of the same name is replaced
+                    XElement lList = lLab.Raw["TempTableList"];
+                    foreach (XElement lTemp in lSent.Elements("TempTable").ToList())
+                    {
+                        XElement lOld = lList.Elements("TempTable").FirstOrDefault(t => string.Equals((string)t.Attribute("name"), (string)lTemp.Attribute("name"), StringComparison.OrdinalIgnoreCase));
+                        if (lOld != null)
+                        {
+                            lTemp.SetAttributeValue("id", (string)lOld.Attribute("id"));
+                            lOld.ReplaceWith(lTemp);
+                        }
+                        else
+                        {
+                            lList.Add(lTemp);
+                        }
+                    }
+                    lSent = lList;
+                }
+                int lNextId = Math.Max(0, lSent.Elements("TempTable").Select(t => (int?)t.Attribute("id") ?? -1).DefaultIfEmpty(0).Max()) + 1;
+                foreach (XElement lTemp in lSent.Elements("TempTable").Where(t => ((int?)t.Attribute("id") ?? -1) < 0))
+                {
+                    lTemp.SetAttributeValue("id", lNextId++);
+                }
+                NameTempTables(lSent);
+                lLab.Raw["TempTableList"] = lSent;
             }
             List<TEngineScenario> lScens = Selected(lLab, aGroup);
             List<string> lTypes;

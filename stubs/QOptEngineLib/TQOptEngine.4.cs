@@ -72,6 +72,35 @@ namespace QOptEngineLib
         }
 
         /// <summary>
+        /// A user defined plan runs its text with the hints of its hint spaces: each table's hints as WITH (...)
+        /// after the table, the query hints as OPTION (...) at the end. Hints gets them as plan guide hints:
+        /// OPTION (query hints, TABLE HINT (table, hints)).
+        /// </summary>
+        private static void ApplyUserHints(TEngineScenario aScen)
+        {
+            XElement lAlt = aScen.HintAltObject;
+            bool lParameterized = (string)lAlt.Attribute("UserDefinedAction") == "Parameterized";
+            string lText = TEngineScenario.Value(lAlt.Element(lParameterized ? "STMTSQL_Disp" : "OrignalSQLNoHints")) ?? aScen.SqlDisp;
+            Func<XElement, List<string>> lHintsOf = e => e == null ? new List<string>() : e.Elements("Hints").Elements("Hint")
+                .Select(h => (string)h.Attribute("Name") + (string.IsNullOrEmpty(TEngineScenario.Value(h)) ? "" : " (" + TEngineScenario.Value(h) + ")")).ToList();
+            List<string> lQuery = lHintsOf(lAlt.Element("QueryHints"));
+            List<string> lGuide = new List<string>(lQuery);
+            foreach (XElement lTable in lAlt.Elements("TableHintsList").Elements("TableHints").OrderByDescending(t => (int)t.Attribute("HintPosition")))
+            {
+                List<string> lHints = lHintsOf(lTable);
+                int lPosition = Math.Min((int)lTable.Attribute("HintPosition"), lText.Length);
+                if (lHints.Count > 0 && lPosition >= 0)
+                {
+                    string lName = TEngineScenario.Value(lTable.Element("TableAlias"));
+                    lText = lText.Insert(lPosition, " WITH (" + string.Join(", ", lHints) + ")");
+                    lGuide.Add("TABLE HINT (" + (string.IsNullOrEmpty(lName) ? TEngineScenario.Value(lTable.Element("TableName")) : lName) + ", " + string.Join(", ", lHints) + ")");
+                }
+            }
+            aScen.SqlRun = lText + (lQuery.Count > 0 ? "\r\nOPTION (" + string.Join(", ", lQuery) + ")" : "");
+            aScen.Hints = lGuide.Count > 0 ? "OPTION (" + string.Join(", ", lGuide) + ")" : null;
+        }
+
+        /// <summary>
         /// A scenario of a plan control lab that has SQL text and no hint spaces gets them.
         /// </summary>
         private void EnsureHintAlt(TEngineLab aLab, TEngineScenario aScen)

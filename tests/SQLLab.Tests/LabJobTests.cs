@@ -36,7 +36,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 Connect("SalesDemo");
 
                 WaitUntilIdle();
-                UIThread.Run(() => lDetails.SQLTextScenario.SQLLabIndex.EditorSQLText.SQLText = CSQL);
+                UIThread.Run(() => Reach.Type(lDetails.SQLTextScenario.SQLLabIndex.EditorSQLText, CSQL));
                 Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == CSQL));
                 FDetails = lDetails;
                 return lDetails;

@@ -24,6 +24,16 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             throw new MissingFieldException(aOwner.GetType().Name, aName);
         }
 
+        /// <summary>
+        /// Types aText into a SQL editor as a user does: a key goes down in the editor, and the
+        /// editor's text becomes aText.
+        /// </summary>
+        public static void Type(ZenmeMex.Common.SQLTextEditorCtrl aEditor, string aText)
+        {
+            Call(aEditor.syeSQLText, "OnKeyDown", new KeyEventArgs(Keys.Space));
+            aEditor.SQLText = aText;
+        }
+
         public static object Call(object aOwner, string aName, params object[] aArgs)
         {
             MethodInfo lMethod = aOwner.GetType().GetMethods(CAll).First(m => m.Name == aName && m.GetParameters().Length == aArgs.Length);
@@ -36,12 +46,22 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// </summary>
         public static void AnswerDialog<T>(Action aOpen, Action<T> aAnswer) where T : Form
         {
+            T lDialog = OpenDialog<T>(aOpen);
+            UIThread.Run(() => aAnswer(lDialog));
+        }
+
+        /// <summary>
+        /// Starts aOpen on the UI thread without waiting, and gives back the dialog of type T that it
+        /// shows.
+        /// </summary>
+        public static T OpenDialog<T>(Action aOpen) where T : Form
+        {
             UIThread.Begin(aOpen);
             T lDialog = null;
             UIThread.WaitFor(() => (lDialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null);
             if (lDialog == null)
                 throw new TimeoutException(typeof(T).Name + " did not open");
-            UIThread.Run(() => aAnswer(lDialog));
+            return lDialog;
         }
     }
 }

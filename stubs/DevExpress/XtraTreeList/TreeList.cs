@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress TreeList: a Windows Forms TreeView whose nodes carry one value per column and
 // show the visible columns' values as their text. Nodes come from AppendNode, or from DataSource: a virtual
 // source (TreeList.IVirtualTreeListData, asked for children and cell values, children loaded on expand) or a
-// flat list. A click on a cell of the focused node edits it in place (a text or combo box over the cell).
+// flat list; a virtual source's child lists that tell of added or removed records have the tree built again.
+// A click on a cell of the focused node edits it in place (a text or combo box over the cell).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,6 +39,7 @@ namespace DevExpress.XtraTreeList
         private readonly RepositoryItemCollection FRepositoryItems = new RepositoryItemCollection();
         private TreeListNodes FNodes;
         private object FDataSource;
+        private readonly List<IBindingList> FHookedLists = new List<IBindingList>();
         private object FStateImageList;
         private int FNextId;
         private int FInitCount;
@@ -478,6 +480,11 @@ namespace DevExpress.XtraTreeList
         #region Data source
         private void LoadFromDataSource()
         {
+            foreach (IBindingList vList in FHookedLists)
+            {
+                vList.ListChanged -= VirtualList_ListChanged;
+            }
+            FHookedLists.Clear();
             HashSet<object> vExpanded = new HashSet<object>();
             ForEachNode(base.Nodes, delegate(TreeListNode aNode)
             {
@@ -531,7 +538,22 @@ namespace DevExpress.XtraTreeList
             }
             VirtualTreeGetChildNodesInfo vInfo = new VirtualTreeGetChildNodesInfo(aRecord);
             vVirtual.VirtualTreeGetChildNodes(vInfo);
+            IBindingList vBindingList = vInfo.Children as IBindingList;
+            if (vBindingList != null && !FHookedLists.Exists(l => object.ReferenceEquals(l, vBindingList)))
+            {
+                vBindingList.ListChanged += VirtualList_ListChanged;
+                FHookedLists.Add(vBindingList);
+            }
             return vInfo.Children;
+        }
+
+        /// <summary>Records added to or removed from a child list the tree showed: the tree is built again.</summary>
+        private void VirtualList_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.ItemChanged)
+            {
+                LoadFromDataSource();
+            }
         }
 
         private void AddVirtualChildren(object aRecord, TreeListNode aParent)

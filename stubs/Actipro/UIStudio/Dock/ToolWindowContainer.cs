@@ -1,6 +1,8 @@
 // Stand-in for the Actipro UIStudio Dock ToolWindowContainer: a panel docked where the code docks it that shows
 // one of its tool windows at a time, with a caption bar (the shown window's Text) on top and, when it holds more
-// than one open window, a tab strip at the bottom to switch between them.
+// than one open window, a tab strip at the bottom to switch between them. Docked at the top or bottom, it makes
+// room (up to half its parent's height) for the least height its shown window asks for (AutoScrollMinSize), as
+// the user would drag the splitter of the real control.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,6 +19,7 @@ namespace ActiproSoftware.UIStudio.Dock
         private readonly List<TabbedMdiWindow> FWindows = new List<TabbedMdiWindow>();
         private TabbedMdiWindow FSelectedWindow;
         private bool FRefreshing;
+        private int FDesignedHeight = -1;
         #endregion
 
         #region Constructor
@@ -126,7 +129,33 @@ namespace ActiproSoftware.UIStudio.Dock
             {
                 FWindows.Add(lWindow);
                 lWindow.Dock = DockStyle.Fill;
+                lWindow.Layout += Window_Layout;
                 RefreshWindows();
+            }
+        }
+
+        /// <summary>
+        /// A top or bottom container takes the height its shown window asks for (AutoScrollMinSize) and half its
+        /// designed room again, never less than its designed height nor more than half its parent's height.
+        /// </summary>
+        private void Window_Layout(object sender, LayoutEventArgs e)
+        {
+            TabbedMdiWindow lWindow = sender as TabbedMdiWindow;
+            if (lWindow != FSelectedWindow || (Dock != DockStyle.Bottom && Dock != DockStyle.Top) || Parent == null || !lWindow.AutoScroll)
+            {
+                return;
+            }
+            if (FDesignedHeight < 0)
+            {
+                FDesignedHeight = Height;
+            }
+            // the least size shows the window's fixed part and one row: half the designed room again shows rows
+            int lChrome = Height - lWindow.ClientSize.Height;
+            int lWanted = lChrome + lWindow.AutoScrollMinSize.Height + (FDesignedHeight - lChrome) / 2;
+            int lHeight = Math.Max(FDesignedHeight, Math.Min(lWanted, Parent.ClientSize.Height / 2));
+            if (lHeight != Height)
+            {
+                Height = lHeight;
             }
         }
 
@@ -136,6 +165,7 @@ namespace ActiproSoftware.UIStudio.Dock
             TabbedMdiWindow lWindow = e.Control as TabbedMdiWindow;
             if (lWindow != null && FWindows.Remove(lWindow))
             {
+                lWindow.Layout -= Window_Layout;
                 if (FSelectedWindow == lWindow)
                 {
                     FSelectedWindow = null;
