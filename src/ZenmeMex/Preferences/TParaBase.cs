@@ -599,30 +599,16 @@ namespace ZenmeMex.Preferences
         }
 
         /// <summary>
-        /// A combo box choice, held as the chosen text.
+        /// A combo box choice, held as the chosen text; kept and saved as a radio group choice is.
         /// </summary>
-        public class ComboBoxProp : TProp
+        public class ComboBoxProp : RadProp
         {
-            private string FValue;
-
-            public ComboBoxProp(string aName, string aValue) : this(aName, aValue, null)
+            public ComboBoxProp(string aName, string aValue) : base(aName, aValue, null)
             {
             }
 
-            public ComboBoxProp(string aName, string aValue, string aPresets) : base(aName, aPresets)
+            public ComboBoxProp(string aName, string aValue, string aPresets) : base(aName, aValue, aPresets)
             {
-                FValue = aValue ?? string.Empty;
-            }
-
-            public string Value
-            {
-                get { return FValue; }
-                set { FValue = value ?? string.Empty; }
-            }
-
-            public override string ValueText
-            {
-                get { return FValue; }
             }
         }
 
