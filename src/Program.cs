@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZenmeMex.Common;
+using ZenmeMex.Common.Business;
 using ZenmeMex.MessageBox;
 
 namespace ZenmeMex.SQLSvr.SQLLab
@@ -43,9 +44,50 @@ namespace ZenmeMex.SQLSvr.SQLLab
             lMainForm.Controls.Add(lStatusPanel);
             lSQLLab.StartStatusBar(lStatusPanel);
 
+            new THostSettingsController(lMainForm);
             MainChildForm.Form = lMainForm;
             ShowMessage.OwnerForm = lMainForm;
             return lMainForm;
+        }
+
+        /// <summary>
+        /// Plain stand-in for the host program's settings controller (ECMController), which the lab
+        /// asks to open the tuning settings window: here that window is the lab's own preference
+        /// dialog. It runs no engine work.
+        /// </summary>
+        private class THostSettingsController : TWinBaseController
+        {
+            private readonly Form FOwner;
+
+            public THostSettingsController(Form aOwner)
+                : base(TMessageLocation.ECMController, null, 0)
+            {
+                FOwner = aOwner;
+            }
+
+            public override object ProcessControllerRequest(object aCommand, object aMessage)
+            {
+                if (aCommand is WorkflowControllerCommandType && (WorkflowControllerCommandType)aCommand == WorkflowControllerCommandType.OpenTunSettingWindow)
+                {
+                    using (frmPreferenceLab lPreference = new frmPreferenceLab())
+                    {
+                        lPreference.FormBorderStyle = FormBorderStyle.FixedDialog;
+                        lPreference.ShowButtons = true;
+                        lPreference.ShowDialog(FOwner);
+                    }
+                }
+                return null;
+            }
+
+            public override TSQLTuningBaseCOMWrapper[] ProcessCreateActualCOM()
+            {
+                return new TSQLTuningBaseCOMWrapper[0];
+            }
+
+            public override string ProcessGetXML(object aCommand, object aMessage, TGetXMLType aGetXMLType)
+            {
+                return string.Empty;
+            }
         }
     }
 }

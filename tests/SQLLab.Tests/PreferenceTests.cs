@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Common;
 using Xunit;
 
 namespace ZenmeMex.SQLSvr.SQLLab.Tests
@@ -51,6 +52,30 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             {
                 // The preferences are the user's own (Mono keeps them under ~/.mono/registry).
                 Choose(lBefore.DefaultCreateTuningSessionMode == LabMode.PlanControl, !lBefore.ShowCreateSessionDesc);
+            }
+        }
+
+        [Fact]
+        public void ParameterizationLinkOpensThePreferencesAndOKKeepsAChangedSetting()
+        {
+            bool lBefore = ((TParaOpt)Activator.CreateInstance(typeof(TParaOpt), true)).AnsiSQL.Value;
+            LabWindow.EnsureSession();
+            ucSQLLabTextEditor lEditor = UIThread.Run(() => LabWindow.Find<ucSQLLabSQLDetails>(LabWindow.Window).Single().SQLTextScenario);
+            try
+            {
+                Reach.AnswerDialog<frmPreferenceLab>(() => Reach.Call(Reach.Field<Control>(lEditor, "hyperParameter"), "OnClick", EventArgs.Empty), aDialog =>
+                {
+                    aDialog.SetFocusedNode(aDialog.FindNodeByFieldValue("Caption", "Results"));
+                    Reach.Field<CheckEdit>(LabWindow.Find<ucPrefOptResult>(aDialog).Single(), "chkAnsiSQL").Checked = !lBefore;
+                    Reach.Field<SimpleButton>(aDialog, "btnOK").PerformClick();
+                });
+                Assert.True(UIThread.WaitFor(() => !Application.OpenForms.OfType<frmPreferenceLab>().Any()));
+                Assert.Equal(!lBefore, ((TParaOpt)Activator.CreateInstance(typeof(TParaOpt), true)).AnsiSQL.Value);
+            }
+            finally
+            {
+                TParaOpt.Instance.AnsiSQL.Value = lBefore;
+                TParaOpt.Instance.ResSaveValuestoReg();
             }
         }
     }
