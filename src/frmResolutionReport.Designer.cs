@@ -779,7 +779,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // 
             this.xrTableCell11.Name = "xrTableCell11";
             this.xrTableCell11.Size = new System.Drawing.Size(250, 20);
-            this.xrTableCell11.Text = "Unique plans:";
+            this.xrTableCell11.Text = "Alternatives eliminated:";
             // 
             // xrOptIPlanValue
             // 

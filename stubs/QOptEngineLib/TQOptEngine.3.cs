@@ -300,7 +300,7 @@ namespace QOptEngineLib
             lLab.MarkModified();
             List<object> lEnd = new List<object> { new XElement("Progress", new XAttribute("Type", aRunFor == null ? "Optimize" : "AutoOptimize"), new XAttribute("Stage", "Done"), new XAttribute("Percentage", 100)) };
             XElement lDetail = new XElement(aPlanGuide ? "PlanGuideDetail" : "OptimizationDetail", new XAttribute("Start", lStart.ToString("yyyy-MM-ddTHH:mm:ss", FInv)), new XAttribute("End", Now),
-                new XAttribute("SQLGenerated", lGenerated), new XAttribute("SQLRemained", 0), new XAttribute("HintQuota", lWork.Count), new XAttribute("HintQuotaReached", "False"),
+                new XAttribute("SQLGenerated", lDone), new XAttribute("SQLRemained", lGenerated), new XAttribute("HintQuota", lWork.Count), new XAttribute("HintQuotaReached", "False"),
                 new XAttribute("OptIntelligenceLv", 1));
             if (!aPlanGuide)
             {
