@@ -66,7 +66,7 @@ namespace DevExpress.XtraEditors
 
         public override string Text
         {
-            get { return FSelectedIndex >= 0 ? Properties.Items[FSelectedIndex].Description : string.Empty; }
+            get { return FSelectedIndex >= 0 ? Convert.ToString(Properties.Items[FSelectedIndex].Value) : string.Empty; }
             set { }
         }
         #endregion
