@@ -9,6 +9,7 @@ namespace DevExpress.XtraEditors
 {
     public class RadioGroup : BaseEdit
     {
+        private const int CItemHeight = 20;
         private int FSelectedIndex = -1;
 
         public RadioGroup()
@@ -64,10 +65,21 @@ namespace DevExpress.XtraEditors
             BuildButtons();
         }
 
+        /// <summary>The value of the chosen item as text (setting it has no effect).</summary>
         public override string Text
         {
-            get { return FSelectedIndex >= 0 ? Properties.Items[FSelectedIndex].Description : string.Empty; }
+            get { return FSelectedIndex >= 0 ? Convert.ToString(Properties.Items[FSelectedIndex].Value) : string.Empty; }
             set { }
+        }
+
+        /// <summary>With Columns 0 the columns follow the editor's height, so a new height lays the items out again.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (Properties.Columns <= 0 && Table.ColumnCount != AutoColumns())
+            {
+                BuildButtons();
+            }
         }
         #endregion
 
@@ -83,7 +95,7 @@ namespace DevExpress.XtraEditors
                 vOld.Dispose();
             }
             int vCount = Properties.Items.Count;
-            int vColumns = Properties.Columns > 0 ? Properties.Columns : Math.Max(1, vCount);
+            int vColumns = Properties.Columns > 0 ? Properties.Columns : AutoColumns();
             int vRows = Math.Max(1, (vCount + vColumns - 1) / vColumns);
             vTable.ColumnStyles.Clear();
             vTable.RowStyles.Clear();
@@ -122,6 +134,13 @@ namespace DevExpress.XtraEditors
                 vTable.Controls.Add(vButton, i % vColumns, i / vColumns);
             }
             vTable.ResumeLayout();
+        }
+
+        /// <summary>Columns 0: as many rows as the height holds (CItemHeight each), the items then filling columns.</summary>
+        private int AutoColumns()
+        {
+            int vRows = Math.Max(1, Height / CItemHeight);
+            return Math.Max(1, (Properties.Items.Count + vRows - 1) / vRows);
         }
 
         private void MarkButtons(int aIndex)
