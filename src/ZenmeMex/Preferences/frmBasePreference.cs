@@ -432,10 +432,12 @@ namespace ZenmeMex.Preferences
             // 
             // pnlButtons
             // 
+            // The panel gets the form's width before the buttons go in, so their right anchors
+            // keep them inside it.
+            this.pnlButtons.Size = new Size(this.ClientSize.Width, 40);
             this.pnlButtons.Controls.Add(this.btnOK);
             this.pnlButtons.Controls.Add(this.btnCancel);
             this.pnlButtons.Dock = DockStyle.Bottom;
-            this.pnlButtons.Height = 40;
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Visible = false;
             // 
