@@ -284,7 +284,40 @@ namespace QOptEngineLib
                 EnsureHintAlt(lLab, lScen);
                 lOut.Add(lScen.ToXml(null, lSections.Length == 0 ? null : lSections.Concat(new[] { "Runs", "Indexes" }).ToArray()));
             }
-            Content(aReq, Light(lLab, Scens(lOut)));
+            Content(aReq, Light(lLab, Scens(lOut), RelatedObjects(lLab)));
+        }
+
+        /// <summary>
+        /// The tables and views the SQL of each scenario of the lab reads, each with the ids of the
+        /// scenarios that read it.
+        /// </summary>
+        private XElement RelatedObjects(TEngineLab aLab)
+        {
+            TSampleDatabase.TDatabase lDb = DbOf(aLab);
+            Dictionary<string, string[]> lObjects = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, List<int>> lUsers = new Dictionary<string, List<int>>(StringComparer.OrdinalIgnoreCase);
+            foreach (TEngineScenario lScen in aLab.Scenarios)
+            {
+                TSqlAnalyzer lSql = new TSqlAnalyzer(lScen.RunText, lDb);
+                IEnumerable<string[]> lFound = lSql.Tables.Select(t => new[] { "TABLE", t.Table.Database, t.Table.Schema, t.Table.Name }).Concat(
+                    lSql.UnknownTables.Select(n => n.Replace("[", "").Replace("]", "").Split('.')).SelectMany(n => lDb.Views.Where(v => string.Equals(v.Name, n[n.Length - 1], StringComparison.OrdinalIgnoreCase) &&
+                        (n.Length < 2 || string.Equals(v.Schema, n[n.Length - 2], StringComparison.OrdinalIgnoreCase))).Take(1)).Select(v => new[] { "VIEW", lDb.Name, v.Schema, v.Name }));
+                foreach (string[] lObject in lFound)
+                {
+                    string lKey = string.Join(".", lObject);
+                    if (!lUsers.ContainsKey(lKey))
+                    {
+                        lObjects[lKey] = lObject;
+                        lUsers[lKey] = new List<int>();
+                    }
+                    if (!lUsers[lKey].Contains(lScen.Id))
+                    {
+                        lUsers[lKey].Add(lScen.Id);
+                    }
+                }
+            }
+            return new XElement("SQLRelatedDBObjs", lObjects.Select(o => new XElement("SQLRelatedDBObj", new XAttribute("type", o.Value[0]), TEngineScenario.Text("Database", o.Value[1]),
+                TEngineScenario.Text("Owner", o.Value[2]), TEngineScenario.Text("TableName", o.Value[3]), TEngineScenario.Text("ScenarioIDs", string.Join("|", lUsers[o.Key])))));
         }
 
         private void CreateUserDefined(TRequest aReq, XElement aGroup)
