@@ -101,6 +101,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TSQLLabMidUIActions.Lab_NewTabNewSession:
                     if (lSession == null)
                         return null;
+                    // As on a tab switch, the edits of the session being left are saved first.
+                    if (FCurrentSession != null)
+                        SaveCurrentLabSession(false, false);
                     UpdateTuningLabList(lSession, false);
                     ShowMainUI();
                     return TuningLabList.GetSession(lSession.SessionID);
@@ -116,6 +119,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TSQLLabMidUIActions.Lab_OpenLabSession:
                     if (lSession != null)
                     {
+                        if (FCurrentSession != null)
+                            SaveCurrentLabSession(false, false);
                         UpdateTuningLabList(lSession, false);
                         ShowMainUI();
                     }
