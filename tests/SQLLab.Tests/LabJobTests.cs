@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
 using ZenmeMex.Common.Business.Concurrent;
 using Xunit;
 
@@ -36,7 +37,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 Connect("SalesDemo");
 
                 WaitUntilIdle();
-                UIThread.Run(() => Reach.Type(lDetails.SQLTextScenario.SQLLabIndex.EditorSQLText, CSQL));
+                Type(lDetails, CSQL);
                 Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == CSQL));
                 FDetails = lDetails;
                 return lDetails;
@@ -71,6 +72,17 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => SQLLabCommon.Concurrent(new TConcurrentManipulation(lBase.ConcurrentManipulation), lLab,
                 TLabProcessing.CloseLab, null, ConcurrentAction.Check) == ConcurrentSearchingRtn.Allow), LabWindow.Shown());
             UIThread.Settle();
+        }
+
+        /// <summary>
+        /// Types aSQL into the session's SQL editor once it takes typing (it is read-only while
+        /// the session loads).
+        /// </summary>
+        private static void Type(ucSQLLabSQLDetails aDetails, string aSQL)
+        {
+            ZenmeMex.Common.SQLTextEditorCtrl lEditor = UIThread.Run(() => aDetails.SQLTextScenario.SQLLabIndex.EditorSQLText);
+            Assert.True(UIThread.WaitFor(() => !lEditor.ReadOnly), LabWindow.Shown());
+            UIThread.Run(() => Reach.Type(lEditor, aSQL));
         }
 
         private static void Click(ucSQLLabSQLDetails aDetails, string aButton)
@@ -127,6 +139,199 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             // The sample database is accepted again, for the jobs that run after this one.
             Connect("SalesDemo");
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ConnectionProfile.Contains("SalesDemo")));
+        }
+
+        [Fact]
+        public void SessionSavedOnCloseOpensAgainWithItsSQLAndAlternatives()
+        {
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            string lName = "Saved " + System.Guid.NewGuid().ToString("N");
+
+            // A session of its own, optimized.
+            NewSession(lTabs);
+            string lID = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
+            Connect("SalesDemo");
+            WaitUntilIdle();
+            Type(lDetails, CSQL);
+            Click(lDetails, "btnOptimize");
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))), LabWindow.Shown());
+            WaitUntilIdle();
+            string[] lScenarios = UIThread.Run(() => Navigator(lDetails.SQLTextScenario));
+
+            // Closed, and saved under a new name in the prompt.
+            Reach.AnswerDialog<frmCloseSessionRenamePrompt>(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick(), aPrompt =>
+            {
+                Reach.Field<TextBox>(aPrompt, "txtName").Text = lName;
+                Reach.Field<Button>(aPrompt, "btnYes").PerformClick();
+            });
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount), LabWindow.Shown());
+
+            // Opened again from the saved sessions, once the session shown now has loaded.
+            WaitUntilIdle();
+            frmLoadLabSession lList = Reach.OpenDialog<frmLoadLabSession>(() => Reach.Field<SimpleButton>(lTabs, "btnOpenSession").PerformClick());
+            DevExpress.XtraGrid.Views.Base.ColumnView lRows = Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(lList, "grdViewOpenSession");
+            Assert.True(UIThread.WaitFor(() => !lList.IsLoading && Enumerable.Range(0, lRows.RowCount).Any(r => ((TuningSession)lRows.GetRow(r)).Name == lName)));
+            UIThread.Run(() =>
+            {
+                int lRow = Enumerable.Range(0, lRows.RowCount).First(r => ((TuningSession)lRows.GetRow(r)).Name == lName);
+                lRows.FocusedRowHandle = lRow;
+                lRows.SelectRow(lRow);
+                Reach.Field<SimpleButton>(lList, "btnOpen").PerformClick();
+            });
+
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.SessionID == lID));
+            WaitUntilIdle();
+            UIThread.Run(() =>
+            {
+                Assert.Equal(CSQL, lDetails.SQLTextScenario.SQLText);
+                Assert.Equal(lScenarios, Navigator(lDetails.SQLTextScenario));
+            });
+
+            // A saved session closes with no prompt; the prepared session is current again.
+            UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+        }
+
+        [Fact]
+        public void SQLTypedInASessionStaysWhenANewSessionIsOpenedAndClosed()
+        {
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            const string CTyped = "SELECT o.OrderDate FROM dbo.Orders o";
+
+            NewSession(lTabs);
+            Type(lDetails, CTyped);
+
+            // Another new session is opened and closed unused; the first one comes back with its SQL.
+            NewSession(lTabs);
+            UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount + 1));
+            WaitUntilIdle();
+            Assert.Equal(CTyped, UIThread.Run(() => lDetails.SQLTextScenario.SQLText));
+
+            // Closed without saving.
+            Reach.AnswerDialog<frmCloseSessionRenamePrompt>(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick(),
+                aPrompt => Reach.Field<Button>(aPrompt, "btnNo").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+        }
+
+        /// <summary>
+        /// Opens a new SQL Rewrite session from the session strip's New menu and waits until it
+        /// has loaded.
+        /// </summary>
+        private static void NewSession(ucSQLLabSessionTabMidUI aTabs)
+        {
+            WaitUntilIdle();
+            int lCount = UIThread.Run(() => aTabs.SessionCount);
+            UIThread.Run(() => Reach.Field<ToolStripMenuItem>(aTabs, "mnuNewRewrite").PerformClick());
+            Assert.True(UIThread.WaitFor(() => aTabs.SessionCount == lCount + 1));
+            WaitUntilIdle();
+        }
+
+        /// <summary>The scenarios listed in the editor's scenario drop-down.</summary>
+        private static string[] Navigator(ucSQLLabTextEditor aEditor)
+        {
+            return Reach.Field<ImageComboBoxEdit>(aEditor, "icbSQLNavigator").Properties.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+        }
+
+        /// <summary>Runs Optimize on the prepared session and waits until its alternatives are listed.</summary>
+        private static ucSQLLabSQLDetails OptimizedSession()
+        {
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            Click(lDetails, "btnOptimize");
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))), LabWindow.Shown());
+            WaitUntilIdle();
+            return lDetails;
+        }
+
+        /// <summary>Clicks the session's page tab (SQL Details, Compare, Report) with the given caption.</summary>
+        private static void SelectPage(string aCaption)
+        {
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            UIThread.Run(() =>
+            {
+                ZenmeMex.Common.TabComponent.ucSessionTabControl lTabs = Reach.Field<ZenmeMex.Common.TabComponent.ucSessionTabControl>(lMid, "tabSessionHeader");
+                lTabs.SelectedPage = lTabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Text == aCaption);
+            });
+            UIThread.Settle();
+        }
+
+        /// <summary>The text of the report pages that the Report page's preview shows.</summary>
+        private static string ReportText()
+        {
+            ucSQLLabResolution lResolution = UIThread.Run(() => LabWindow.Find<ucSQLLabResolution>(LabWindow.Window).Single());
+            return UIThread.Run(() =>
+            {
+                DevExpress.XtraReports.UI.XtraReport lReport = Reach.Field<ZenmeMex.SQLSvr.Common.ucPrintControl>(lResolution, "ucPrintControl").Report;
+                if (lReport == null)
+                    return string.Empty;
+                IEnumerable<object> lBricks = Reach.Field<System.Collections.IEnumerable>(lReport.PrintingSystem, "FPages").Cast<System.Collections.IEnumerable>().SelectMany(p => p.Cast<object>());
+                return string.Join("\n", lBricks.Select(b => (string)b.GetType().GetProperty("Text").GetValue(b)));
+            });
+        }
+
+        [Fact]
+        public void ReportShowsTheSessionsSQLAndItsAlternatives()
+        {
+            OptimizedSession();
+
+            SelectPage("Report");
+
+            Assert.True(UIThread.WaitFor(() => ReportText().Contains(CSQL) && ReportText().Contains("HASH JOIN")), ReportText());
+            SelectPage("SQL Details");
+        }
+
+        [Fact]
+        public void CompareShowsTheTwoChosenScenariosWithTheirPlans()
+        {
+            OptimizedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabCompareScenario lCompare = UIThread.Run(() => LabWindow.Find<ucSQLLabCompareScenario>(LabWindow.Window).Single());
+            Scenario lAlternative = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.First(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN")));
+
+            SelectPage("Compare");
+            Choose(lCompare.LeftSQLTextAndPlan, lMid.CurrentLabSession.OriginalScenario.ScenarioID);
+            Choose(lCompare.RightSQLTextAndPlan, lAlternative.ScenarioID);
+
+            Assert.True(UIThread.WaitFor(() => lCompare.LeftSQLTextAndPlan.TextEditor.SQLText == CSQL
+                && lCompare.RightSQLTextAndPlan.TextEditor.SQLText == lAlternative.SQL.OriginalSQL.SQLText
+                && PlanShown(lCompare.LeftSQLTextAndPlan) && PlanShown(lCompare.RightSQLTextAndPlan)), LabWindow.Shown());
+            SelectPage("SQL Details");
+        }
+
+        /// <summary>Picks the scenario in the side's scenario drop-down, as a user does.</summary>
+        private static void Choose(ucSQLTextAndPlan aSide, int aScenarioID)
+        {
+            UIThread.Run(() =>
+            {
+                ImageComboBoxEdit lNavigator = Reach.Field<ImageComboBoxEdit>(aSide.TextEditor, "icbSQLNavigator");
+                List<DevExpress.XtraEditors.Controls.ImageComboBoxItem> lItems = lNavigator.Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>().ToList();
+                lNavigator.SelectedIndex = lItems.FindIndex(i => ((Scenario)i.Value).ScenarioID == aScenarioID);
+            });
+            UIThread.Settle();
+        }
+
+        /// <summary>Whether the side's plan view shows the plan's operations on the tables.</summary>
+        private static bool PlanShown(ucSQLTextAndPlan aSide)
+        {
+            TreeView lTree = Reach.Field<TreeView>(aSide.Plan, "trvPlan");
+            return Nodes(lTree.Nodes).Any(n => n.Text.Contains("Orders"));
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection aNodes)
+        {
+            foreach (TreeNode lNode in aNodes)
+            {
+                yield return lNode;
+                foreach (TreeNode lChild in Nodes(lNode.Nodes))
+                    yield return lChild;
+            }
         }
     }
 }

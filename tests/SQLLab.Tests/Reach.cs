@@ -26,10 +26,12 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
         /// <summary>
         /// Types aText into a SQL editor as a user does: a key goes down in the editor, and the
-        /// editor's text becomes aText.
+        /// editor's text becomes aText. A read-only editor takes no typing.
         /// </summary>
         public static void Type(ZenmeMex.Common.SQLTextEditorCtrl aEditor, string aText)
         {
+            if (aEditor.ReadOnly)
+                throw new InvalidOperationException("The SQL editor is read-only: a user cannot type into it.");
             Call(aEditor.syeSQLText, "OnKeyDown", new KeyEventArgs(Keys.Space));
             aEditor.SQLText = aText;
         }
