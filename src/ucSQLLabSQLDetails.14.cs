@@ -556,9 +556,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
             TuningSession _Session = action as TuningSession;
             // Hyperlinks are refreshed only when the grid action returns a session; its first
-            // scenario is used.
+            // scenario is used. The scenario takes the hinted run text the engine returned, so
+            // the next change sent for it does not carry the text without the hints.
             if (_Session != null)
             {
+                FCurrentSession.UpdateScenario(_Session.ScenarioList[0]);
                 this.ucSQLTextScenario.FormatTemplateSQLToAddHyperLink(_Session.ScenarioList[0]);
             }
 
