@@ -21,7 +21,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// <summary>
         /// A session connected to the engine's sample database, with the statement typed in.
         /// </summary>
-        private static ucSQLLabSQLDetails PreparedSession()
+        internal static ucSQLLabSQLDetails PreparedSession()
         {
             lock (FLock)
             {
@@ -46,7 +46,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// <summary>
         /// Connects the current session through the toolbar's Connect dialog.
         /// </summary>
-        private static void Connect(string aDatabase)
+        internal static void Connect(string aDatabase)
         {
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             Reach.AnswerDialog<frmSelectConnection>(() => Reach.Field<BarButtonItem>(lMid, "FBtnConnect").PerformClick(), aDialog =>
@@ -62,7 +62,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// Waits until no job of the current session runs (a running job blocks the next by the
         /// lab's concurrency rules, as it does for a user) and the page shows what came back.
         /// </summary>
-        private static void WaitUntilIdle()
+        internal static void WaitUntilIdle()
         {
             Form lWindow = LabWindow.Window;
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
@@ -73,7 +73,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             UIThread.Settle();
         }
 
-        private static void Click(ucSQLLabSQLDetails aDetails, string aButton)
+        internal static void Click(ucSQLLabSQLDetails aDetails, string aButton)
         {
             WaitUntilIdle();
             UIThread.Run(() => Reach.Field<BarButtonItem>(aDetails, aButton).PerformClick());

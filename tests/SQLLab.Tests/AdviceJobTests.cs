@@ -1,0 +1,175 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraTab;
+using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.SQLSvr.Common;
+using Xunit;
+
+namespace ZenmeMex.SQLSvr.SQLLab.Tests
+{
+    /// <summary>
+    /// The advice jobs (index advice, hints, plan guides), run from the SQL Details toolbar as a user
+    /// runs them on the prepared session.
+    /// </summary>
+    public class AdviceJobTests
+    {
+        private const string CSQL = "SELECT c.CustomerName, o.OrderDate FROM dbo.Customers c JOIN dbo.Orders o ON o.CustomerID = c.CustomerID WHERE c.Country = 'Germany'";
+        private static readonly object FLock = new object();
+        private static string FPlanControl;
+
+        [Fact]
+        public void IndexAdviceAddsAnAlternativeWithTheAdvisedIndex()
+        {
+            ucSQLLabSQLDetails lDetails = LabJobTests.PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+
+            LabJobTests.Click(lDetails, "btnGenerateVirtualIndex");
+
+            Assert.True(UIThread.WaitFor(() => ExplorerShows(lDetails, "Index IX_Customers_Country")), LabWindow.Shown());
+            UIThread.Run(() =>
+            {
+                Scenario lAdvised = lMid.CurrentLabSession.ScenarioList.Single(s => s.GeneratedType == TScenarioType.IndexGen);
+                Assert.Equal("IX_Customers_Country", lMid.CurrentLabSession.GetListOfIndexObject(lAdvised).Single().ToString());
+            });
+        }
+
+        /// <summary>
+        /// A Plan Control session opened from the session tabs' New menu, connected to the sample
+        /// database with the statement typed in, and selected.
+        /// </summary>
+        private static ucSQLLabSQLDetails PlanControlSession()
+        {
+            ucSQLLabSQLDetails lDetails = LabJobTests.PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            lock (FLock)
+            {
+                if (FPlanControl == null)
+                {
+                    LabJobTests.WaitUntilIdle();
+                    UIThread.Run(() => Reach.Field<ToolStripMenuItem>(lMid.SQLLabSessionTabMideUI, "mnuNewPlanControl").PerformClick());
+                    Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.Mode == LabMode.PlanControl), LabWindow.Shown());
+                    FPlanControl = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
+                    LabJobTests.WaitUntilIdle();
+                    LabJobTests.Connect("SalesDemo");
+                    LabJobTests.WaitUntilIdle();
+                    UIThread.Run(() => Reach.Type(lDetails.SQLTextScenario.SQLLabIndex.EditorSQLText, CSQL));
+                    Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == CSQL));
+                }
+                else
+                {
+                    SelectSession(FPlanControl);
+                }
+            }
+            return lDetails;
+        }
+
+        /// <summary>Clicks the tab of the session aSessionID in the session tabs.</summary>
+        private static void SelectSession(string aSessionID)
+        {
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            XtraTabControl lTabs = Reach.Field<XtraTabControl>(lMid.SQLLabSessionTabMideUI, "tabSessions");
+            UIThread.Run(() => lTabs.SelectedTabPage = lTabs.TabPages.Cast<XtraTabPage>().Single(p => ((TuningSession)p.Tag).SessionID == aSessionID));
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.SessionID == aSessionID));
+            LabJobTests.WaitUntilIdle();
+        }
+
+        [Fact]
+        public void QueryHintPickedInTheHintsEditorGoesIntoTheUserDefinedAlternative()
+        {
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            LabJobTests.PreparedSession();
+            string lRewrite = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
+            ucSQLLabSQLDetails lDetails = PlanControlSession();
+            try
+            {
+                ucSQLLabIndex lIndex = lDetails.SQLTextScenario.SQLLabIndex;
+                ZenmeMex.Common.DevExpressRichTextEdit lUserPlan = Reach.Field<ZenmeMex.Common.DevExpressRichTextEdit>(lIndex, "sqlUsrPlan");
+                LabJobTests.Click(lDetails, "btnUserPlanOrg");
+                Assert.True(UIThread.WaitFor(() => lUserPlan.Text.Contains("(Add query hints)")), LabWindow.Shown());
+                LabJobTests.WaitUntilIdle();
+
+                // The user clicks the query hints link, opens the hint menu on "Select hints",
+                // picks FORCE ORDER and closes the editor with OK.
+                UIThread.Run(() =>
+                {
+                    System.Drawing.Point lLink = lUserPlan.GetPositionFromCharIndex(lUserPlan.Text.IndexOf("(Add query hints)") + 3);
+                    Reach.Call(lUserPlan, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, lLink.X + 1, lLink.Y + 2, 0));
+                    ucSQLLabHints lHints = lIndex.SQLLabHints;
+                    DevExpress.XtraTreeList.TreeList lTree = Reach.Field<DevExpress.XtraTreeList.TreeList>(lHints, "treeListHints");
+                    System.Drawing.Rectangle lSelect = lTree.FocusedNode.Bounds;
+                    Reach.Call(lTree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, lSelect.Left + 3, lSelect.Top + lSelect.Height / 2, 0));
+                    Reach.Field<BarButtonItem>(lHints, "qryForceOrder").PerformClick();
+                    Reach.Field<ZenmeMex.Common.DevExpressPopupContainerControl>(lIndex, "PopupHints").CustomPopupForm.OkButton.PerformClick();
+                });
+                Assert.True(UIThread.WaitFor(() => lUserPlan.Text.Contains("OPTION (FORCE ORDER)")), LabWindow.Shown());
+
+                // The plan of the alternative is the plan of its hinted statement.
+                int lUserDefined = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Last().ScenarioID);
+                LabJobTests.Click(lDetails, "btnGetPlan");
+                Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.GetScenarioById(lUserDefined).HasActualPlan()), LabWindow.Shown());
+                UIThread.Run(() => Assert.Contains("OPTION (FORCE ORDER)", lMid.CurrentLabSession.GetScenarioById(lUserDefined).SQL.PlanXML));
+            }
+            finally
+            {
+                SelectSession(lRewrite);
+            }
+        }
+
+        [Fact]
+        public void GeneratedPlanGuideIsDeployedThroughTheDeployWizard()
+        {
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            LabJobTests.PreparedSession();
+            string lRewrite = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
+            ucSQLLabSQLDetails lDetails = PlanControlSession();
+            try
+            {
+                LabJobTests.Click(lDetails, "btnOptimizePlanGuide");
+                Assert.True(UIThread.WaitFor(() => ExplorerShows(lDetails, "Plan guide OPTION (HASH JOIN)")), LabWindow.Shown());
+                LabJobTests.WaitUntilIdle();
+                UIThread.Run(() => lDetails.ScenarioExplorerGrid.SetGridViewFocusedRow(
+                    lMid.CurrentLabSession.ScenarioList.Single(s => s.ScenarioName == "Plan guide OPTION (HASH JOIN)").ScenarioID));
+                LabJobTests.Click(lDetails, "btnDeploy");
+                ucLabDeloyPlanGuide lDeploy = UIThread.Run(() => LabWindow.Find<ucLabDeloyPlanGuide>(LabWindow.Window).Single());
+                Assert.True(UIThread.WaitFor(() => lDeploy.Visible), LabWindow.Shown());
+
+                // Review, Configure, then the Deploy page shows the script.
+                UIThread.Run(() =>
+                {
+                    Reach.Field<DevExpress.XtraEditors.SimpleButton>(lDeploy, "btnNext").PerformClick();
+                    Reach.Field<DevExpress.XtraEditors.SimpleButton>(lDeploy, "btnNext").PerformClick();
+                    string lScript = Reach.Field<ZenmeMex.Common.SQLTextEditorCtrl>(lDeploy, "sqlDeployScript").SQLText;
+                    Assert.Contains("EXEC sp_create_plan_guide", lScript);
+                    Assert.Contains("@hints = N'OPTION (HASH JOIN)'", lScript);
+                });
+                UIThread.Run(() => Reach.Field<DevExpress.XtraEditors.SimpleButton>(lDeploy, "btnDeploy").PerformClick());
+
+                DevExpress.XtraTreeList.TreeList lResult = Reach.Field<DevExpress.XtraTreeList.TreeList>(lDeploy, "treeListDeployPG");
+                Assert.True(UIThread.WaitFor(() => TreeShows(lResult, "Hints   OPTION (HASH JOIN)") && TreeShows(lResult, "Valid/InValid   Valid")), LabWindow.Shown());
+            }
+            finally
+            {
+                SelectSession(lRewrite);
+            }
+        }
+
+        /// <summary>Whether a row of the scenario explorer grid shows aText.</summary>
+        private static bool ExplorerShows(ucSQLLabSQLDetails aDetails, string aText)
+        {
+            return LabWindow.Find<DataGridView>(aDetails.ScenarioExplorerGrid).Any(g => g.Rows.Cast<DataGridViewRow>()
+                .Any(r => r.Cells.Cast<DataGridViewCell>().Any(c => aText.Equals(c.FormattedValue))));
+        }
+
+        /// <summary>Whether a node of aTree shows aText.</summary>
+        private static bool TreeShows(DevExpress.XtraTreeList.TreeList aTree, string aText)
+        {
+            for (int lIndex = 0; aTree.GetNodeByVisibleIndex(lIndex) != null; lIndex++)
+            {
+                if (aTree.GetNodeByVisibleIndex(lIndex).Text == aText)
+                    return true;
+            }
+            return false;
+        }
+    }
+}
