@@ -22,7 +22,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// <summary>
         /// A session connected to the engine's sample database, with the statement typed in.
         /// </summary>
-        private static ucSQLLabSQLDetails PreparedSession()
+        internal static ucSQLLabSQLDetails PreparedSession()
         {
             lock (FLock)
             {
@@ -47,7 +47,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// <summary>
         /// Connects the current session through the toolbar's Connect dialog.
         /// </summary>
-        private static void Connect(string aDatabase)
+        internal static void Connect(string aDatabase)
         {
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             Reach.AnswerDialog<frmSelectConnection>(() => Reach.Field<BarButtonItem>(lMid, "FBtnConnect").PerformClick(), aDialog =>
@@ -63,7 +63,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// Waits until no job of the current session runs (a running job blocks the next by the
         /// lab's concurrency rules, as it does for a user) and the page shows what came back.
         /// </summary>
-        private static void WaitUntilIdle()
+        internal static void WaitUntilIdle()
         {
             Form lWindow = LabWindow.Window;
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
@@ -78,14 +78,14 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// Types aSQL into the session's SQL editor once it takes typing (it is read-only while
         /// the session loads).
         /// </summary>
-        private static void Type(ucSQLLabSQLDetails aDetails, string aSQL)
+        internal static void Type(ucSQLLabSQLDetails aDetails, string aSQL)
         {
             ZenmeMex.Common.SQLTextEditorCtrl lEditor = UIThread.Run(() => aDetails.SQLTextScenario.SQLLabIndex.EditorSQLText);
             Assert.True(UIThread.WaitFor(() => !lEditor.ReadOnly), LabWindow.Shown());
             UIThread.Run(() => Reach.Type(lEditor, aSQL));
         }
 
-        private static void Click(ucSQLLabSQLDetails aDetails, string aButton)
+        internal static void Click(ucSQLLabSQLDetails aDetails, string aButton)
         {
             WaitUntilIdle();
             UIThread.Run(() => Reach.Field<BarButtonItem>(aDetails, aButton).PerformClick());
