@@ -72,6 +72,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     using (frmPreferenceLab lPreference = new frmPreferenceLab())
                     {
                         lPreference.FormBorderStyle = FormBorderStyle.FixedDialog;
+                        lPreference.Text = "Preferences";
                         lPreference.ShowButtons = true;
                         lPreference.ShowDialog(FOwner);
                     }

@@ -89,7 +89,11 @@ namespace DevExpress.XtraBars
 
         internal override void ApplyTo(ToolStripItem aStripItem, BarItemLink aLink, bool aInMenu)
         {
+            // the caption the base puts in the item's text is no edited value
+            bool vUpdating = FUpdating;
+            FUpdating = true;
             base.ApplyTo(aStripItem, aLink, aInMenu);
+            FUpdating = vUpdating;
             aStripItem.AutoSize = false;
             aStripItem.Width = FWidth;
             aStripItem.DisplayStyle = ToolStripItemDisplayStyle.Text;
@@ -223,7 +227,7 @@ namespace DevExpress.XtraBars
                 }
                 else
                 {
-                    aItem.Text = Convert.ToString(FEditValue);
+                    aItem.Text = FEdit != null ? FEdit.GetDisplayText(FEditValue) : Convert.ToString(FEditValue);
                 }
             }
             finally

@@ -71,6 +71,29 @@ namespace DevExpress.XtraEditors
         }
         #endregion
 
+        #region Sizing
+        /// <summary>
+        /// With AutoSizeMode Vertical the height follows the wrapped text at the width the layout gives.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (FAutoSizeMode == LabelAutoSizeMode.Vertical && !string.IsNullOrEmpty(Text))
+            {
+                height = TextRenderer.MeasureText(Text, Font, new Size(System.Math.Max(1, width - Padding.Horizontal), int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+            }
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (FAutoSizeMode == LabelAutoSizeMode.Vertical)
+            {
+                SetBoundsCore(Left, Top, Width, Height, BoundsSpecified.Height);
+            }
+        }
+        #endregion
+
         #region Painting
         protected override void OnPaint(PaintEventArgs e)
         {
