@@ -36,7 +36,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             this.ucScanUI1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ucScanUI1.Location = new System.Drawing.Point(0, 0);
             this.ucScanUI1.Name = "ucScanUI1";
-            this.ucScanUI1.PromptMessage = "The original SQL holds more than one statement. Choose the statement to optimize.";
+            this.ucScanUI1.PromptMessage = "Multiple SQLs find in orginal SQL. Choose a sql as the oprimize sql. Blah blah blah.";
             this.ucScanUI1.Size = new System.Drawing.Size(543, 275);
             this.ucScanUI1.TabIndex = 1;
             this.ucScanUI1.OnGridViewFocusedRowChanged += new ZenmeMex.SQLWorkload.ucScanUI.delegate_OnGridViewFocusedRowChanged(this.ucScanUI1_OnGridViewFocusedRowChanged);
