@@ -240,7 +240,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         /// <summary>Runs Optimize on the prepared session and waits until its alternatives are listed.</summary>
-        private static ucSQLLabSQLDetails OptimizedSession()
+        internal static ucSQLLabSQLDetails OptimizedSession()
         {
             ucSQLLabSQLDetails lDetails = PreparedSession();
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
