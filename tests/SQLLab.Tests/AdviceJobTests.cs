@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraTab;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using Xunit;
@@ -27,9 +26,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             LabJobTests.Click(lDetails, "btnGenerateVirtualIndex");
 
             Assert.True(UIThread.WaitFor(() => ExplorerShows(lDetails, "Index IX_Customers_Country")), LabWindow.Shown());
+            // The advice goes on with the other candidates (one alternative each, and one with all).
+            LabJobTests.WaitUntilIdle();
             UIThread.Run(() =>
             {
-                Scenario lAdvised = lMid.CurrentLabSession.ScenarioList.Single(s => s.GeneratedType == TScenarioType.IndexGen);
+                Scenario lAdvised = lMid.CurrentLabSession.ScenarioList.Single(s => s.GeneratedType == TScenarioType.IndexGen && s.ScenarioName == "Index IX_Customers_Country");
                 Assert.Equal("IX_Customers_Country", lMid.CurrentLabSession.GetListOfIndexObject(lAdvised).Single().ToString());
             });
         }
@@ -58,20 +59,10 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 }
                 else
                 {
-                    SelectSession(FPlanControl);
+                    LabJobTests.SelectSession(FPlanControl);
                 }
             }
             return lDetails;
-        }
-
-        /// <summary>Clicks the tab of the session aSessionID in the session tabs.</summary>
-        private static void SelectSession(string aSessionID)
-        {
-            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
-            XtraTabControl lTabs = Reach.Field<XtraTabControl>(lMid.SQLLabSessionTabMideUI, "tabSessions");
-            UIThread.Run(() => lTabs.SelectedTabPage = lTabs.TabPages.Cast<XtraTabPage>().Single(p => ((TuningSession)p.Tag).SessionID == aSessionID));
-            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.SessionID == aSessionID));
-            LabJobTests.WaitUntilIdle();
         }
 
         [Fact]
@@ -112,7 +103,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             }
             finally
             {
-                SelectSession(lRewrite);
+                LabJobTests.SelectSession(lRewrite);
             }
         }
 
@@ -150,7 +141,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             }
             finally
             {
-                SelectSession(lRewrite);
+                LabJobTests.SelectSession(lRewrite);
             }
         }
 

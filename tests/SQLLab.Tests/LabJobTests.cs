@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using ZenmeMex.Common.Business.Concurrent;
 using Xunit;
 
@@ -18,6 +19,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         private const string CSQL = "SELECT c.CustomerName, o.OrderDate FROM dbo.Customers c JOIN dbo.Orders o ON o.CustomerID = c.CustomerID WHERE c.Country = 'Germany'";
         private static readonly object FLock = new object();
         private static ucSQLLabSQLDetails FDetails;
+        private static string FSessionID;
 
         /// <summary>
         /// A session connected to the engine's sample database, with the statement typed in.
@@ -27,7 +29,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             lock (FLock)
             {
                 if (FDetails != null)
+                {
+                    // Closing a session selects the tab beside it, which may be another test's session.
+                    SelectSession(FSessionID);
                     return FDetails;
+                }
                 LabWindow.EnsureSession();
                 Form lWindow = LabWindow.Window;
                 ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
@@ -39,6 +45,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 WaitUntilIdle();
                 Type(lDetails, CSQL);
                 Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == CSQL));
+                FSessionID = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
                 FDetails = lDetails;
                 return lDetails;
             }
@@ -83,6 +90,16 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             ZenmeMex.Common.SQLTextEditorCtrl lEditor = UIThread.Run(() => aDetails.SQLTextScenario.SQLLabIndex.EditorSQLText);
             Assert.True(UIThread.WaitFor(() => !lEditor.ReadOnly), LabWindow.Shown());
             UIThread.Run(() => Reach.Type(lEditor, aSQL));
+        }
+
+        /// <summary>Clicks the tab of the session aSessionID in the session tabs.</summary>
+        internal static void SelectSession(string aSessionID)
+        {
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            XtraTabControl lTabs = Reach.Field<XtraTabControl>(lMid.SQLLabSessionTabMideUI, "tabSessions");
+            UIThread.Run(() => lTabs.SelectedTabPage = lTabs.TabPages.Cast<XtraTabPage>().Single(p => ((TuningSession)p.Tag).SessionID == aSessionID));
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.SessionID == aSessionID));
+            WaitUntilIdle();
         }
 
         internal static void Click(ucSQLLabSQLDetails aDetails, string aButton)
@@ -151,14 +168,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             string lName = "Saved " + System.Guid.NewGuid().ToString("N");
 
             // A session of its own, optimized.
-            NewSession(lTabs);
+            NewOptimizedSession(lDetails, lTabs);
             string lID = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
-            Connect("SalesDemo");
-            WaitUntilIdle();
-            Type(lDetails, CSQL);
-            Click(lDetails, "btnOptimize");
-            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))), LabWindow.Shown());
-            WaitUntilIdle();
             string[] lScenarios = UIThread.Run(() => Navigator(lDetails.SQLTextScenario));
 
             // Closed, and saved under a new name in the prompt.
@@ -233,6 +244,22 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             WaitUntilIdle();
         }
 
+        /// <summary>
+        /// Opens a new session, connects it to the sample database, types the statement in and
+        /// waits until Optimize has listed its alternatives.
+        /// </summary>
+        private static void NewOptimizedSession(ucSQLLabSQLDetails aDetails, ucSQLLabSessionTabMidUI aTabs)
+        {
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            NewSession(aTabs);
+            Connect("SalesDemo");
+            WaitUntilIdle();
+            Type(aDetails, CSQL);
+            Click(aDetails, "btnOptimize");
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))), LabWindow.Shown());
+            WaitUntilIdle();
+        }
+
         /// <summary>The scenarios listed in the editor's scenario drop-down.</summary>
         private static string[] Navigator(ucSQLLabTextEditor aEditor)
         {
@@ -279,12 +306,21 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         [Fact]
         public void ReportShowsTheSessionsSQLAndItsAlternatives()
         {
-            OptimizedSession();
+            // A session of its own, optimized: the report lists only the top alternatives, and
+            // the other jobs add theirs to the prepared session.
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            NewOptimizedSession(lDetails, lTabs);
 
             SelectPage("Report");
 
             Assert.True(UIThread.WaitFor(() => ReportText().Contains(CSQL) && ReportText().Contains("HASH JOIN")), ReportText());
             SelectPage("SQL Details");
+            Reach.AnswerDialog<frmCloseSessionRenamePrompt>(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick(),
+                aPrompt => Reach.Field<Button>(aPrompt, "btnNo").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
         }
 
         [Fact]

@@ -22,11 +22,22 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             using (ManualResetEvent lReady = new ManualResetEvent(false))
             {
                 Control lMarshal = null;
+                Exception lFailure = null;
                 Thread lThread = new Thread(() =>
                 {
-                    lMarshal = new Control();
-                    lMarshal.CreateControl();
-                    IntPtr lHandle = lMarshal.Handle;
+                    try
+                    {
+                        lMarshal = new Control();
+                        lMarshal.CreateControl();
+                        IntPtr lHandle = lMarshal.Handle;
+                    }
+                    catch (Exception lException)
+                    {
+                        // No display, for one: the tests fail with the reason instead of waiting for ever.
+                        lFailure = lException;
+                        lReady.Set();
+                        return;
+                    }
                     lReady.Set();
                     Application.Run();
                 });
@@ -34,6 +45,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 lThread.IsBackground = true;
                 lThread.Start();
                 lReady.WaitOne();
+                if (lFailure != null)
+                    throw new InvalidOperationException("The UI thread did not start.", lFailure);
                 FMarshal = lMarshal;
             }
         }

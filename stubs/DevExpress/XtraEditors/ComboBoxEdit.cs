@@ -72,7 +72,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInnerControl()
         {
             ComboBox vBox = new ComboBox();
-            vBox.DropDownStyle = ComboBoxStyle.DropDown;
+            vBox.DropDownStyle = InnerStyle;
             return vBox;
         }
 
@@ -103,8 +103,17 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            Combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            Combo.DropDownStyle = InnerStyle;
             Combo.Enabled = !Properties.ReadOnly;
+        }
+
+        /// <summary>
+        /// The inner combo box's style (typing allowed when TextEditStyle is Standard), the same from
+        /// the start: each change of style adds or removes the combo box's text box.
+        /// </summary>
+        protected virtual ComboBoxStyle InnerStyle
+        {
+            get { return Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList; }
         }
         #endregion
 

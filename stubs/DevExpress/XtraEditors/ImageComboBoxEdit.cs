@@ -32,10 +32,9 @@ namespace DevExpress.XtraEditors
             return vItem == null ? aItem : vItem.Value;
         }
 
-        protected override void ApplyProperties()
+        protected override ComboBoxStyle InnerStyle
         {
-            base.ApplyProperties();
-            Combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            get { return ComboBoxStyle.DropDownList; }
         }
 
         private void Combo_DrawItem(object sender, DrawItemEventArgs e)
