@@ -48,6 +48,15 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 if (lFailure != null)
                     throw new InvalidOperationException("The UI thread did not start.", lFailure);
                 FMarshal = lMarshal;
+
+                // The test domain aborts the threads left running when it unloads; an abort that
+                // lands in the message loop is handled as a Windows Forms error and the unload
+                // can wait for ever, so the loop is ended first.
+                AppDomain.CurrentDomain.DomainUnload += (aSender, aArgs) =>
+                {
+                    FMarshal.BeginInvoke(new Action(Application.ExitThread));
+                    lThread.Join(10000);
+                };
             }
         }
 
