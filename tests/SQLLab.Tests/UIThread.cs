@@ -22,11 +22,22 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             using (ManualResetEvent lReady = new ManualResetEvent(false))
             {
                 Control lMarshal = null;
+                Exception lFailure = null;
                 Thread lThread = new Thread(() =>
                 {
-                    lMarshal = new Control();
-                    lMarshal.CreateControl();
-                    IntPtr lHandle = lMarshal.Handle;
+                    try
+                    {
+                        lMarshal = new Control();
+                        lMarshal.CreateControl();
+                        IntPtr lHandle = lMarshal.Handle;
+                    }
+                    catch (Exception lException)
+                    {
+                        // No display, for one: the tests fail with the reason instead of waiting for ever.
+                        lFailure = lException;
+                        lReady.Set();
+                        return;
+                    }
                     lReady.Set();
                     Application.Run();
                 });
@@ -34,7 +45,18 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 lThread.IsBackground = true;
                 lThread.Start();
                 lReady.WaitOne();
+                if (lFailure != null)
+                    throw new InvalidOperationException("The UI thread did not start.", lFailure);
                 FMarshal = lMarshal;
+
+                // The test domain aborts the threads left running when it unloads; an abort that
+                // lands in the message loop is handled as a Windows Forms error and the unload
+                // can wait for ever, so the loop is ended first.
+                AppDomain.CurrentDomain.DomainUnload += (aSender, aArgs) =>
+                {
+                    FMarshal.BeginInvoke(new Action(Application.ExitThread));
+                    lThread.Join(10000);
+                };
             }
         }
 
