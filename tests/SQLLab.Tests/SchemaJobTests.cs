@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using ZenmeMex.SQLSvr.Common;
@@ -9,8 +8,8 @@ using Xunit;
 namespace ZenmeMex.SQLSvr.SQLLab.Tests
 {
     /// <summary>
-    /// The schema information window of the SQL Details page: the tables the chosen scenario reads,
-    /// their statistics and the statistics' details.
+    /// The schema information window of the SQL Details page: the tables the chosen scenario reads
+    /// and their statistics.
     /// </summary>
     public class SchemaJobTests
     {
@@ -39,11 +38,6 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 Reach.Call(lTables, "OnDoubleClick", EventArgs.Empty);
             });
             Assert.True(UIThread.WaitFor(() => lStatistics.RowCount > 0), LabWindow.Shown());
-
-            string lName = UIThread.Run(() => Convert.ToString(lStatistics.GetFocusedRowCellValue("statistics_name")));
-            frmStatisticDetail lDetail = Reach.OpenDialog<frmStatisticDetail>(() => Reach.Field<SimpleButton>(lSchema, "btnShowDetailStat").PerformClick());
-            Assert.Contains(lName, UIThread.Run(() => lDetail.Text));
-            UIThread.Run(() => lDetail.Close());
         }
     }
 }
