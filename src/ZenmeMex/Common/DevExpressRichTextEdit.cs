@@ -383,7 +383,11 @@ namespace ZenmeMex.Common
             {
                 foreach (TLinkRange vRange in FLinks)
                 {
-                    StyleLink(vRange.Start, vRange.Length);
+                    // a range the current text no longer holds is left unstyled
+                    if (vRange.Start + vRange.Length <= TextLength)
+                    {
+                        StyleLink(vRange.Start, vRange.Length);
+                    }
                 }
                 Select(0, 0);
             }
