@@ -13,7 +13,6 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     /// </summary>
     public class AdviceJobTests
     {
-        private const string CSQL = "SELECT c.CustomerName, o.OrderDate FROM dbo.Customers c JOIN dbo.Orders o ON o.CustomerID = c.CustomerID WHERE c.Country = 'Germany'";
         private static readonly object FLock = new object();
         private static string FPlanControl;
 
@@ -51,11 +50,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                     UIThread.Run(() => Reach.Field<ToolStripMenuItem>(lMid.SQLLabSessionTabMideUI, "mnuNewPlanControl").PerformClick());
                     Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.Mode == LabMode.PlanControl), LabWindow.Shown());
                     FPlanControl = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
-                    LabJobTests.WaitUntilIdle();
-                    LabJobTests.Connect("SalesDemo");
-                    LabJobTests.WaitUntilIdle();
-                    LabJobTests.Type(lDetails, CSQL);
-                    Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == CSQL));
+                    LabJobTests.ConnectAndType(lDetails);
                 }
                 else
                 {

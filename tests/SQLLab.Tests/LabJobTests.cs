@@ -38,17 +38,23 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 Form lWindow = LabWindow.Window;
                 ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
                 ucSQLLabSQLDetails lDetails = UIThread.Run(() => LabWindow.Find<ucSQLLabSQLDetails>(lWindow).Single());
-
-                WaitUntilIdle();
-                Connect("SalesDemo");
-
-                WaitUntilIdle();
-                Type(lDetails, CSQL);
-                Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == CSQL));
+                ConnectAndType(lDetails);
                 FSessionID = UIThread.Run(() => lMid.CurrentLabSession.SessionID);
                 FDetails = lDetails;
                 return lDetails;
             }
+        }
+
+        /// <summary>
+        /// Connects the current session to the sample database and types the statement in.
+        /// </summary>
+        internal static void ConnectAndType(ucSQLLabSQLDetails aDetails)
+        {
+            WaitUntilIdle();
+            Connect("SalesDemo");
+            WaitUntilIdle();
+            Type(aDetails, CSQL);
+            Assert.True(UIThread.WaitFor(() => aDetails.SQLTextScenario.SQLText == CSQL));
         }
 
         /// <summary>
@@ -250,14 +256,9 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// </summary>
         private static void NewOptimizedSession(ucSQLLabSQLDetails aDetails, ucSQLLabSessionTabMidUI aTabs)
         {
-            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             NewSession(aTabs);
-            Connect("SalesDemo");
-            WaitUntilIdle();
-            Type(aDetails, CSQL);
-            Click(aDetails, "btnOptimize");
-            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))), LabWindow.Shown());
-            WaitUntilIdle();
+            ConnectAndType(aDetails);
+            Optimize(aDetails);
         }
 
         /// <summary>The scenarios listed in the editor's scenario drop-down.</summary>
@@ -270,11 +271,17 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         internal static ucSQLLabSQLDetails OptimizedSession()
         {
             ucSQLLabSQLDetails lDetails = PreparedSession();
+            Optimize(lDetails);
+            return lDetails;
+        }
+
+        /// <summary>Runs Optimize on the current session and waits until its alternatives are listed.</summary>
+        private static void Optimize(ucSQLLabSQLDetails aDetails)
+        {
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
-            Click(lDetails, "btnOptimize");
+            Click(aDetails, "btnOptimize");
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))), LabWindow.Shown());
             WaitUntilIdle();
-            return lDetails;
         }
 
         /// <summary>Clicks the session's page tab (SQL Details, Compare, Report) with the given caption.</summary>
