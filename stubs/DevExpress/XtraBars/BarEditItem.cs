@@ -92,8 +92,14 @@ namespace DevExpress.XtraBars
             // the caption the base puts in the item's text is no edited value
             bool vUpdating = FUpdating;
             FUpdating = true;
-            base.ApplyTo(aStripItem, aLink, aInMenu);
-            FUpdating = vUpdating;
+            try
+            {
+                base.ApplyTo(aStripItem, aLink, aInMenu);
+            }
+            finally
+            {
+                FUpdating = vUpdating;
+            }
             aStripItem.AutoSize = false;
             aStripItem.Width = FWidth;
             aStripItem.DisplayStyle = ToolStripItemDisplayStyle.Text;
