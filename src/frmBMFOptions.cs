@@ -9,7 +9,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
     /// The options of a scalability (load) test of the lab's SQL: which alternatives are sent
     /// (original, user defined, the N best by elapsed or by response time, or all that ran
     /// faster than the original) and the user load range (minimum, maximum, step). Options
-    /// gives the choice after OK.
+    /// gives the choice after OK, and LastOptions keeps it once the dialog is gone.
     /// </summary>
     public class frmBMFOptions : XtraForm
     {
@@ -32,14 +32,27 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private Panel pnlButtons;
         private Button btnOK;
         private Button btnCancel;
+        private static TBMFOptionRec? FLastOptions;
         #endregion
 
         public frmBMFOptions()
         {
             InitializeComponent();
+            if (FLastOptions.HasValue)
+            {
+                Options = FLastOptions.Value;
+            }
         }
 
         #region Properties
+        /// <summary>
+        /// The options of the last dialog closed with OK; the next dialog opens with them.
+        /// </summary>
+        public static TBMFOptionRec LastOptions
+        {
+            get { return FLastOptions.GetValueOrDefault(); }
+        }
+
         public TBMFOptionRec Options
         {
             get
@@ -98,6 +111,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 ZenmeMex.MessageBox.ShowMessage.Warning("The minimum user load must not exceed the maximum.", MessageBoxButtons.OK);
                 return;
             }
+            FLastOptions = Options;
             DialogResult = DialogResult.OK;
         }
 

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business.Concurrent;
 using ZenmeMex.MessageBox;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {
@@ -844,6 +846,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 ShowRunResult(aSession);
             }
+            else if (lFamily == TResultFamily.TestForScalability && aFamily != "LabGetBindVarListAndTestForScalability")
+            {
+                // The options dialog is shown on the UI thread, not on the dispatcher's.
+                if (IsHandleCreated)
+                    BeginInvoke(new delegate_GeneralProcSendTune(TestForScalability), aSession);
+            }
 
             RunInUI(new delegate_GeneralProcWithControllerActionPara(LoadOutdatedFlagOf), aSession, aAction);
             ucSQLDetails.UpdateUIComponentsIfRelevant(aSession);
@@ -1003,6 +1011,57 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
             BeginInvoke(new del_Run_Result_Form(ShowRunResultForm), FRetrieveFormCaption, lSQLs, lListSession, lBindVars,
                 lListSession.CloneWithoutScenarioButAddCloneInstead(lScenario));
+        }
+
+        /// <summary>
+        /// Tests the request's scenarios for scalability: after the options dialog (which SQL to
+        /// include, user load) the load-testing component is given a command built from the
+        /// session's connection, database and user, the scenarios' run SQL (or SQL text) with the
+        /// kinds of SQL the options add, and their bind variables.
+        /// </summary>
+        private void TestForScalability(TuningSession aSentSession)
+        {
+            TuningSession lListSession = TuningLabList.GetSession(aSentSession.SessionID);
+            if (lListSession == null || ShowBMFOptionsWindow() != DialogResult.OK)
+            {
+                return;
+            }
+            TBMFOptionRec lOptions = frmBMFOptions.LastOptions;
+            Scenario lOriginal = lListSession.OriginalScenario;
+            List<Scenario> lScenarios = lListSession.GetScenarios(aSentSession.ScenarioList);
+            List<Scenario> lRan = lListSession.ScenarioList.Where(s => s.TestedAllRecords).ToList();
+            List<Scenario> lRanFirst = lListSession.ScenarioList.Where(s => s.TestedFirstRecord).ToList();
+            if (lOptions.OriginalSQLIncluded && lOriginal != null)
+                lScenarios.Insert(0, lOriginal);
+            if (lOptions.UserDefindSQLIncluded)
+                lScenarios.AddRange(lListSession.ScenarioList.Where(s => s.GeneratedType == TScenarioType.UserDefined));
+            if (lOptions.BestElapsedTimeSQLIncluded)
+                lScenarios.AddRange(lRan.OrderBy(s => s.TotalElapsedTime).Take(lOptions.NumberOfBestElapsedTimeSQL));
+            if (lOptions.BestResponseTimeSQLIncluded)
+                lScenarios.AddRange(lRanFirst.OrderBy(s => s.TotalElapsedTime_FirstRecord).Take(lOptions.NumberOfBestResponseTimeSQL));
+            if (lOptions.AllFastElapsedSQLIncluded && lOriginal != null && lOriginal.TestedAllRecords)
+                lScenarios.AddRange(lRan.Where(s => s.TotalElapsedTime < lOriginal.TotalElapsedTime));
+            if (lOptions.AllFastResponseSQLIncluded && lOriginal != null && lOriginal.TestedFirstRecord)
+                lScenarios.AddRange(lRanFirst.Where(s => s.TotalElapsedTime_FirstRecord < lOriginal.TotalElapsedTime_FirstRecord));
+
+            string lPassword = string.Empty, lServer = string.Empty;
+            SQLSvrAuthMode lAuthMode = new SQLSvrAuthMode();
+            TConnectionManager.ReverseConnectionString(lListSession.ConnectionProfile, ref lPassword, ref lServer, ref lAuthMode);
+            TBMFContext lContext = new TBMFContext(ConnectionProfile.Parse(lListSession.ConnectionProfile).User, lPassword, lServer,
+                string.IsNullOrEmpty(lListSession.ParsingDatabase) ? lListSession.DBAccessHelper.CurrentDatabase : lListSession.ParsingDatabase,
+                string.IsNullOrEmpty(lListSession.ParsingSchema) ? lListSession.DBAccessHelper.CurrentUser : lListSession.ParsingSchema,
+                lAuthMode.ToString());
+            foreach (Scenario lScenario in lScenarios.Distinct())
+            {
+                TSqlAlt lSql;
+                lSql.Name = lScenario.ScenarioName;
+                lSql.Text = !string.IsNullOrEmpty(lScenario.SQL.SQLForRun.SQLText) ? lScenario.SQL.SQLForRun.SQLText : lScenario.SQL.OriginalSQL.SQLText;
+                lContext.SQLs.Add(lSql);
+                if (lListSession.BindVariables != null)
+                    lContext.BindVars.AddRange(lListSession.BindVariables.GetBindVariablesByID(lScenario.ScenarioID.ToString(), BindVarOwnerIDType.BelongScenario)
+                        .Where(b => !lContext.BindVars.Contains(b)));
+            }
+            TBMFProcessor.ProcessCommand(lContext.ToXML(TBMFProcessor.NewerThan57()));
         }
 
         #endregion

@@ -150,6 +150,37 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
     
         [Fact]
+        public void TestForScalabilityHandsTheSelectedAlternativesToTheLoadTestingComponent()
+        {
+            ucSQLLabSQLDetails lDetails = OptimizedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            BarButtonItem lButton = Reach.Field<BarButtonItem>(lDetails, "btnTestforScalabilty");
+            ZenmeMex.Common.DevExpressAdvBandedGridView lView = lDetails.ScenarioExplorerGrid.ScenarioExplorerGridView;
+            Scenario[] lChosen = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Where(s => s.GeneratedType == ZenmeMex.SQLSvr.Common.TScenarioType.Rewrite).Take(2).ToArray());
+
+            UIThread.Run(() => lView.ClearSelection());
+            Assert.False(UIThread.Run(() => lButton.Enabled));
+
+            UIThread.Run(() =>
+            {
+                foreach (Scenario lScenario in lChosen)
+                    lView.SelectRow(lDetails.ScenarioExplorerGrid.GetGridRowHandle(lScenario.ScenarioID));
+            });
+            WaitUntilIdle();
+            Assert.True(UIThread.Run(() => lButton.Enabled && lButton.Visibility == BarItemVisibility.Always));
+            Reach.AnswerDialog<frmBMFOptions>(() => lButton.PerformClick(), aOptions => Reach.Field<Button>(aOptions, "btnOK").PerformClick());
+
+            Form lTest = null;
+            Assert.True(UIThread.WaitFor(() => (lTest = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "frmScalabilityTest")) != null), LabWindow.Shown());
+            string lCommand = UIThread.Run(() => lTest.Controls[0].Text);
+            UIThread.Run(() => lTest.Close());
+            Assert.Contains("server lab-tests", lCommand);
+            Assert.Contains("Database: SalesDemo", lCommand);
+            foreach (Scenario lScenario in lChosen)
+                Assert.Contains(lScenario.SQL.OriginalSQL.SQLText, lCommand);
+        }
+
+        [Fact]
         public void ConnectingToADatabaseTheServerLacksShowsTheServersError()
         {
             PreparedSession();
