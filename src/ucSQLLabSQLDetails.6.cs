@@ -79,10 +79,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             bool HasScenarios = false;
             // Alternatives can be generated when there are several scenarios, or when the only
             // scenario has SQL text: an ad hoc scenario is judged by the editor text, the original
-            // by its stored text. For example, one original scenario with an empty editor still
-            // counts when OriginalScenario holds SQL.
+            // by its stored text or the text typed into it (SelectedScenario above keeps the editor
+            // text as its AlternativeSQL). For example, one original scenario with an empty editor
+            // still counts when OriginalScenario holds SQL.
             if (ScenarioCount > 1 || ((ScenarioCount == 1) && (currSType == TScenarioType.AddHocSQL) && (IsSQLTextNotBlank == true))
-                || ((ScenarioCount == 1) && (currSType == TScenarioType.OriginalSQL) && (FCurrentSession.OriginalScenario.HasSQLText() == true)))
+                || ((ScenarioCount == 1) && (currSType == TScenarioType.OriginalSQL) && (FCurrentSession.OriginalScenario.HasSQLText() || FCurrentSession.OriginalScenario.HasAlternativeSQLText())))
             {
                 HasScenarios = true;
             }

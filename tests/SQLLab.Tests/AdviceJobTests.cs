@@ -85,7 +85,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                     DevExpress.XtraTreeList.TreeList lTree = Reach.Field<DevExpress.XtraTreeList.TreeList>(lHints, "treeListHints");
                     System.Drawing.Rectangle lSelect = lTree.FocusedNode.Bounds;
                     Reach.Call(lTree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, lSelect.Left + 3, lSelect.Top + lSelect.Height / 2, 0));
-                    Reach.Field<BarButtonItem>(lHints, "qryForceOrder").PerformClick();
+                    Reach.Click(Reach.Field<BarButtonItem>(lHints, "qryForceOrder"));
                     Reach.Field<ZenmeMex.Common.DevExpressPopupContainerControl>(lIndex, "PopupHints").CustomPopupForm.OkButton.PerformClick();
                 });
                 Assert.True(UIThread.WaitFor(() => lUserPlan.Text.Contains("OPTION (FORCE ORDER)")), LabWindow.Shown());

@@ -55,6 +55,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             WaitUntilIdle();
             Type(aDetails, CSQL);
             Assert.True(UIThread.WaitFor(() => aDetails.SQLTextScenario.SQLText == CSQL));
+            // The typed statement is enough to generate alternatives.
+            Assert.True(UIThread.WaitFor(() => new[] { "btnOptimize", "btnIndex", "btnOptimizeAndIndex", "btnAutoOptimize" }.All(b => Reach.Field<BarButtonItem>(aDetails, b).Enabled)));
         }
 
         /// <summary>
@@ -63,7 +65,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         internal static void Connect(string aDatabase)
         {
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
-            Reach.AnswerDialog<frmSelectConnection>(() => Reach.Field<BarButtonItem>(lMid, "FBtnConnect").PerformClick(), aDialog =>
+            Reach.AnswerDialog<frmSelectConnection>(() => Reach.Click(Reach.Field<BarButtonItem>(lMid, "FBtnConnect")), aDialog =>
             {
                 Reach.Field<ComboBox>(aDialog, "cboServer").Text = "lab-tests";
                 Reach.Field<ComboBox>(aDialog, "cboDatabase").Text = aDatabase;
@@ -111,7 +113,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         internal static void Click(ucSQLLabSQLDetails aDetails, string aButton)
         {
             WaitUntilIdle();
-            UIThread.Run(() => Reach.Field<BarButtonItem>(aDetails, aButton).PerformClick());
+            UIThread.Run(() => Reach.Click(Reach.Field<BarButtonItem>(aDetails, aButton)));
         }
 
         [Fact]
@@ -136,6 +138,25 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))
                 && lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("FORCE ORDER"))), LabWindow.Shown());
+        }
+
+        [Fact]
+        public void ASecondRewriteAsksBeforeReplacingTheEarlierAlternativesAndKeepsThemOnNo()
+        {
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            Click(lDetails, "btnOptimize");
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Count > 1), LabWindow.Shown());
+            WaitUntilIdle();
+            int[] lBefore = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Select(s => s.ScenarioID).ToArray());
+            int lAsked = LabWindow.Messages.Count(m => m.Contains("will be deleted"));
+
+            // The test's message answer is not Yes, so the earlier alternatives stay.
+            Click(lDetails, "btnOptimize");
+
+            Assert.True(UIThread.WaitFor(() => LabWindow.Messages.Count(m => m.Contains("will be deleted")) > lAsked), LabWindow.Shown());
+            WaitUntilIdle();
+            Assert.Equal(lBefore, UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Select(s => s.ScenarioID).ToArray()));
         }
 
         [Fact]

@@ -36,6 +36,17 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             aEditor.SQLText = aText;
         }
 
+        /// <summary>
+        /// Clicks a toolbar or menu item as a user does: only an item that shows enabled can be
+        /// clicked.
+        /// </summary>
+        public static void Click(DevExpress.XtraBars.BarItem aItem)
+        {
+            if (!aItem.Enabled || aItem.Visibility == DevExpress.XtraBars.BarItemVisibility.Never)
+                throw new InvalidOperationException("'" + aItem.Caption + "' is disabled or hidden: a user cannot click it.");
+            aItem.PerformClick();
+        }
+
         public static object Call(object aOwner, string aName, params object[] aArgs)
         {
             MethodInfo lMethod = aOwner.GetType().GetMethods(CAll).First(m => m.Name == aName && m.GetParameters().Length == aArgs.Length);

@@ -19,6 +19,9 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         {
             // The engine answers without its pauses.
             Environment.SetEnvironmentVariable("SQLLAB_ENGINE_STEP_MS", "0");
+            // Connection profiles (application data) of this run alone, so that no other run on
+            // the machine changes the recent connections under the tests.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SQLLabTestsConfig-" + Guid.NewGuid().ToString("N")));
             using (ManualResetEvent lReady = new ManualResetEvent(false))
             {
                 Control lMarshal = null;

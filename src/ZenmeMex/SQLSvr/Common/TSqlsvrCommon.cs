@@ -37,8 +37,9 @@ namespace ZenmeMex.SQLSvr.Common
             SQLLab_SQLDETAILS,
             SQLLab_TempTableManager_Analysis,
             SQLLab_TempTableManager_BatchRun,
-            SchemaInfoSQLDetails,
-            ucTempTableEx
+            ucTempTableEx,
+            /// <summary>The SQL Details schema pane: it saves under SQLLab_SQLDETAILS, the reset names it so.</summary>
+            SchemaInfoSQLDetails = SQLLab_SQLDETAILS
         }
         #endregion
 
