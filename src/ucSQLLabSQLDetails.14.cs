@@ -28,7 +28,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (aSession != null)
             {
-                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario());
+                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(0));
 
                 List<TConcurrentSearchingObj> tList = new List<TConcurrentSearchingObj>();
                 // The job is registered under the scenario key first; any result other than NONE
@@ -66,7 +66,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (aSession != null)
             {
-                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario());
+                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(0));
 
                 List<TConcurrentSearchingObj> tList = new List<TConcurrentSearchingObj>();
                 ConcurrentSearchingRtn eskiPoint = Concurrent(new List<List<string>> { SQLLabCommon.ToKey(TSess, 0) }, TLabProcessing.Optimize, null, ConcurrentAction.com_Add, ref tList);
@@ -98,7 +98,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (aSession != null)
             {
-                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario());
+                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(0));
                 TSess.OptimizeFor = TActionOptimizeFor.AllRecords;
 
                 List<TConcurrentSearchingObj> tList = new List<TConcurrentSearchingObj>();
@@ -146,7 +146,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (aSession != null)
             {
-                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario());
+                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(0));
                 // Forces all-records optimization on the clone, as auto-optimize does.
                 TSess.OptimizeFor = TActionOptimizeFor.AllRecords;
 
@@ -180,7 +180,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (aSession != null)
             {
-                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario());
+                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(0));
 
                 List<TConcurrentSearchingObj> tList = new List<TConcurrentSearchingObj>();
                 ConcurrentSearchingRtn eskiPoint = Concurrent(new List<List<string>> { SQLLabCommon.ToKey(TSess, 0) }, TLabProcessing.GenPlanGuide, null, ConcurrentAction.com_Add, ref tList);
@@ -303,7 +303,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (aSession != null)
             {
-                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario());
+                TuningSession TSess = aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(0));
                 TSess.OptimizeFor = TActionOptimizeFor.AllRecords;
 
                 List<TConcurrentSearchingObj> tList = new List<TConcurrentSearchingObj>();
