@@ -332,6 +332,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             lSession.FromProductModule = aInfo.FromProductModule;
             lSession.FromSQLText = aInfo.SQLText;
             lSession.FromTempScript = aInfo.TempTableScript;
+            lSession.WithReturnHandle = aInfo.WithReturnHandle.ToString();
+            lSession.ModuleID = aInfo.ModuleID;
             if (aInfo.BindVarsList != null)
                 lSession.ScannerSendBindVariables = aInfo.BindVarsList;
 
