@@ -318,8 +318,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         /// <summary>
         /// A lab opened by another module (workflow): takes over the connection, the SQL text, the
-        /// bind variables and the actions to run next, then reloads the lab; the next actions
-        /// start when the load completes (HandleNextAction). aSession is the current session.
+        /// bind variables, the caller's return handle and module id and the actions to run next,
+        /// then reloads the lab; the next actions start when the load completes (HandleNextAction).
+        /// aSession is the current session.
         /// </summary>
         private void SetWorkflowData(TuningSession aSession, TLabSQLInfoForWorkFlow aInfo)
         {
