@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {
@@ -15,11 +20,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
     internal static class Program
     {
         [STAThread]
-        private static void Main()
+        private static void Main(string[] aArgs)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(CreateMainWindow());
+            Form lMainForm = CreateMainWindow();
+            lMainForm.Shown += delegate { SendRequestToLab(aArgs); };
+            Application.Run(lMainForm);
         }
 
         /// <summary>
@@ -44,11 +51,84 @@ namespace ZenmeMex.SQLSvr.SQLLab
             lMainForm.Controls.Add(lStatusPanel);
             lSQLLab.StartStatusBar(lStatusPanel);
 
-            new THostSettingsController(lMainForm);
+            FHost = new THostSettingsController(lMainForm);
             MainChildForm.Form = lMainForm;
             ShowMessage.OwnerForm = lMainForm;
             return lMainForm;
         }
+
+        #region Request from a calling tool
+
+        /// <summary>The host's controller, through which a calling tool's request reaches the lab.</summary>
+        private static THostSettingsController FHost;
+
+        private static readonly Dictionary<string, QAITAction> CQAITActions = new Dictionary<string, QAITAction>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "Optimize", QAITAction.RequestForOptimizationOnly },
+            { "Rewrite", QAITAction.RequestWithRewriteSQLOption },
+            { "Index", QAITAction.RequestWithIndexRecomendationOption },
+            { "RewriteAndIndex", QAITAction.RequestWithRewriteAndIndexOption },
+            { "AutoOptimize", QAITAction.RequestWithAutoOptimizationOption }
+        };
+
+        /// <summary>
+        /// Hands the request a calling tool names on the command line to the lab controller, as
+        /// the host does: action, connection profile, SQL file and, when the caller waits for the
+        /// SQL back, where Send Back writes it ("-" for standard output). GetPlan goes to the lab
+        /// as ad hoc SQL; the other actions (CQAITActions) as a QAIT request. No arguments, no
+        /// request.
+        /// </summary>
+        internal static void SendRequestToLab(string[] aArgs)
+        {
+            if (aArgs == null || aArgs.Length < 3)
+            {
+                return;
+            }
+            ConnectionProfile lProfile = ConnectionProfile.Parse(aArgs[1]);
+            string lSQL = File.ReadAllText(aArgs[2]);
+            if (string.Equals(aArgs[0], "GetPlan", StringComparison.OrdinalIgnoreCase))
+            {
+                WFSSQLToLab lToLab = new WFSSQLToLab();
+                lToLab.SQLText = lSQL;
+                lToLab.ConnectionProfile = lProfile.ProfileString;
+                lToLab.SetDatabase = lProfile.CurrentDatabase;
+                lToLab.SetSchema = lProfile.CurrentSchema;
+                FHost.ExecuteInControllerImmediately(TMessageLocation.TBL_SQLLAB_Msg, WorkflowControllerCommandType.CmdOptimizeSQLLabFromAdhoc, lToLab);
+                return;
+            }
+            QAITRequest lRequest = new QAITRequest();
+            lRequest.Action = CQAITActions[aArgs[0]];
+            lRequest.CallFrom = TBaseCommon.ProductModule.AdHoc;
+            lRequest.RequestData = lSQL;
+            lRequest.ConnProfile = lProfile;
+            lRequest.LabModuleID = aArgs[2];
+            lRequest.WithReturnHandle = aArgs.Length > 3;
+            if (lRequest.WithReturnHandle)
+            {
+                string lTarget = aArgs[3];
+                TCmdLineProcessor.OnReturnSQL += aData => WriteReturnedSQL(aData, lTarget);
+            }
+            FHost.ExecuteInControllerImmediately(TMessageLocation.TBL_SQLLAB_Msg, WorkflowControllerCommandType.CmdOptimizeMessageFromQAIT, lRequest);
+        }
+
+        /// <summary>
+        /// The calling tool's side of Send Back: the SQL text of the returned data goes to standard
+        /// output ("-") or replaces the content of the file aTarget.
+        /// </summary>
+        private static void WriteReturnedSQL(QAITReturnDataRequest aData, string aTarget)
+        {
+            string lSQL = XElement.Parse(aData.ReturnData).Element("SQLText").Value;
+            if (aTarget == "-")
+            {
+                Console.Out.WriteLine(lSQL);
+            }
+            else
+            {
+                File.WriteAllText(aTarget, lSQL);
+            }
+        }
+
+        #endregion
 
         /// <summary>
         /// Plain stand-in for the host program's settings controller (ECMController), which the lab

@@ -141,7 +141,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         /// <summary>Whether a row of the scenario explorer grid shows aText.</summary>
-        private static bool ExplorerShows(ucSQLLabSQLDetails aDetails, string aText)
+        internal static bool ExplorerShows(ucSQLLabSQLDetails aDetails, string aText)
         {
             return LabWindow.Find<DataGridView>(aDetails.ScenarioExplorerGrid).Any(g => g.Rows.Cast<DataGridViewRow>()
                 .Any(r => r.Cells.Cast<DataGridViewCell>().Any(c => aText.Equals(c.FormattedValue))));

@@ -16,7 +16,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     /// </summary>
     public class LabJobTests
     {
-        private const string CSQL = "SELECT c.CustomerName, o.OrderDate FROM dbo.Customers c JOIN dbo.Orders o ON o.CustomerID = c.CustomerID WHERE c.Country = 'Germany'";
+        internal const string CSQL = "SELECT c.CustomerName, o.OrderDate FROM dbo.Customers c JOIN dbo.Orders o ON o.CustomerID = c.CustomerID WHERE c.Country = 'Germany'";
         private static readonly object FLock = new object();
         private static ucSQLLabSQLDetails FDetails;
         private static string FSessionID;
