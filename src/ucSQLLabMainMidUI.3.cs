@@ -303,6 +303,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     aTunSession.UpdateLastModifyBindVariable(BVfrm.BindVars);
                     // A null result from the controller is treated as a cancel below.
                     RtnObj = (TuningSession)Action_OnLabMidUI(TAction.ModifyBindVarList, TScenarioScope.None, aTunSession.Clone());
+                    if (RtnObj != null)
+                    {
+                        // As the SQL wizard does with its variables: the details pane and its
+                        // session take the values the engine now holds.
+                        ucSQLDetails.Invoke(new delegate_GeneralProcWithObjPara(ucSQLDetails.Return_BindVarUpdated), RtnObj);
+                        ucSQLDetails.Invoke(new delegate_GeneralProcWithObjPara(ucSQLDetails.Return_ModifyBindVar), RtnObj);
+                    }
                     if (BVfrm != null)
                     {
                         // Dispose is marshalled onto this control's thread, and the field is
