@@ -30,8 +30,23 @@ namespace DevExpress.XtraEditors
         {
         }
 
+        /// <summary>As the real control does, a list that holds items shows the first one selected.</summary>
         public void EndInit()
         {
+            if (SelectedIndex < 0 && Items.Count > 0)
+            {
+                SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// The value of the selected item, as the real control gives it: its ValueMember when one is
+        /// set, else the item itself (also in a list not bound to a data source).
+        /// </summary>
+        public new object SelectedValue
+        {
+            get { return GetItemValue(SelectedIndex); }
+            set { base.SelectedValue = value; }
         }
 
         /// <summary>The value of the item at aIndex (its ValueMember when one is set).</summary>
@@ -42,6 +57,19 @@ namespace DevExpress.XtraEditors
                 return null;
             }
             return FilterItemOnProperty(Items[aIndex], ValueMember);
+        }
+
+        /// <summary>
+        /// As the real control does, a list filled from its data source shows the source's current
+        /// row selected (Mono's list box drops the selection when it refills).
+        /// </summary>
+        protected override void SetItemsCore(System.Collections.IList aItems)
+        {
+            base.SetItemsCore(aItems);
+            if (SelectedIndex < 0 && DataManager != null && DataManager.Position >= 0 && DataManager.Position < Items.Count)
+            {
+                SelectedIndex = DataManager.Position;
+            }
         }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
