@@ -903,10 +903,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
 
             // The sent session keeps the arguments of the request; the lab list holds the bind
-            // variables and scenario states the request brought.
+            // variables, temp tables and scenario states the request brought.
             TuningSession lSession = aSentSession;
             if (lListSession.BindVariables != null)
                 lSession.BindVariables = lListSession.BindVariables.Clone();
+            if (lListSession.TempTableList != null)
+                lSession.TempTableList = lListSession.TempTableList.ConvertAll(TTempTable.Clone);
             List<Scenario> lScenarios = lListSession.GetScenarios(aSentSession.ScenarioList).ConvertAll(delegate(Scenario aScenario) { return aScenario.Clone(); });
             lSession.ClearAllScenario();
             lSession.AddScenario(lScenarios);

@@ -637,8 +637,14 @@ namespace QOptEngineLib
                 lScen.Status = BindDetectStatus(lLab, lScen);
             }
             lLab.Raw["Binds"] = lBinds;
-            Content(aReq, Light(lLab, new XElement(lBinds), lTypes.Select(t => TEngineScenario.Text("DataType", t)),
-                lLab.Raw.ContainsKey("TempTableList") ? new XElement(lLab.Raw["TempTableList"]) : null,
+            // The lab's temp tables, and, without a script, the ones the statements read that it does
+            // not define yet (the client asks the user for them).
+            XElement lTemps = lLab.Raw.ContainsKey("TempTableList") ? new XElement(lLab.Raw["TempTableList"]) : new XElement("TempTableList");
+            foreach (string lName in lScens.SelectMany(s => MissingTempTables(lLab, s.RunText)).Distinct(StringComparer.OrdinalIgnoreCase))
+            {
+                lTemps.Add(ReadTempTable(lName));
+            }
+            Content(aReq, Light(lLab, new XElement(lBinds), lTypes.Select(t => TEngineScenario.Text("DataType", t)), lTemps,
                 Scens(lScens.Select(s => s.ToXml(null, "SQLText")))));
         }
 
@@ -677,10 +683,25 @@ namespace QOptEngineLib
             {
                 return "DetectingBindVarsNoTSql";
             }
+            return MissingTempTables(aLab, lText).Count > 0 ? "DetectingBindVarsTempTableUndefined" : "DetectingBindVarsDone";
+        }
+
+        /// <summary>
+        /// A #temp table a statement reads, as a TempTable with no script (not one the lab defines).
+        /// </summary>
+        private static XElement ReadTempTable(string aName)
+        {
+            return new XElement("TempTable", new XAttribute("id", -1), new XAttribute("name", aName), new XAttribute("StatementType", "Unknown"), TEngineScenario.Text("SQL", ""));
+        }
+
+        /// <summary>
+        /// The #temp tables aText reads that the lab defines no script for.
+        /// </summary>
+        private static List<string> MissingTempTables(TEngineLab aLab, string aText)
+        {
             XElement lTemps = aLab.Raw.ContainsKey("TempTableList") ? aLab.Raw["TempTableList"] : null;
-            bool lUndefined = TSqlAnalyzer.Tokens(lText).Any(t => t.StartsWith("#")
-                && (lTemps == null || !lTemps.Descendants("TempTable").Any(e => string.Equals((string)e.Attribute("name"), t, StringComparison.OrdinalIgnoreCase))));
-            return lUndefined ? "DetectingBindVarsTempTableUndefined" : "DetectingBindVarsDone";
+            return TSqlAnalyzer.TempTableNames(aText).Where(t => lTemps == null
+                || !lTemps.Descendants("TempTable").Any(e => string.Equals((string)e.Attribute("name"), t, StringComparison.OrdinalIgnoreCase))).ToList();
         }
 
         private void DummyBinds(TRequest aReq, XElement aGroup)
@@ -742,7 +763,7 @@ namespace QOptEngineLib
                     new XAttribute("CorrectOffset", lPiece.Item1), new XAttribute("Valid", lProblem == null ? "True" : "False"), new XAttribute("SQLType", lSql.StatementType),
                     new XElement("SQLText", new XCData(lPiece.Item3)),
                     new XElement("Message", lProblem ?? lSql.StatementType + " on " + string.Join(", ", lSql.Tables.Select(t => t.Table.FullName).Distinct())),
-                    lBinds);
+                    lBinds, new XElement("TempTableList", TSqlAnalyzer.TempTableNames(lPiece.Item3).Select(ReadTempTable)));
                 Content(aReq, Light(lLab, new XElement("Progress", new XAttribute("Stage", "Parsing"), new XAttribute("Percentage", 100 * lDone / lPieces.Count)),
                     new XElement("ScannedSQLs", new XAttribute("Count", lPieces.Count), lSqlEl)));
             }

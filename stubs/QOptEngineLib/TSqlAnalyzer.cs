@@ -231,6 +231,26 @@ namespace QOptEngineLib
         }
 
         /// <summary>
+        /// The distinct #temp tables the text reads, in order of first use; a table it makes itself
+        /// (SELECT ... INTO, CREATE TABLE) is not read.
+        /// </summary>
+        public static List<string> TempTableNames(string aText)
+        {
+            List<string> lTokens = Tokens(aText);
+            List<string> lResult = new List<string>();
+            for (int i = 0; i < lTokens.Count; i++)
+            {
+                string lPrev = i > 0 ? lTokens[i - 1].ToUpperInvariant() : "";
+                bool lMade = lPrev == "TABLE" || (lPrev == "INTO" && (i < 2 || lTokens[i - 2].ToUpperInvariant() != "INSERT"));
+                if (lTokens[i].StartsWith("#") && !lMade && !lResult.Contains(lTokens[i], StringComparer.OrdinalIgnoreCase))
+                {
+                    lResult.Add(lTokens[i]);
+                }
+            }
+            return lResult;
+        }
+
+        /// <summary>
         /// Data type of a bind variable: the type of the column it is compared with, or of a column of a
         /// table in the statement with the same name; nvarchar(4000) otherwise.
         /// </summary>
