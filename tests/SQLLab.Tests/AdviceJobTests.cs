@@ -34,6 +34,40 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             });
         }
 
+        [Fact]
+        public void UserIndexWithAKeyColumnPickedInTheEditorGoesIntoTheIndexScript()
+        {
+            ucSQLLabSQLDetails lDetails = LabJobTests.PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabIndex lIndex = lDetails.SQLTextScenario.SQLLabIndex;
+            Button lNew = Reach.Field<Button>(Reach.Field<ucVirtualIndex>(lIndex, "ucVirtualIdx"), "btnNew");
+            BarButtonItem lUserIndex = Reach.Field<BarButtonItem>(lDetails, "btnUserIndex");
+            int lCount = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Count);
+            Assert.True(UIThread.WaitFor(() => lUserIndex.Enabled && lUserIndex.Visibility != BarItemVisibility.Never), LabWindow.Shown());
+            LabJobTests.Click(lDetails, "btnUserIndex");
+
+            // The user-defined alternative is shown with its virtual indexes.
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Count == lCount + 1
+                && lDetails.SQLTextScenario.SelectedScenarioID == lMid.CurrentLabSession.ScenarioList.Last().ScenarioID && lNew.CanSelect), LabWindow.Shown());
+            LabJobTests.WaitUntilIdle();
+
+            // New opens the index editor; the user checks Country among the table's columns and OKs.
+            UIThread.Begin(() => lNew.PerformClick());
+            Form lEditor = null;
+            Assert.True(UIThread.WaitFor(() => (lEditor = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible)) != null), LabWindow.Shown());
+            UIThread.Run(() =>
+            {
+                CheckedListBox lKeys = LabWindow.Find<CheckedListBox>(lEditor).Single();
+                lKeys.SetItemChecked(lKeys.Items.Cast<object>().Select(c => c.ToString()).ToList().IndexOf("Country"), true);
+                ((Button)lEditor.AcceptButton).PerformClick();
+            });
+
+            Assert.True(UIThread.WaitFor(() => lIndex.EditorIndexScript.SQLText.Contains("CREATE NONCLUSTERED INDEX [IX_Customers_")
+                && lIndex.EditorIndexScript.SQLText.Contains("ON [SalesDemo].[dbo].[Customers] ([Country] ASC)")), lIndex.EditorIndexScript.SQLText);
+            UIThread.Run(() => lDetails.ScenarioExplorerGrid.SetGridViewFocusedRow(lMid.CurrentLabSession.OriginalScenario.ScenarioID));
+            LabJobTests.WaitUntilIdle();
+        }
+
         /// <summary>
         /// A Plan Control session opened from the session tabs' New menu, connected to the sample
         /// database with the statement typed in, and selected.

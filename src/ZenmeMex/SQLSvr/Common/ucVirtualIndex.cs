@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ZenmeMex.SQLSvr.Business.Common;
@@ -467,7 +469,8 @@ namespace ZenmeMex.SQLSvr.Common
         }
 
         /// <summary>
-        /// Edits a copy of the chosen index in a property dialog; OK sends it as Modify.
+        /// Edits a copy of the chosen index in a property dialog, its key columns picked out of
+        /// the table's columns beside it; OK sends it as Modify.
         /// </summary>
         private void DoEdit()
         {
@@ -482,6 +485,15 @@ namespace ZenmeMex.SQLSvr.Common
                 PropertyGrid lGrid = new PropertyGrid();
                 lGrid.Dock = DockStyle.Fill;
                 lGrid.SelectedObject = lCopy;
+                CheckedListBox lKeys = NewKeyColumnList(lCopy.TableObject);
+                Label lKeysCaption = new Label();
+                lKeysCaption.Dock = DockStyle.Top;
+                lKeysCaption.Text = lKeys.Items.Count > 0 ? "Key columns" : SQLLab.rsUserIndex.Note_ToConnect;
+                Panel lKeyPanel = new Panel();
+                lKeyPanel.Dock = DockStyle.Right;
+                lKeyPanel.Width = 180;
+                lKeyPanel.Controls.Add(lKeys);
+                lKeyPanel.Controls.Add(lKeysCaption);
                 Panel lButtons = new Panel();
                 lButtons.Dock = DockStyle.Bottom;
                 lButtons.Height = 36;
@@ -496,16 +508,18 @@ namespace ZenmeMex.SQLSvr.Common
                 lButtons.Controls.Add(lOK);
                 lButtons.Controls.Add(lCancel);
                 lDialog.Controls.Add(lGrid);
+                lDialog.Controls.Add(lKeyPanel);
                 lDialog.Controls.Add(lButtons);
                 lDialog.AcceptButton = lOK;
                 lDialog.CancelButton = lCancel;
                 lDialog.Text = "Virtual Index " + lIndex.Name;
                 lDialog.StartPosition = FormStartPosition.CenterParent;
-                lDialog.Size = new Size(400, 420);
+                lDialog.Size = new Size(580, 420);
                 if (lDialog.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
                 }
+                lCopy.TableObject.Columns = lKeys.CheckedItems.Cast<TTableObject.TColumn>().ToList();
             }
             if (OnValidatingIndexName != null)
             {
@@ -521,6 +535,33 @@ namespace ZenmeMex.SQLSvr.Common
             {
                 OnIndexModifyUpdate();
             }
+        }
+
+        /// <summary>
+        /// The key columns of aTable first, checked, in key order; then the table's other columns
+        /// as the catalog of the session's connection lists them.
+        /// </summary>
+        private CheckedListBox NewKeyColumnList(TTableObject aTable)
+        {
+            CheckedListBox lList = new CheckedListBox();
+            lList.Dock = DockStyle.Fill;
+            lList.CheckOnClick = true;
+            foreach (TTableObject.TColumn lColumn in aTable.Columns)
+            {
+                lList.Items.Add(lColumn, true);
+            }
+            if (FConnectionTablesInfo != null && FConnectionTablesInfo.DBHelper != null)
+            {
+                foreach (DataRow lRow in FConnectionTablesInfo.DBHelper.GetColumnsInfoByTableName(aTable.Database, aTable.Schema, aTable.Name).Rows)
+                {
+                    string lName = Convert.ToString(lRow["COLUMN_NAME"]);
+                    if (!aTable.Columns.Exists(c => string.Equals(c.Name, lName, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        lList.Items.Add(new TTableObject.TColumn(lName, TColumnOrder.Asc), false);
+                    }
+                }
+            }
+            return lList;
         }
 
         private void DoValidate()
