@@ -81,8 +81,7 @@ namespace QOptEngineLib
             XElement lAlt = aScen.HintAltObject;
             bool lParameterized = (string)lAlt.Attribute("UserDefinedAction") == "Parameterized";
             string lText = TEngineScenario.Value(lAlt.Element(lParameterized ? "STMTSQL_Disp" : "OrignalSQLNoHints")) ?? aScen.SqlDisp;
-            Func<XElement, List<string>> lHintsOf = e => e == null ? new List<string>() : e.Elements("Hints").Elements("Hint")
-                .Select(h => (string)h.Attribute("Name") + (string.IsNullOrEmpty(TEngineScenario.Value(h)) ? "" : " (" + TEngineScenario.Value(h) + ")")).ToList();
+            Func<XElement, List<string>> lHintsOf = e => e == null ? new List<string>() : e.Elements("Hints").Elements("Hint").Select(HintText).ToList();
             List<string> lQuery = lHintsOf(lAlt.Element("QueryHints"));
             List<string> lGuide = new List<string>(lQuery);
             foreach (XElement lTable in lAlt.Elements("TableHintsList").Elements("TableHints").OrderByDescending(t => (int)t.Attribute("HintPosition")))
@@ -98,6 +97,30 @@ namespace QOptEngineLib
             }
             aScen.SqlRun = lText + (lQuery.Count > 0 ? "\r\nOPTION (" + string.Join(", ", lQuery) + ")" : "");
             aScen.Hints = lGuide.Count > 0 ? "OPTION (" + string.Join(", ", lGuide) + ")" : null;
+        }
+
+        /// <summary>
+        /// One Hint element as SQL: its name and value, OPTIMIZE FOR with its variable (HintKey). The lab
+        /// sends INDEX (0), INDEX (1) and the OPTIMIZE FOR values UNKNOWN and NULL as markers
+        /// (__QST__INDEX__1__, ...); they read back as what they stand for.
+        /// </summary>
+        private static string HintText(XElement aHint)
+        {
+            string lName = (string)aHint.Attribute("Name");
+            string lKey = (string)aHint.Attribute("HintKey");
+            string lValue = TEngineScenario.Value(aHint);
+            switch (lValue)
+            {
+                case "__QST__INDEX__0__": lValue = "0"; break;
+                case "__QST__INDEX__1__": lValue = "1"; break;
+                case "__QST__OPTIMIZE__FOR__NULL__": lValue = "NULL"; break;
+                case "__QST__OPTIMIZE__FOR__UNKNOWN__": return lName + " (" + lKey + " UNKNOWN)";
+            }
+            if (lName == "OPTIMIZE FOR" && !string.IsNullOrEmpty(lKey))
+            {
+                return lName + " (" + lKey + " = " + lValue + ")";
+            }
+            return lName + (string.IsNullOrEmpty(lValue) ? "" : " (" + lValue + ")");
         }
 
         /// <summary>
