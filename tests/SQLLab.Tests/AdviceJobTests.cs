@@ -43,6 +43,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Button lNew = Reach.Field<Button>(Reach.Field<ucVirtualIndex>(lIndex, "ucVirtualIdx"), "btnNew");
             BarButtonItem lUserIndex = Reach.Field<BarButtonItem>(lDetails, "btnUserIndex");
             int lCount = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Count);
+            // The user is on the session's SQL Details page (another job may have left it elsewhere).
+            LabJobTests.SelectPage("SQL Details");
             Assert.True(UIThread.WaitFor(() => lUserIndex.Enabled && lUserIndex.Visibility != BarItemVisibility.Never), LabWindow.Shown());
             LabJobTests.Click(lDetails, "btnUserIndex");
 

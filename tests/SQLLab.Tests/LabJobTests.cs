@@ -285,7 +285,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         /// <summary>Clicks the session's page tab (SQL Details, Compare, Report) with the given caption.</summary>
-        private static void SelectPage(string aCaption)
+        internal static void SelectPage(string aCaption)
         {
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             UIThread.Run(() =>
