@@ -320,8 +320,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         /// <summary>
         /// A lab opened by another module (workflow): takes over the connection, the SQL text, the
-        /// bind variables and the actions to run next, then reloads the lab; the next actions
-        /// start when the load completes (HandleNextAction). aSession is the current session.
+        /// bind variables, the caller's return handle and module id and the actions to run next,
+        /// then reloads the lab; the next actions start when the load completes (HandleNextAction).
+        /// aSession is the current session.
         /// </summary>
         private void SetWorkflowData(TuningSession aSession, TLabSQLInfoForWorkFlow aInfo)
         {
@@ -334,6 +335,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             lSession.FromProductModule = aInfo.FromProductModule;
             lSession.FromSQLText = aInfo.SQLText;
             lSession.FromTempScript = aInfo.TempTableScript;
+            lSession.WithReturnHandle = aInfo.WithReturnHandle.ToString();
+            lSession.ModuleID = aInfo.ModuleID;
             if (aInfo.BindVarsList != null)
                 lSession.ScannerSendBindVariables = aInfo.BindVarsList;
 
@@ -911,10 +914,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
 
             // The sent session keeps the arguments of the request; the lab list holds the bind
-            // variables and scenario states the request brought.
+            // variables, temp tables and scenario states the request brought.
             TuningSession lSession = aSentSession;
             if (lListSession.BindVariables != null)
                 lSession.BindVariables = lListSession.BindVariables.Clone();
+            if (lListSession.TempTableList != null)
+                lSession.TempTableList = lListSession.TempTableList.ConvertAll(TTempTable.Clone);
             List<Scenario> lScenarios = lListSession.GetScenarios(aSentSession.ScenarioList).ConvertAll(delegate(Scenario aScenario) { return aScenario.Clone(); });
             lSession.ClearAllScenario();
             lSession.AddScenario(lScenarios);
