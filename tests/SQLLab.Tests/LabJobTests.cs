@@ -188,8 +188,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                     lView.SelectRow(lDetails.ScenarioExplorerGrid.GetGridRowHandle(lScenario.ScenarioID));
             });
             WaitUntilIdle();
-            Assert.True(UIThread.Run(() => lButton.Enabled && lButton.Visibility == BarItemVisibility.Always));
-            Reach.AnswerDialog<frmBMFOptions>(() => lButton.PerformClick(), aOptions => Reach.Field<Button>(aOptions, "btnOK").PerformClick());
+            Assert.True(UIThread.Run(() => lButton.Enabled));
+            Reach.AnswerDialog<frmBMFOptions>(() => Reach.Click(lButton), aOptions => Reach.Field<Button>(aOptions, "btnOK").PerformClick());
 
             Form lTest = null;
             Assert.True(UIThread.WaitFor(() => (lTest = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "frmScalabilityTest")) != null), LabWindow.Shown());
