@@ -43,40 +43,84 @@ namespace ZenmeMex.SQLSvr.SQLLab
             lMainForm.Controls.Add(lSQLLab);
             lMainForm.Controls.Add(lStatusPanel);
             lSQLLab.StartStatusBar(lStatusPanel);
+            AddLayoutMenu(lMainForm, lSQLLab);
 
-            new THostSettingsController(lMainForm);
+            new THostSettingsController(TMessageLocation.ECMController, lMainForm, lSQLLab);
+            new THostSettingsController(TMessageLocation.TBLSQL00000Msg, lMainForm, lSQLLab);
             MainChildForm.Form = lMainForm;
             ShowMessage.OwnerForm = lMainForm;
             return lMainForm;
         }
 
         /// <summary>
-        /// Plain stand-in for the host program's settings controller (ECMController), which the lab
-        /// asks to open the tuning settings window: here that window is the lab's own preference
-        /// dialog. It runs no engine work.
+        /// The host's window layout: the lab's layout is loaded when the window opens and saved when
+        /// it closes, and a small menu saves, loads or resets it.
+        /// </summary>
+        private static void AddLayoutMenu(Form aMainForm, ucSQLLabBaseUI aSQLLab)
+        {
+            aMainForm.Shown += delegate { aSQLLab.LoadLayout(); };
+            aMainForm.FormClosing += delegate { aSQLLab.SaveLayout(); };
+            ToolStripMenuItem lLayout = new ToolStripMenuItem("Layout");
+            lLayout.DropDownItems.Add("Save Layout", null, delegate { aSQLLab.SaveLayout(); });
+            lLayout.DropDownItems.Add("Load Layout", null, delegate { aSQLLab.LoadLayout(); });
+            lLayout.DropDownItems.Add("Reset Layout", null, delegate { aSQLLab.ResetDefaultLayout(); });
+            MenuStrip lMenu = new MenuStrip();
+            lMenu.Items.Add(lLayout);
+            aMainForm.Controls.Add(lMenu);
+            aMainForm.MainMenuStrip = lMenu;
+        }
+
+        /// <summary>
+        /// Plain stand-in for the host program's settings controller (ECMController) and its
+        /// workflow controller (TBLSQL00000Msg), which the lab asks to open the tuning settings
+        /// window and the optimizer, index and plan control intelligence levels: here each is the
+        /// lab's own preference dialog, at the page of that level (the dialog has no plan control
+        /// page, so plan control opens the optimizer's). The level buttons then show the stored
+        /// levels. It runs no engine work.
         /// </summary>
         private class THostSettingsController : TWinBaseController
         {
             private readonly Form FOwner;
+            private readonly ucSQLLabBaseUI FSQLLab;
 
-            public THostSettingsController(Form aOwner)
-                : base(TMessageLocation.ECMController, null, 0)
+            public THostSettingsController(TMessageLocation aMessageLocation, Form aOwner, ucSQLLabBaseUI aSQLLab)
+                : base(aMessageLocation, null, 0)
             {
                 FOwner = aOwner;
+                FSQLLab = aSQLLab;
             }
 
             public override object ProcessControllerRequest(object aCommand, object aMessage)
             {
-                if (aCommand is WorkflowControllerCommandType && (WorkflowControllerCommandType)aCommand == WorkflowControllerCommandType.OpenTunSettingWindow)
+                // The lab sends these commands boxed either as the enum or as an Int32.
+                if (!(aCommand is WorkflowControllerCommandType || aCommand is int))
                 {
-                    using (frmPreferenceLab lPreference = new frmPreferenceLab())
-                    {
-                        lPreference.FormBorderStyle = FormBorderStyle.FixedDialog;
-                        lPreference.Text = "Preferences";
-                        lPreference.ShowButtons = true;
-                        lPreference.ShowDialog(FOwner);
-                    }
+                    return null;
                 }
+                frmPreferenceLab.DisplayLabLevel lLevel;
+                switch ((WorkflowControllerCommandType)aCommand)
+                {
+                    case WorkflowControllerCommandType.OpenTunSettingWindow:
+                        lLevel = frmPreferenceLab.DisplayLabLevel.TuningLab;
+                        break;
+                    case WorkflowControllerCommandType.CmdOpenOptimizeSQLWorkflow:
+                    case WorkflowControllerCommandType.CmdOpenPlanControlWorkflow:
+                        lLevel = frmPreferenceLab.DisplayLabLevel.Optimizer;
+                        break;
+                    case WorkflowControllerCommandType.CmdOpenIndexWorkflow:
+                        lLevel = frmPreferenceLab.DisplayLabLevel.IndexExpert;
+                        break;
+                    default:
+                        return null;
+                }
+                using (frmPreferenceLab lPreference = new frmPreferenceLab(lLevel))
+                {
+                    lPreference.FormBorderStyle = FormBorderStyle.FixedDialog;
+                    lPreference.Text = "Preferences";
+                    lPreference.ShowButtons = true;
+                    lPreference.ShowDialog(FOwner);
+                }
+                FSQLLab.UpdateILevel();
                 return null;
             }
 

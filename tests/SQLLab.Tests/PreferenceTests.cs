@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
@@ -76,6 +77,43 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             {
                 TParaOpt.Instance.AnsiSQL.Value = lBefore;
                 TParaOpt.Instance.ResSaveValuestoReg();
+            }
+        }
+
+        [Fact]
+        public void IntelligenceLevelButtonsOpenTheirPagesAndShowALevelChangedThere()
+        {
+            int lBefore = TParaIdx.Instance.IdxIntLevel;
+            int lLevel = lBefore == 5 ? 4 : lBefore + 1;
+            LabWindow.EnsureSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            BarButtonItem lIndexButton = Reach.Field<BarButtonItem>(lMid, "FBtnIndexIntelligence");
+            BarButtonItem lOptimizerButton = Reach.Field<BarButtonItem>(lMid, "FBtnOptIntelligence");
+            try
+            {
+                Assert.True(UIThread.Run(() => lOptimizerButton.Enabled && lOptimizerButton.Visibility == BarItemVisibility.Always));
+                Reach.AnswerDialog<frmPreferenceLab>(() => lOptimizerButton.PerformClick(), aDialog =>
+                {
+                    Assert.Equal("Optimizer", aDialog.PreferenceTree.FocusedNode.ParentNode.GetValue("Caption"));
+                    Reach.Field<SimpleButton>(aDialog, "btnCancel").PerformClick();
+                });
+                Assert.True(UIThread.WaitFor(() => !Application.OpenForms.OfType<frmPreferenceLab>().Any()));
+
+                Assert.True(UIThread.Run(() => lIndexButton.Enabled && lIndexButton.Visibility == BarItemVisibility.Always));
+                Reach.AnswerDialog<frmPreferenceLab>(() => lIndexButton.PerformClick(), aDialog =>
+                {
+                    Assert.Equal("Index Expert", aDialog.PreferenceTree.FocusedNode.ParentNode.GetValue("Caption"));
+                    Reach.Field<TrackBarControl>(LabWindow.Find<ucPrefIndexInt>(aDialog).Single(), "trbIndexIntLevel").Value = lLevel;
+                    Reach.Field<SimpleButton>(aDialog, "btnOK").PerformClick();
+                });
+                Assert.True(UIThread.WaitFor(() => !Application.OpenForms.OfType<frmPreferenceLab>().Any()));
+                Assert.Equal(lLevel.ToString(), UIThread.Run(() => lIndexButton.Caption));
+                Assert.Contains(lLevel.ToString(), UIThread.Run(() => lIndexButton.Hint));
+            }
+            finally
+            {
+                TParaIdx.Instance.IdxIntLevel = lBefore;
+                UIThread.Run(() => lMid.UpdateIntelligenceLevel());
             }
         }
     }
