@@ -91,16 +91,14 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             BarButtonItem lOptimizerButton = Reach.Field<BarButtonItem>(lMid, "FBtnOptIntelligence");
             try
             {
-                Assert.True(UIThread.Run(() => lOptimizerButton.Enabled && lOptimizerButton.Visibility == BarItemVisibility.Always));
-                Reach.AnswerDialog<frmPreferenceLab>(() => lOptimizerButton.PerformClick(), aDialog =>
+                Reach.AnswerDialog<frmPreferenceLab>(() => Reach.Click(lOptimizerButton), aDialog =>
                 {
                     Assert.Equal("Optimizer", aDialog.PreferenceTree.FocusedNode.ParentNode.GetValue("Caption"));
                     Reach.Field<SimpleButton>(aDialog, "btnCancel").PerformClick();
                 });
                 Assert.True(UIThread.WaitFor(() => !Application.OpenForms.OfType<frmPreferenceLab>().Any()));
 
-                Assert.True(UIThread.Run(() => lIndexButton.Enabled && lIndexButton.Visibility == BarItemVisibility.Always));
-                Reach.AnswerDialog<frmPreferenceLab>(() => lIndexButton.PerformClick(), aDialog =>
+                Reach.AnswerDialog<frmPreferenceLab>(() => Reach.Click(lIndexButton), aDialog =>
                 {
                     Assert.Equal("Index Expert", aDialog.PreferenceTree.FocusedNode.ParentNode.GetValue("Caption"));
                     Reach.Field<TrackBarControl>(LabWindow.Find<ucPrefIndexInt>(aDialog).Single(), "trbIndexIntLevel").Value = lLevel;
