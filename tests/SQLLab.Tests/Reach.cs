@@ -55,23 +55,40 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
         /// <summary>
         /// Starts aOpen on the UI thread without waiting (it opens a modal dialog), then answers the
-        /// dialog of type T with aAnswer once it shows.
+        /// dialog of type T with aAnswer once it shows, and waits until aOpen has returned with the
+        /// answer: the test goes on only once the dialog has closed and the call that opened it
+        /// has used the answer (or fails, instead of working inside a dialog left open).
         /// </summary>
         public static void AnswerDialog<T>(Action aOpen, Action<T> aAnswer) where T : Form
         {
-            T lDialog = OpenDialog<T>(aOpen);
+            bool lReturned = false;
+            T lDialog = OpenDialog<T>(() =>
+            {
+                try
+                {
+                    aOpen();
+                }
+                finally
+                {
+                    lReturned = true;
+                }
+            });
             UIThread.Run(() => aAnswer(lDialog));
+            if (!UIThread.WaitFor(() => lReturned))
+                throw new TimeoutException(typeof(T).Name + " was answered but the call that opened it did not return; the dialog is "
+                    + (UIThread.Run(() => lDialog.Visible) ? "still open" : "closed"));
         }
 
         /// <summary>
         /// Starts aOpen on the UI thread without waiting, and gives back the dialog of type T that it
-        /// shows.
+        /// shows (not one that was open before).
         /// </summary>
         public static T OpenDialog<T>(Action aOpen) where T : Form
         {
+            T[] lBefore = UIThread.Run(() => Application.OpenForms.OfType<T>().ToArray());
             UIThread.Begin(aOpen);
             T lDialog = null;
-            UIThread.WaitFor(() => (lDialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null);
+            UIThread.WaitFor(() => (lDialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !lBefore.Contains(f))) != null);
             if (lDialog == null)
                 throw new TimeoutException(typeof(T).Name + " did not open");
             return lDialog;

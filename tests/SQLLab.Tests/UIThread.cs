@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -14,6 +15,13 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     internal static class UIThread
     {
         private static readonly Control FMarshal;
+
+        /// <summary>
+        /// What failed in the UI thread's own messages (a paint, a layout). Mono ends the message
+        /// loop after such an error when no one handles it, and every later call would wait for
+        /// ever; the next call fails with it instead.
+        /// </summary>
+        private static readonly System.Collections.Concurrent.ConcurrentQueue<Exception> FFailures = new System.Collections.Concurrent.ConcurrentQueue<Exception>();
 
         static UIThread()
         {
@@ -42,6 +50,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                         return;
                     }
                     lReady.Set();
+                    Application.ThreadException += (aSender, aArgs) => FFailures.Enqueue(aArgs.Exception);
                     Application.Run();
                 });
                 lThread.SetApartmentState(ApartmentState.STA);
@@ -63,14 +72,29 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             }
         }
 
+        /// <summary>
+        /// Runs aWork on the UI thread and gives back its answer. The wait is bounded: work that
+        /// does not end (a modal dialog it opened that no one answers) fails the test instead of
+        /// hanging the run.
+        /// </summary>
         public static T Run<T>(Func<T> aWork)
         {
-            return (T)FMarshal.Invoke(aWork);
+            if (!FMarshal.InvokeRequired)
+                return aWork();
+            IAsyncResult lResult = FMarshal.BeginInvoke(aWork);
+            if (!lResult.AsyncWaitHandle.WaitOne(60000))
+                throw new TimeoutException("The UI thread did not finish the work; open forms: "
+                    + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)));
+            T lAnswer = (T)FMarshal.EndInvoke(lResult);
+            Exception lFailure;
+            if (FFailures.TryDequeue(out lFailure))
+                throw new InvalidOperationException("The UI thread failed while handling its messages.", lFailure);
+            return lAnswer;
         }
 
         public static void Run(Action aWork)
         {
-            FMarshal.Invoke(aWork);
+            Run(() => { aWork(); return true; });
         }
 
         public static void Begin(Action aWork)
