@@ -75,8 +75,13 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             });
             UIThread.Run(() => aAnswer(lDialog));
             if (!UIThread.WaitFor(() => lReturned))
-                throw new TimeoutException(typeof(T).Name + " was answered but the call that opened it did not return; the dialog is "
-                    + (UIThread.Run(() => lDialog.Visible) ? "still open" : "closed"));
+            {
+                bool lOpen = UIThread.Run(() => lDialog.Visible);
+                // No modal dialog is left open for the tests that follow.
+                UIThread.Run(() => lDialog.Close());
+                throw new TimeoutException(typeof(T).Name + " was answered but the call that opened it did not return; the dialog was "
+                    + (lOpen ? "still open" : "closed"));
+            }
         }
 
         /// <summary>
