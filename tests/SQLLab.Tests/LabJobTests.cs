@@ -57,6 +57,9 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => aDetails.SQLTextScenario.SQLText == CSQL));
             // The typed statement is enough to generate alternatives.
             Assert.True(UIThread.WaitFor(() => new[] { "btnOptimize", "btnIndex", "btnOptimizeAndIndex", "btnAutoOptimize" }.All(b => Reach.Field<BarButtonItem>(aDetails, b).Enabled)));
+            // and the Alternatives pane shows its Auto Optimize links in full.
+            ZenmeMex.Common.VSFlowLayoutPanel lLinks = UIThread.Run(() => Reach.Field<ZenmeMex.Common.VSFlowLayoutPanel>(LabWindow.Find<ucScenarioExplorerMode>(aDetails).First(), "flpOptPageTop"));
+            Assert.True(UIThread.WaitFor(() => lLinks.Visible && lLinks.Height >= lLinks.TrueHeight));
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress LayoutControl: a panel whose controls are placed by the items of its Root
-// group; it lays them out again when resized and paints the visible item captions.
+// group; it lays them out again when resized, scrolls when they need more room, and paints the visible
+// item captions.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -70,8 +71,33 @@ namespace DevExpress.XtraLayout
             {
                 return;
             }
-            FRoot.Arrange(ClientRectangle);
+            Arrange();
             Invalidate();
+        }
+
+        /// <summary>
+        /// Places the items in the client area; where their minimum heights need more room than it
+        /// has, the control scrolls.
+        /// </summary>
+        private void Arrange()
+        {
+            Rectangle vClient = ClientRectangle;
+            vClient.Offset(AutoScrollPosition);
+            FRoot.Arrange(vClient);
+            int vNeeded = 0;
+            foreach (BaseLayoutItem vItem in FRoot.Items)
+            {
+                if (vItem.IsShown)
+                {
+                    vNeeded = Math.Max(vNeeded, vItem.Bounds.Bottom - vClient.Top + FRoot.Padding.Bottom);
+                }
+            }
+            Size vMinSize = vNeeded > ClientSize.Height ? new Size(0, vNeeded) : Size.Empty;
+            if (AutoScrollMinSize != vMinSize)
+            {
+                AutoScroll = vMinSize != Size.Empty;
+                AutoScrollMinSize = vMinSize;
+            }
         }
 
         protected override void OnLayout(LayoutEventArgs levent)
@@ -79,7 +105,7 @@ namespace DevExpress.XtraLayout
             base.OnLayout(levent);
             if (FInitCount == 0 && FRoot != null)
             {
-                FRoot.Arrange(ClientRectangle);
+                Arrange();
             }
         }
 

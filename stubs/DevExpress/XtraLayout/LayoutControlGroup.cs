@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress LayoutControlGroup: a layout item holding other items at their Locations;
-// when placed in a larger or smaller rectangle it scales its items to fit.
+// when placed in a larger or smaller rectangle it scales its items to fit, keeping each control's
+// minimum and maximum height.
 using System.Drawing;
 using DevExpress.Utils;
 
@@ -34,8 +35,10 @@ namespace DevExpress.XtraLayout
             Size vDesign = DesignSize();
             float vScaleX = vDesign.Width > 0 ? (float)vClient.Width / vDesign.Width : 1f;
             float vScaleY = vDesign.Height > 0 ? (float)vClient.Height / vDesign.Height : 1f;
-            foreach (BaseLayoutItem vItem in FItems)
+            Rectangle[] vAll = new Rectangle[FItems.Count];
+            for (int i = 0; i < FItems.Count; i++)
             {
+                BaseLayoutItem vItem = FItems[i];
                 int vLeft = vClient.Left + (int)(vItem.Location.X * vScaleX);
                 int vTop = vClient.Top + (int)(vItem.Location.Y * vScaleY);
                 int vRight = vClient.Left + (int)((vItem.Location.X + vItem.Size.Width) * vScaleX);
@@ -52,7 +55,46 @@ namespace DevExpress.XtraLayout
                         vBounds.Height = vItem.MaxSize.Height;
                     }
                 }
-                vItem.Arrange(vBounds);
+                vAll[i] = vBounds;
+            }
+            // An item whose control has a minimum or maximum height takes it; the items below it
+            // move by the difference, and those that reach the group's bottom give or take it.
+            for (int i = 0; i < FItems.Count; i++)
+            {
+                LayoutControlItem vControlItem = FItems[i] as LayoutControlItem;
+                if (vControlItem == null)
+                {
+                    continue;
+                }
+                int vPadding = vControlItem.Padding.Top + vControlItem.Padding.Bottom;
+                int vHeight = vAll[i].Height - vPadding;
+                if (vControlItem.ControlMaxSize.Height > 0)
+                {
+                    vHeight = System.Math.Min(vHeight, vControlItem.ControlMaxSize.Height);
+                }
+                vHeight = System.Math.Max(vHeight, vControlItem.ControlMinSize.Height);
+                int vDelta = vHeight + vPadding - vAll[i].Height;
+                if (vDelta == 0)
+                {
+                    continue;
+                }
+                vAll[i].Height += vDelta;
+                int vItemBottom = vControlItem.Location.Y + vControlItem.Size.Height;
+                for (int j = 0; j < FItems.Count; j++)
+                {
+                    if (FItems[j].Location.Y >= vItemBottom)
+                    {
+                        vAll[j].Y += vDelta;
+                        if (FItems[j].Location.Y + FItems[j].Size.Height >= vDesign.Height)
+                        {
+                            vAll[j].Height = System.Math.Max(vAll[j].Height - vDelta, 0);
+                        }
+                    }
+                }
+            }
+            for (int i = 0; i < FItems.Count; i++)
+            {
+                FItems[i].Arrange(vAll[i]);
             }
         }
 

@@ -12,11 +12,23 @@ namespace DevExpress.XtraLayout
         private ContentAlignment FControlAlignment = ContentAlignment.TopLeft;
         private bool FAligned;
         private Size FControlSize;
+        private Size FControlMinSize;
+        private Size FControlMaxSize;
         #endregion
 
         #region Properties
-        public Size ControlMaxSize { get; set; }
-        public Size ControlMinSize { get; set; }
+        public Size ControlMaxSize
+        {
+            get { return FControlMaxSize; }
+            set { FControlMaxSize = value; Changed(); }
+        }
+
+        public Size ControlMinSize
+        {
+            get { return FControlMinSize; }
+            set { FControlMinSize = value; Changed(); }
+        }
+
         public bool TrimClientAreaToControl { get; set; } = true;
 
         public Control Control
