@@ -18,6 +18,8 @@ namespace QOptEngineLib
         public string SqlDisp = "";
         public string SqlRun = "";
         public string SqlDispWithHint;
+        // The display text as typed while a plan control lab shows it formatted (null otherwise).
+        public string SqlAsTyped;
         public string Status = "";
         public string Comments;
         public string BatchScript;

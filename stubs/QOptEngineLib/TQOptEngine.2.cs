@@ -203,6 +203,8 @@ namespace QOptEngineLib
                 {
                     lDisp = lDisp == " " ? "" : lDisp;
                     lDispChanged = SameText(lDisp, lScen.SqlDisp) == false;
+                    // text typed over the formatted text is the text as typed
+                    lScen.SqlAsTyped = lDispChanged ? null : lScen.SqlAsTyped;
                     lChanged |= lDispChanged;
                     lScen.SqlDisp = lDisp;
                 }

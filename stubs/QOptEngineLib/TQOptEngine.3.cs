@@ -697,21 +697,44 @@ namespace QOptEngineLib
         #endregion
 
         #region Format and scan
+        /// <summary>
+        /// A plan control lab sends FormatAction: GetFormattedSQL and DoFormat show the formatted
+        /// text while the lab keeps the text as typed (and runs it), GetUnFormattedSQL shows the
+        /// text as typed again; the reply carries the action back. Without it (a SQL Rewrite lab)
+        /// the text itself is formatted.
+        /// </summary>
         private void Format(TRequest aReq, XElement aGroup)
         {
             TEngineLab lLab = LabOf(aGroup);
+            string lAction = (string)aGroup.Attribute("FormatAction");
             List<TEngineScenario> lScens = aGroup.Element("Scenarios") == null ? new List<TEngineScenario> { lLab.Original } : Selected(lLab, aGroup);
             foreach (TEngineScenario lScen in lScens)
             {
                 string lOld = lScen.SqlDisp;
-                lScen.SqlDisp = TSqlAnalyzer.Format(lScen.SqlDisp);
-                if (!string.IsNullOrWhiteSpace(lScen.SqlRun))
+                if (lAction == null)
                 {
-                    lScen.SqlRun = TSqlAnalyzer.Format(lScen.SqlRun);
+                    lScen.SqlDisp = TSqlAnalyzer.Format(lScen.SqlDisp);
+                    if (!string.IsNullOrWhiteSpace(lScen.SqlRun))
+                    {
+                        lScen.SqlRun = TSqlAnalyzer.Format(lScen.SqlRun);
+                    }
+                }
+                else if (lAction == "GetUnFormattedSQL")
+                {
+                    lScen.SqlDisp = lScen.SqlAsTyped ?? lScen.SqlDisp;
+                    lScen.SqlAsTyped = null;
+                }
+                else
+                {
+                    lScen.SqlAsTyped = lScen.SqlAsTyped ?? lScen.SqlDisp;
+                    lScen.SqlRun = lScen.RunText;
+                    lScen.SqlDisp = TSqlAnalyzer.Format(lScen.SqlAsTyped);
                 }
                 XElement lEl = lScen.ToXml(null, "SQLText");
                 lEl.Element("SQL_Disp").SetAttributeValue("modified", lOld != lScen.SqlDisp ? "True" : "False");
-                Content(aReq, Light(lLab, Scens(new[] { lEl })));
+                XElement lReply = Light(lLab, Scens(new[] { lEl }));
+                lReply.SetAttributeValue("FormatAction", lAction);
+                Content(aReq, lReply);
             }
         }
 

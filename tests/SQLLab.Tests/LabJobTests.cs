@@ -238,16 +238,42 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         /// <summary>
-        /// Opens a new SQL Rewrite session from the session strip's New menu and waits until it
-        /// has loaded.
+        /// Opens a new session (SQL Rewrite unless aMenu names another) from the session strip's
+        /// New menu and waits until it has loaded.
         /// </summary>
-        private static void NewSession(ucSQLLabSessionTabMidUI aTabs)
+        private static void NewSession(ucSQLLabSessionTabMidUI aTabs, string aMenu = "mnuNewRewrite")
         {
             WaitUntilIdle();
             int lCount = UIThread.Run(() => aTabs.SessionCount);
-            UIThread.Run(() => Reach.Field<ToolStripMenuItem>(aTabs, "mnuNewRewrite").PerformClick());
+            UIThread.Run(() => Reach.Field<ToolStripMenuItem>(aTabs, aMenu).PerformClick());
             Assert.True(UIThread.WaitFor(() => aTabs.SessionCount == lCount + 1));
             WaitUntilIdle();
+        }
+
+        [Fact]
+        public void PlanControlShowFormattedSQLTogglesBackToTheTextAsTyped()
+        {
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            BarButtonItem lFormat = Reach.Field<BarButtonItem>(lDetails, "btnFormatSQL");
+            NewSession(lTabs, "mnuNewPlanControl");
+            ConnectAndType(lDetails);
+
+            foreach (bool lToFormatted in new[] { true, false })
+            {
+                Assert.True(UIThread.Run(() => lFormat.Enabled && lFormat.Visibility == BarItemVisibility.Always
+                    && lFormat.Caption == (lToFormatted ? ucSQLLabSQLDetails.ShowFormattedSQL : ucSQLLabSQLDetails.ShowOriginalFormat)));
+                Click(lDetails, "btnFormatSQL");
+                Assert.True(UIThread.WaitFor(() => lFormat.Caption == (lToFormatted ? ucSQLLabSQLDetails.ShowOriginalFormat : ucSQLLabSQLDetails.ShowFormattedSQL)
+                    && (lDetails.SQLTextScenario.SQLText == CSQL) != lToFormatted && lDetails.SQLTextScenario.SQLText.Contains("\n") == lToFormatted), LabWindow.Shown());
+            }
+
+            WaitUntilIdle();
+            Reach.AnswerDialog<frmCloseSessionRenamePrompt>(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick(),
+                aPrompt => Reach.Field<Button>(aPrompt, "btnNo").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
         }
 
         /// <summary>
