@@ -436,7 +436,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         {
                             //Got a COMError
                             TuningSession ExportedTuningSession = new TuningSession(XMLData);
-                            TuningSession localTuningSession = (TuningSession)aMessage;
+                            // An STS import sends its file's path, not a session: the reply's session carries the message.
+                            TuningSession localTuningSession = aMessage as TuningSession ?? ExportedTuningSession;
                             localTuningSession.Message = ExportedTuningSession.Message;
 
                             //Switch Tab of LabMain

@@ -483,6 +483,13 @@ namespace QOptEngineLib
             Content(aReq, Light(lLab, lCriteria));
         }
 
+        /// <summary>
+        /// Imports the STS file RebarFileLoc names as a new lab, saved and listed like any saved lab,
+        /// and replies with it. The stand-in's STS file is XML: a Session element (name; mode
+        /// Rewrite or PlanGuide, Rewrite when left out) holding ConnectionProfile, ParsingDatabase
+        /// (the profile's database when left out), SQL (the statement to tune) and any Scenario
+        /// elements (name; their text is the scenario's SQL).
+        /// </summary>
         private void RebarData(TRequest aReq)
         {
             string lPath = TEngineScenario.Value(aReq.Command.Descendants("RebarFileLoc").FirstOrDefault());
@@ -490,7 +497,31 @@ namespace QOptEngineLib
             {
                 throw new TEngineError("The file '" + lPath + "' does not exist.");
             }
-            Content(aReq, TEngineScenario.Text("Message", "Read " + new FileInfo(lPath).Length + " bytes from " + Path.GetFileName(lPath) + "."));
+            XElement lSts;
+            try
+            {
+                lSts = XElement.Load(lPath);
+            }
+            catch (System.Xml.XmlException lEx)
+            {
+                throw new TEngineError("'" + Path.GetFileName(lPath) + "' is not an STS file: " + lEx.Message);
+            }
+            if (lSts.Name != "Session" || string.IsNullOrWhiteSpace((string)lSts.Element("SQL")))
+            {
+                throw new TEngineError("'" + Path.GetFileName(lPath) + "' is not an STS file: it holds no Session with the SQL to tune.");
+            }
+            TEngineLab lLab = new TEngineLab { Id = "Tuning" + NextLabNumber().ToString("00000"), Status = "Saved", OptGoal = "TotalElapsedTime" };
+            lLab.Name = (string)lSts.Attribute("name") ?? Path.GetFileNameWithoutExtension(lPath);
+            lLab.Mode = (string)lSts.Attribute("mode") ?? "Rewrite";
+            lLab.ConnectionProfile = (string)lSts.Element("ConnectionProfile");
+            lLab.ParsingDatabase = (string)lSts.Element("ParsingDatabase") ?? ProfileValue(lLab.ConnectionProfile, "Initial Catalog");
+            lLab.Original.SqlDisp = ((string)lSts.Element("SQL")).Trim();
+            foreach (XElement lScen in lSts.Elements("Scenario"))
+            {
+                lLab.AddScenario("UserDefined", (string)lScen.Attribute("name") ?? "", lScen.Value.Trim());
+            }
+            lLab.Save(LabsFolder);
+            Content(aReq, lLab.ToXml(true, null));
         }
 
         private void AbortOptimizeExecution(TRequest aReq, XElement aGroup)

@@ -189,15 +189,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             // Opened again from the saved sessions, once the session shown now has loaded.
             WaitUntilIdle();
             frmLoadLabSession lList = Reach.OpenDialog<frmLoadLabSession>(() => Reach.Field<SimpleButton>(lTabs, "btnOpenSession").PerformClick());
-            DevExpress.XtraGrid.Views.Base.ColumnView lRows = Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(lList, "grdViewOpenSession");
-            Assert.True(UIThread.WaitFor(() => !lList.IsLoading && Enumerable.Range(0, lRows.RowCount).Any(r => ((TuningSession)lRows.GetRow(r)).Name == lName)));
-            UIThread.Run(() =>
-            {
-                int lRow = Enumerable.Range(0, lRows.RowCount).First(r => ((TuningSession)lRows.GetRow(r)).Name == lName);
-                lRows.FocusedRowHandle = lRow;
-                lRows.SelectRow(lRow);
-                Reach.Field<SimpleButton>(lList, "btnOpen").PerformClick();
-            });
+            OpenListed(lList, lName);
 
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.SessionID == lID));
             WaitUntilIdle();
@@ -210,6 +202,77 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             // A saved session closes with no prompt; the prepared session is current again.
             UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
             Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+        }
+
+        /// <summary>Picks the session named aName in the saved sessions' list and opens it.</summary>
+        private static void OpenListed(frmLoadLabSession aList, string aName)
+        {
+            DevExpress.XtraGrid.Views.Base.ColumnView lRows = Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(aList, "grdViewOpenSession");
+            SimpleButton lOpen = Reach.Field<SimpleButton>(aList, "btnOpen");
+            Assert.True(UIThread.WaitFor(() => !aList.IsLoading && Enumerable.Range(0, lRows.RowCount).Any(r => ((TuningSession)lRows.GetRow(r)).Name == aName)));
+            UIThread.Run(() =>
+            {
+                int lRow = Enumerable.Range(0, lRows.RowCount).First(r => ((TuningSession)lRows.GetRow(r)).Name == aName);
+                lRows.FocusedRowHandle = lRow;
+                lRows.SelectRow(lRow);
+                Assert.True(lOpen.Enabled && lOpen.Visible);
+                lOpen.PerformClick();
+            });
+        }
+
+        [Fact]
+        public void ImportedSTSFileIsListedAndOpensWithItsSQLAndDatabase()
+        {
+            PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            string lSample = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Sample.sts");
+            System.Xml.Linq.XElement lSts = System.Xml.Linq.XElement.Load(lSample);
+            string lBad = System.IO.Path.Combine(LabWindow.LabFolder, "NotAnSTSFile.sts");
+            System.IO.Directory.CreateDirectory(LabWindow.LabFolder);
+            System.IO.File.WriteAllText(lBad, "not an STS file");
+            frmLoadLabSession lList = Reach.OpenDialog<frmLoadLabSession>(() => Reach.Field<SimpleButton>(lTabs, "btnOpenSession").PerformClick());
+            Assert.True(UIThread.WaitFor(() => !lList.IsLoading));
+
+            // A file the engine cannot read: its error is shown, and the list stays as it was.
+            int lRowCount = UIThread.Run(() => Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(lList, "grdViewOpenSession").RowCount);
+            ImportSTS(lList, lBad);
+            Assert.True(UIThread.WaitFor(() => LabWindow.Messages.Any(m => m.Contains("'NotAnSTSFile.sts' is not an STS file"))), LabWindow.Shown());
+            Assert.Equal(lRowCount, UIThread.Run(() => Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(lList, "grdViewOpenSession").RowCount));
+
+            ImportSTS(lList, lSample);
+            OpenListed(lList, (string)lSts.Attribute("name"));
+
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount + 1 && lMid.CurrentLabSession.Name == (string)lSts.Attribute("name")));
+            WaitUntilIdle();
+            UIThread.Run(() =>
+            {
+                ucSQLLabSQLDetails lDetails = LabWindow.Find<ucSQLLabSQLDetails>(LabWindow.Window).Single();
+                Assert.Equal(((string)lSts.Element("SQL")).Trim(), lDetails.SQLTextScenario.SQLText.Replace("\r\n", "\n"));
+                Assert.Equal((string)lSts.Element("ParsingDatabase"), lMid.CurrentLabSession.ParsingDatabase);
+            });
+            UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+        }
+
+        /// <summary>
+        /// Clicks the list's "Import from STS File" and picks aFile in the file dialog, as a user does.
+        /// </summary>
+        private static void ImportSTS(frmLoadLabSession aList, string aFile)
+        {
+            SimpleButton lImport = Reach.Field<SimpleButton>(aList, "btnLoadFromSTS");
+            OpenFileDialog lDialog = Reach.Field<OpenFileDialog>(aList, "openFileDialogImportSTSFile");
+            Assert.True(UIThread.Run(() => lImport.Enabled && lImport.Visible));
+            UIThread.Begin(() => lImport.PerformClick());
+            Assert.True(UIThread.WaitFor(() => Reach.Field<Form>(lDialog, "form").Visible));
+            UIThread.Run(() =>
+            {
+                Reach.Field<ComboBox>(lDialog, "fileNameComboBox").Text = aFile;
+                Reach.Field<Button>(lDialog, "openSaveButton").PerformClick();
+            });
+            Assert.True(UIThread.WaitFor(() => !Reach.Field<Form>(lDialog, "form").Visible && !aList.IsLoading));
+            UIThread.Settle();
         }
 
         [Fact]
