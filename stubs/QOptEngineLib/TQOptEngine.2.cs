@@ -13,6 +13,10 @@ namespace QOptEngineLib
     public partial class TQOptEngine
     {
         #region Labs
+        /// <summary>
+        /// The number of a new lab: past every lab kept or saved, and past every lab made before,
+        /// so that a closed lab's number is not given again.
+        /// </summary>
         private int NextLabNumber()
         {
             IEnumerable<string> lIds = FLabs.Keys;
@@ -29,7 +33,8 @@ namespace QOptEngineLib
                     lMax = Math.Max(lMax, lNumber);
                 }
             }
-            return lMax + 1;
+            FLastLabNumber = Math.Max(lMax, FLastLabNumber) + 1;
+            return FLastLabNumber;
         }
 
         private void CreateNewLab(TRequest aReq, XElement aGroup)

@@ -64,6 +64,7 @@ namespace QOptEngineLib
         private readonly object FLock = new object();
         private readonly object FRunLock = new object();
         private readonly Dictionary<string, TEngineLab> FLabs = new Dictionary<string, TEngineLab>();
+        private int FLastLabNumber;
         private readonly Dictionary<int, THandle> FHandles = new Dictionary<int, THandle>();
         private readonly Dictionary<string, TRequest> FRunning = new Dictionary<string, TRequest>();
         // Plan guides "deployed" on the stand-in server: database -> name -> PlanGuide element.

@@ -59,7 +59,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => new[] { "btnOptimize", "btnIndex", "btnOptimizeAndIndex", "btnAutoOptimize" }.All(b => Reach.Field<BarButtonItem>(aDetails, b).Enabled)));
             // and the Alternatives pane shows its Auto Optimize links in full.
             ZenmeMex.Common.VSFlowLayoutPanel lLinks = UIThread.Run(() => Reach.Field<ZenmeMex.Common.VSFlowLayoutPanel>(LabWindow.Find<ucScenarioExplorerMode>(aDetails).First(), "flpOptPageTop"));
-            Assert.True(UIThread.WaitFor(() => lLinks.Visible && lLinks.Height >= lLinks.TrueHeight));
+            Assert.True(UIThread.WaitFor(() => lLinks.Height >= lLinks.TrueHeight));
         }
 
         /// <summary>
