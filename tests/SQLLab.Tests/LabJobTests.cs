@@ -345,6 +345,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => lCompare.LeftSQLTextAndPlan.TextEditor.SQLText == CSQL
                 && lCompare.RightSQLTextAndPlan.TextEditor.SQLText == lAlternative.SQL.OriginalSQL.SQLText
                 && PlanShown(lCompare.LeftSQLTextAndPlan) && PlanShown(lCompare.RightSQLTextAndPlan)), LabWindow.Shown());
+            Assert.True(UIThread.Run(() => PlanUsable(lCompare.LeftSQLTextAndPlan) && PlanUsable(lCompare.RightSQLTextAndPlan)));
             SelectPage("SQL Details");
         }
 
@@ -365,6 +366,13 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         {
             TreeView lTree = Reach.Field<TreeView>(aSide.Plan, "trvPlan");
             return Nodes(lTree.Nodes).Any(n => n.Text.Contains("Orders"));
+        }
+
+        /// <summary>Whether the side's plan view lies within the side, big enough to read a plan in.</summary>
+        private static bool PlanUsable(ucSQLTextAndPlan aSide)
+        {
+            System.Drawing.Rectangle lPlan = aSide.RectangleToClient(aSide.Plan.RectangleToScreen(aSide.Plan.ClientRectangle));
+            return aSide.ClientRectangle.Contains(lPlan) && lPlan.Width >= 150 && lPlan.Height >= 100;
         }
 
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection aNodes)

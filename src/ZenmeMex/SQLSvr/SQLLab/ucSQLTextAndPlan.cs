@@ -311,6 +311,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // splMain
             // 
             this.splMain.Dock = DockStyle.Fill;
+            // the SQL part keeps its size in pixels (SplitPosition) as the pane is resized or turned
+            this.splMain.FixedPanel = FixedPanel.Panel1;
             this.splMain.Name = "splMain";
             this.splMain.Orientation = Orientation.Vertical;
             this.splMain.Panel1.Controls.Add(this.FTextEditor);

@@ -1,6 +1,7 @@
 // Stand-in for the Actipro UIStudio Dock DockContainerContainer: a panel that lines up its tool window containers
 // one after another (top to bottom for Orientation.Vertical, left to right for Horizontal), 4 pixels apart; each
-// keeps the height (or width) it was given and the last one takes the space that is left.
+// keeps the height (or width) it was given, but no less than a quarter of the room, and the last one takes the
+// space that is left.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -100,7 +101,9 @@ namespace ActiproSoftware.UIStudio.Dock
                         FRequestedSizes[lChild] = lRequested;
                     }
                     int lSize = lVertical ? lRequested.Height : lRequested.Width;
-                    lSize = lLast ? lRoomLeft : Math.Min(lSize, lRoomLeft);
+                    // a container designed shut (its caption and bars only) still gets a quarter of the room, as the
+                    // user would drag the splitter of the real control to see into it
+                    lSize = lLast ? lRoomLeft : Math.Min(Math.Max(lSize, (lEnd - (lVertical ? lArea.Top : lArea.Left)) / 4), lRoomLeft);
                     if (lVertical)
                     {
                         lChild.SetBounds(lArea.Left, lPos, lArea.Width, lSize);
