@@ -27,7 +27,15 @@ namespace DevExpress.XtraBars
             {
                 if (FEdit != value)
                 {
+                    if (FEdit != null)
+                    {
+                        FEdit.PropertiesChanged -= Edit_PropertiesChanged;
+                    }
                     FEdit = value;
+                    if (FEdit != null)
+                    {
+                        FEdit.PropertiesChanged += Edit_PropertiesChanged;
+                    }
                     RecreateStripItems();
                 }
             }
@@ -182,6 +190,12 @@ namespace DevExpress.XtraBars
                 }
                 FEdit.RaiseEditValueChanged(vEditor ?? (object)this);
             }
+        }
+
+        /// <summary>The editor settings changed (their null text, for one): the items show the value anew.</summary>
+        private void Edit_PropertiesChanged(object sender, EventArgs e)
+        {
+            ShowValue();
         }
 
         private void ShowValue()

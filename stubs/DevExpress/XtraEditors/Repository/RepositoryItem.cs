@@ -18,6 +18,7 @@ namespace DevExpress.XtraEditors.Repository
         private readonly AppearanceObject FAppearanceReadOnly = new AppearanceObject();
         private readonly UserLookAndFeel FLookAndFeel = new UserLookAndFeel();
         private bool FReadOnly;
+        private string FNullText;
         private BorderStyles FBorderStyle = BorderStyles.Default;
         private int FUpdateCount;
         #endregion
@@ -38,7 +39,12 @@ namespace DevExpress.XtraEditors.Repository
         public UserLookAndFeel LookAndFeel { get { return FLookAndFeel; } }
         public bool AutoHeight { get; set; }
         public bool AllowFocused { get; set; }
-        public string NullText { get; set; }
+        public string NullText
+        {
+            get { return FNullText; }
+            set { FNullText = value; OnPropertiesChanged(); }
+        }
+
         public bool UseParentBackground { get; set; }
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
