@@ -346,7 +346,33 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 && lCompare.RightSQLTextAndPlan.TextEditor.SQLText == lAlternative.SQL.OriginalSQL.SQLText
                 && PlanShown(lCompare.LeftSQLTextAndPlan) && PlanShown(lCompare.RightSQLTextAndPlan)), LabWindow.Shown());
             Assert.True(UIThread.Run(() => PlanUsable(lCompare.LeftSQLTextAndPlan) && PlanUsable(lCompare.RightSQLTextAndPlan)));
+
+            // Each layout chosen in the toolbar's Layout box is the box's caption, and shows both plans.
+            foreach (string lStyle in new[] { "SQLPlanLR", "SQLPlanTB" })
+            {
+                string lCaption = ChooseLayout(lCompare, "rad" + lStyle);
+                Assert.Equal(lStyle.EndsWith("LR") ? "SQL and Plan (Left-Right)" : "SQL and Plan (Top-Bottom)", lCaption);
+                Assert.True(UIThread.WaitFor(() => PlanUsable(lCompare.LeftSQLTextAndPlan) && PlanUsable(lCompare.RightSQLTextAndPlan), 5));
+            }
             SelectPage("SQL Details");
+        }
+
+        /// <summary>
+        /// Drops the Compare toolbar's Layout box down, clicks the layout's button in it as a user does
+        /// and gives back the box's caption.
+        /// </summary>
+        private static string ChooseLayout(ucSQLLabCompareScenario aCompare, string aButton)
+        {
+            return UIThread.Run(() =>
+            {
+                ToolStripTextBox lBox = LabWindow.Find<ToolStrip>(aCompare).Single(t => t.Text == "Comparison Toolbar").Items.OfType<ToolStripTextBox>().Single();
+                Reach.Call(lBox.TextBox, "OnClick", System.EventArgs.Empty);
+                CheckEdit lButton = Reach.Field<CheckEdit>(aCompare, aButton);
+                Assert.True(lButton.Visible && lButton.Enabled);
+                Reach.Call(lButton.Controls[0], "OnClick", System.EventArgs.Empty);
+                ((ToolStripDropDown)lButton.TopLevelControl).Close();
+                return lBox.Text;
+            });
         }
 
         /// <summary>Picks the scenario in the side's scenario drop-down, as a user does.</summary>

@@ -88,6 +88,14 @@ namespace DevExpress.XtraBars
                 ToolStripTextBox vText = new ToolStripTextBox();
                 vText.TextChanged += delegate { OnEditorChanged(vText); };
                 vText.Enter += delegate { OnEnter(vText); };
+                RepositoryItemPopupContainerEdit vPopup = FEdit as RepositoryItemPopupContainerEdit;
+                if (vPopup != null && vPopup.PopupControl != null)
+                {
+                    // a popup container box is not typed in: a click drops down its popup control, whose own
+                    // controls pick the value
+                    vText.ReadOnly = true;
+                    vText.TextBox.Click += delegate { ShowPopup(vText, vPopup.PopupControl); };
+                }
                 vItem = vText;
             }
             FEditors.RemoveAll(aOld => aOld.IsDisposed);
@@ -112,6 +120,27 @@ namespace DevExpress.XtraBars
             aStripItem.Width = FWidth;
             aStripItem.DisplayStyle = ToolStripItemDisplayStyle.Text;
             ShowValue(aStripItem);
+        }
+
+        /// <summary>Drops aPopup down under aItem; closed, it goes back where the designer put it, hidden.</summary>
+        private static void ShowPopup(ToolStripItem aItem, Control aPopup)
+        {
+            Control vHome = aPopup.Parent;
+            // the drop-down shows the control from its own corner, not where the designer put it
+            aPopup.Location = System.Drawing.Point.Empty;
+            ToolStripDropDown vDropDown = DevExpress.Utils.TPopupDropDown.Create(aPopup);
+            vDropDown.Closed += delegate
+            {
+                vDropDown.Items.Clear();
+                aPopup.Visible = false;
+                if (vHome != null && !vHome.IsDisposed)
+                {
+                    vHome.Controls.Add(aPopup);
+                }
+                vDropDown.Dispose();
+            };
+            aPopup.Visible = true;
+            vDropDown.Show(aItem.Owner, aItem.Bounds.Left, aItem.Bounds.Bottom);
         }
 
         private void OnEnter(ToolStripControlHost aHost)

@@ -43,12 +43,7 @@ namespace DevExpress.XtraEditors
             vMemo.ReadOnly = Properties.ReadOnly;
             vMemo.Text = Text;
             vMemo.Size = new Size(System.Math.Max(Width, 200), 120);
-            ToolStripControlHost vHost = new ToolStripControlHost(vMemo);
-            vHost.Margin = Padding.Empty;
-            vHost.Padding = Padding.Empty;
-            ToolStripDropDown vDropDown = new ToolStripDropDown();
-            vDropDown.Padding = Padding.Empty;
-            vDropDown.Items.Add(vHost);
+            ToolStripDropDown vDropDown = DevExpress.Utils.TPopupDropDown.Create(vMemo);
             vDropDown.Closed += delegate
             {
                 CloseUpEventArgs vArgs = new CloseUpEventArgs(vMemo.Text);

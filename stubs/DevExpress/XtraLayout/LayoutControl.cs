@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress LayoutControl: a panel whose controls are placed by the items of its Root
-// group; it lays them out again when resized and paints the visible item captions.
+// group; it lays them out again when resized, paints the visible item captions (empty space items' too) and
+// hides the controls of its hidden items.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -71,6 +72,15 @@ namespace DevExpress.XtraLayout
                 return;
             }
             FRoot.Arrange(ClientRectangle);
+            // the controls of the items kept out of the layout are not shown
+            foreach (BaseLayoutItem vHidden in FHiddenItems)
+            {
+                LayoutControlItem vItem = vHidden as LayoutControlItem;
+                if (vItem != null && vItem.Control != null)
+                {
+                    vItem.Control.Visible = false;
+                }
+            }
             Invalidate();
         }
 
@@ -114,7 +124,7 @@ namespace DevExpress.XtraLayout
                 {
                     PaintCaptions(aGraphics, (LayoutControlGroup)vItem);
                 }
-                else if (vItem is LayoutControlItem && vItem.TextVisible && vItem.Text.Length > 0)
+                else if (vItem.TextVisible && vItem.Text.Length > 0)
                 {
                     Rectangle vBounds = vItem.Bounds;
                     int vWidth = vItem.TextSize.Width > 0 ? vItem.TextSize.Width : TextRenderer.MeasureText(vItem.Text, vItem.AppearanceItemCaption.Font).Width;
