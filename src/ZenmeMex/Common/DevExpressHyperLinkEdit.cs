@@ -128,7 +128,8 @@ namespace ZenmeMex.Common
         protected override Control CreateInnerControl()
         {
             TInnerLabel vLabel = new TInnerLabel();
-            vLabel.TextAlign = ContentAlignment.MiddleLeft;
+            // at the top: the editor's padding centres it (Mono's link label cuts a text it centres itself)
+            vLabel.TextAlign = ContentAlignment.TopLeft;
             vLabel.ImageAlign = ContentAlignment.MiddleLeft;
             vLabel.AutoEllipsis = true;
             return vLabel;

@@ -35,7 +35,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInnerControl()
         {
             LinkLabel vLink = new LinkLabel();
-            vLink.TextAlign = ContentAlignment.MiddleLeft;
+            vLink.TextAlign = ContentAlignment.TopLeft;
             vLink.ImageAlign = ContentAlignment.MiddleLeft;
             vLink.AutoEllipsis = true;
             return vLink;
@@ -65,10 +65,21 @@ namespace DevExpress.XtraEditors
             ApplyImagePadding();
         }
 
+        /// <summary>
+        /// Keeps room left of the label for the image and centres the text: Mono's link label cuts a text it
+        /// centres itself (its links stay where a top-aligned text would be), so the label (see
+        /// CreateInnerControl) shows its text at its top and the top padding centres it.
+        /// </summary>
         private void ApplyImagePadding()
         {
-            Padding = new Padding(FImage == null ? 0 : FImage.Width + 3, 0, 0, 0);
+            Padding = new Padding(FImage == null ? 0 : FImage.Width + 3, System.Math.Max(0, (Height - Link.PreferredHeight) / 2), 0, 0);
             Invalidate();
+        }
+
+        protected override void OnSizeChanged(System.EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplyImagePadding();
         }
 
         protected override void OnPaint(PaintEventArgs e)
