@@ -413,7 +413,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             this.tlpTopBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tlpTopBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tlpTopBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tlpTopBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tlpTopBar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tlpTopBar.Controls.Add(this.flpTopLeft, 0, 0);
             this.tlpTopBar.Controls.Add(this.slVertical, 1, 0);
             this.tlpTopBar.Controls.Add(this.btnRightFold, 2, 0);
@@ -535,6 +535,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // 
             // lblBarSubDesc
             // 
+            this.lblBarSubDesc.AutoSize = true;
             this.lblBarSubDesc.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.lblBarSubDesc.Name = "lblBarSubDesc";
             this.lblBarSubDesc.ReadOnly = true;
@@ -687,6 +688,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // tlpTopRight
             // 
             this.tlpTopRight.AutoSize = true;
+            this.tlpTopRight.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlpTopRight.ColumnCount = 2;
             this.tlpTopRight.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tlpTopRight.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
@@ -711,6 +713,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             this.flpTopRight.Controls.Add(this.hyperDeploy);
             this.flpTopRight.Controls.Add(this.flpShowOri);
             this.flpTopRight.AutoSize = true;
+            this.flpTopRight.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flpTopRight.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
             this.flpTopRight.Name = "flpTopRight";
             this.flpTopRight.TabIndex = 0;

@@ -523,6 +523,15 @@ namespace ZenmeMex.Common
             if ((FAutoSize || FAutoSizeMode != RichEditAutoSizeMode.None) && IsHandleCreated)
             {
                 Size vText = GetTextSize(Text);
+                if (FAutoSizeMode != RichEditAutoSizeMode.GrowAndShrink)
+                {
+                    // at the control's width the text wraps to as many lines as it takes (Mono's rich text box tells
+                    // of no ContentsResized for them)
+                    string vMeasured = string.IsNullOrEmpty(Text) ? " " : Text;
+                    Size vLine = TextRenderer.MeasureText(vMeasured, Font);
+                    vText.Height += TextRenderer.MeasureText(vMeasured, Font, new Size(Math.Max(1, Width - (vText.Width - vLine.Width)), int.MaxValue),
+                        TextFormatFlags.WordBreak).Height - vLine.Height;
+                }
                 ApplyAutoSize(new Size(FAutoSizeMode == RichEditAutoSizeMode.GrowAndShrink ? vText.Width : Width, Math.Max(Height, vText.Height)));
             }
         }
