@@ -136,6 +136,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))
                 && lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("FORCE ORDER"))), LabWindow.Shown());
+
+            // The Alternatives pane shows each of its links whole.
+            Control lTopBar = UIThread.Run(() => Reach.Field<Control>(LabWindow.Find<ucScenarioExplorerMode>(LabWindow.Window).Single(), "tlpTopBar"));
+            UIThread.Run(() => Assert.All(LabWindow.Find<HyperLinkEdit>(lTopBar).Where(l => l.Visible),
+                l => Assert.True(lTopBar.ClientRectangle.Contains(lTopBar.RectangleToClient(l.RectangleToScreen(l.ClientRectangle))), l.Text)));
         }
 
         [Fact]
