@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.MessageBox;
+using ZenmeMex.SQLSvr.Common;
+using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {
@@ -15,11 +20,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
     internal static class Program
     {
         [STAThread]
-        private static void Main()
+        private static void Main(string[] aArgs)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(CreateMainWindow());
+            Form lMainForm = CreateMainWindow();
+            lMainForm.Shown += delegate { SendRequestToLab(aArgs); };
+            Application.Run(lMainForm);
         }
 
         /// <summary>
@@ -43,40 +50,157 @@ namespace ZenmeMex.SQLSvr.SQLLab
             lMainForm.Controls.Add(lSQLLab);
             lMainForm.Controls.Add(lStatusPanel);
             lSQLLab.StartStatusBar(lStatusPanel);
+            AddLayoutMenu(lMainForm, lSQLLab);
 
-            new THostSettingsController(lMainForm);
+            FHost = new THostSettingsController(TMessageLocation.ECMController, lMainForm, lSQLLab);
+            new THostSettingsController(TMessageLocation.TBLSQL00000Msg, lMainForm, lSQLLab);
             MainChildForm.Form = lMainForm;
             ShowMessage.OwnerForm = lMainForm;
             return lMainForm;
         }
 
+        #region Request from a calling tool
+
+        /// <summary>The host's controller, through which a calling tool's request reaches the lab.</summary>
+        private static THostSettingsController FHost;
+
+        private static readonly Dictionary<string, QAITAction> CQAITActions = new Dictionary<string, QAITAction>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "Optimize", QAITAction.RequestForOptimizationOnly },
+            { "Rewrite", QAITAction.RequestWithRewriteSQLOption },
+            { "Index", QAITAction.RequestWithIndexRecomendationOption },
+            { "RewriteAndIndex", QAITAction.RequestWithRewriteAndIndexOption },
+            { "AutoOptimize", QAITAction.RequestWithAutoOptimizationOption }
+        };
+
         /// <summary>
-        /// Plain stand-in for the host program's settings controller (ECMController), which the lab
-        /// asks to open the tuning settings window: here that window is the lab's own preference
-        /// dialog. It runs no engine work.
+        /// Hands the request a calling tool names on the command line to the lab controller, as
+        /// the host does: action, connection profile, SQL file and, when the caller waits for the
+        /// SQL back, where Send Back writes it ("-" for standard output). GetPlan goes to the lab
+        /// as ad hoc SQL; the other actions (CQAITActions) as a QAIT request. No arguments, no
+        /// request.
+        /// </summary>
+        internal static void SendRequestToLab(string[] aArgs)
+        {
+            if (aArgs == null || aArgs.Length < 3)
+            {
+                return;
+            }
+            ConnectionProfile lProfile = ConnectionProfile.Parse(aArgs[1]);
+            string lSQL = File.ReadAllText(aArgs[2]);
+            if (string.Equals(aArgs[0], "GetPlan", StringComparison.OrdinalIgnoreCase))
+            {
+                WFSSQLToLab lToLab = new WFSSQLToLab();
+                lToLab.SQLText = lSQL;
+                lToLab.ConnectionProfile = lProfile.ProfileString;
+                lToLab.SetDatabase = lProfile.CurrentDatabase;
+                lToLab.SetSchema = lProfile.CurrentSchema;
+                FHost.ExecuteInControllerImmediately(TMessageLocation.TBL_SQLLAB_Msg, WorkflowControllerCommandType.CmdOptimizeSQLLabFromAdhoc, lToLab);
+                return;
+            }
+            QAITRequest lRequest = new QAITRequest();
+            lRequest.Action = CQAITActions[aArgs[0]];
+            lRequest.CallFrom = TBaseCommon.ProductModule.AdHoc;
+            lRequest.RequestData = lSQL;
+            lRequest.ConnProfile = lProfile;
+            lRequest.LabModuleID = aArgs[2];
+            lRequest.WithReturnHandle = aArgs.Length > 3;
+            if (lRequest.WithReturnHandle)
+            {
+                string lTarget = aArgs[3];
+                TCmdLineProcessor.OnReturnSQL += aData => WriteReturnedSQL(aData, lTarget);
+            }
+            FHost.ExecuteInControllerImmediately(TMessageLocation.TBL_SQLLAB_Msg, WorkflowControllerCommandType.CmdOptimizeMessageFromQAIT, lRequest);
+        }
+
+        /// <summary>
+        /// The calling tool's side of Send Back: the SQL text of the returned data goes to standard
+        /// output ("-") or replaces the content of the file aTarget.
+        /// </summary>
+        private static void WriteReturnedSQL(QAITReturnDataRequest aData, string aTarget)
+        {
+            string lSQL = XElement.Parse(aData.ReturnData).Element("SQLText").Value;
+            if (aTarget == "-")
+            {
+                Console.Out.WriteLine(lSQL);
+            }
+            else
+            {
+                File.WriteAllText(aTarget, lSQL);
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The host's window layout: the lab's layout is loaded when the window opens and saved when
+        /// it closes, and a small menu saves, loads or resets it.
+        /// </summary>
+        private static void AddLayoutMenu(Form aMainForm, ucSQLLabBaseUI aSQLLab)
+        {
+            aMainForm.Shown += delegate { aSQLLab.LoadLayout(); };
+            aMainForm.FormClosing += delegate { aSQLLab.SaveLayout(); };
+            ToolStripMenuItem lLayout = new ToolStripMenuItem("Layout");
+            lLayout.DropDownItems.Add("Save Layout", null, delegate { aSQLLab.SaveLayout(); });
+            lLayout.DropDownItems.Add("Load Layout", null, delegate { aSQLLab.LoadLayout(); });
+            lLayout.DropDownItems.Add("Reset Layout", null, delegate { aSQLLab.ResetDefaultLayout(); });
+            MenuStrip lMenu = new MenuStrip();
+            lMenu.Items.Add(lLayout);
+            aMainForm.Controls.Add(lMenu);
+            aMainForm.MainMenuStrip = lMenu;
+        }
+
+        /// <summary>
+        /// Plain stand-in for the host program's settings controller (ECMController) and its
+        /// workflow controller (TBLSQL00000Msg), which the lab asks to open the tuning settings
+        /// window and the optimizer, index and plan control intelligence levels: here each is the
+        /// lab's own preference dialog, at the page of that level (the dialog has no plan control
+        /// page, so plan control opens the optimizer's). The level buttons then show the stored
+        /// levels. It runs no engine work.
         /// </summary>
         private class THostSettingsController : TWinBaseController
         {
             private readonly Form FOwner;
+            private readonly ucSQLLabBaseUI FSQLLab;
 
-            public THostSettingsController(Form aOwner)
-                : base(TMessageLocation.ECMController, null, 0)
+            public THostSettingsController(TMessageLocation aMessageLocation, Form aOwner, ucSQLLabBaseUI aSQLLab)
+                : base(aMessageLocation, null, 0)
             {
                 FOwner = aOwner;
+                FSQLLab = aSQLLab;
             }
 
             public override object ProcessControllerRequest(object aCommand, object aMessage)
             {
-                if (aCommand is WorkflowControllerCommandType && (WorkflowControllerCommandType)aCommand == WorkflowControllerCommandType.OpenTunSettingWindow)
+                // The lab sends these commands boxed either as the enum or as an Int32.
+                if (!(aCommand is WorkflowControllerCommandType || aCommand is int))
                 {
-                    using (frmPreferenceLab lPreference = new frmPreferenceLab())
-                    {
-                        lPreference.FormBorderStyle = FormBorderStyle.FixedDialog;
-                        lPreference.Text = "Preferences";
-                        lPreference.ShowButtons = true;
-                        lPreference.ShowDialog(FOwner);
-                    }
+                    return null;
                 }
+                frmPreferenceLab.DisplayLabLevel lLevel;
+                switch ((WorkflowControllerCommandType)aCommand)
+                {
+                    case WorkflowControllerCommandType.OpenTunSettingWindow:
+                        lLevel = frmPreferenceLab.DisplayLabLevel.TuningLab;
+                        break;
+                    case WorkflowControllerCommandType.CmdOpenOptimizeSQLWorkflow:
+                    case WorkflowControllerCommandType.CmdOpenPlanControlWorkflow:
+                        lLevel = frmPreferenceLab.DisplayLabLevel.Optimizer;
+                        break;
+                    case WorkflowControllerCommandType.CmdOpenIndexWorkflow:
+                        lLevel = frmPreferenceLab.DisplayLabLevel.IndexExpert;
+                        break;
+                    default:
+                        return null;
+                }
+                using (frmPreferenceLab lPreference = new frmPreferenceLab(lLevel))
+                {
+                    lPreference.FormBorderStyle = FormBorderStyle.FixedDialog;
+                    lPreference.Text = "Preferences";
+                    lPreference.ShowButtons = true;
+                    lPreference.ShowDialog(FOwner);
+                }
+                FSQLLab.UpdateILevel();
                 return null;
             }
 

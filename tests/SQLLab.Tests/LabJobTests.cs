@@ -16,7 +16,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     /// </summary>
     public class LabJobTests
     {
-        private const string CSQL = "SELECT c.CustomerName, o.OrderDate FROM dbo.Customers c JOIN dbo.Orders o ON o.CustomerID = c.CustomerID WHERE c.Country = 'Germany'";
+        internal const string CSQL = "SELECT c.CustomerName, o.OrderDate FROM dbo.Customers c JOIN dbo.Orders o ON o.CustomerID = c.CustomerID WHERE c.Country = 'Germany'";
         private static readonly object FLock = new object();
         private static ucSQLLabSQLDetails FDetails;
         private static string FSessionID;
@@ -55,6 +55,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             WaitUntilIdle();
             Type(aDetails, CSQL);
             Assert.True(UIThread.WaitFor(() => aDetails.SQLTextScenario.SQLText == CSQL));
+            // The typed statement is enough to generate alternatives.
+            Assert.True(UIThread.WaitFor(() => new[] { "btnOptimize", "btnIndex", "btnOptimizeAndIndex", "btnAutoOptimize" }.All(b => Reach.Field<BarButtonItem>(aDetails, b).Enabled)));
+            // and the Alternatives pane shows its Auto Optimize links in full.
+            ZenmeMex.Common.VSFlowLayoutPanel lLinks = UIThread.Run(() => Reach.Field<ZenmeMex.Common.VSFlowLayoutPanel>(LabWindow.Find<ucScenarioExplorerMode>(aDetails).First(), "flpOptPageTop"));
+            Assert.True(UIThread.WaitFor(() => lLinks.Visible && lLinks.Height >= lLinks.TrueHeight));
         }
 
         /// <summary>
@@ -63,7 +68,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         internal static void Connect(string aDatabase)
         {
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
-            Reach.AnswerDialog<frmSelectConnection>(() => Reach.Field<BarButtonItem>(lMid, "FBtnConnect").PerformClick(), aDialog =>
+            Reach.AnswerDialog<frmSelectConnection>(() => Reach.Click(Reach.Field<BarButtonItem>(lMid, "FBtnConnect")), aDialog =>
             {
                 Reach.Field<ComboBox>(aDialog, "cboServer").Text = "lab-tests";
                 Reach.Field<ComboBox>(aDialog, "cboDatabase").Text = aDatabase;
@@ -111,7 +116,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         internal static void Click(ucSQLLabSQLDetails aDetails, string aButton)
         {
             WaitUntilIdle();
-            UIThread.Run(() => Reach.Field<BarButtonItem>(aDetails, aButton).PerformClick());
+            UIThread.Run(() => Reach.Click(Reach.Field<BarButtonItem>(aDetails, aButton)));
         }
 
         [Fact]
@@ -144,6 +149,25 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         [Fact]
+        public void ASecondRewriteAsksBeforeReplacingTheEarlierAlternativesAndKeepsThemOnNo()
+        {
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            Click(lDetails, "btnOptimize");
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Count > 1), LabWindow.Shown());
+            WaitUntilIdle();
+            int[] lBefore = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Select(s => s.ScenarioID).ToArray());
+            int lAsked = LabWindow.Messages.Count(m => m.Contains("will be deleted"));
+
+            // The test's message answer is not Yes, so the earlier alternatives stay.
+            Click(lDetails, "btnOptimize");
+
+            Assert.True(UIThread.WaitFor(() => LabWindow.Messages.Count(m => m.Contains("will be deleted")) > lAsked), LabWindow.Shown());
+            WaitUntilIdle();
+            Assert.Equal(lBefore, UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Select(s => s.ScenarioID).ToArray()));
+        }
+
+        [Fact]
         public void ExecuteAllRecordsGivesRunStatistics()
         {
             ucSQLLabSQLDetails lDetails = PreparedSession();
@@ -154,6 +178,37 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.OriginalScenario.TestedAllRecords), LabWindow.Shown());
         }
     
+        [Fact]
+        public void TestForScalabilityHandsTheSelectedAlternativesToTheLoadTestingComponent()
+        {
+            ucSQLLabSQLDetails lDetails = OptimizedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            BarButtonItem lButton = Reach.Field<BarButtonItem>(lDetails, "btnTestforScalabilty");
+            ZenmeMex.Common.DevExpressAdvBandedGridView lView = lDetails.ScenarioExplorerGrid.ScenarioExplorerGridView;
+            Scenario[] lChosen = UIThread.Run(() => lMid.CurrentLabSession.ScenarioList.Where(s => s.GeneratedType == ZenmeMex.SQLSvr.Common.TScenarioType.Rewrite).Take(2).ToArray());
+
+            UIThread.Run(() => lView.ClearSelection());
+            Assert.False(UIThread.Run(() => lButton.Enabled));
+
+            UIThread.Run(() =>
+            {
+                foreach (Scenario lScenario in lChosen)
+                    lView.SelectRow(lDetails.ScenarioExplorerGrid.GetGridRowHandle(lScenario.ScenarioID));
+            });
+            WaitUntilIdle();
+            Assert.True(UIThread.Run(() => lButton.Enabled));
+            Reach.AnswerDialog<frmBMFOptions>(() => Reach.Click(lButton), aOptions => Reach.Field<Button>(aOptions, "btnOK").PerformClick());
+
+            Form lTest = null;
+            Assert.True(UIThread.WaitFor(() => (lTest = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "frmScalabilityTest")) != null), LabWindow.Shown());
+            string lCommand = UIThread.Run(() => lTest.Controls[0].Text);
+            UIThread.Run(() => lTest.Close());
+            Assert.Contains("server lab-tests", lCommand);
+            Assert.Contains("Database: SalesDemo", lCommand);
+            foreach (Scenario lScenario in lChosen)
+                Assert.Contains(lScenario.SQL.OriginalSQL.SQLText, lCommand);
+        }
+
         [Fact]
         public void ConnectingToADatabaseTheServerLacksShowsTheServersError()
         {
@@ -290,7 +345,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         /// <summary>Clicks the session's page tab (SQL Details, Compare, Report) with the given caption.</summary>
-        private static void SelectPage(string aCaption)
+        internal static void SelectPage(string aCaption)
         {
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             UIThread.Run(() =>

@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress LayoutControl: a panel whose controls are placed by the items of its Root
-// group; it lays them out again when resized, paints the visible item captions (empty space items' too) and
-// hides the controls of its hidden items.
+// group; it lays them out again when resized, scrolls when they need more room, paints the visible item
+// captions (empty space items' too) and hides the controls of its hidden items.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -71,7 +71,7 @@ namespace DevExpress.XtraLayout
             {
                 return;
             }
-            FRoot.Arrange(ClientRectangle);
+            Arrange();
             // the controls of the items kept out of the layout are not shown
             foreach (BaseLayoutItem vHidden in FHiddenItems)
             {
@@ -84,12 +84,37 @@ namespace DevExpress.XtraLayout
             Invalidate();
         }
 
+        /// <summary>
+        /// Places the items in the client area; where their minimum heights need more room than it
+        /// has, the control scrolls.
+        /// </summary>
+        private void Arrange()
+        {
+            Rectangle vClient = ClientRectangle;
+            vClient.Offset(AutoScrollPosition);
+            FRoot.Arrange(vClient);
+            int vNeeded = 0;
+            foreach (BaseLayoutItem vItem in FRoot.Items)
+            {
+                if (vItem.IsShown)
+                {
+                    vNeeded = Math.Max(vNeeded, vItem.Bounds.Bottom - vClient.Top + FRoot.Padding.Bottom);
+                }
+            }
+            Size vMinSize = vNeeded > ClientSize.Height ? new Size(0, vNeeded) : Size.Empty;
+            if (AutoScrollMinSize != vMinSize)
+            {
+                AutoScroll = vMinSize != Size.Empty;
+                AutoScrollMinSize = vMinSize;
+            }
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
             if (FInitCount == 0 && FRoot != null)
             {
-                FRoot.Arrange(ClientRectangle);
+                Arrange();
             }
         }
 
