@@ -289,7 +289,7 @@ namespace ZenmeMex.Common
 
                 System.Collections.Generic.List<BarItemLink> vOld = new System.Collections.Generic.List<BarItemLink>(vBar.ItemLinks);
                 System.Collections.Generic.List<BarItem> vPlaced = new System.Collections.Generic.List<BarItem>();
-                vBar.Reset();
+                vBar.ItemLinks.Clear();
                 foreach (XmlElement vItemNode in vBarNode.SelectNodes("Item"))
                 {
                     BarItem vItem = null;

@@ -99,10 +99,14 @@ namespace DevExpress.XtraBars
             return FItemLinks.Add(aItem);
         }
 
-        /// <summary>Removes every link from the bar.</summary>
+        /// <summary>Returns the bar to its designed links (those of LinksPersistInfo): added ones go, removed ones come back.</summary>
         public void Reset()
         {
             FItemLinks.Clear();
+            foreach (LinkPersistInfo vInfo in FLinksPersistInfo)
+            {
+                vInfo.AddTo(FItemLinks);
+            }
         }
 
         internal void Render()
