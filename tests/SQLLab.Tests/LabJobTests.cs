@@ -141,6 +141,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))
                 && lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("FORCE ORDER"))), LabWindow.Shown());
+
+            // The Alternatives pane shows each of its links whole.
+            Control lTopBar = UIThread.Run(() => Reach.Field<Control>(LabWindow.Find<ucScenarioExplorerMode>(LabWindow.Window).Single(), "tlpTopBar"));
+            UIThread.Run(() => Assert.All(LabWindow.Find<HyperLinkEdit>(lTopBar).Where(l => l.Visible),
+                l => Assert.True(lTopBar.ClientRectangle.Contains(lTopBar.RectangleToClient(l.RectangleToScreen(l.ClientRectangle))), l.Text)));
         }
 
         [Fact]
@@ -489,7 +494,34 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => lCompare.LeftSQLTextAndPlan.TextEditor.SQLText == CSQL
                 && lCompare.RightSQLTextAndPlan.TextEditor.SQLText == lAlternative.SQL.OriginalSQL.SQLText
                 && PlanShown(lCompare.LeftSQLTextAndPlan) && PlanShown(lCompare.RightSQLTextAndPlan)), LabWindow.Shown());
+            Assert.True(UIThread.Run(() => PlanUsable(lCompare.LeftSQLTextAndPlan) && PlanUsable(lCompare.RightSQLTextAndPlan)));
+
+            // Each layout chosen in the toolbar's Layout box is the box's caption, and shows both plans.
+            foreach (string lStyle in new[] { "SQLPlanLR", "SQLPlanTB" })
+            {
+                string lCaption = ChooseLayout(lCompare, "rad" + lStyle);
+                Assert.Equal(lStyle.EndsWith("LR") ? "SQL and Plan (Left-Right)" : "SQL and Plan (Top-Bottom)", lCaption);
+                Assert.True(UIThread.WaitFor(() => PlanUsable(lCompare.LeftSQLTextAndPlan) && PlanUsable(lCompare.RightSQLTextAndPlan), 5));
+            }
             SelectPage("SQL Details");
+        }
+
+        /// <summary>
+        /// Drops the Compare toolbar's Layout box down, clicks the layout's button in it as a user does
+        /// and gives back the box's caption.
+        /// </summary>
+        private static string ChooseLayout(ucSQLLabCompareScenario aCompare, string aButton)
+        {
+            return UIThread.Run(() =>
+            {
+                ToolStripTextBox lBox = LabWindow.Find<ToolStrip>(aCompare).Single(t => t.Text == "Comparison Toolbar").Items.OfType<ToolStripTextBox>().Single();
+                Reach.Call(lBox.TextBox, "OnClick", System.EventArgs.Empty);
+                CheckEdit lButton = Reach.Field<CheckEdit>(aCompare, aButton);
+                Assert.True(lButton.Visible && lButton.Enabled);
+                Reach.Call(lButton.Controls[0], "OnClick", System.EventArgs.Empty);
+                ((ToolStripDropDown)lButton.TopLevelControl).Close();
+                return lBox.Text;
+            });
         }
 
         /// <summary>Picks the scenario in the side's scenario drop-down, as a user does.</summary>
@@ -509,6 +541,13 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         {
             TreeView lTree = Reach.Field<TreeView>(aSide.Plan, "trvPlan");
             return Nodes(lTree.Nodes).Any(n => n.Text.Contains("Orders"));
+        }
+
+        /// <summary>Whether the side's plan view lies within the side, big enough to read a plan in.</summary>
+        private static bool PlanUsable(ucSQLTextAndPlan aSide)
+        {
+            System.Drawing.Rectangle lPlan = aSide.RectangleToClient(aSide.Plan.RectangleToScreen(aSide.Plan.ClientRectangle));
+            return aSide.ClientRectangle.Contains(lPlan) && lPlan.Width >= 150 && lPlan.Height >= 100;
         }
 
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection aNodes)
