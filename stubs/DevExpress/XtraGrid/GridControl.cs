@@ -243,7 +243,26 @@ namespace DevExpress.XtraGrid
                     vColumnView.SetDataSource(vColumnView == FMainView ? vList : null);
                 }
             }
+            PopulateColumns(FMainView as ColumnView, vList);
             RebuildColumns();
+        }
+
+        /// <summary>A view with no columns bound to a list shows a column per field of the list's rows.</summary>
+        private static void PopulateColumns(ColumnView aView, IList aList)
+        {
+            if (aView == null || aList == null || aView.Columns.Count > 0)
+            {
+                return;
+            }
+            foreach (PropertyDescriptor vField in ListBindingHelper.GetListItemProperties(aList))
+            {
+                GridColumn vColumn = new GridColumn();
+                vColumn.Name = "col" + vField.Name;
+                vColumn.FieldName = vField.Name;
+                vColumn.Caption = vField.DisplayName;
+                vColumn.VisibleIndex = aView.Columns.Count;
+                aView.Columns.Add(vColumn);
+            }
         }
 
         private static IList ResolveList(object aSource)
