@@ -300,8 +300,7 @@ namespace QOptEngineLib
             {
                 TSqlAnalyzer lSql = new TSqlAnalyzer(lScen.RunText, lDb);
                 IEnumerable<string[]> lFound = lSql.Tables.Select(t => new[] { "TABLE", t.Table.Database, t.Table.Schema, t.Table.Name }).Concat(
-                    lSql.UnknownTables.Select(n => n.Replace("[", "").Replace("]", "").Split('.')).SelectMany(n => lDb.Views.Where(v => string.Equals(v.Name, n[n.Length - 1], StringComparison.OrdinalIgnoreCase) &&
-                        (n.Length < 2 || string.Equals(v.Schema, n[n.Length - 2], StringComparison.OrdinalIgnoreCase))).Take(1)).Select(v => new[] { "VIEW", lDb.Name, v.Schema, v.Name }));
+                    lSql.Views.Select(v => new[] { "VIEW", lDb.Name, v.Schema, v.Name }));
                 foreach (string[] lObject in lFound)
                 {
                     string lKey = string.Join(".", lObject);

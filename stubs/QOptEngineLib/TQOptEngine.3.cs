@@ -109,7 +109,7 @@ namespace QOptEngineLib
                     return;
                 }
                 MakePlan(lLab, lScen, aVirtual);
-                Content(aReq, Light(lLab, Scens(new[] { lScen.ToXml(null, "Plan") })));
+                Content(aReq, Light(lLab, Scens(new[] { lScen.ToXml(null, "Plan") }), RelatedObjects(lLab)));
             }
         }
         #endregion

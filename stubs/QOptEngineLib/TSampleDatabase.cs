@@ -169,20 +169,33 @@ namespace QOptEngineLib
         /// </summary>
         public TTable FindTable(TDatabase aDb, string aName)
         {
+            return FindObject(aDb, aName, d => d.Tables, t => t.Schema, t => t.Name);
+        }
+
+        /// <summary>
+        /// Finds a view by a one-, two- or three-part name (brackets allowed) in the given database.
+        /// </summary>
+        public TView FindView(TDatabase aDb, string aName)
+        {
+            return FindObject(aDb, aName, d => d.Views, v => v.Schema, v => v.Name);
+        }
+
+        private T FindObject<T>(TDatabase aDb, string aName, Func<TDatabase, List<T>> aObjects, Func<T, string> aSchemaOf, Func<T, string> aNameOf)
+        {
             if (aDb == null || string.IsNullOrEmpty(aName))
             {
-                return null;
+                return default(T);
             }
             string[] lParts = aName.Replace("[", "").Replace("]", "").Split('.');
-            string lTable = lParts[lParts.Length - 1];
+            string lName = lParts[lParts.Length - 1];
             string lSchema = lParts.Length >= 2 ? lParts[lParts.Length - 2] : null;
             TDatabase lDb = aDb;
             if (lParts.Length >= 3 && FindDatabase(lParts[lParts.Length - 3]) != null)
             {
                 lDb = FindDatabase(lParts[lParts.Length - 3]);
             }
-            return lDb.Tables.FirstOrDefault(t => string.Equals(t.Name, lTable, StringComparison.OrdinalIgnoreCase) &&
-                (string.IsNullOrEmpty(lSchema) || string.Equals(t.Schema, lSchema, StringComparison.OrdinalIgnoreCase)));
+            return aObjects(lDb).FirstOrDefault(o => string.Equals(aNameOf(o), lName, StringComparison.OrdinalIgnoreCase) &&
+                (string.IsNullOrEmpty(lSchema) || string.Equals(aSchemaOf(o), lSchema, StringComparison.OrdinalIgnoreCase)));
         }
         #endregion
 

@@ -56,6 +56,8 @@ namespace QOptEngineLib
         public long Top = -1;
         public List<string> Hints = new List<string>();
         public List<string> UnknownTables = new List<string>();
+        /// <summary>The views the statement reads; their tables are in Tables.</summary>
+        public List<TSampleDatabase.TView> Views = new List<TSampleDatabase.TView>();
         #endregion
 
         public TSqlAnalyzer(string aText, TSampleDatabase.TDatabase aDb)
@@ -123,6 +125,17 @@ namespace QOptEngineLib
                         if (lRef.Table != null && !Tables.Any(t => t.Table == lRef.Table && t.Alias == lRef.Alias))
                         {
                             Tables.Add(lRef);
+                        }
+                        else if (lRef.Table == null && TSampleDatabase.Instance.FindView(aDb, lRef.Text) != null)
+                        {
+                            // A view reads its tables: they stand in the statement under the view's alias,
+                            // joined as the view's text joins them.
+                            TSampleDatabase.TView lView = TSampleDatabase.Instance.FindView(aDb, lRef.Text);
+                            TSqlAnalyzer lBody = new TSqlAnalyzer(lView.Text, aDb);
+                            lBody.Tables.ForEach(t => { t.Alias = lRef.Alias; t.End = lRef.End; });
+                            Tables.AddRange(lBody.Tables);
+                            Joins.AddRange(lBody.Joins);
+                            Views.Add(lView);
                         }
                         else if (lRef.Table == null && !lRef.Text.StartsWith("#") && !lCte.Contains(lRef.Text.ToUpperInvariant()))
                         {
@@ -203,7 +216,7 @@ namespace QOptEngineLib
             if (lParts.Length >= 2)
             {
                 string lOwner = lParts[lParts.Length - 2];
-                TTableRef lRef = Tables.FirstOrDefault(t => string.Equals(t.Alias, lOwner, StringComparison.OrdinalIgnoreCase))
+                TTableRef lRef = Tables.FirstOrDefault(t => string.Equals(t.Alias, lOwner, StringComparison.OrdinalIgnoreCase) && t.Table.FindColumn(lColumn) != null)
                     ?? Tables.FirstOrDefault(t => string.Equals(t.Table.Name, lOwner, StringComparison.OrdinalIgnoreCase));
                 return lRef != null && lRef.Table.FindColumn(lColumn) != null ? new TColumnRef { Table = lRef, Column = lRef.Table.FindColumn(lColumn).Name } : null;
             }
