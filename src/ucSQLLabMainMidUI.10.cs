@@ -785,6 +785,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // A first step that goes on leaves the views in their running state.
             switch (lGoesOn ? TResultFamily.Other : lFamily)
             {
+                case TResultFamily.Plan:
+                case TResultFamily.VirtualPlan:
+                case TResultFamily.RefreshPlan:
+                    // The plans brought the objects their statements read: the schema window lists
+                    // those of the scenario shown.
+                    RunInUI(new MethodInvoker(() => ucSQLDetails.Return_UpdateSchemaInfo(ucSQLDetails.SQLTextScenario.SelectedScenario)));
+                    break;
                 case TResultFamily.AutoTune:
                     ucSQLDetails.Return_AutoTuneComplete(aSession);
                     ucCompareScenario.Return_TunAutoTuneCompletUpdate(aSession);
