@@ -241,7 +241,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// Opens a new SQL Rewrite session from the session strip's New menu and waits until it
         /// has loaded.
         /// </summary>
-        private static void NewSession(ucSQLLabSessionTabMidUI aTabs)
+        internal static void NewSession(ucSQLLabSessionTabMidUI aTabs)
         {
             WaitUntilIdle();
             int lCount = UIThread.Run(() => aTabs.SessionCount);

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
-using DevExpress.XtraGrid.Views.Grid;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 using ZenmeMex.SQLSvr.Common;
 using Xunit;
@@ -9,10 +11,13 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 {
     /// <summary>
     /// The schema information window of the SQL Details page: the tables the chosen scenario reads
-    /// and their statistics.
+    /// and their columns, indexes and statistics.
     /// </summary>
     public class SchemaJobTests
     {
+        private const string CThreeTables = "SELECT s.LastName, d.DepartmentName, h.Salary FROM dbo.Staff s JOIN dbo.Departments d ON d.DepartmentID = s.DepartmentID JOIN dbo.SalaryHistory h ON h.StaffID = s.StaffID";
+        private const string COverView = "SELECT v.CustomerName, v.OrderDate FROM dbo.vCustomerOrders v WHERE v.City = 'Lyon'";
+
         [Fact]
         public void SchemaInformationListsTheTablesOfTheChosenScenarioAndShowsTheirStatistics()
         {
@@ -31,13 +36,79 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 && lSchema.CurrentSourceList.Select(o => o.Name).OrderBy(n => n).SequenceEqual(new[] { "Customers", "Orders" })), LabWindow.Shown());
 
             TreeList lTables = Reach.Field<TreeList>(lSchema, "trvTables");
-            GridView lStatistics = Reach.Field<GridView>(lSchema, "grdViewTabStats");
             UIThread.Run(() =>
             {
                 lTables.FocusedNode = lTables.Nodes[0];
                 Reach.Call(lTables, "OnDoubleClick", EventArgs.Empty);
             });
-            Assert.True(UIThread.WaitFor(() => lStatistics.RowCount > 0), LabWindow.Shown());
+
+            // The table's columns, indexes and statistics show on screen as rows under captions.
+            foreach (string lGrid in new[] { "grdColumns", "grdIndexes", "grdTabStats" })
+            {
+                DataGridView lShown = UIThread.Run(() => LabWindow.Find<DataGridView>(Reach.Field<GridControl>(lSchema, lGrid)).Single());
+                Assert.True(UIThread.WaitFor(() => lShown.RowCount > 0 && lShown.Columns.Count > 0), lGrid + " " + LabWindow.Shown());
+            }
+            DataGridView lColumns = UIThread.Run(() => LabWindow.Find<DataGridView>(Reach.Field<GridControl>(lSchema, "grdColumns")).Single());
+            Assert.Contains("Column Name", UIThread.Run(() => lColumns.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray()));
+        }
+
+        [Fact]
+        public void GetEstimatedPlanListsTheTablesOfTheStatement()
+        {
+            ucSchemaInfo lSchema = PlannedNewSession("HRDemo", CThreeTables);
+
+            Assert.True(UIThread.WaitFor(() => Listed(lSchema) == "Departments TABLE, SalaryHistory TABLE, Staff TABLE"), Listed(lSchema) + " " + LabWindow.Shown());
+            CloseUnsaved();
+        }
+
+        [Fact]
+        public void AStatementOverAViewGetsAPlanAndListsTheViewAndItsTables()
+        {
+            ucSchemaInfo lSchema = PlannedNewSession("SalesDemo", COverView);
+
+            Assert.True(UIThread.WaitFor(() => Listed(lSchema) == "Customers TABLE, Orders TABLE, vCustomerOrders VIEW"), Listed(lSchema) + " " + LabWindow.Shown());
+            CloseUnsaved();
+        }
+
+        /// <summary>
+        /// A new session connected to aDatabase with aSQL typed in and its estimated plan got from
+        /// the toolbar, with the schema information window shown.
+        /// </summary>
+        private static ucSchemaInfo PlannedNewSession(string aDatabase, string aSQL)
+        {
+            ucSQLLabSQLDetails lDetails = LabJobTests.PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            LabJobTests.NewSession(UIThread.Run(() => lMid.SQLLabSessionTabMideUI));
+            LabJobTests.Connect(aDatabase);
+            LabJobTests.WaitUntilIdle();
+            LabJobTests.Type(lDetails, aSQL);
+            Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == aSQL));
+            UIThread.Run(() => Reach.Field<ActiproSoftware.UIStudio.Dock.ToolWindow>(lDetails, "tlwDescribleDetails").Activate());
+
+            BarButtonItem lGetPlan = Reach.Field<BarButtonItem>(lDetails, "btnGetPlan");
+            Assert.True(UIThread.WaitFor(() => lGetPlan.Enabled && lGetPlan.Visibility != BarItemVisibility.Never));
+            LabJobTests.Click(lDetails, "btnGetPlan");
+            Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.OriginalScenario.HasActualPlan()), LabWindow.Shown());
+            LabJobTests.WaitUntilIdle();
+            return Reach.Field<ucSchemaInfo>(lDetails, "ucSchema");
+        }
+
+        /// <summary>The objects the schema window lists, as "name TYPE" in name order.</summary>
+        private static string Listed(ucSchemaInfo aSchema)
+        {
+            return UIThread.Run(() => aSchema.CurrentSourceList == null ? "" :
+                string.Join(", ", aSchema.CurrentSourceList.Select(o => o.Name + " " + o.Object_Type).OrderBy(n => n)));
+        }
+
+        /// <summary>Closes the current session without saving it.</summary>
+        private static void CloseUnsaved()
+        {
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => LabWindow.MainMidUI.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            LabJobTests.WaitUntilIdle();
+            Reach.AnswerDialog<frmCloseSessionRenamePrompt>(() => Reach.Field<DevExpress.XtraEditors.SimpleButton>(lTabs, "btnCloseSession").PerformClick(),
+                aPrompt => Reach.Field<Button>(aPrompt, "btnNo").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount - 1));
         }
     }
 }
