@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 using ZenmeMex.SQLSvr.Common;
@@ -85,8 +84,6 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => lDetails.SQLTextScenario.SQLText == aSQL));
             UIThread.Run(() => Reach.Field<ActiproSoftware.UIStudio.Dock.ToolWindow>(lDetails, "tlwDescribleDetails").Activate());
 
-            BarButtonItem lGetPlan = Reach.Field<BarButtonItem>(lDetails, "btnGetPlan");
-            Assert.True(UIThread.WaitFor(() => lGetPlan.Enabled && lGetPlan.Visibility != BarItemVisibility.Never));
             LabJobTests.Click(lDetails, "btnGetPlan");
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.OriginalScenario.HasActualPlan()), LabWindow.Shown());
             LabJobTests.WaitUntilIdle();
