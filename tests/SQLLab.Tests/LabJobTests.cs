@@ -364,7 +364,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         /// Opens a new session (SQL Rewrite unless aMenu names another) from the session strip's
         /// New menu and waits until it has loaded.
         /// </summary>
-        private static void NewSession(ucSQLLabSessionTabMidUI aTabs, string aMenu = "mnuNewRewrite")
+        internal static void NewSession(ucSQLLabSessionTabMidUI aTabs, string aMenu = "mnuNewRewrite")
         {
             WaitUntilIdle();
             int lCount = UIThread.Run(() => aTabs.SessionCount);
