@@ -57,6 +57,9 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => aDetails.SQLTextScenario.SQLText == CSQL));
             // The typed statement is enough to generate alternatives.
             Assert.True(UIThread.WaitFor(() => new[] { "btnOptimize", "btnIndex", "btnOptimizeAndIndex", "btnAutoOptimize" }.All(b => Reach.Field<BarButtonItem>(aDetails, b).Enabled)));
+            // and the Alternatives pane shows its Auto Optimize links in full.
+            ZenmeMex.Common.VSFlowLayoutPanel lLinks = UIThread.Run(() => Reach.Field<ZenmeMex.Common.VSFlowLayoutPanel>(LabWindow.Find<ucScenarioExplorerMode>(aDetails).First(), "flpOptPageTop"));
+            Assert.True(UIThread.WaitFor(() => lLinks.Height >= lLinks.TrueHeight));
         }
 
         /// <summary>
@@ -138,6 +141,11 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
 
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("HASH JOIN"))
                 && lMid.CurrentLabSession.ScenarioList.Any(s => s.SQL.OriginalSQL.SQLText.Contains("FORCE ORDER"))), LabWindow.Shown());
+
+            // The Alternatives pane shows each of its links whole.
+            Control lTopBar = UIThread.Run(() => Reach.Field<Control>(LabWindow.Find<ucScenarioExplorerMode>(LabWindow.Window).Single(), "tlpTopBar"));
+            UIThread.Run(() => Assert.All(LabWindow.Find<HyperLinkEdit>(lTopBar).Where(l => l.Visible),
+                l => Assert.True(lTopBar.ClientRectangle.Contains(lTopBar.RectangleToClient(l.RectangleToScreen(l.ClientRectangle))), l.Text)));
         }
 
         [Fact]
@@ -241,15 +249,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             // Opened again from the saved sessions, once the session shown now has loaded.
             WaitUntilIdle();
             frmLoadLabSession lList = Reach.OpenDialog<frmLoadLabSession>(() => Reach.Field<SimpleButton>(lTabs, "btnOpenSession").PerformClick());
-            DevExpress.XtraGrid.Views.Base.ColumnView lRows = Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(lList, "grdViewOpenSession");
-            Assert.True(UIThread.WaitFor(() => !lList.IsLoading && Enumerable.Range(0, lRows.RowCount).Any(r => ((TuningSession)lRows.GetRow(r)).Name == lName)));
-            UIThread.Run(() =>
-            {
-                int lRow = Enumerable.Range(0, lRows.RowCount).First(r => ((TuningSession)lRows.GetRow(r)).Name == lName);
-                lRows.FocusedRowHandle = lRow;
-                lRows.SelectRow(lRow);
-                Reach.Field<SimpleButton>(lList, "btnOpen").PerformClick();
-            });
+            OpenListed(lList, lName);
 
             Assert.True(UIThread.WaitFor(() => lMid.CurrentLabSession.SessionID == lID));
             WaitUntilIdle();
@@ -262,6 +262,77 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             // A saved session closes with no prompt; the prepared session is current again.
             UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
             Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+        }
+
+        /// <summary>Picks the session named aName in the saved sessions' list and opens it.</summary>
+        private static void OpenListed(frmLoadLabSession aList, string aName)
+        {
+            DevExpress.XtraGrid.Views.Base.ColumnView lRows = Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(aList, "grdViewOpenSession");
+            SimpleButton lOpen = Reach.Field<SimpleButton>(aList, "btnOpen");
+            Assert.True(UIThread.WaitFor(() => !aList.IsLoading && Enumerable.Range(0, lRows.RowCount).Any(r => ((TuningSession)lRows.GetRow(r)).Name == aName)));
+            UIThread.Run(() =>
+            {
+                int lRow = Enumerable.Range(0, lRows.RowCount).First(r => ((TuningSession)lRows.GetRow(r)).Name == aName);
+                lRows.FocusedRowHandle = lRow;
+                lRows.SelectRow(lRow);
+                Assert.True(lOpen.Enabled && lOpen.Visible);
+                lOpen.PerformClick();
+            });
+        }
+
+        [Fact]
+        public void ImportedSTSFileIsListedAndOpensWithItsSQLAndDatabase()
+        {
+            PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            string lSample = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Sample.sts");
+            System.Xml.Linq.XElement lSts = System.Xml.Linq.XElement.Load(lSample);
+            string lBad = System.IO.Path.Combine(LabWindow.LabFolder, "NotAnSTSFile.sts");
+            System.IO.Directory.CreateDirectory(LabWindow.LabFolder);
+            System.IO.File.WriteAllText(lBad, "not an STS file");
+            frmLoadLabSession lList = Reach.OpenDialog<frmLoadLabSession>(() => Reach.Field<SimpleButton>(lTabs, "btnOpenSession").PerformClick());
+            Assert.True(UIThread.WaitFor(() => !lList.IsLoading));
+
+            // A file the engine cannot read: its error is shown, and the list stays as it was.
+            int lRowCount = UIThread.Run(() => Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(lList, "grdViewOpenSession").RowCount);
+            ImportSTS(lList, lBad);
+            Assert.True(UIThread.WaitFor(() => LabWindow.Messages.Any(m => m.Contains("'NotAnSTSFile.sts' is not an STS file"))), LabWindow.Shown());
+            Assert.Equal(lRowCount, UIThread.Run(() => Reach.Field<DevExpress.XtraGrid.Views.Base.ColumnView>(lList, "grdViewOpenSession").RowCount));
+
+            ImportSTS(lList, lSample);
+            OpenListed(lList, (string)lSts.Attribute("name"));
+
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount + 1 && lMid.CurrentLabSession.Name == (string)lSts.Attribute("name")));
+            WaitUntilIdle();
+            UIThread.Run(() =>
+            {
+                ucSQLLabSQLDetails lDetails = LabWindow.Find<ucSQLLabSQLDetails>(LabWindow.Window).Single();
+                Assert.Equal(((string)lSts.Element("SQL")).Trim(), lDetails.SQLTextScenario.SQLText.Replace("\r\n", "\n"));
+                Assert.Equal((string)lSts.Element("ParsingDatabase"), lMid.CurrentLabSession.ParsingDatabase);
+            });
+            UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+        }
+
+        /// <summary>
+        /// Clicks the list's "Import from STS File" and picks aFile in the file dialog, as a user does.
+        /// </summary>
+        private static void ImportSTS(frmLoadLabSession aList, string aFile)
+        {
+            SimpleButton lImport = Reach.Field<SimpleButton>(aList, "btnLoadFromSTS");
+            OpenFileDialog lDialog = Reach.Field<OpenFileDialog>(aList, "openFileDialogImportSTSFile");
+            Assert.True(UIThread.Run(() => lImport.Enabled && lImport.Visible));
+            UIThread.Begin(() => lImport.PerformClick());
+            Assert.True(UIThread.WaitFor(() => Reach.Field<Form>(lDialog, "form").Visible));
+            UIThread.Run(() =>
+            {
+                Reach.Field<ComboBox>(lDialog, "fileNameComboBox").Text = aFile;
+                Reach.Field<Button>(lDialog, "openSaveButton").PerformClick();
+            });
+            Assert.True(UIThread.WaitFor(() => !Reach.Field<Form>(lDialog, "form").Visible && !aList.IsLoading));
+            UIThread.Settle();
         }
 
         [Fact]
@@ -290,16 +361,42 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         /// <summary>
-        /// Opens a new SQL Rewrite session from the session strip's New menu and waits until it
-        /// has loaded.
+        /// Opens a new session (SQL Rewrite unless aMenu names another) from the session strip's
+        /// New menu and waits until it has loaded.
         /// </summary>
-        private static void NewSession(ucSQLLabSessionTabMidUI aTabs)
+        internal static void NewSession(ucSQLLabSessionTabMidUI aTabs, string aMenu = "mnuNewRewrite")
         {
             WaitUntilIdle();
             int lCount = UIThread.Run(() => aTabs.SessionCount);
-            UIThread.Run(() => Reach.Field<ToolStripMenuItem>(aTabs, "mnuNewRewrite").PerformClick());
+            UIThread.Run(() => Reach.Field<ToolStripMenuItem>(aTabs, aMenu).PerformClick());
             Assert.True(UIThread.WaitFor(() => aTabs.SessionCount == lCount + 1));
             WaitUntilIdle();
+        }
+
+        [Fact]
+        public void PlanControlShowFormattedSQLTogglesBackToTheTextAsTyped()
+        {
+            ucSQLLabSQLDetails lDetails = PreparedSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            BarButtonItem lFormat = Reach.Field<BarButtonItem>(lDetails, "btnFormatSQL");
+            NewSession(lTabs, "mnuNewPlanControl");
+            ConnectAndType(lDetails);
+
+            foreach (bool lToFormatted in new[] { true, false })
+            {
+                Assert.True(UIThread.Run(() => lFormat.Enabled && lFormat.Visibility == BarItemVisibility.Always
+                    && lFormat.Caption == (lToFormatted ? ucSQLLabSQLDetails.ShowFormattedSQL : ucSQLLabSQLDetails.ShowOriginalFormat)));
+                Click(lDetails, "btnFormatSQL");
+                Assert.True(UIThread.WaitFor(() => lFormat.Caption == (lToFormatted ? ucSQLLabSQLDetails.ShowOriginalFormat : ucSQLLabSQLDetails.ShowFormattedSQL)
+                    && (lDetails.SQLTextScenario.SQLText == CSQL) != lToFormatted && lDetails.SQLTextScenario.SQLText.Contains("\n") == lToFormatted), LabWindow.Shown());
+            }
+
+            WaitUntilIdle();
+            Reach.AnswerDialog<frmCloseSessionRenamePrompt>(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick(),
+                aPrompt => Reach.Field<Button>(aPrompt, "btnNo").PerformClick());
+            Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
         }
 
         /// <summary>
@@ -397,7 +494,34 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             Assert.True(UIThread.WaitFor(() => lCompare.LeftSQLTextAndPlan.TextEditor.SQLText == CSQL
                 && lCompare.RightSQLTextAndPlan.TextEditor.SQLText == lAlternative.SQL.OriginalSQL.SQLText
                 && PlanShown(lCompare.LeftSQLTextAndPlan) && PlanShown(lCompare.RightSQLTextAndPlan)), LabWindow.Shown());
+            Assert.True(UIThread.Run(() => PlanUsable(lCompare.LeftSQLTextAndPlan) && PlanUsable(lCompare.RightSQLTextAndPlan)));
+
+            // Each layout chosen in the toolbar's Layout box is the box's caption, and shows both plans.
+            foreach (string lStyle in new[] { "SQLPlanLR", "SQLPlanTB" })
+            {
+                string lCaption = ChooseLayout(lCompare, "rad" + lStyle);
+                Assert.Equal(lStyle.EndsWith("LR") ? "SQL and Plan (Left-Right)" : "SQL and Plan (Top-Bottom)", lCaption);
+                Assert.True(UIThread.WaitFor(() => PlanUsable(lCompare.LeftSQLTextAndPlan) && PlanUsable(lCompare.RightSQLTextAndPlan), 5));
+            }
             SelectPage("SQL Details");
+        }
+
+        /// <summary>
+        /// Drops the Compare toolbar's Layout box down, clicks the layout's button in it as a user does
+        /// and gives back the box's caption.
+        /// </summary>
+        private static string ChooseLayout(ucSQLLabCompareScenario aCompare, string aButton)
+        {
+            return UIThread.Run(() =>
+            {
+                ToolStripTextBox lBox = LabWindow.Find<ToolStrip>(aCompare).Single(t => t.Text == "Comparison Toolbar").Items.OfType<ToolStripTextBox>().Single();
+                Reach.Call(lBox.TextBox, "OnClick", System.EventArgs.Empty);
+                CheckEdit lButton = Reach.Field<CheckEdit>(aCompare, aButton);
+                Assert.True(lButton.Visible && lButton.Enabled);
+                Reach.Call(lButton.Controls[0], "OnClick", System.EventArgs.Empty);
+                ((ToolStripDropDown)lButton.TopLevelControl).Close();
+                return lBox.Text;
+            });
         }
 
         /// <summary>Picks the scenario in the side's scenario drop-down, as a user does.</summary>
@@ -417,6 +541,13 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         {
             TreeView lTree = Reach.Field<TreeView>(aSide.Plan, "trvPlan");
             return Nodes(lTree.Nodes).Any(n => n.Text.Contains("Orders"));
+        }
+
+        /// <summary>Whether the side's plan view lies within the side, big enough to read a plan in.</summary>
+        private static bool PlanUsable(ucSQLTextAndPlan aSide)
+        {
+            System.Drawing.Rectangle lPlan = aSide.RectangleToClient(aSide.Plan.RectangleToScreen(aSide.Plan.ClientRectangle));
+            return aSide.ClientRectangle.Contains(lPlan) && lPlan.Width >= 150 && lPlan.Height >= 100;
         }
 
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection aNodes)
