@@ -81,8 +81,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     break;
                 case TSQLLabMidUIActions.Lab_ConnectionConnected:
                     // A connection made elsewhere may be the one the current session waits for.
+                    // It may come from the thread that made the connection: the check changes the
+                    // controls, so it is posted to the UI thread (posted, so that thread is never
+                    // waited on from there).
                     if (FCurrentSession != null && ucSQLDetails != null && (aData as string) == FCurrentSession.ConnectionProfile)
-                        CheckCurrentSessionConnectedStatus();
+                    {
+                        if (InvokeRequired)
+                            BeginInvoke(new delegate_GeneralProc(CheckCurrentSessionConnectedStatus));
+                        else
+                            CheckCurrentSessionConnectedStatus();
+                    }
                     break;
                 case TSQLLabMidUIActions.Lab_RefreshTab:
                     if (FBtnConnect != null && lSession != null && IsCurrentSessionID(lSession))

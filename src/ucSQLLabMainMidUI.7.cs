@@ -66,7 +66,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // resumed here when the check gives the same answer both times.
             if (ucSQLDetails.IsCurrentSession(incomingSession.SessionID))
             {
-                ucCompareScenario.InitRadButtonStatus(incomingSession.Mode);
+                // This runs on the dispatcher's thread: the controls are changed on the UI thread,
+                // as the calls around it are.
+                Invoke(new MethodInvoker(delegate { ucCompareScenario.InitRadButtonStatus(incomingSession.Mode); }));
 
                 // Grids are resumed before EndBatchAdd is posted, and both are queued after the
                 // BeginBatchAdd and SuspendGrid calls above.
@@ -112,12 +114,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                 if (lLabSession != null)
                 {
-                    ucSQLDetails.SetMode(lLabSession.Mode);
-                    ucSQLDetails.ScenarioExplorerGrid.CurrentTuningSession = lLabSession;
-                    ucSQLDetails.SQLTextScenario.CurrentTuningSession = lLabSession;
+                    Invoke(new MethodInvoker(delegate
+                    {
+                        ucSQLDetails.SetMode(lLabSession.Mode);
+                        ucSQLDetails.ScenarioExplorerGrid.CurrentTuningSession = lLabSession;
+                        ucSQLDetails.SQLTextScenario.CurrentTuningSession = lLabSession;
 
-                    ucCompareScenario.ScenarioExplorerGrid.CurrentTuningSession = lLabSession;
-                    ucCompareScenario.Return_SessionUpdated(lLabSession);                    
+                        ucCompareScenario.ScenarioExplorerGrid.CurrentTuningSession = lLabSession;
+                        ucCompareScenario.Return_SessionUpdated(lLabSession);
+                    }));
 
                     //bindvalue, indexadvisor, deploy topbar, - refresh after <=2/3 or completed
                     ucDeploy.Invoke(new delegate_GeneralProcSendTune(ucDeploy.Return_SessionUpdated), incomingSession);
