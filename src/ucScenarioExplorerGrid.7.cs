@@ -486,12 +486,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 #region 获得FocusedRowHandle的值
                 curValue = grdViewScenarioExplorer.GetRowCellValue(e.FocusedRowHandle, "ScenarioID");
                 #endregion
-                // The first focus change, when PrevFocusedRowHandle is int.MinValue, does not
-                // update FCurrentScenarioID or call bk. Only focus moves after that are reported.
+                // The cast assumes ScenarioID is never null for a data row.
+                FCurrentScenarioID = (int)curValue;
+                // The first focus change, when PrevFocusedRowHandle is int.MinValue (rows came into
+                // an empty grid), does not call bk. Only focus moves after that are reported.
                 if (e.PrevFocusedRowHandle != int.MinValue)
                 {
-                    // The cast assumes ScenarioID is never null for a data row.
-                    FCurrentScenarioID = (int)curValue;
                     if (bk != null)
                     {
                         bk(FCurrentScenarioID);

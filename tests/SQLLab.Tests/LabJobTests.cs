@@ -283,7 +283,9 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         [Fact]
         public void ImportedSTSFileIsListedAndOpensWithItsSQLAndDatabase()
         {
-            PreparedSession();
+            // The session shown before has an alternative chosen in its drop-down.
+            ucSQLLabSQLDetails lShown = OptimizedSession();
+            UIThread.Run(() => lShown.SQLTextScenario.SelectedScenarioIndex = 1);
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
             int lCount = UIThread.Run(() => lTabs.SessionCount);
@@ -314,6 +316,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             });
             UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
             Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+            UIThread.Run(() => lShown.SQLTextScenario.SelectedScenarioIndex = 0);
         }
 
         /// <summary>
