@@ -89,6 +89,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     // Index availability is checked only when the incoming session is the one open
                     // in the lab, not merely the one shown in the details view.
                     Invoke(new delegate_GeneralProcSendTune(ManageAvailableIndex), incomingSession);
+                    // The loaded lab brings its database and user: the boxes show them.
+                    LoadUI();
                 }
 
                 ucSQLDetails.Invoke(new delegate_GeneralProcSendTune(ucSQLDetails.SetScenarioModeLayout), incomingSession);

@@ -258,10 +258,41 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 Assert.Equal(CSQL, lDetails.SQLTextScenario.SQLText);
                 Assert.Equal(lScenarios, Navigator(lDetails.SQLTextScenario));
             });
+            // The boxes show the opened session's database and user; a user kept over a change of
+            // database shows too, though the new database's list lacks it.
+            Assert.True(UIThread.WaitFor(() => Shown("FBtnDefineDatabase") == "SalesDemo" && Shown("FBtnDefineUser") == "dbo"), LabWindow.Shown());
+            Pick("FBtnDefineUser", "sales_app");
+            Pick("FBtnDefineDatabase", "HRDemo");
+            Assert.True(UIThread.WaitFor(() => Shown("FBtnDefineDatabase") == "HRDemo" && Shown("FBtnDefineUser") == "sales_app"), LabWindow.Shown());
 
             // A saved session closes with no prompt; the prepared session is current again.
             UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
             Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
+        }
+
+        /// <summary>The main toolbar's box aBox as it stands on the bar (called on the UI thread).</summary>
+        private static ToolStripItem Box(string aBox)
+        {
+            BarEditItem lBox = Reach.Field<BarEditItem>(LabWindow.MainMidUI, aBox);
+            return Reach.Field<List<ToolStripItem>>(lBox, "FEditors").Single(i => !i.IsDisposed && i.Owner != null);
+        }
+
+        private static string Shown(string aBox)
+        {
+            return UIThread.Run(() => Box(aBox).Text);
+        }
+
+        /// <summary>Picks aValue in the main toolbar's box aBox, as a user does.</summary>
+        private static void Pick(string aBox, string aValue)
+        {
+            UIThread.Run(() =>
+            {
+                ToolStripComboBox lCombo = (ToolStripComboBox)Box(aBox);
+                Assert.True(lCombo.Enabled && lCombo.Visible);
+                Reach.Call(lCombo, "OnEnter", System.EventArgs.Empty);
+                lCombo.SelectedIndex = lCombo.ComboBox.FindStringExact(aValue);
+            });
+            WaitUntilIdle();
         }
 
         /// <summary>Picks the session named aName in the saved sessions' list and opens it.</summary>
@@ -314,6 +345,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 Assert.Equal(((string)lSts.Element("SQL")).Trim(), lDetails.SQLTextScenario.SQLText.Replace("\r\n", "\n"));
                 Assert.Equal((string)lSts.Element("ParsingDatabase"), lMid.CurrentLabSession.ParsingDatabase);
             });
+            Assert.True(UIThread.WaitFor(() => Shown("FBtnDefineDatabase") == (string)lSts.Element("ParsingDatabase")), LabWindow.Shown());
             UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
             Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
             UIThread.Run(() => lShown.SQLTextScenario.SelectedScenarioIndex = 0);

@@ -1,8 +1,11 @@
 // Stand-in for the DevExpress BarEditItem: an editor on a bar. Its repository item decides the Windows Forms
 // item that shows EditValue: a ToolStripProgressBar for a progress bar, a ToolStripComboBox for a combo box
-// or a look-up (bound to its data source), otherwise a ToolStripTextBox.
+// or a look-up (the rows of its data source; its box shows the look-up's display text for a value the rows lack),
+// otherwise a ToolStripTextBox.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -77,7 +80,7 @@ namespace DevExpress.XtraBars
             else if (FEdit is RepositoryItemComboBox || FEdit is RepositoryItemLookUpEdit)
             {
                 ToolStripComboBox vCombo = new ToolStripComboBox();
-                vCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+                vCombo.DropDownStyle = FEdit is RepositoryItemLookUpEdit ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
                 vCombo.DropDown += delegate { FillCombo(vCombo); };
                 vCombo.SelectedIndexChanged += delegate { OnEditorChanged(vCombo); };
                 vCombo.Enter += delegate { OnEnter(vCombo); };
@@ -163,11 +166,14 @@ namespace DevExpress.XtraBars
             try
             {
                 RepositoryItemLookUpEdit vLookUp = FEdit as RepositoryItemLookUpEdit;
-                if (vLookUp != null && vLookUp.DataSource != null)
+                if (vLookUp != null)
                 {
-                    aCombo.ComboBox.DisplayMember = vLookUp.DisplayMember ?? string.Empty;
-                    aCombo.ComboBox.ValueMember = vLookUp.ValueMember ?? string.Empty;
-                    aCombo.ComboBox.DataSource = vLookUp.DataSource;
+                    aCombo.Items.Clear();
+                    foreach (object vRow in (IEnumerable)vLookUp.GetRows() ?? new object[0])
+                    {
+                        aCombo.Items.Add(new TLookUpRow(RepositoryItemLookUpEdit.GetMember(vRow, vLookUp.ValueMember),
+                            Convert.ToString(RepositoryItemLookUpEdit.GetMember(vRow, vLookUp.DisplayMember))));
+                    }
                 }
                 else if (FEdit is RepositoryItemComboBox)
                 {
@@ -199,8 +205,7 @@ namespace DevExpress.XtraBars
             if (aItem is ToolStripComboBox)
             {
                 ToolStripComboBox vCombo = (ToolStripComboBox)aItem;
-                vValue = vCombo.ComboBox.DataSource != null && !string.IsNullOrEmpty(vCombo.ComboBox.ValueMember)
-                    ? vCombo.ComboBox.SelectedValue : vCombo.SelectedItem;
+                vValue = vCombo.SelectedItem is TLookUpRow ? ((TLookUpRow)vCombo.SelectedItem).Value : vCombo.SelectedItem;
             }
             else if (aItem is ToolStripTextBox)
             {
@@ -258,12 +263,11 @@ namespace DevExpress.XtraBars
                 else if (aItem is ToolStripComboBox)
                 {
                     ToolStripComboBox vCombo = (ToolStripComboBox)aItem;
-                    if (vCombo.ComboBox.DataSource != null && !string.IsNullOrEmpty(vCombo.ComboBox.ValueMember))
+                    if (FEdit is RepositoryItemLookUpEdit)
                     {
-                        if (FEditValue != null)
-                        {
-                            vCombo.ComboBox.SelectedValue = FEditValue;
-                        }
+                        // the text is written also when the row stays chosen: the item's caption may have replaced it
+                        vCombo.SelectedItem = vCombo.Items.Cast<TLookUpRow>().FirstOrDefault(aRow => Equals(aRow.Value, FEditValue));
+                        vCombo.Text = vCombo.SelectedIndex < 0 ? FEdit.GetDisplayText(FEditValue) : vCombo.SelectedItem.ToString();
                     }
                     else
                     {
@@ -285,5 +289,23 @@ namespace DevExpress.XtraBars
             }
         }
         #endregion
+
+        /// <summary>A look-up's row in the box: its value, shown as its display text.</summary>
+        private class TLookUpRow
+        {
+            public readonly object Value;
+            private readonly string FText;
+
+            public TLookUpRow(object aValue, string aText)
+            {
+                Value = aValue;
+                FText = aText;
+            }
+
+            public override string ToString()
+            {
+                return FText;
+            }
+        }
     }
 }
