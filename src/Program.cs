@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using ZenmeMex.Common;
 using ZenmeMex.Common.Business;
 using ZenmeMex.MessageBox;
+using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
 
@@ -154,9 +155,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// Plain stand-in for the host program's settings controller (ECMController) and its
         /// workflow controller (TBLSQL00000Msg), which the lab asks to open the tuning settings
         /// window and the optimizer, index and plan control intelligence levels: here each is the
-        /// lab's own preference dialog, at the page of that level (the dialog has no plan control
-        /// page, so plan control opens the optimizer's). The level buttons then show the stored
-        /// levels. It runs no engine work.
+        /// lab's own preference dialog, at the page of that level, and plan control's is the
+        /// host's plan guide intelligence page in a dialog of its own. The level buttons then show
+        /// the stored levels. It runs no engine work.
         /// </summary>
         private class THostSettingsController : TWinBaseController
         {
@@ -184,9 +185,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         lLevel = frmPreferenceLab.DisplayLabLevel.TuningLab;
                         break;
                     case WorkflowControllerCommandType.CmdOpenOptimizeSQLWorkflow:
-                    case WorkflowControllerCommandType.CmdOpenPlanControlWorkflow:
                         lLevel = frmPreferenceLab.DisplayLabLevel.Optimizer;
                         break;
+                    case WorkflowControllerCommandType.CmdOpenPlanControlWorkflow:
+                        ShowPlanGuideIntelligence();
+                        FSQLLab.UpdateILevel();
+                        return null;
                     case WorkflowControllerCommandType.CmdOpenIndexWorkflow:
                         lLevel = frmPreferenceLab.DisplayLabLevel.IndexExpert;
                         break;
@@ -202,6 +206,27 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 FSQLLab.UpdateILevel();
                 return null;
+            }
+
+            /// <summary>
+            /// The host's plan guide intelligence page, alone in a plain preference dialog: OK
+            /// validates and saves it, Cancel keeps the stored level.
+            /// </summary>
+            private void ShowPlanGuideIntelligence()
+            {
+                ucPrefPlanGuideInt lPage = new ucPrefPlanGuideInt();
+                // The page counts a level as changed (and so saves it) only while someone listens.
+                lPage.LevelChange = delegate { };
+                using (frmBasePreference lDialog = new frmBasePreference())
+                {
+                    lDialog.LoadTree("0|Plan Control Intelligence|");
+                    lDialog.FirstNode.Tag = lPage;
+                    lDialog.SetFocusedNode(lDialog.FirstNode);
+                    lDialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                    lDialog.ClientSize = new Size(672, 488);
+                    lDialog.ShowButtons = true;
+                    lDialog.ShowDialog(FOwner);
+                }
             }
 
             public override TSQLTuningBaseCOMWrapper[] ProcessCreateActualCOM()

@@ -69,6 +69,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       this.grpContent.Controls.Add(this.tableLayoutPanel1);
       this.grpContent.Controls.Add(this.lblCustomTotalQuotaHints);
       this.grpContent.Padding = new System.Windows.Forms.Padding(0);
+      this.grpContent.Size = new System.Drawing.Size(468, 432);
       this.grpContent.Text = "Intelligence";
       // 
       // pnlSpace

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using ZenmeMex.SQLSvr.Business.Common;
+using ZenmeMex.Preferences;
 using ZenmeMex.SQLSvr.Common;
 using Xunit;
 
@@ -112,6 +113,45 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             {
                 TParaIdx.Instance.IdxIntLevel = lBefore;
                 UIThread.Run(() => lMid.UpdateIntelligenceLevel());
+            }
+        }
+
+        [Fact]
+        public void PlanControlLevelButtonOpensThePlanGuidePageAndShowsALevelKeptWithOK()
+        {
+            int lBefore = TParaOpt.Instance.PlanGuideIntLevel;
+            string lBeforeName = TParaOpt.Instance.PlanGuideIntLevelName;
+            int lLevel = lBefore == 5 ? 4 : lBefore + 1;
+            LabWindow.EnsureSession();
+            ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
+            ucSQLLabSessionTabMidUI lTabs = UIThread.Run(() => lMid.SQLLabSessionTabMideUI);
+            BarButtonItem lButton = Reach.Field<BarButtonItem>(lMid, "FBtnOptIntelligence");
+            int lCount = UIThread.Run(() => lTabs.SessionCount);
+            LabJobTests.NewSession(lTabs, "mnuNewPlanControl");
+            try
+            {
+                // Cancel keeps the stored level, OK keeps the one chosen; the next start reads it back.
+                foreach (bool lOK in new[] { false, true })
+                {
+                    Reach.AnswerDialog<frmBasePreference>(() => Reach.Click(lButton), aDialog =>
+                    {
+                        Reach.Field<TrackBarControl>(LabWindow.Find<ucPrefPlanGuideInt>(aDialog).Single(), "tkbIntLevel").Value = lLevel;
+                        Reach.Field<SimpleButton>(aDialog, lOK ? "btnOK" : "btnCancel").PerformClick();
+                    });
+                    int lShown = lOK ? lLevel : lBefore;
+                    Assert.Equal(lShown.ToString(), UIThread.Run(() => lButton.Caption));
+                    Assert.Equal(lShown, ((TParaOpt)Activator.CreateInstance(typeof(TParaOpt), true)).PlanGuideIntLevel);
+                }
+            }
+            finally
+            {
+                TParaOpt.Instance.PlanGuideIntLevel = lBefore;
+                TParaOpt.Instance.PlanGuideIntLevelName = lBeforeName;
+                TParaOpt.Instance.SavePlanGuideIntelligenceParams();
+                // The untouched session closes without asking.
+                LabJobTests.WaitUntilIdle();
+                UIThread.Run(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick());
+                Assert.True(UIThread.WaitFor(() => lTabs.SessionCount == lCount));
             }
         }
     }
