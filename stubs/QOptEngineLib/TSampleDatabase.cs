@@ -275,6 +275,14 @@ namespace QOptEngineLib
                             lResult.Rows.Add(lTab.Schema, lTab.Name, lCol.Name, lCol.Type, lCol.Nullable, i + 1, lCol.Distinct);
                         }
                     }
+                    foreach (TView lView in aDb.Views.Where(v => Match(lSchema, v.Schema) && Match(lName, v.Name)))
+                    {
+                        List<TColumn> lCols = new TSqlAnalyzer(lView.Text, aDb).SelectColumns();
+                        for (int i = 0; i < lCols.Count; i++)
+                        {
+                            lResult.Rows.Add(lView.Schema, lView.Name, lCols[i].Name, lCols[i].Type, lCols[i].Nullable, i + 1, lCols[i].Distinct);
+                        }
+                    }
                     return lResult;
                 case "Indexes":
                 case "IndexColumns":
@@ -302,8 +310,8 @@ namespace QOptEngineLib
                     }
                     return lResult;
                 case "Views":
-                    lResult = NewTable(aWhat, "Schema", "Name", "ObjectID:int");
-                    aDb.Views.Where(v => Match(lSchema, v.Schema)).ToList().ForEach(v => lResult.Rows.Add(v.Schema, v.Name, ObjectID(aDb, v.Schema, v.Name)));
+                    lResult = NewTable(aWhat, "Schema", "Name", "ObjectID:int", "Created");
+                    aDb.Views.Where(v => Match(lSchema, v.Schema)).ToList().ForEach(v => lResult.Rows.Add(v.Schema, v.Name, ObjectID(aDb, v.Schema, v.Name), "2020-01-01 00:00:00"));
                     return lResult;
                 case "ViewText":
                     lResult = NewTable(aWhat, "Text");

@@ -223,6 +223,16 @@ namespace QOptEngineLib
             TTableRef lOnly = Tables.FirstOrDefault(t => t.Table.FindColumn(lColumn) != null);
             return lOnly != null ? new TColumnRef { Table = lOnly, Column = lOnly.Table.FindColumn(lColumn).Name } : null;
         }
+
+        /// <summary>
+        /// The table columns the select list names (col, alias.col), in order: a view's columns.
+        /// </summary>
+        public List<TSampleDatabase.TColumn> SelectColumns()
+        {
+            Match lList = Regex.Match(Text, @"\bSELECT\s+(.*?)\s+FROM\b", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            return lList.Groups[1].Value.Split(',').Select(c => ResolveColumn(c.Trim())).Where(c => c != null)
+                .Select(c => c.Table.Table.FindColumn(c.Column)).ToList();
+        }
         #endregion
 
         #region Bind variables

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
+using ZenmeMex.Common;
 using ZenmeMex.SQLSvr.Common;
 using Xunit;
 
@@ -16,6 +17,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     {
         private const string CThreeTables = "SELECT s.LastName, d.DepartmentName, h.Salary FROM dbo.Staff s JOIN dbo.Departments d ON d.DepartmentID = s.DepartmentID JOIN dbo.SalaryHistory h ON h.StaffID = s.StaffID";
         private const string COverView = "SELECT v.CustomerName, v.OrderDate FROM dbo.vCustomerOrders v WHERE v.City = 'Lyon'";
+        private const string COverStaffView = "SELECT v.LastName, v.DepartmentName FROM dbo.vStaffDepartments v WHERE v.DepartmentName LIKE 'Fin%'";
 
         [Fact]
         public void SchemaInformationListsTheTablesOfTheChosenScenarioAndShowsTheirStatistics()
@@ -66,6 +68,25 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             ucSchemaInfo lSchema = PlannedNewSession("SalesDemo", COverView);
 
             Assert.True(UIThread.WaitFor(() => Listed(lSchema) == "Customers TABLE, Orders TABLE, vCustomerOrders VIEW"), Listed(lSchema) + " " + LabWindow.Shown());
+            CloseUnsaved();
+        }
+
+        [Fact]
+        public void DoubleClickingAViewListsItsColumnsAboveItsQuery()
+        {
+            ucSchemaInfo lSchema = PlannedNewSession("HRDemo", COverStaffView);
+            Assert.True(UIThread.WaitFor(() => Listed(lSchema).Contains("vStaffDepartments VIEW")), Listed(lSchema) + " " + LabWindow.Shown());
+
+            TreeList lTables = Reach.Field<TreeList>(lSchema, "trvTables");
+            UIThread.Run(() =>
+            {
+                lTables.FocusedNode = lTables.Nodes.First(n => n.Text.Contains("vStaffDepartments"));
+                Reach.Call(lTables, "OnDoubleClick", EventArgs.Empty);
+            });
+            DataGridView lColumns = UIThread.Run(() => LabWindow.Find<DataGridView>(Reach.Field<GridControl>(lSchema, "grdColumns")).Single());
+            Func<string> lNames = () => UIThread.Run(() => string.Join(", ", lColumns.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)));
+            Assert.True(UIThread.WaitFor(() => lNames() == "StaffID, LastName, DepartmentName"), lNames() + " " + LabWindow.Shown());
+            Assert.StartsWith("CREATE VIEW dbo.vStaffDepartments", UIThread.Run(() => Reach.Field<SQLTextEditorCtrl>(lSchema, "SQLEditViewQuery").SQLText));
             CloseUnsaved();
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.ConnectionPoolWrapper;
@@ -468,18 +469,19 @@ namespace ZenmeMex.SQLSvr.Business.Common
 
         /// <summary>
         /// As sp_help: table 0 the object (Name, Owner, Type, Created_datetime), table 1 its
-        /// columns (Column_name, Type, Nullable). Null, with aErrorMsg set, when the table is not
-        /// found or the catalog cannot be read.
+        /// columns (Column_name, Type, Nullable). Null, with aErrorMsg set, when no table or view has
+        /// the name or the catalog cannot be read.
         /// </summary>
         public DataSet GetTableHelpInfo(string aDatabase, string aSchema, string aName, ref string aErrorMsg)
         {
             string lSchema = UnBracketString(aSchema ?? string.Empty);
             string lName = UnBracketString(aName ?? string.Empty);
             DataTable lTables = TryQuery("Tables", lSchema);
+            DataTable lViews = TryQuery("Views", lSchema);
             DataRow lTableRow = null;
-            if (lTables != null)
+            if (lTables != null && lViews != null)
             {
-                foreach (DataRow lRow in lTables.Rows)
+                foreach (DataRow lRow in lTables.Rows.Cast<DataRow>().Concat(lViews.Rows.Cast<DataRow>()))
                 {
                     if (string.Equals(Convert.ToString(lRow["Name"]), lName, StringComparison.OrdinalIgnoreCase))
                     {
@@ -500,7 +502,7 @@ namespace ZenmeMex.SQLSvr.Business.Common
             lObject.Columns.Add("Owner");
             lObject.Columns.Add("Type");
             lObject.Columns.Add("Created_datetime");
-            lObject.Rows.Add(lTableRow["Name"], lTableRow["Schema"], "user table", lTableRow["Created"]);
+            lObject.Rows.Add(lTableRow["Name"], lTableRow["Schema"], lTableRow.Table == lViews ? "view" : "user table", lTableRow["Created"]);
             DataTable lColumns = lSet.Tables.Add("Columns");
             lColumns.Columns.Add("Column_name");
             lColumns.Columns.Add("Type");
