@@ -16,8 +16,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
     public class SchemaJobTests
     {
         private const string CThreeTables = "SELECT s.LastName, d.DepartmentName, h.Salary FROM dbo.Staff s JOIN dbo.Departments d ON d.DepartmentID = s.DepartmentID JOIN dbo.SalaryHistory h ON h.StaffID = s.StaffID";
-        private const string COverView = "SELECT v.CustomerName, v.OrderDate FROM dbo.vCustomerOrders v WHERE v.City = 'Lyon'";
-        private const string COverStaffView = "SELECT v.LastName, v.DepartmentName FROM dbo.vStaffDepartments v WHERE v.DepartmentName LIKE 'Fin%'";
+        private const string COverView = "SELECT v.LastName, v.DepartmentName FROM dbo.vStaffDepartments v WHERE v.DepartmentName LIKE 'Fin%'";
 
         [Fact]
         public void SchemaInformationListsTheTablesOfTheChosenScenarioAndShowsTheirStatistics()
@@ -63,19 +62,10 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         }
 
         [Fact]
-        public void AStatementOverAViewGetsAPlanAndListsTheViewAndItsTables()
+        public void AStatementOverAViewGetsAPlanListsTheViewAndItsTablesAndTheViewShowsItsColumnsAboveItsQuery()
         {
-            ucSchemaInfo lSchema = PlannedNewSession("SalesDemo", COverView);
-
-            Assert.True(UIThread.WaitFor(() => Listed(lSchema) == "Customers TABLE, Orders TABLE, vCustomerOrders VIEW"), Listed(lSchema) + " " + LabWindow.Shown());
-            CloseUnsaved();
-        }
-
-        [Fact]
-        public void DoubleClickingAViewListsItsColumnsAboveItsQuery()
-        {
-            ucSchemaInfo lSchema = PlannedNewSession("HRDemo", COverStaffView);
-            Assert.True(UIThread.WaitFor(() => Listed(lSchema).Contains("vStaffDepartments VIEW")), Listed(lSchema) + " " + LabWindow.Shown());
+            ucSchemaInfo lSchema = PlannedNewSession("HRDemo", COverView);
+            Assert.True(UIThread.WaitFor(() => Listed(lSchema) == "Departments TABLE, Staff TABLE, vStaffDepartments VIEW"), Listed(lSchema) + " " + LabWindow.Shown());
 
             TreeList lTables = Reach.Field<TreeList>(lSchema, "trvTables");
             UIThread.Run(() =>

@@ -3,7 +3,6 @@
 // or a look-up (the rows of its data source; its box shows the look-up's display text for a value the rows lack),
 // otherwise a ToolStripTextBox.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -169,7 +168,7 @@ namespace DevExpress.XtraBars
                 if (vLookUp != null)
                 {
                     aCombo.Items.Clear();
-                    foreach (object vRow in (IEnumerable)vLookUp.GetRows() ?? new object[0])
+                    foreach (object vRow in vLookUp.GetRows() ?? new object[0])
                     {
                         aCombo.Items.Add(new TLookUpRow(RepositoryItemLookUpEdit.GetMember(vRow, vLookUp.ValueMember),
                             Convert.ToString(RepositoryItemLookUpEdit.GetMember(vRow, vLookUp.DisplayMember))));
