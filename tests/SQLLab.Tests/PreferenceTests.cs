@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -133,11 +134,20 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
                 // Cancel keeps the stored level, OK keeps the one chosen; the next start reads it back.
                 foreach (bool lOK in new[] { false, true })
                 {
+                    decimal lQuota = 0, lShownQuota = -1;
                     Reach.AnswerDialog<frmBasePreference>(() => Reach.Click(lButton), aDialog =>
                     {
-                        Reach.Field<TrackBarControl>(LabWindow.Find<ucPrefPlanGuideInt>(aDialog).Single(), "tkbIntLevel").Value = lLevel;
+                        ucPrefPlanGuideInt lPage = LabWindow.Find<ucPrefPlanGuideInt>(aDialog).Single();
+                        TrackBarControl lSlider = Reach.Field<TrackBarControl>(lPage, "tkbIntLevel");
+                        // The slider moved up shows the higher level's quota in the Total Quota box.
+                        lSlider.Value = 1;
+                        lSlider.Value = 5;
+                        lQuota = (decimal)Reach.Field<List<IntLevel>>(lPage, "FLevels").Single(aLevel => aLevel.Name == "5").TotalQuota;
+                        lShownQuota = Reach.Field<SpinEdit>(lPage, "speTotalQuota").Value;
+                        lSlider.Value = lLevel;
                         Reach.Field<SimpleButton>(aDialog, lOK ? "btnOK" : "btnCancel").PerformClick();
                     });
+                    Assert.Equal(lQuota, lShownQuota);
                     int lShown = lOK ? lLevel : lBefore;
                     Assert.Equal(lShown.ToString(), UIThread.Run(() => lButton.Caption));
                     Assert.Equal(lShown, ((TParaOpt)Activator.CreateInstance(typeof(TParaOpt), true)).PlanGuideIntLevel);

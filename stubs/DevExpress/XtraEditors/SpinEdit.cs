@@ -13,7 +13,16 @@ namespace DevExpress.XtraEditors
             NumericUpDown vBox = Spin;
             vBox.Minimum = decimal.MinValue;
             vBox.Maximum = decimal.MaxValue;
-            vBox.ValueChanged += delegate { TakeValue(vBox.Value); };
+            vBox.ValueChanged += delegate
+            {
+                // A value the user typed or spun is kept inside the limits; one set in code is kept as it is.
+                if (!FUpdatingInner && Clamp(vBox.Value) != vBox.Value)
+                {
+                    vBox.Value = Clamp(vBox.Value);
+                    return;
+                }
+                TakeValue(vBox.Value);
+            };
             base.EditValue = 0m;
         }
 
@@ -36,7 +45,7 @@ namespace DevExpress.XtraEditors
                 {
                     vValue = 0m;
                 }
-                base.EditValue = Clamp(vValue);
+                base.EditValue = vValue;
             }
         }
 
@@ -64,9 +73,6 @@ namespace DevExpress.XtraEditors
             base.ApplyProperties();
             RepositoryItemSpinEdit vProps = Properties;
             NumericUpDown vBox = Spin;
-            bool vLimited = vProps.MinValue != 0m || vProps.MaxValue != 0m;
-            vBox.Minimum = vLimited ? vProps.MinValue : decimal.MinValue;
-            vBox.Maximum = vLimited ? Math.Max(vProps.MinValue, vProps.MaxValue) : decimal.MaxValue;
             vBox.Increment = vProps.Increment;
             vBox.ReadOnly = vProps.ReadOnly;
             vBox.DecimalPlaces = vProps.IsFloatValue ? DecimalsOfMask(vProps.Mask.EditMask) : 0;
@@ -84,9 +90,15 @@ namespace DevExpress.XtraEditors
         #endregion
 
         #region Helpers
+        /// <summary>The value kept inside MinValue and MaxValue (no limits while both are 0).</summary>
         private decimal Clamp(decimal aValue)
         {
-            return Math.Min(Spin.Maximum, Math.Max(Spin.Minimum, aValue));
+            RepositoryItemSpinEdit vProps = Properties;
+            if (vProps.MinValue == 0m && vProps.MaxValue == 0m)
+            {
+                return aValue;
+            }
+            return Math.Min(Math.Max(vProps.MinValue, vProps.MaxValue), Math.Max(vProps.MinValue, aValue));
         }
 
         /// <summary>Decimal places of a mask such as "n2", "f3" or "0.00" (2 when the mask says nothing).</summary>
