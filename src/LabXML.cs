@@ -1026,7 +1026,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         }
 
         /// <summary>
-        /// PlanGuideGen has no case here, so it is written as "NotAssigned", like None.
+        /// PlanGuideGen has the value of SQLRewrite, so it is written as "SQLRewrite" and read back as the same type.
         /// </summary>
         public static string TScenarioTypeToText(TScenarioType aTScenarioType)
         {
@@ -1729,6 +1729,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         return TLabScenarioStatus.DetectingBindVarsDone;
                     }
                 case "DetectingBindVarsAborted":
+                case "DetectingBindVarsAbort":
                     {
                         return TLabScenarioStatus.DetectingBindVarsAbort;
                     }
