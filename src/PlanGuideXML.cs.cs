@@ -1043,19 +1043,18 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 using (XmlReader myReader = XmlReader.Create(srdr))
                 {
-                    // This reads elements named Hints, while ToXML writes elements named Hint.
+                    // This reads elements named Hint, as ToXML writes them.
                     // Only the Name and HintPosMark attributes are read here.
-                    if (TXMLOperator.gotoNode(myReader, PGXML.C_HINTS))
+                    if (TXMLOperator.gotoNode(myReader, PGXML.C_HINT))
                     {
                         do
                         {
                             myReader.MoveToContent();
                             if (myReader.NodeType == XmlNodeType.Element
-                                && myReader.Name == PGXML.C_HINTS)
+                                && myReader.Name == PGXML.C_HINT)
                             {
-                                // The node value is read before the attributes, and the reader is
-                                // then advanced through them.
-                                FHintsValue = TXMLOperator.readNodeValue(myReader);
+                                // The attributes are read first, as reading the node value moves the
+                                // reader past the element.
                                 while (myReader.MoveToNextAttribute())
                                 {
                                     if (myReader.Name == PGXML.C_NAME)
@@ -1071,6 +1070,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                         Int32.TryParse(myReader.Value, out FHintPosMark);
                                     }
                                 }
+                                FHintsValue = TXMLOperator.readNodeValue(myReader);
                             }
                         } while (myReader.Read());
                     }
