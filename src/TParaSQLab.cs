@@ -1369,8 +1369,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
             #region Default mode for Create Tuning Session
             // The stored text "Baseline" is accepted as Tuning, alongside the current Tuning name.
-            // When neither branch matches, the field is left unassigned, and the
-            // DefaultCreateTuningSessionMode getter and setter then dereference a null wrapper.
+            // When neither branch matches, the mode loads as Tuning.
             lvStyle = TConnectionManager.GetStrParameterValue(TParaBase.SSParameterKey.SessionMode);
             if (lvStyle == LabMode.ScenarioTemplate.ToString())
             {
@@ -1379,6 +1378,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             else if (lvStyle == LabMode.Tuning.ToString() ||
                 lvStyle == "Baseline")
+            {
+                this.FDefaultCreateTuningSessionMode = new TParaBase.RadProp_Generic<LabMode>(cDefaultCreateTuningSessionMode,
+                    LabMode.Tuning);
+            }
+            else
             {
                 this.FDefaultCreateTuningSessionMode = new TParaBase.RadProp_Generic<LabMode>(cDefaultCreateTuningSessionMode,
                     LabMode.Tuning);
