@@ -471,7 +471,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             int index = IndexOf(aCursor);
             if (index != -1)
             {
-                FCursorList[index].AddScenario(aScenarioID);
+                if (aCursor.bolCursor)
+                    FCursorList[index].EnableScenarioList.Add(aScenarioID);
+                else
+                    FCursorList[index].DisableScenarioList.Add(aScenarioID);
             }
             else
             {
@@ -587,7 +590,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
         }
 
         /// <summary>
-        /// Only the list is new; the TCursorType objects are shared with the original.
+        /// The list and its TCursorType objects are new; the TCursorInfo objects are shared with
+        /// the original.
         /// </summary>
         public TCursorList Clone()
         {
@@ -595,7 +599,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             clone.FLastUpdatedScenario = this.FLastUpdatedScenario;
             foreach (TCursorType cursor in this.FCursorList)
             {
-                clone.CursorList.Add(cursor);
+                TCursorType copy = new TCursorType();
+                copy.CursorInfo = cursor.CursorInfo;
+                copy.EnableScenarioList.AddRange(cursor.EnableScenarioList);
+                copy.DisableScenarioList.AddRange(cursor.DisableScenarioList);
+                clone.CursorList.Add(copy);
             }
             return clone;
         }
