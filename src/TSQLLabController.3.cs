@@ -431,10 +431,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                     switch (i_UIAction)
                                     {
                                         case TSQLLabUIActions.LabExecuteScenarioFirstRecord:
+                                        case TSQLLabUIActions.LabGaussianExeOrderFirstRecord:
                                         case TSQLLabUIActions.LabBatchExeScenarioFirstRecord:
                                             thisScenario.Status = TLabScenarioStatus.ExecutingAbortedBeforeStarted_FirstRecord;
                                             break;
                                         case TSQLLabUIActions.LabExecuteScenarioAllRecords:
+                                        case TSQLLabUIActions.LabGaussianExeOrderAllRecords:
                                         case TSQLLabUIActions.LabBatchExeScenarioAllRecords:
                                             thisScenario.Status = TLabScenarioStatus.ExecutingAbortedBeforeStarted_AllRecords;
                                             break;
@@ -472,7 +474,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             // list, so when aborted jobs mix first-record and all-records
                             // commands, that last one alone picks which tested view is refreshed.
                             if (i_UIAction == TSQLLabUIActions.LabBatchExeScenarioFirstRecord
-                                || i_UIAction == TSQLLabUIActions.LabExecuteScenarioFirstRecord)
+                                || i_UIAction == TSQLLabUIActions.LabExecuteScenarioFirstRecord
+                                || i_UIAction == TSQLLabUIActions.LabGaussianExeOrderFirstRecord)
                             {
                                 this.ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateScenarioFirstRecordTested, TSQLLabMidUIs.SQLLabMain)
                                     , retSessionHandle
@@ -480,7 +483,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             }
                             else
                             {
-                                // Any command other than the two first-record ones, including
+                                // Any command other than the first-record ones, including
                                 // plain all-records execute and batch, refreshes the all-records
                                 // view.
                                 this.ExecuteInUI(new TCommandWithCallerID(TLabControllerActions.LabUpdateScenarioAllRecordsTested, TSQLLabMidUIs.SQLLabMain)
