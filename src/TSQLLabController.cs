@@ -383,6 +383,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TSQLLabUIActions.LabLoadScenarioDetailOnlySQLText:
                 case TSQLLabUIActions.LabLoadScenarioDetailOnlyPlan:
                 case TSQLLabUIActions.LabLoadScenarioDetailOnlySQLText_Plan:
+                case TSQLLabUIActions.LabLoadScenarioDetailOnlySQLText_Plan_PlanGuide:
                 //Change scenario status
                 case TSQLLabUIActions.LabChangeScenarioStatus:
                 //Delete Lab
