@@ -988,7 +988,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             FFromProductModule = TBaseCommon.ProductModule.UNKNOWN;
             FUserData = new TUserData();
             FBestAltIDByOptGoal = new Dictionary<TExeOptimizationGoal, KeyValuePair<int, DateTime>>();
-            UserDefinedBestAltID = -1;
+            FUserDefinedBestAltID = -1;
             FHasAutoTuned = false;
             OmitScenarioInXML = false;
             FLastModifiedDate = LabXML.DefaultDateTime;
@@ -1038,14 +1038,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 using (XmlWriter xmlWriter = XmlWriter.Create(sb, TXMLOperator.InterWriteSettings))
                 {
                     xmlWriter.WriteStartDocument();
-                    // Without the Group head node, the attributes and elements that follow are
-                    // written with no enclosing element. The caller is then expected to embed the
-                    // fragment inside its own element.
+                    // Without the Group head node, the name and mode attributes are skipped and the
+                    // elements that follow are written with no enclosing element. The caller is then
+                    // expected to embed the fragment inside its own element.
                     if (aHadHeadNode == true)
+                    {
                         xmlWriter.WriteStartElement("Group");
-                    //ID
-                    LabXML.WriteAttributeStringIfExist(xmlWriter, "name", FSessionID);//"name" is required for Group on front end
-                    LabXML.WriteAttributeStringIfExist(xmlWriter, "mode", LabXML.LabModeToText(Mode));
+                        //ID
+                        LabXML.WriteAttributeStringIfExist(xmlWriter, "name", FSessionID);//"name" is required for Group on front end
+                        LabXML.WriteAttributeStringIfExist(xmlWriter, "mode", LabXML.LabModeToText(Mode));
+                    }
                     // Each case writes only the extra payload its command needs and then falls
                     // through to default. Default writes the scenario list where it applies and
                     // closes the document.
@@ -1058,8 +1060,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             goto default;
                         case TSQLLabUIActions.LabModifyTempTables:
                             xmlWriter.WriteStartElement("TempTableList");
-                            // FTempTableList is enumerated with no null check. It is null after
-                            // Init and Restart until temp tables have been parsed or assigned.
+                            // FTempTableList is null after Init and Restart until temp tables
+                            // have been parsed or assigned.
+                            if (FTempTableList != null)
                             foreach (TTempTable lTempTable in FTempTableList)
                             {
                                 xmlWriter.WriteRaw(lTempTable.ToXML());
@@ -1076,6 +1079,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             goto default;
                         case TSQLLabUIActions.LabTempTableBindVarReq:
                             xmlWriter.WriteStartElement("TempTableList");
+                            if (FTempTableList != null)
                             foreach (TTempTable lTempTable in FTempTableList)
                             {
                                 xmlWriter.WriteRaw(lTempTable.ToXML());
@@ -1136,9 +1140,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             LabXML.WriteAttributeStringIfExist(xmlWriter, "OptimizeFor", TActionOptimizeFor.AllRecords.ToString());
                             goto default;
                         case TSQLLabUIActions.LabModifyBindVarList:
-                            // FBindVariableList is not null-checked here, unlike in the temp-table
-                            // case above.
-                            xmlWriter.WriteRaw(FBindVariableList.ToXML());
+                            // FBindVariableList is null-checked here, as in the temp-table case
+                            // above.
+                            if (FBindVariableList != null)
+                                xmlWriter.WriteRaw(FBindVariableList.ToXML());
                             if (FLastModifyVarialbeList.Count > 0)
                             {
                                 xmlWriter.WriteStartElement("LastModifyVars");
@@ -2091,7 +2096,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
 
             // Copying entry by entry gives the target its own dictionary. CopyScenariosOnly later
-            // replaces it with the source's instance.
+            // replaces it with another copy.
             to.FBestAltIDByOptGoal.Clear();
             foreach (TExeOptimizationGoal lKey in from.FBestAltIDByOptGoal.Keys)
             {
@@ -2128,17 +2133,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 to.AddScenario(lScn.Clone());
             }
 
-            // The original is cloned a second time here, so FOriginalScenario is no longer the
-            // same object as the ID-0 entry in ScenarioList.
-            if (from.OriginalScenario != null)
+            // The original is cloned here only when no listed clone has become FOriginalScenario.
+            if (from.OriginalScenario != null && to.FOriginalScenario == null)
             {
                 to.FOriginalScenario = from.OriginalScenario.Clone();     
             }
 
             to.FOptimizationGoal = from.FOptimizationGoal;
-            // This shares the source's best-alternative dictionary by reference. After a clone, a
-            // change in either session is seen by the other.
-            to.FBestAltIDByOptGoal = from.FBestAltIDByOptGoal;
+            // The target gets its own copy of the source's best-alternative dictionary.
+            to.FBestAltIDByOptGoal = new Dictionary<TExeOptimizationGoal, KeyValuePair<int, DateTime>>(from.FBestAltIDByOptGoal);
         }
 
         public static bool IsOrignialScenario(Scenario sce)
@@ -2671,10 +2674,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 FOriginalScenario = null;
             }
-            // BestAlternativeID is read after the removal. The removed scenario can no longer be
-            // found, so this comparison only matches when the best-alternative lookup still
-            // resolves to the same ID.
-            if (aScenario.ScenarioID == BestAlternativeID)
+            // The cached best scenario is cleared when it is the removed scenario.
+            if (FBestScenario != null && aScenario.ScenarioID == FBestScenario.ScenarioID)
             {
                 FBestScenario = null;
             }
