@@ -265,6 +265,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // Unsubscribes before the container is disposed so font change notices never reach a
             // disposed control.
             CustomFontUtil.Unsubscribe(this);
+            TConnectionManager.OnConnected -= new ZenmeMex.SQLSvr.ConnectionPoolWrapper.TConnectionManager.void_ConnectionProfile(TConnectionManager_OnConnected);
             if (disposing && (components != null))
             {
                 components.Dispose();

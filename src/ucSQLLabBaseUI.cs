@@ -115,6 +115,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            TConnectionManager.OnConnected -= new ZenmeMex.SQLSvr.ConnectionPoolWrapper.TConnectionManager.void_ConnectionProfile(TConnectionManager_OnConnected);
             if (disposing && (components != null))
             {
                 components.Dispose();
