@@ -324,9 +324,9 @@ namespace ZenmeMex.SQLSvr.SQLLab {
                                         break;
                                     }
                                 }
-                                // thisKey is dereferenced here before the null check below. An
-                                // unregistered parent therefore throws at this line.
-                                ucForceSeekIndex.CurrentTableName = thisKey.GetUIDisplayTableName();
+                                // The table name is set only when the parent group is registered.
+                                if (thisKey != null)
+                                    ucForceSeekIndex.CurrentTableName = thisKey.GetUIDisplayTableName();
                             }
                             if (thisKey != null) {
                                 ucForceSeekIndex.CurrentTableHints = thisKey;
