@@ -121,6 +121,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TLabControllerActions.LabScan_Invalid:
                 case TLabControllerActions.LabScan_Complete:
                 case TLabControllerActions.LabScan_Error:
+                    ucScanUI1.progressBarControl1.Position = 100;
                     Endisable();
                     break;
                 case TLabControllerActions.LabScan_Content:
