@@ -434,7 +434,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 this.chtScans_All.Series[0].Points.Add(new SeriesPoint(this.FOriginalScenarioName, new double[] { ConvertToValidData(this.FCurrentSession.OriginalScenario.ScanCount) }));
                 this.chtScans_All.Series[0].Points.Add(new SeriesPoint(this.FBestAltScenarioName, new double[] { ConvertToValidData(this.FCurrentSession.BestScenario.ScanCount) }));
 
-                this.FOriginalTotalElapsedTime = 0;
                 // Each timing chart gets its axis unit and its points from the original scenario's
                 // value, so the two calls stay paired.
                 SetChartAxisYDisplayFormart(this.chtTotalTime_All, this.FCurrentSession.OriginalScenario.TotalElapsedTime);
