@@ -111,7 +111,7 @@ namespace ZenmeMex.SQLSvr.SQLLab {
                 }
                 // This uses the same SQL text test as above to decide whether the statistics panel
                 // appears.
-                if (aSenario.SQL != null && !string.IsNullOrEmpty(aSenario.SQL.OriginalSQL.SQLText))
+                if (aSenario.SQL == null || string.IsNullOrEmpty(aSenario.SQL.OriginalSQL.SQLText))
                 {
                     xrPanOrgandBestStatistic.Visible = false; 
                 }

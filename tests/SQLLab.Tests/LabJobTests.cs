@@ -508,6 +508,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             SelectPage("Report");
 
             Assert.True(UIThread.WaitFor(() => ReportText().Contains(CSQL) && ReportText().Contains("HASH JOIN")), ReportText());
+            // The original's row shows its statement's execution statistics.
+            Assert.Contains("Execution Statistics", ReportText());
             SelectPage("SQL Details");
             Reach.AnswerDialog<frmCloseSessionRenamePrompt>(() => Reach.Field<SimpleButton>(lTabs, "btnCloseSession").PerformClick(),
                 aPrompt => Reach.Field<Button>(aPrompt, "btnNo").PerformClick());
