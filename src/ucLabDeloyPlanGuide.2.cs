@@ -236,7 +236,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case System.ComponentModel.ListChangedType.ItemChanged:
                 case System.ComponentModel.ListChangedType.ItemDeleted:
                 case System.ComponentModel.ListChangedType.ItemMoved:
-                    RefleshIconForPlan();
+                    if (InvokeRequired)
+                        BeginInvoke(new MethodInvoker(this.RefleshIconForPlan));
+                    else
+                        RefleshIconForPlan();
                     break;
             }
         }
