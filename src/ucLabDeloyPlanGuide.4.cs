@@ -83,7 +83,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
               sqlDeployScript.SQLText = _text;
               // The text with the literal "{0}" is loaded first so the editor can report where the
-              // placeholder starts; that offset is captured before string.Format replaces it.
+              // placeholder starts; that offset is captured before the link name replaces it.
               int _InsertBeginPosition = sqlDeployScript.GetFirstStringStartOffset("{0}");
 
               FInsertLinkName = "XML PLAN of " + FCurrentScenaro.ScenarioName;
@@ -91,7 +91,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
               // The highlight spans the link name, so its length is the name's length, e.g. a
               // scenario named "S1" gives "XML PLAN of S1", 14 characters.
               int _InsertLength = FInsertLinkName.Length;
-              _text = string.Format(_text, FInsertLinkName);
+              _text = s + "@hints = N'OPTION(USE PLAN N\"" + FInsertLinkName + "\")'";
               sqlDeployScript.SQLText = _text;
               // Old indicators are cleared before adding the new one so repeated loads do not
               // stack highlights on stale offsets.
@@ -408,6 +408,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
           try
           {
               Scenario _deployArg = GetDeployPlanGuideArg();
+              if (_deployArg == null)
+              {
+                  return;
+              }
               DialogResult result = DialogResult.None;
               if (_deployArg.HasTemplatePlanGuide)
               {
