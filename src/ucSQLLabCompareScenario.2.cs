@@ -479,16 +479,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             // The original selection is released without checking whether the best plan arrived,
             // as the existing note explains.
-            if (this.FCurrentSession != null && this.FCurrentSession.SessionID == tun.SessionID)
+            if (this.IsHandleCreated && this.FCurrentSession != null && this.FCurrentSession.SessionID == tun.SessionID)
             {
                 //do not check if the best plan has been retrieved. In the workspace get plan cannot be trusted since
                 // it considers a completed scenario as if the handle is null.
                 Invoke(new delegate_GeneralProc(this.UnSelectedOriginal));
             }
             
-            // This runs for every completed session, not only the current one, and before the
-            // handle check.
-            Invoke(new delegate_GeneralProc(LoadUIWhenComplete));
+            // This runs only for the current session and only while the handle exists.
+            if (this.IsHandleCreated && this.FCurrentSession != null && this.FCurrentSession.SessionID == tun.SessionID)
+                Invoke(new delegate_GeneralProc(LoadUIWhenComplete));
 
            if (this.IsHandleCreated)
                Invoke(new delegate_GeneralProcSendTune(UpdateActions), new Object[] { this.FCurrentSession });
