@@ -85,10 +85,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
 							lvSubItemIndex.AddItem(lvChildItemuleOne);
 							BarItemLink barLink = lvSubItemIndex.AddItem(lvChildItemuleVar);
 							barLink.BeginGroup = true;
-							// The live link and its persisted info both get BeginGroup. Index 2 is
-							// the third link added above, the variable entry, so the separator
-							// sits above it and survives a layout reload.
-							lvSubItemIndex.LinksPersistInfo[2].BeginGroup = true;
+							// The live link gets BeginGroup, and its persisted info too when that
+							// list holds it. Index 2 is the third link added above, the variable
+							// entry, so the separator sits above it.
+							if (lvSubItemIndex.LinksPersistInfo.Count > 2)
+								lvSubItemIndex.LinksPersistInfo[2].BeginGroup = true;
 
 							BarSubItem lvSubItemForceSeek = new BarSubItem();
 							lvSubItemForceSeek.Caption = barSubAddForceSeek.Caption;
