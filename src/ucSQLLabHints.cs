@@ -620,10 +620,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         }
                         else if (o.HintTypeAndConvertHintsName == THintType.htForceSeek)
                         {
-                            // A FORCESEEK node in this branch is added only when it has a real
-                            // value. An empty value or the "click to add index" text adds nothing
-                            // here.
-                            if (!(o.HintsValue == rcString.C_ClickAddIndex)
+                            // A bare FORCESEEK node with an empty value is kept as it is. The
+                            // "click to add index" text adds nothing here.
+                            if (string.IsNullOrEmpty(o.HintsValue))
+                            {
+                                aoTable.HintList.Add(o);
+                            }
+                            else if (!(o.HintsValue == rcString.C_ClickAddIndex)
                                 && o.HintTypeAndConvertHintsName == THintType.htForceSeek
                                 && !string.IsNullOrEmpty(o.HintsValue))
                             {
