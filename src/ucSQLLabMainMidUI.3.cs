@@ -171,7 +171,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.ModifyBindVarAndGetRunSQLTextThenRunResult:
                     Invoke(new delegate_GeneralProcWithControllerActionPara(ucSQLDetails.UpdateScenarioExplorerState), aTunSession, TLabControllerActions.LabGetBindVarListAndThenRunResult_Abort);
                     Concurrent(sIDList, (object)(TLabProcessing.RunResult), null, ZenmeMex.Common.Business.Concurrent.ConcurrentAction.NoBlockWriteBlockUpdateConcur);
-                    Concurrent(sIDList, (object)(TLabProcessing.Detecting), null, ZenmeMex.Common.Business.Concurrent.ConcurrentAction.NoBlockWriteBlockUpdateConcur);
+                    Concurrent(tIDList, (object)(TLabProcessing.Detecting), null, ZenmeMex.Common.Business.Concurrent.ConcurrentAction.NoBlockWriteBlockUpdateConcur);
                     break;
                 // Unlisted actions get no abort and no explorer refresh.
                 default:
