@@ -514,14 +514,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         tabSessionHeader.SelectedPage = FDeployPage;
                     }
                     break;
-                // The reply is read before the null check below, so a null reply throws on
-                // ScenarioList. The list entry is replaced right away only when just the original
+                // A null reply is not read here. The list entry is replaced right away only when just the original
                 // SQL scenario is left.
                 case TAction.RestartLabKeepOriginal:
                     if (BaseUserControlObj.ExecuteInController != null)
                     {
                         TuningSession lSession = (TuningSession)ExecuteInController.Invoke(TSQLLabUIActions.LabRestartLabKeepOriginal, aObject);
-                        if (lSession.ScenarioList.Count == 1 && lSession.ScenarioList[0].GeneratedType == TScenarioType.Original_SQL)
+                        if (lSession != null && lSession.ScenarioList.Count == 1 && lSession.ScenarioList[0].GeneratedType == TScenarioType.Original_SQL)
                         {
                             Invoke(new delegate_GeneralProcSendTune_RtnObj(TuningLabList.UpdateOrAddSession), lSession);
                         }
@@ -586,8 +585,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             ToggleDeployTab();
                         }
                         // An update with a copy of the session that has no jobs closes the
-                        // restart. This step also dereferences lSession without a null check.
-                        if (IsHandleCreated)
+                        // restart. This step runs only when the controller returned a session.
+                        if (IsHandleCreated && lSession != null)
                         {
                             TuningSession lNoChildSession = (TuningSession)lSession.CloneWithoutJobs();
                             Invoke(new delegate_GeneralProcSendTune_RtnObj(TuningLabList.UpdateOrAddSession), lNoChildSession);
@@ -673,7 +672,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             ToggleDeployTab();
                             ucSQLDetails.ClearBrowserHelperAndClearData();
                         }
-                        if (IsHandleCreated)
+                        if (IsHandleCreated && lSession != null)
                         {
                             TuningSession lNoChildSession = (TuningSession)lSession.CloneWithoutJobs();
                             Invoke(new delegate_GeneralProcSendTune_RtnObj(TuningLabList.UpdateOrAddSession), lNoChildSession);
@@ -982,7 +981,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         Concurrent(SQLLabCommon.ToKey(lSrcSession), TLabProcessing.Detecting, null, ConcurrentAction.Override);
 
                         //Added extra condition for SearchAndOptimize Concurrency
-                        if ((aAction != TAction.PreAutoOptimizeFirstRecord || aAction != TAction.PreAutoOptimizeAllRecords))
+                        if ((aAction != TAction.PreAutoOptimizeFirstRecord && aAction != TAction.PreAutoOptimizeAllRecords))
                         {
                             // When a scenario uses an index and the action is neither a virtual
                             // plan nor a run result, the request is routed through a filegroup
@@ -995,8 +994,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 {
                                     // Inside this block PreRunResult can never reach here, because
                                     // the outer check already excludes it. The auto optimize
-                                    // actions only fall through with no controller call, and the
-                                    // method still returns a null result.
+                                    // actions are excluded by the enclosing check as well.
                                     case TAction.PreAutoOptimizeFirstRecord:
                                     case TAction.PreAutoOptimizeAllRecords:
                                     case TAction.PreRunResult:
