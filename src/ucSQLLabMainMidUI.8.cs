@@ -568,11 +568,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 aSession.OmitScenarioInXML = false;
 
-                // Unlike the method above, the loaded result is not null-checked, so a null reply
-                // from the controller throws here.
+                // As in the method above, a null reply from the controller is skipped.
                 TuningSession Scen = BaseUserControlObj.ExecuteInController(TSQLLabUIActions.LabLoadScenarioDetailOnlyPlan, aSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(aScenarioID))) as TuningSession;
 
-                if (Scen.ScenarioList.Count > 0)
+                if (Scen != null && Scen.ScenarioList.Count > 0)
                 {
                     TuningLabList.UpdateOrAddSession(Scen);
                     ucSQLDetails.ReturnPlanOutdated(Scen);
