@@ -151,10 +151,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
             if (IsSelected)
             {
                 TuningSession aTune = aTuneSession as TuningSession;
-                if (aTune != null)
+                if (aTune != null && FCurrentSession != null)
                 {
-                    // This uses FCurrentSession without checking it for null, so a session must
-                    // already be focused before loading updates arrive.
+                    // Loading updates that arrive while no session is focused are ignored.
                     if (aTune.SessionID == FCurrentSession.SessionID)
                     {
                         // The loaded data is merged into the existing session object instead of
