@@ -411,7 +411,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         /// <summary>
         /// Builds a search object for each key, tagged with the processing kind of the action, and
-        /// hands the batch to dw. Every search object is created with ConcurrentAction.Add. Actions
+        /// hands the batch to dw. Every search object is created with ConcurrentAction.Remove. Actions
         /// not listed here, and the four empty cases, return ConcurrentSearchingRtn.Null without
         /// touching dw.
         /// </summary>
@@ -430,7 +430,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     // Uses only Keys[0], so Keys must hold at least one entry; an empty list
                     // throws ArgumentOutOfRangeException. Any extra keys are ignored.
                     objDetail = new TConcurrentObj(Keys[0], TTuningProcessing.Detail_Optimize);
-                    objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Add);
+                    objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                     objSearchs.Add(objSearch);
                     // Passed by ref, so Invoke may replace or alter objSearchs.
                     rtn = dw.Invoke(ref objSearchs);
@@ -439,7 +439,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.GetScenarioList:
 
                     objDetail = new TConcurrentObj(Keys[0], TTuningProcessing.Detail_LoadingScenarios);
-                    objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Add);
+                    objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                     objSearchs.Add(objSearch);
                     rtn = dw.Invoke(ref objSearchs);
                     break;
@@ -453,7 +453,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     for (int i = 0; i < Keys.Count; i++)
                     {
                         objDetail = new TConcurrentObj(Keys[i], TTuningProcessing.Detail_Execute);
-                        objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Add);
+                        objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                         objSearchs.Add(objSearch);
                     }
                     rtn = dw.Invoke(ref objSearchs);
@@ -462,7 +462,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.GenerateVirtualIndex:
 
                     objDetail = new TConcurrentObj(Keys[0], TTuningProcessing.Detail_GenerateIndex);
-                    objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Add);
+                    objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                     objSearchs.Add(objSearch);
                     rtn = dw.Invoke(ref objSearchs);
                     break;
