@@ -3911,6 +3911,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         public List<string> GetTempTableIDs()
         {
             List<string> lRetList = new List<string>();
+            if (TempTableList != null)
             foreach (TTempTable lTempTable in TempTableList)
             {
                 lRetList.Add(lTempTable.Name);

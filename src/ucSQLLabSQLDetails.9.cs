@@ -218,8 +218,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 vSession.SQLRelatedDBObjsforSchemaInfo.RemoveID(vSession.GetTempTableIDs(), BindVarOwnerIDType.SQLEnv);
             }
 
-            // TempTableList is assumed to be non-null here.
-            vSession.TempTableList.Clear();
+            // The list is emptied, or created empty when the session has none.
+            if (vSession.TempTableList != null)
+            {
+                vSession.TempTableList.Clear();
+            }
+            else
+            {
+                vSession.TempTableList = new List<TTempTable>();
+            }
 
             try
             {
