@@ -294,12 +294,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
             get { return FCurrentSession; }
             set
             {
-                // Before the handle exists the value is dropped, so a session set earlier than
-                // that is never applied. Invoke makes the switch run on the UI thread and blocks
-                // until it is done.
+                // Before the handle exists the switch runs directly. Afterwards Invoke makes the
+                // switch run on the UI thread and blocks until it is done.
                 if (this.IsHandleCreated)
                 {
                     this.Invoke(new delegate_SetCurrentSession(SetFCurrentSession), new object[] { value });
+                }
+                else
+                {
+                    SetFCurrentSession(value);
                 }
             }
         }
@@ -1050,7 +1053,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 lTempTSQLText.SQLText = ucLabIndex.EditorSQLText.SQLText;
 
                 //Store current SQLText in scenario into FSelectScenario.SQL.AlternativeSQL.
-                if (FCurrentSession.Mode == LabMode.SQLLab)
+                if (FCurrentSession != null && FCurrentSession.Mode == LabMode.SQLLab)
                 {
                     // In SQLLab mode, when the editor text differs from the stored text of an Auto
                     // or Manual table-list scenario, that scenario's entry is dropped from the
@@ -1259,7 +1262,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 FCurrentSession = value;
                 // Creates the session's UI data on first use and stores it back on the session, so
                 // later calls share the same instance.
-                ucLabIndex.SessionData = FCurrentSession.SessionUIData ?? (FCurrentSession.SessionUIData = new TSessionUIData());
+                if (FCurrentSession != null)
+                    ucLabIndex.SessionData = FCurrentSession.SessionUIData ?? (FCurrentSession.SessionUIData = new TSessionUIData());
                 Clear();
             }
             else
