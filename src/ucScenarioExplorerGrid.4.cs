@@ -78,7 +78,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             grdViewScenarioExplorer.BeginSelection();
             int toPre = grdViewScenarioExplorer.FocusedRowHandle;
             Scenario preScenario = grdViewScenarioExplorer.GetRow(toPre) as Scenario;
-            if (preScenario.GeneratedType != aType)
+            if (preScenario == null || preScenario.GeneratedType != aType)
             {
                 for (int i = 0; i < grdViewScenarioExplorer.RowCount; i++)
                 {
