@@ -327,10 +327,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             string strDisplay = "";
             if (info.Column == this.grdColStatus)
             {
-                // The status group row takes its scenario from the group row handle through
-                // GetRow. The "click to view details" hint is stripped, since the group caption is
+                // The status group row takes its scenario from the first data row of the group
+                // through GetRow. The "click to view details" hint is stripped, since the group caption is
                 // not a link.
-                Scenario scenario = this.grdViewScenarioExplorer.GetRow(info.RowHandle) as Scenario;
+                Scenario scenario = this.grdViewScenarioExplorer.GetRow(this.grdViewScenarioExplorer.GetDataRowHandleByGroupRowHandle(info.RowHandle)) as Scenario;
                 strDisplay = scenario.GetDisplayTextByScenarioStatus().Replace(rcString.TLabCommonMessage_ClickToViewDetails, "");
             }
             else if (info.Column == this.grdColExecutionElapsedTime || info.Column == this.grdColExecutionElapsedTime_First
