@@ -356,7 +356,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void EnableCurrentExecuteAbortButton()
         {
-            if (CurrectlyExecutingSQL != null && Array.IndexOf(ExecutingExecutingBarStatus, CurrectlyExecutingSQL.Status) > 0)
+            if (CurrectlyExecutingSQL != null && Array.IndexOf(ExecutingExecutingBarStatus, CurrectlyExecutingSQL.Status) >= 0)
             {
                 // During auto-optimize, only generated alternatives can be aborted, not the
                 // original scenario. A started execute or batch run allows abort for any scenario.
