@@ -595,7 +595,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 /// this case we need calulate the point and popup a menu.
 
-                Point aLoc = lblShowOri.PointToScreen(lblShowOri.Location);
+                Point aLoc = lblShowOri.PointToScreen(Point.Empty);
                 switch (ScenarioExplorerGrid.JustShowFasterAlternative)
                 {
                     case (ucScenarioExplorerGrid.CustomShowAlternative.All):
