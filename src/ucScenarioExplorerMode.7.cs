@@ -257,9 +257,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void hyperLayout_Click(object sender, EventArgs e)
         {
-            // PointToScreen is applied to the control's Location, which is in parent coordinates,
-            // so the result is used only to place the popup just under the link.
-            Point llPoint = this.hyperLayout.PointToScreen(this.hyperLayout.Location);
+            // PointToScreen is applied to the link's own client origin, so the result is used
+            // only to place the popup just under the link.
+            Point llPoint = this.hyperLayout.PointToScreen(Point.Empty);
 
             // Sync the three check items with the grid before showing the menu. Each branch
             // detaches the handler of the item it checks, so setting Checked does not write back
