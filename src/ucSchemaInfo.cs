@@ -1412,7 +1412,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 					    // number when the statistics lack those columns or hold empty values.
 					    string vRow = "0";
 					    string vCardinality = "0";
-                        if (aDataNode.Data.TabTableStatistic != null)
+                        if (aDataNode.Data.TabTableStatistic != null && aDataNode.Data.TabTableStatistic.Rows.Count > 0)
                         {
                             if (aDataNode.Data.TabTableStatistic.Columns.Contains("Type"))
                             {
@@ -1919,6 +1919,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private void gridViewIndexes_StartSorting(object sender, EventArgs e)
         {
             // Only the first sorted column is passed on for the saved sort list.
+            if (gridViewIndexes.SortedColumns.Count <= 0)
+            {
+                return;
+            }
             GridColumn vColumn = gridViewIndexes.SortedColumns[0];
             SaveLoadLayout.AddSortColumns(gridViewIndexes, vColumn, SortIndexesColumns);
         }
@@ -1974,6 +1978,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #region grid view multiple sort
         private void gridViewColumns_StartSorting(object sender, EventArgs e)
         {
+            if (gridViewColumns.SortedColumns.Count <= 0)
+            {
+                return;
+            }
             GridColumn vColumn = gridViewColumns.SortedColumns[0];
             SaveLoadLayout.AddSortColumns(gridViewColumns, vColumn, SortColInfoColumns);
         }
@@ -2052,6 +2060,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #region grid view multiple sort
         private void grdViewTables_StartSorting(object sender, EventArgs e)
         {
+            if (grdViewTables.SortedColumns.Count <= 0)
+            {
+                return;
+            }
             GridColumn vColumn = grdViewTables.SortedColumns[0];
             SaveLoadLayout.AddSortColumns(grdViewTables, vColumn, SortTablesSummaryColumns);
         }
@@ -2120,6 +2132,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #region grid view multiple sort
         private void grdViewTabStats_StartSorting(object sender, EventArgs e)
         {
+            if (grdViewTabStats.SortedColumns.Count <= 0)
+            {
+                return;
+            }
             GridColumn vColumn = grdViewTabStats.SortedColumns[0];
             SaveLoadLayout.AddSortColumns(grdViewTabStats, vColumn, SortTablesStatsColumns);
         }

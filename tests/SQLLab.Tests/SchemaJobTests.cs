@@ -50,6 +50,12 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             }
             DataGridView lColumns = UIThread.Run(() => LabWindow.Find<DataGridView>(Reach.Field<GridControl>(lSchema, "grdColumns")).Single());
             Assert.Contains("Column Name", UIThread.Run(() => lColumns.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray()));
+
+            // A click on a column's header sorts the table's columns by it.
+            UIThread.Run(() => Reach.Call(lColumns, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0))));
+            string[] lNames = UIThread.Run(() => lColumns.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].FormattedValue).ToArray());
+            Assert.Equal(lNames.OrderBy(n => n, StringComparer.CurrentCulture).ToArray(), lNames);
+            UIThread.Run(() => Reach.Field<DevExpress.XtraGrid.Views.Grid.GridView>(lSchema, "gridViewColumns").SortInfo.Clear());
         }
 
         [Fact]

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -44,7 +45,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnSortInfoCollection SortInfo { get { return FSortInfo; } }
 
         /// <summary>The sorted columns, first sort key first.</summary>
-        public GridColumn[] SortedColumns
+        public ReadOnlyCollection<GridColumn> SortedColumns
         {
             get
             {
@@ -53,7 +54,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     vResult[i] = FSortInfo[i].Column;
                 }
-                return vResult;
+                return Array.AsReadOnly(vResult);
             }
         }
 
