@@ -92,7 +92,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             // The main screen reports whether this scenario is in the middle of ignoring the
             // outdated flag; while it is, the plan is shown as if it were not truncated.
-            Boolean displayPlanAsIfNotTruncated = (Boolean)this.cu(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain),
+            Boolean displayPlanAsIfNotTruncated = (Boolean)this.FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain),
                 aScenario.ScenarioID);
             
             SQLLabCommon.PopulatePlan(aScenario, aTextAndPlan.Plan,
@@ -627,7 +627,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             // the main screen and shown instead of the incoming one.
                             if (scenario.Status == TLabScenarioStatus.GetPlanDone)
                             {
-                                TuningSession tunAfterClone = this.cu(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aG) as TuningSession;
+                                TuningSession tunAfterClone = this.FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aG) as TuningSession;
                                 scenario = tunAfterClone.ScenarioList[0];
                             }
 

@@ -194,7 +194,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void ucScenarioExplorer_OnOptimizationGoalChanged(TuningSession aTune)
         {
-            cu.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), aTune);
+            FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), aTune);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
 
             // Get the current tuning session(new)
-            TuningSession aSession = cu.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aTune) as TuningSession;
+            TuningSession aSession = FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aTune) as TuningSession;
 
             if (aSession != null)
             {
@@ -303,7 +303,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 ucScenarioExplorer.ScenarioExplorerGridView.Focus();
             }
             // Get the current tuning session(new)
-            TuningSession aSession = cu.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aTune) as TuningSession;
+            TuningSession aSession = FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aTune) as TuningSession;
 
             if (aSession != null)
             {
@@ -390,7 +390,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     // A copy of the session without its jobs is sent to the manage-plans module,
                     // not the live session.
                     aRetTuning = (TuningSession)FCurrentSession.CloneWithoutJobs();
-                    cu.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendPGNameToManagePlan, TSQLLabMidUIs.SQLLabMain),
+                    FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendPGNameToManagePlan, TSQLLabMidUIs.SQLLabMain),
                         aRetTuning);
                     break;
             }

@@ -384,7 +384,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Left.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetPlan_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);
@@ -401,7 +401,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Left.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetVirtualPlan_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);
@@ -418,7 +418,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Right.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetPlan_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);
@@ -435,7 +435,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Right.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetVirtualPlan_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);
@@ -452,7 +452,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Left.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);
@@ -469,7 +469,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Right.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);
@@ -560,7 +560,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Right.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecords_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);
@@ -577,7 +577,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var temp = (TuningSession)FCurrentSession.CloneWithoutJobs();
             temp.ScenarioList.Add(ucSQLTextAndPlan_Left.TextEditor.SelectedScenario.Clone());
 
-            var result = (TuningSession)cu.Invoke(
+            var result = (TuningSession)FExecuteInUIToUserControl.Invoke(
                 new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecords_FromComparer,
                 TSQLLabMidUIs.SQLLabMain),
                 temp);

@@ -29,7 +29,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #region for special events
         public event TGeneralProcInUI FExecuteInUIToUserControl;
         public event TGeneralProcInUI FGeneralProcInUI;
-        private TGeneralProcInUI cu { get { return FExecuteInUIToUserControl; } }
         public event Delegate_GetScenarioGeneratedType ScenarioGeneratedType;
         #endregion for special events
 
