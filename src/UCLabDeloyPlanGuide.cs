@@ -70,8 +70,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private TGeneralProcInUI FExecuteInUIHandler;
         private TConcurrentManipulation FConcurrentManipulationHandler;
-        private TGeneralProcInUI bb { get { return FExecuteInUIHandler; } }
-        private TConcurrentManipulation bc { get { return FConcurrentManipulationHandler; } }
 
         #region controls
         private System.ComponentModel.IContainer components;

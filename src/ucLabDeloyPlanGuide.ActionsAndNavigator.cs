@@ -62,7 +62,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                             CloneWithoutScenarioButAddCloneInstead(paraScenario);
 
 
-                                    objAction = bb.Invoke(
+                                    objAction = FExecuteInUIHandler.Invoke(
                                         new TCommandWithCallerID(TSQLLabMidUIActions.LabLoadScenarioDetail, TSQLLabMidUIs.SQLLabMain),
                                     tempTuningSession);
                                 }
@@ -71,7 +71,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 SetSQLAndPlan((Scenario)aObject, true);
                                 break;
                             case TAction.IsShown:
-                                objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_IsDeployPageShown, TSQLLabMidUIs.SQLLabMain),
+                                objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_IsDeployPageShown, TSQLLabMidUIs.SQLLabMain),
                                     null);
                                 break;
 
@@ -79,7 +79,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 Scenario paraScenario3 = aObject as Scenario;
 
                                 tempTuningSession = FCurrentSession.CloneWithoutScenarioButAddCloneInstead(paraScenario3);
-                                objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeployPlanGuide, TSQLLabMidUIs.SQLLabMain),
+                                objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeployPlanGuide, TSQLLabMidUIs.SQLLabMain),
                                     tempTuningSession);
                                 break;
                             case TAction.LabReBuildDeployPlanGuideScript:
@@ -88,7 +88,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
 
                                 tempTuningSession = FCurrentSession.CloneWithoutScenarioButAddCloneInstead(paraSce);
-                                objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GenDeployPlanGuideScript, TSQLLabMidUIs.SQLLabMain),
+                                objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GenDeployPlanGuideScript, TSQLLabMidUIs.SQLLabMain),
                                     tempTuningSession);
                                 break;
                             case TAction.HasPlan:
@@ -100,21 +100,21 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 }
                             case TAction.LabLoadDeployResultFromEngine:
                                 {
-                                    objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LabLoadDeployResult, TSQLLabMidUIs.SQLLabMain),
+                                    objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LabLoadDeployResult, TSQLLabMidUIs.SQLLabMain),
                                         FCurrentSession.CloneWithoutScenarioButAddCloneInstead((Scenario)aObject));
                                 }
                                 break;
                             case TAction.LabSendSQLTextToManagePlan:
-                                bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendSQLTextToManage, TSQLLabMidUIs.SQLLabMain),
+                                FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendSQLTextToManage, TSQLLabMidUIs.SQLLabMain),
                                      FCurrentSession.CloneWithoutScenarioButAddCloneInstead((Scenario)aObject));
                                 break;
                             case TAction.LabSendPGNameToManagePlan:
-                                bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendPGNameToManagePlan, TSQLLabMidUIs.SQLLabMain),
+                                FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendPGNameToManagePlan, TSQLLabMidUIs.SQLLabMain),
                                     FCurrentSession.CloneWithoutScenarioButAddCloneInstead((Scenario)aObject));
                                 break;
                             case TAction.LabGetOriginalPlan:
                                 {
-                                    objAction = bb.Invoke(
+                                    objAction = FExecuteInUIHandler.Invoke(
                                     new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetPlan_FromComparer,
                                         TSQLLabMidUIs.SQLLabMain),
                                     FCurrentSession.CloneWithoutScenarioButAddCloneInstead(FCurrentSession.OriginalScenario));
@@ -123,7 +123,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                             case TAction.LabGetPlan:
                                 {
-                                    objAction = bb.Invoke(
+                                    objAction = FExecuteInUIHandler.Invoke(
                                         new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetPlan_FromComparer, TSQLLabMidUIs.SQLLabMain),
                                         FCurrentSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(this.ScenarioID))
                                         );
@@ -131,13 +131,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 break;
                             case TAction.LabExecuteAllRecords:
                                 {
-                                    objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords_FromComparer,
+                                    objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords_FromComparer,
                                         TSQLLabMidUIs.SQLLabMain), FCurrentSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(this.ScenarioID)));
                                 }
                                 break;
                             case TAction.LabExecuteFirstRecord:
                                 {
-                                    objAction = bb.Invoke(
+                                    objAction = FExecuteInUIHandler.Invoke(
                                   new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecords_FromComparer,
                                       TSQLLabMidUIs.SQLLabMain), FCurrentSession.CloneWithoutScenarioButAddCloneInstead(new Scenario(this.ScenarioID)));
                                 }
@@ -160,7 +160,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 break;
                             case TAction.GetObjectDLLScript:
 
-                                objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetObjectDLLScript,
+                                objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetObjectDLLScript,
                                     TSQLLabMidUIs.SQLLabMain), FCurrentSession.CloneWithoutScenarioButAddCloneInstead((Scenario)aObject));
                                 break;
 
@@ -171,7 +171,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                             case TAction.LoadDeployPlanGuideInfo:
 
-                                objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LoadDeployPlanGuideInfo, TSQLLabMidUIs.SQLLabMain), FCurrentSession.CloneWithoutScenarioButAddCloneInstead((Scenario)aObject));
+                                objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LoadDeployPlanGuideInfo, TSQLLabMidUIs.SQLLabMain), FCurrentSession.CloneWithoutScenarioButAddCloneInstead((Scenario)aObject));
 
                                 break;
 
@@ -181,12 +181,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 // unformatted view. UIFormatAction on the cloned session selects
                                 // which one, so it must be set before Invoke.
                                 tempTuningSession.UIFormatAction = FormatAction.GetUnFormattedSQL;
-                                objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), tempTuningSession);
+                                objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), tempTuningSession);
                                 break;
                             case TAction.LabShowFormattedSQL:
                                 tempTuningSession = FCurrentSession.CloneWithoutScenarioButAddCloneInstead((Scenario)aObject);
                                 tempTuningSession.UIFormatAction = FormatAction.GetFormattedSQL;
-                                objAction = bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), tempTuningSession);
+                                objAction = FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), tempTuningSession);
                                 break;
                         }
                         return objAction;
@@ -474,18 +474,18 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #region Concurrnet Control
         Concurrent.ConcurrentSearchingRtn Concurrent(List<List<string>> keys, object action, object status, Concurrent.ConcurrentAction ConcurrentAction)
         {
-            return SQLLabCommon.Concurrent(bc, keys, action, status, ConcurrentAction);
+            return SQLLabCommon.Concurrent(FConcurrentManipulationHandler, keys, action, status, ConcurrentAction);
         }
 
         Concurrent.ConcurrentSearchingRtn Concurrent(List<List<string>> keys, object action, object status, Concurrent.ConcurrentAction ConcurrentAction,
                 ref List<Concurrent.TConcurrentSearchingObj> aSearchingObjList)
         {
-            return SQLLabCommon.Concurrent(bc, keys, action, status, ConcurrentAction, ref aSearchingObjList);
+            return SQLLabCommon.Concurrent(FConcurrentManipulationHandler, keys, action, status, ConcurrentAction, ref aSearchingObjList);
         }
 
         Concurrent.ConcurrentSearchingRtn Concurrent(List<String> aKey, object action, object status, Concurrent.ConcurrentAction ConcurrentAction)
         {
-            return SQLLabCommon.Concurrent(bc, aKey, action, status, ConcurrentAction);
+            return SQLLabCommon.Concurrent(FConcurrentManipulationHandler, aKey, action, status, ConcurrentAction);
         }
         #endregion Concurrnet Control
 

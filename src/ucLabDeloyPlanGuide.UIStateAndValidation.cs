@@ -430,7 +430,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         ClearActualPlan();
                 }
 
-                bool needCheckStatus = (bool)bb.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess
+                bool needCheckStatus = (bool)FExecuteInUIHandler.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess
                             , TSQLLabMidUIs.SQLLabMain), scen.ScenarioID);
                 SQLLabCommon.PopulatePlan(scen, ucDeployPlanGuideSQLAndPlan.Plan, null, false, needCheckStatus,
                                             string.IsNullOrEmpty(ucDeployPlanGuideSQLAndPlan.EqualventSQLTextEditor.SQLText),
