@@ -34,24 +34,22 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         public int Compare(Scenario aSource, Scenario aWith)
         {
-            Scenario src = aSource;
-            Scenario with = aWith;
-            if (src == null || with == null)
+            if (aSource == null || aWith == null)
             {
                 // compare with nothing is null 
                 return 0;
             }
 
             // Check field to sort
-            int sourceScore = ScenarioTypeScore(src.GeneratedType);
-            int withScore = ScenarioTypeScore(with.GeneratedType);
+            int sourceScore = ScenarioTypeScore(aSource.GeneratedType);
+            int withScore = ScenarioTypeScore(aWith.GeneratedType);
 
             // Scenarios are ordered by type rank first, then by ScenarioID within the same rank.
             // Both parts are subtractions, so the sign carries the order.
             int ret = sourceScore - withScore;
             if (ret == 0)
             {
-                ret = src.ScenarioID - with.ScenarioID;
+                ret = aSource.ScenarioID - aWith.ScenarioID;
             }
 
             return ret;

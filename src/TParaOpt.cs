@@ -1116,8 +1116,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             xHint.QuotaInRule = int.Parse(Math.Round(d, 0).ToString()) >= 1 ? int.Parse(Math.Round(d, 0).ToString()) : 1;
                         }
 
-                        PlanGuideHint xPlanGuideHint = new PlanGuideHint();
-
                         // When forced, the computed default overwrites whatever the registry held
                         // for this hint.
                         if (aForceOverwriteWithDefaultValue)
@@ -1181,7 +1179,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
             TParaBase.StrProp xHintPara;
             foreach (PlanGuideHint xHint in FPlanGuideHints.Hints.Values)
             {
-                PlanGuideHint xPlanGuideHint = new PlanGuideHint();
                 xHintPara = new TParaBase.StrProp(regHKCUOptPlanGuideHints, xHint.HintID, xHint.toXML());
                 xHintPara.SaveValueToReg();
             }

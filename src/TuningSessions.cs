@@ -54,8 +54,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // without a check.
             TuningSession lSession = GetSession(ts.SessionID);
             List<Scenario> lscenarios = lSession.GetScenarios(ts.ScenarioList);
-            TuningSession newsession = lSession.CloneWithoutScenarioButAddCloneInstead(lscenarios);
-            return newsession;
+            return lSession.CloneWithoutScenarioButAddCloneInstead(lscenarios);
         }
 
         public bool AddGroup(IGroup aNewGroup)

@@ -46,8 +46,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case ZenmeMex.Common.Business.Concurrent.ConcurrentSearchingRtn.Pass:
                 default:
                     {
-                        TAction action = aAction;
-                        switch (action)
+                        switch (aAction)
                         {
                             case TAction.LabLoadScenarioDetailFromEngine:
                                 {

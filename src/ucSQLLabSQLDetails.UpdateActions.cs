@@ -575,7 +575,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // attached. It is visible while any background job of this session is running.
             if (base.IsHandleCreated && UpdateProgressVisible != null)
             {
-                List<TConcurrentSearchingObj> LWTConcurrentSearchingObj = new List<TConcurrentSearchingObj>();
                 ConcurrentSearchingRtn pState = Concurrent(
                     SQLLabCommon.ToKey(FCurrentSession), TLabProcessing.CheckProgressBar, null, App_Concurrent.ConcurrentAction.ConcurrentSearchingByAllObjects);
                 SQLLabMainMidUIRef.ProgressBarVisible = (pState == ConcurrentSearchingRtn.Has);
@@ -593,7 +592,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
              
             if (base.IsHandleCreated && (UpdateProgressVisible != null))
             {
-                List<TConcurrentSearchingObj> LWTConcurrentSearchingObj = new List<TConcurrentSearchingObj>();
                 ConcurrentSearchingRtn pState = Concurrent(
                     SQLLabCommon.ToKey(FCurrentSession), TLabProcessing.CheckProgressBar, null, App_Concurrent.ConcurrentAction.ConcurrentSearchingByAllObjects);
                 SQLLabMainMidUIRef.ProgressBarVisible = (pState == ConcurrentSearchingRtn.Has);
