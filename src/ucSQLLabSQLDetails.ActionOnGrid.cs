@@ -673,22 +673,22 @@ namespace ZenmeMex.SQLSvr.SQLLab
           // clone before sending.
           TuningSession _ts2 = (TuningSession)aArg;
           e.UIFormatAction = _ts2.UIFormatAction;
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.GetScenarioList:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenarioList, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenarioList, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.GetScenario:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.ModifyUserPlanGuide:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreModifyUserPlanGuide, TSQLLabMidUIs.SQLLabMain), aArg);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreModifyUserPlanGuide, TSQLLabMidUIs.SQLLabMain), aArg);
           break;
         case TAction.GetPlan:
           // DuringExecuteInUI is set only while the synchronous dispatch runs, so other handlers
           // can tell this control is in the middle of sending a command.
           DuringExecuteInUI = true;
-          dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
           DuringExecuteInUI = false;
           // The explorer state is set to HasWork only if the dispatch did not already set it
           // through the early-invalid path.
@@ -697,7 +697,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           break;
         case TAction.GetVirtualPlan:
           DuringExecuteInUI = true;
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
             ucScenarioMode.OriginalSQLState = SEOriginalSQLState.HasWork;
@@ -705,14 +705,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
         case TAction.GetVirtualPlan_FromComparer:
           // The comparer variant never sets DuringExecuteInUI to true, but it still resets the
           // flag to false afterwards.
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
             ucScenarioMode.OriginalSQLState = SEOriginalSQLState.HasWork;
           break;
         case TAction.Rewrite:
           DuringExecuteInUI = true;
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreOptimize, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreOptimize, TSQLLabMidUIs.SQLLabMain), e);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
           {
@@ -724,7 +724,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         case TAction.GenPlanGuide:
           DuringExecuteInUI = true;
           ucScenarioMode.ResetShowAlternativeMode();
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PrePlanGuide, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PrePlanGuide, TSQLLabMidUIs.SQLLabMain), e);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
           {
@@ -815,41 +815,41 @@ namespace ZenmeMex.SQLSvr.SQLLab
           switch (aAction)
           {
             case TAction.Execute_FirstRecord:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecord, TSQLLabMidUIs.SQLLabMain),
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecord, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.Execute_AllRecords:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords, TSQLLabMidUIs.SQLLabMain),
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.Execute_AllRecords_FromComparer:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords, TSQLLabMidUIs.SQLLabMain),
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.Execute_FirstRecords_FromComparer:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecord, TSQLLabMidUIs.SQLLabMain),
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecord, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.RunResult:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRunResult, TSQLLabMidUIs.SQLLabMain),
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRunResult, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.RefreshAllPlan:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRefreshAllPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRefreshAllPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
               break;
             case TAction.FillMissingPlan:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreFillMissingPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreFillMissingPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
               break;
             case TAction.BatchRun_FirstRecord:
               // A plain batch run clears any leftover multiple-run option so that the single-run
               // path is used.
               _ts.SetBatchRunMultipleOption((TBatchRunMultipleOption)null);
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_FirstRecord, TSQLLabMidUIs.SQLLabMain),
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_FirstRecord, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.BatchRun_AllRecords:
               _ts.SetBatchRunMultipleOption((TBatchRunMultipleOption)null);
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_AllRecords, TSQLLabMidUIs.SQLLabMain),
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_AllRecords, TSQLLabMidUIs.SQLLabMain),
                 (TuningSession)_ts);
               break;
             case TAction.BatchRunMultiple_FirstRecord:
@@ -861,7 +861,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
               if (_multiResult == DialogResult.OK)
               {
                 _ts.SetBatchRunMultipleOption(BatchRunMultipleOptionForm.BatchRunMultipleOption);
-                _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_FirstRecord, TSQLLabMidUIs.SQLLabMain),
+                _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_FirstRecord, TSQLLabMidUIs.SQLLabMain),
                   (TuningSession)_ts);
               }
               else
@@ -881,7 +881,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
               if (_multiResultAll == DialogResult.OK)
               {
                 _ts.SetBatchRunMultipleOption(BatchRunMultipleOptionForm.BatchRunMultipleOption);
-                _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_AllRecords, TSQLLabMidUIs.SQLLabMain),
+                _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_AllRecords, TSQLLabMidUIs.SQLLabMain),
                   (TuningSession)_ts);
               }
               else
@@ -898,25 +898,25 @@ namespace ZenmeMex.SQLSvr.SQLLab
             case TAction.AutoOptimize_FirstRecord:
               // Auto-optimize and auto-plan-guide send e, not _ts. This means they carry the
               // refreshed clone instead of the trimmed copy.
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_FirstRecord, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_FirstRecord, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
 
               break;
             case TAction.AutoOptimize_AllRecords:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_AllRecords, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_AllRecords, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
 
               break;
             case TAction.AutoPlanGuide_AllRecords:
               ucScenarioMode.ResetShowAlternativeMode();
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_AllRecords, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_AllRecords, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
               break;
             case TAction.AutoPlanGuide_FirstRecord:
               ucScenarioMode.ResetShowAlternativeMode();
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_FirstRecord, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_FirstRecord, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
               break;
             case TAction.TestForBMF:
             case TAction.TestSelectedForBMF:
             case TAction.TestAllForBMF:
-              _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreTestForScalability, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreTestForScalability, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
               break;
           }
 
@@ -971,7 +971,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           break;
         case TAction.GenerateVirtualIndex:
           DuringExecuteInUI = true;
-          dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGenerateVirtualIndex, TSQLLabMidUIs.SQLLabMain), e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGenerateVirtualIndex, TSQLLabMidUIs.SQLLabMain), e);
           DuringExecuteInUI = false;
 
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -984,7 +984,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           break;
         case TAction.DeleteScenario:
           ucSQLTextScenario.DeleteCount = e.ScenarioList.Count;
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteScenario, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteScenario, TSQLLabMidUIs.SQLLabMain), e);
 
           break;
         case TAction.AbortBatchRunAuto:
@@ -1026,7 +1026,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
               break;
           }
 
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AbortRequest, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AbortRequest, TSQLLabMidUIs.SQLLabMain), e);
           break;
 
         case TAction.CreateUserDefined:
@@ -1059,7 +1059,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
           e.CreateUserDefinedArgument.UserDefinedPlanAction = _act;
 
-          dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_CreateUserDefined, TSQLLabMidUIs.SQLLabMain), e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_CreateUserDefined, TSQLLabMidUIs.SQLLabMain), e);
 
           // CreateUserDefined returns true rather than the dispatch result.
           _ret = true;
@@ -1073,7 +1073,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           // aArg must not be null here, because its text is used as the table name.
           e.UserDefinedArgumentIndex.TableName = aArg.ToString();
 
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetTableIndexList, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetTableIndexList, TSQLLabMidUIs.SQLLabMain), e);
 
           // The index list is applied to the scenario view only when the dispatch returns a
           // session.
@@ -1083,7 +1083,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           }
           break;
         case TAction.NewIndex:
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_NewIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_NewIndex, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.AddIndex:
           foreach (Scenario s in e.ScenarioList)
@@ -1093,7 +1093,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             s.IndexReferences.Clear();
             s.IndexReferences.Add(aArg as TIndexReference);
           }
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AddIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AddIndex, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.DeleteIndex:
           foreach (Scenario s in e.ScenarioList)
@@ -1102,17 +1102,17 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // AddRange throws if aArg is not a List<TIndexReference>.
             s.IndexReferences.AddRange(aArg as List<TIndexReference>);
           }
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteIndex, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.ModifyIndex:
           e.AvailableIndex.Clear();
           e.AvailableIndex.Add(aArg as TIndexObject);
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndex, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.ModifyIndexStatus:
           e.AvailableIndex.Clear();
           e.AvailableIndex.AddRange(aArg as List<TIndexObject>);
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndexStatus, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndexStatus, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.UnlinkIndex:
           foreach (Scenario s in e.ScenarioList)
@@ -1120,22 +1120,22 @@ namespace ZenmeMex.SQLSvr.SQLLab
             s.IndexReferences.Clear();
             s.IndexReferences.Add(aArg as TIndexReference);
           }
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_UnlinkIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_UnlinkIndex, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.RefreshDescDetail:
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RefreshDescDetail, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RefreshDescDetail, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.RestartLabClearOriginal:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabClearOriginal, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabClearOriginal, TSQLLabMidUIs.SQLLabMain), e);
           ucScenarioMode.RestartOptimize(false);
           break;
         case TAction.RestartLabKeepOriginal:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabKeepOriginal, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabKeepOriginal, TSQLLabMidUIs.SQLLabMain), e);
           ucScenarioMode.RestartOptimize(true);
           break;
         case TAction.RewriteAndIndex:
           DuringExecuteInUI = true;
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRewriteAndIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRewriteAndIndex, TSQLLabMidUIs.SQLLabMain), e);
           DuringExecuteInUI = false;
 
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -1146,13 +1146,13 @@ namespace ZenmeMex.SQLSvr.SQLLab
           }
           break;
         case TAction.LoadTempTables:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LoadTempTables, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LoadTempTables, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.ModifyTempTables:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreModifyTempTables, TSQLLabMidUIs.SQLLabMain), aArg);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreModifyTempTables, TSQLLabMidUIs.SQLLabMain), aArg);
           break;
         case TAction.DropAllTempTables:
-          _ret = (TuningSession)dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyTempTables, TSQLLabMidUIs.SQLLabMain), aArg);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyTempTables, TSQLLabMidUIs.SQLLabMain), aArg);
           break;
         case TAction.ModifyTempTablesBindVars:
           // The save flag is reset to its default before the temp-table and bind-variable change
@@ -1161,14 +1161,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
           ModifyBindVarAndTempTable((TuningSession)aArg);
           break;
         case TAction.SendToDeployTab:
-          _ret = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendToDeployTab, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendToDeployTab, TSQLLabMidUIs.SQLLabMain), e);
           break;
 
         case TAction.ScanSQL:
-          dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ScanSQL, TSQLLabMidUIs.SQLLabMain), e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ScanSQL, TSQLLabMidUIs.SQLLabMain), e);
           break;
         case TAction.ReqDummyBindVar:
-          dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ReqDummyBindVar, TSQLLabMidUIs.SQLLabMain), aArg);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ReqDummyBindVar, TSQLLabMidUIs.SQLLabMain), aArg);
           break;
       }
 

@@ -37,9 +37,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (eskiPoint == ConcurrentSearchingRtn.NONE)
                 {
                     // DuringExecuteInUI is set only around the synchronous dispatch. It is not
-                    // reset if dv.Invoke throws.
+                    // reset if FExecuteInUIToUserControl.Invoke throws.
                     DuringExecuteInUI = true;
-                    dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGenerateVirtualIndex, TSQLLabMidUIs.SQLLabMain), TSess);
+                    FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGenerateVirtualIndex, TSQLLabMidUIs.SQLLabMain), TSess);
                     DuringExecuteInUI = false;
 
                     // The dispatch may already have set the explorer state; in that case the
@@ -73,7 +73,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (eskiPoint == ConcurrentSearchingRtn.NONE)
                 {
                     DuringExecuteInUI = true;
-                    dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreOptimize, TSQLLabMidUIs.SQLLabMain), TSess);
+                    FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreOptimize, TSQLLabMidUIs.SQLLabMain), TSess);
                     DuringExecuteInUI = false;
 
                     if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -112,7 +112,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     if (eskiPoint == ConcurrentSearchingRtn.NONE)
                     {
                         DuringExecuteInUI = true;
-                        dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_AllRecords, TSQLLabMidUIs.SQLLabMain), TSess);
+                        FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_AllRecords, TSQLLabMidUIs.SQLLabMain), TSess);
                         DuringExecuteInUI = false;
 
                         if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -155,7 +155,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (eskiPoint == ConcurrentSearchingRtn.NONE)
                 {
                     DuringExecuteInUI = true;
-                    dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRewriteAndIndex, TSQLLabMidUIs.SQLLabMain), TSess);
+                    FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRewriteAndIndex, TSQLLabMidUIs.SQLLabMain), TSess);
                     DuringExecuteInUI = false;
 
                     if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -187,7 +187,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (eskiPoint == ConcurrentSearchingRtn.NONE)
                 {
                     DuringExecuteInUI = true;
-                    dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PrePlanGuide, TSQLLabMidUIs.SQLLabMain), TSess);
+                    FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PrePlanGuide, TSQLLabMidUIs.SQLLabMain), TSess);
                     DuringExecuteInUI = false;
 
                     if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -220,7 +220,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                 TSess = this.FCurrentSession.CloneWithoutScenarioButAddCloneInstead(currentchosen);
 
-                TuningSession TSessRtn = (TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.LabLoadScenarioDetail, TSQLLabMidUIs.SQLLabMain), TSess);
+                TuningSession TSessRtn = (TuningSession)FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.LabLoadScenarioDetail, TSQLLabMidUIs.SQLLabMain), TSess);
 
                 // ScenarioList[0] is read without a count check, so LabLoadScenarioDetail must
                 // return a session that holds at least one scenario.
@@ -245,7 +245,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         TSessRtn.ScenarioList[0].DeployObjectName = aSession.ManagePlanGuideDataBaseObjectName;
                         // The object's DDL script is fetched from the scenario detail so that the
                         // object and its script can be passed on with Lab_ModifyLab.
-                        TuningSession TSessGetObjectScript = (TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetObjectDLLScript, TSQLLabMidUIs.SQLLabMain), TSessRtn);
+                        TuningSession TSessGetObjectScript = (TuningSession)FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetObjectDLLScript, TSQLLabMidUIs.SQLLabMain), TSessRtn);
 
                         if (TSessGetObjectScript != null && TSessGetObjectScript.ScenarioList.Count > 0)
                         {
@@ -256,7 +256,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             TSessSendToManage.SendObject = aSession.ManagePlanGuideDataBaseObjectName;
                             TSessSendToManage.SendSchema = aSession.ManagePlanGuideDataBaseSchema;
 
-                            dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), TSessSendToManage);
+                            FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), TSessSendToManage);
                         }
                     }
                     else if (!string.IsNullOrEmpty(aSession.ManagePlanGuideScopeBatch))
@@ -272,7 +272,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                     // The deploy script is generated for every type, including an object guide
                     // whose DDL lookup returned nothing.
-                    dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GenDeployPlanGuideScript, TSQLLabMidUIs.SQLLabMain), TSessRtn);
+                    FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GenDeployPlanGuideScript, TSQLLabMidUIs.SQLLabMain), TSessRtn);
                 }
                 else
                 {
@@ -281,7 +281,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     // and object from aSession even when they are empty.
                     TSessRtn.ScenarioList[0].DeployObjectSchma = aSession.ManagePlanGuideDataBaseSchema;
                     TSessRtn.ScenarioList[0].DeployObjectName = aSession.ManagePlanGuideDataBaseObjectName;
-                    TuningSession TSessGetObjectScript = (TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetObjectDLLScript, TSQLLabMidUIs.SQLLabMain), TSessRtn);
+                    TuningSession TSessGetObjectScript = (TuningSession)FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetObjectDLLScript, TSQLLabMidUIs.SQLLabMain), TSessRtn);
                     if (TSessGetObjectScript != null && TSessGetObjectScript.ScenarioList.Count > 0)
                     {
                         TuningSession TSessSendToManage = (TuningSession)FCurrentSession.CloneWithoutJobs();
@@ -289,7 +289,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         TSessSendToManage.SendObject = aSession.ManagePlanGuideDataBaseObjectName;
                         TSessSendToManage.SendSchema = aSession.ManagePlanGuideDataBaseSchema;
 
-                        dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), TSessSendToManage);
+                        FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), TSessSendToManage);
                     }
                 }
             }
@@ -316,7 +316,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     if (eskiPoint == ConcurrentSearchingRtn.NONE)
                     {
                         DuringExecuteInUI = true;
-                        dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_AllRecords, TSQLLabMidUIs.SQLLabMain), TSess);
+                        FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_AllRecords, TSQLLabMidUIs.SQLLabMain), TSess);
                         DuringExecuteInUI = false;
 
                         if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -368,7 +368,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // obtained. FCurrentSession is passed by ref and may be replaced.
             if (this.SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, false))
             {
-                dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), this.ucSchema.ConnectionProfile);
+                FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), this.ucSchema.ConnectionProfile);
             }
         }
 
@@ -509,7 +509,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         // session, so the name is shown for that plan guide.
                         TuningSession TSess = (TuningSession)FCurrentSession.CloneWithoutJobs();
                         TSess.ScenarioList.Add(FCurrentSession.GetScenarioById(ScenarioID));
-                        dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendPGNameToManagePlan, TSQLLabMidUIs.SQLLabMain), TSess);
+                        FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendPGNameToManagePlan, TSQLLabMidUIs.SQLLabMain), TSess);
                     }
                     break;
                 case TWarningPanelType.ModifyUserPlanGuild:

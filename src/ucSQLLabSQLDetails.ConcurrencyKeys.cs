@@ -20,18 +20,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
     public partial class ucSQLLabSQLDetails : AsyncOnSizeChangedBaseXtraUserControl
     {
 
-        #region Fields
-
-        private TConcurrentManipulation dw { get { return FConcurrentManipulation; } }
-        private TGeneralProcInUI dv { get { return FExecuteInUIToUserControl; } }
-        private TGeneralProcInUI dx { get { return FGeneralProcInUI; } }
-        private EventHandler dz { get { return ShowOptimizeIL; } }
-        private EventHandler ea { get { return ShowIndexIL; } }
-        private delegate_GeneralProcWithPara UpdateProgressVisible { get { return FGeneralProcWithPara; } }
-
-        #endregion
-
-
         #region Methods
 
         /// <summary>
@@ -167,8 +155,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         // Only scenarios that are not already being aborted, and that the
                         // concurrency table says can be aborted, get a key. If none qualify, this
                         // branch returns an empty list.
-                        if (!SQLLabCommon.AlreadyAbortingAccordingToConcurrent(dw, FCurrentSession, _scenario, ConcurrentAction.Remove)
-                            && SQLLabCommon.CanAbortScenarioAccordingToConcurrent(dw, FCurrentSession, _scenario))
+                        if (!SQLLabCommon.AlreadyAbortingAccordingToConcurrent(FConcurrentManipulation, FCurrentSession, _scenario, ConcurrentAction.Remove)
+                            && SQLLabCommon.CanAbortScenarioAccordingToConcurrent(FConcurrentManipulation, FCurrentSession, _scenario))
                         {
                             dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, _scenario));
                         }
@@ -411,9 +399,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         /// <summary>
         /// Builds a search object for each key, tagged with the processing kind of the action, and
-        /// hands the batch to dw. Every search object is created with ConcurrentAction.Remove. Actions
-        /// not listed here, and the four empty cases, return ConcurrentSearchingRtn.Null without
-        /// touching dw.
+        /// hands the batch to FConcurrentManipulation. Every search object is created with
+        /// ConcurrentAction.Remove. Actions not listed here, and the four empty cases, return
+        /// ConcurrentSearchingRtn.Null without touching FConcurrentManipulation.
         /// </summary>
         private ConcurrentSearchingRtn RemoveActionFromConcurrentTable(TAction aActionWantRemove, List<List<string>> Keys)
         {
@@ -433,7 +421,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                     objSearchs.Add(objSearch);
                     // Passed by ref, so Invoke may replace or alter objSearchs.
-                    rtn = dw.Invoke(ref objSearchs);
+                    rtn = FConcurrentManipulation.Invoke(ref objSearchs);
                     break;
 
                 case TAction.GetScenarioList:
@@ -441,7 +429,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     objDetail = new TConcurrentObj(Keys[0], TTuningProcessing.Detail_LoadingScenarios);
                     objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                     objSearchs.Add(objSearch);
-                    rtn = dw.Invoke(ref objSearchs);
+                    rtn = FConcurrentManipulation.Invoke(ref objSearchs);
                     break;
 
                 case TAction.Execute_AllRecords:
@@ -456,7 +444,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                         objSearchs.Add(objSearch);
                     }
-                    rtn = dw.Invoke(ref objSearchs);
+                    rtn = FConcurrentManipulation.Invoke(ref objSearchs);
                     break;
 
                 case TAction.GenerateVirtualIndex:
@@ -464,7 +452,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     objDetail = new TConcurrentObj(Keys[0], TTuningProcessing.Detail_GenerateIndex);
                     objSearch = new TConcurrentSearchingObj(objDetail, ConcurrentAction.Remove);
                     objSearchs.Add(objSearch);
-                    rtn = dw.Invoke(ref objSearchs);
+                    rtn = FConcurrentManipulation.Invoke(ref objSearchs);
                     break;
 
                 case TAction.AutoOptimize_AllRecords:

@@ -99,7 +99,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 frm.InitHelp(FCurrentSession.Mode);
                 // The stored criteria are passed together with the defaults, and either may be
-                // null when dv returns no session.
+                // null when FExecuteInUIToUserControl returns no session.
                 frm.FromBatchRunCriteriaXML(LoadBatchRunCriteria(aID), LoadDefaultBatchRunCriteria(aID), aConnProfile);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
@@ -114,8 +114,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             var aCur = new TuningSession();
             aCur.SessionID = aID;
-            aCur = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetBatchRunCriteria, TSQLLabMidUIs.SQLLabMain), aCur) as TuningSession;
-            // A null or non-TuningSession result from dv gives null instead of throwing.
+            aCur = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetBatchRunCriteria, TSQLLabMidUIs.SQLLabMain), aCur) as TuningSession;
+            // A null or non-TuningSession result from FExecuteInUIToUserControl gives null instead of throwing.
             if (aCur == null)
             {
                 return null;
@@ -129,7 +129,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             var aCur = new TuningSession();
             aCur.SessionID = aID;
-            aCur = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetDefaultBatchRunCriteria, TSQLLabMidUIs.SQLLabMain), aCur) as TuningSession;
+            aCur = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetDefaultBatchRunCriteria, TSQLLabMidUIs.SQLLabMain), aCur) as TuningSession;
             if (aCur == null)
             {
                 return null;
@@ -143,7 +143,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             var aCur = new TuningSession();
             aCur.SessionID = aID;
             aCur.BatchRunCriteriaXML = xml;
-            dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyBatchRunCriteria, TSQLLabMidUIs.SQLLabMain), aCur);
+            FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyBatchRunCriteria, TSQLLabMidUIs.SQLLabMain), aCur);
         }
 
         private void btnAbortAuto_ItemClick(Object sender, ItemClickEventArgs e)
@@ -303,7 +303,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void ucSQLTextScenario_OnOpenOptionWindow()
         {
-            dv(new TCommandWithCallerID(TSQLLabMidUIActions.ShowOptionWindow, TSQLLabMidUIs.SQLLabMain), FCurrentSession.Clone());
+            FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.ShowOptionWindow, TSQLLabMidUIs.SQLLabMain), FCurrentSession.Clone());
         }
 
         private void ucSQLTextScenario_OnCursorSettingClick(Object sender, Boolean aCheck)
@@ -394,14 +394,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
             SQLTextScenario.LoadingDetail = true;
             Object aScenario;
             // A row handle of -1 means the scenario is not in the grid, so it is fetched through
-            // dv instead of from the grid.
+            // FExecuteInUIToUserControl instead of from the grid.
             if (ScenarioExplorerGrid.GetGridRowHandle(aTune.ScenarioList[0].ScenarioID) != -1)
             {
                 aScenario = Action_OnGrid(TAction.GetScenario, TSqlsvrCommon.TActionScope.Selected2ofSQlText);
             }
             else
             {
-                aScenario = dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aTune);
+                aScenario = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), aTune);
             }
 
             // Layout is suspended on the control and the plan view while the detail is rebuilt,
@@ -561,16 +561,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void ScenarioExplorerGrid_OnOptimizationGoalChanged(TuningSession aTune)
         {
-            dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), aTune);
+            FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), aTune);
         }
 
         private Object GridScenarioDetail_FGeneralProcInUI(Object aAction, Object aData)
         {
             Object aResult = null;
-            // With no dx handler attached, the result is null.
-            if (dx != null)
+            // With no FGeneralProcInUI handler attached, the result is null.
+            if (FGeneralProcInUI != null)
             {
-                aResult = dx(aAction, aData);
+                aResult = FGeneralProcInUI(aAction, aData);
             }
             return aResult;
         }
@@ -705,23 +705,23 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void ScenarioMode_OnModeChangeDepthOptimze(Object sender, EventArgs e)
         {
-            // The mode pane's depth change is forwarded only when dz is attached.
-            if(dz != null)
-                dz.Invoke(sender, e);
+            // The mode pane's depth change is forwarded only when ShowOptimizeIL is attached.
+            if(ShowOptimizeIL != null)
+                ShowOptimizeIL.Invoke(sender, e);
         }
 
         private void ScenarioMode_OnModeChangeDepthIndex(Object sender, EventArgs e)
         {
-            // Forwarded only when ea is attached.
-            if (ea != null)
-                ea.Invoke(sender, e);
+            // Forwarded only when ShowIndexIL is attached.
+            if (ShowIndexIL != null)
+                ShowIndexIL.Invoke(sender, e);
         }
 
         #endregion scenario mode events
 
         internal void AutoSetCursor(TuningSession aSession)
         {
-            dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_UpdatechedtUseCursorSetting, TSQLLabMidUIs.SQLLabMain), aSession);
+            FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_UpdatechedtUseCursorSetting, TSQLLabMidUIs.SQLLabMain), aSession);
         }
 
         internal void AutoStartGetPlan(TuningSession aSession)
@@ -745,7 +745,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 {
                     // DuringExecuteInUI is true only around the pre-get-plan call.
                     DuringExecuteInUI = true;
-                    dv(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetPlan, TSQLLabMidUIs.SQLLabMain), aMaster);
+                    FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetPlan, TSQLLabMidUIs.SQLLabMain), aMaster);
                     DuringExecuteInUI = false;
 
                     // The mode pane is marked as having work only if this is still the current

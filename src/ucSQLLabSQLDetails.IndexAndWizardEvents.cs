@@ -169,7 +169,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // The main UI is told about the connection only when the connection check passes.
             if (FCurrentSession.DBAccessHelper.CheckConnection())
             {
-                dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), FCurrentSession.ConnectionProfile);                
+                FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), FCurrentSession.ConnectionProfile);                
             }
         }
 
@@ -184,7 +184,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // reports an ignore-outdated process for this scenario. Because of
                 // short-circuiting, the main UI is not queried when DirectSkipOutdatedFlag is
                 // true. The reply is unboxed to bool, so it must be a bool.
-                bool bSkipOutdatedIcon = DirectSkipOutdatedFlag || (bool)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain), ScenarioID);
+                bool bSkipOutdatedIcon = DirectSkipOutdatedFlag || (bool)FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain), ScenarioID);
                 ucSQLTextScenario.ScenarioID = scen.ScenarioID;
                 ucSQLTextScenario.SetTablelistIndicator(scen.TablelistIndicator, false);
                 // We still need to update plan outdated icon even without any view reload.
@@ -461,7 +461,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         if (FFormSQLActionWizard.SQLContianBindVar)
                         {
                             bind = FFormSQLActionWizard.CurrentSession.CloneWithoutScenarioButAddCloneInstead(FFormSQLActionWizard.DummyScenarioForBindvar);                            
-                            dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ResetOriginalScenario, TSQLLabMidUIs.SQLLabMain), bind);                               
+                            FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ResetOriginalScenario, TSQLLabMidUIs.SQLLabMain), bind);                               
                             // bindVariableList stays null unless the chosen SQL contains bind
                             // variables, so the block below runs only in that case.
                             bindVariableList = FFormSQLActionWizard.FormBindVar.BindVars;
@@ -480,7 +480,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             bind = (TuningSession)(FFormSQLActionWizard.CurrentSession.CloneWithoutJobs());
                             // The main UI's reply replaces the local clone before both bind
                             // variable returns are raised.
-                            bind = (TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyBindVarList,
+                            bind = (TuningSession)FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyBindVarList,
                                         TSQLLabMidUIs.SQLLabMain), bind);                                                        
                             Return_BindVarUpdated(bind);
                             Return_ModifyBindVar(bind);
@@ -495,7 +495,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             clone.OrgFromType = SendSQLFrom.TransactBatch;
                             clone.SendBatchObjectScript = aTunSession.OriginalScenario.SQL.OriginalSQL.SQLText;
                             clone.OrgIsFromDBObjOrInBatch = true;
-                            clone.UpdateTunSessionHeader((TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab,
+                            clone.UpdateTunSessionHeader((TuningSession)FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab,
                                                                 TSQLLabMidUIs.SQLLabMain), clone));
                             clone.OriginalScenario.OriginalBatchScripFromOtherModule = clone.SendBatchObjectScript;
                         }
@@ -513,7 +513,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         }
 
                         clone.OriginalScenario.SetSQLText(sql);
-                        TuningSession tempSession = (TuningSession)dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyScenario, 
+                        TuningSession tempSession = (TuningSession)FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyScenario, 
                                                                                               TSQLLabMidUIs.SQLLabMain), clone);
                         // The header is refreshed only when the main UI returns a session.
                         if (tempSession != null)

@@ -246,47 +246,47 @@ namespace ZenmeMex.SQLSvr.SQLLab
             String strSessionGuid = FCurrentSession.SessionID.ToString();
             String sKey = null;
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucScenarioMode.Name, UIMember.StateLayout).ToString();
-            if (!((Boolean)dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucScenarioMode)))
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucScenarioMode.Name, UIMember.StateLayout).ToString();
+            if (!((Boolean)FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucScenarioMode)))
             {
                 ucScenarioMode.RestartOptimize(false);
             }
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
-            if (!((Boolean)dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ScenarioExplorerGrid)))
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
+            if (!((Boolean)FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ScenarioExplorerGrid)))
             {
                 ScenarioExplorerGrid.ShowAllRecords = true;
                 ScenarioExplorerGrid.ShowFirstRecord = true;
             }
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.SelectNodeID).ToString();
-            if (!((Boolean)dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.SelectNodeID).ToString();
+            if (!((Boolean)FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
             {
                 ucSchema.SelectNodeID = -1;
             }
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.IsValidConnecton).ToString();
-            if (!((Boolean)dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.IsValidConnecton).ToString();
+            if (!((Boolean)FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
             {
                 ucSchema.IsValidConnecton = false;
             }
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.labStatisticText).ToString();
-            if (!((Boolean)dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.labStatisticText).ToString();
+            if (!((Boolean)FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
             {
                 ucSchema.labStatisticText = rcString.SchemaInfo_SummaryDetails;
             }
 
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.RtfStatisticText).ToString();
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.RtfStatisticText).ToString();
             // A missing RTF text value gets no default here, so the control keeps whatever text it
             // already had.
-            dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema);
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.SavedList).ToString();
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.SavedList).ToString();
             // The saved list is read without a target control and comes back as an object array. A
             // null result means nothing was stored, so the current list is cleared.
-            object[] values = (Object[])dx.Invoke(ChildrenAction.UIStore_GetValue, new object[] { sKey });
+            object[] values = (Object[])FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, new object[] { sKey });
 
             if (values == null)
             {
@@ -302,8 +302,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 ucSchema.SetSavedList(new List<TSQLRelatedDBObject>((TSQLRelatedDBObject[])values));
             }
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.StatisticStruct).ToString();
-            if (!((Boolean)dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSchema.Name, UIMember.StatisticStruct).ToString();
+            if (!((Boolean)FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSchema)))
             {
                 if (ucSchema.StatisticStruct != null)
                 {
@@ -320,14 +320,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public void RemoveUI(String sessionID)
         {
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucScenarioMode.Name, UIMember.StateLayout);
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout);
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.SelectNodeID);
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.IsValidConnecton);
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.labStatisticText);
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.RtfStatisticText);
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.SavedList);
-            dx.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.StatisticStruct);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucScenarioMode.Name, UIMember.StateLayout);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.SelectNodeID);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.IsValidConnecton);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.labStatisticText);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.RtfStatisticText);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.SavedList);
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_RemoveKey, sessionID, ucSchema.Name, UIMember.StatisticStruct);
         }
 
         private void LoadUIWhenComplete()
@@ -341,12 +341,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 String strSessionGuid = FCurrentSession.SessionID.ToString();
                 String sKey = null;
 
-                sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SQLText).ToString();
-                dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSQLTextScenario);
+                sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SQLText).ToString();
+                FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSQLTextScenario);
 
                 // The selected index is applied to the navigator after the SQL text is restored.
-                sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SelectedIndex).ToString();
-                dx.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSQLTextScenario.SQLNavigator);
+                sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SelectedIndex).ToString();
+                FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, sKey, ucSQLTextScenario.SQLNavigator);
             }
         }
 
@@ -360,53 +360,53 @@ namespace ZenmeMex.SQLSvr.SQLLab
             strSessionGuid = aSession.SessionID.ToString();
 
             string sKey = string.Empty;
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SelectedIndex).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSQLTextScenario.SQLNavigator,
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SelectedIndex).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSQLTextScenario.SQLNavigator,
                                    UIMember.SelectedIndex.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SQLText).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSQLTextScenario, UIMember.SQLText.ToString());
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ucSQLTextScenario.Name, UIMember.SQLText).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSQLTextScenario, UIMember.SQLText.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ComparisonColumnField).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ComparisonColumnField).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
                                    UIMember.ComparisonColumnField.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ComparisonBarField).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ComparisonBarField).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
                                    UIMember.ComparisonBarField.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ComparisonBar2Field).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ComparisonBar2Field).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
                                    UIMember.ComparisonBar2Field.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucScenarioMode,
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucScenarioMode,
                                    UIMember.StateLayout.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ScenarioExplorerGrid,
                                    UIMember.ScenarioGridBarLayout.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.SelectNodeID).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.SelectNodeID.ToString());
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.SelectNodeID).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.SelectNodeID.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.IsValidConnecton).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.IsValidConnecton.ToString());
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.IsValidConnecton).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.IsValidConnecton.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.SavedList).ToString();
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.SavedList).ToString();
             // The saved list is merged as a plain array rather than through the control, and the
             // argument order differs from the other merge calls. LoadUI reads it back the same
             // way, without a control.
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, UIMember.SavedList.ToString(), ucSchema.SavedList.ToArray());
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, UIMember.SavedList.ToString(), ucSchema.SavedList.ToArray());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.StatisticStruct).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.StatisticStruct.ToString());
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.StatisticStruct).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.StatisticStruct.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.labStatisticText).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.labStatisticText.ToString());
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.labStatisticText).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.labStatisticText.ToString());
 
-            sKey = dx.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.RtfStatisticText).ToString();
-            dx.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.RtfStatisticText.ToString());
+            sKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, strSessionGuid, this.ucSchema.Name, UIMember.RtfStatisticText).ToString();
+            FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, sKey, ucSchema, UIMember.RtfStatisticText.ToString());
         }
 
         #endregion

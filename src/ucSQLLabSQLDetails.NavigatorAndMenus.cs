@@ -91,10 +91,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // layout is loaded even for the current session.
             if (FIsScenarioModeXMLUpdate)
             {
-                String lKey = dx.Invoke(ChildrenAction.UIStore_GetKey, new object[] { aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout }).ToString();
+                String lKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, new object[] { aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout }).ToString();
                 // The empty-string prefix turns a null stored value into text, so a session with
                 // no saved layout still starts an update.
-                String lCurrentState = "" + dx.Invoke(ChildrenAction.UIStore_GetValue, new object[] { lKey });
+                String lCurrentState = "" + FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, new object[] { lKey });
 
                 this.ucScenarioMode.BeginUpdateStateLayout(lCurrentState);
             }
@@ -109,9 +109,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (FIsScenarioModeXMLUpdate)
             {
-                String lKey = dx.Invoke(ChildrenAction.UIStore_GetKey, new object[] { aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout }).ToString();
+                String lKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, new object[] { aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout }).ToString();
                 String lNewState = this.ucScenarioMode.EndUpdateStateLayout();
-                dx.Invoke(ChildrenAction.UIStore_Merge, new object[] { lKey, UIMember.StateLayout.ToString(), lNewState });
+                FGeneralProcInUI.Invoke(ChildrenAction.UIStore_Merge, new object[] { lKey, UIMember.StateLayout.ToString(), lNewState });
 
                 FIsScenarioModeXMLUpdate = false;
             }

@@ -165,7 +165,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 				ucSQLTextScenario.IndexReferences = FCurrentSession.GetListOfIndexReferenceByScenarioID(tmpScenario.ScenarioID);
 				
 				// Temporary store this variable to avoid having to call invoke upon every run of PopulatePlan method.
-				bool ignoreFlag = (bool)dv.Invoke((new TCommandWithCallerID( TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain)), tmpScenario.ScenarioID);
+				bool ignoreFlag = (bool)FExecuteInUIToUserControl.Invoke((new TCommandWithCallerID( TSQLLabMidUIActions.Lab_DuringIgnoreOutdatedFlagProcess, TSQLLabMidUIs.SQLLabMain)), tmpScenario.ScenarioID);
 				
 				// Populate the explain plan
 				SQLLabCommon.PopulatePlan(tmpScenario, ucPlan, aShowTab: null, 

@@ -235,11 +235,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public string GetScenarioModeLayout(TuningSession aTune)
         {
-            string nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
+            string nKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
             // Appending an empty string turns a null result into "", so bool.Parse gets a string
             // and not null. bool.Parse still throws on "" or on any other text that is not "True"
             // or "False".
-            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
+            bool nKeyExist = bool.Parse(FGeneralProcInUI(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             string nLayout = string.Empty;
             if (!nKeyExist && aTune.SessionID == FCurrentSession.SessionID)
             {
@@ -249,7 +249,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 // The empty-string concatenation keeps the result non-null, so callers get "" and
                 // not null when no value is stored.
-                nLayout = dx(ChildrenAction.UIStore_GetValue, new object[] { nKey }) + string.Empty;
+                nLayout = FGeneralProcInUI(ChildrenAction.UIStore_GetValue, new object[] { nKey }) + string.Empty;
             }
             return nLayout;
         }
@@ -260,8 +260,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public string GetScenarioGridBarLayout(TuningSession aTune)
         {
-            string nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
-            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
+            string nKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
+            bool nKeyExist = bool.Parse(FGeneralProcInUI(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             string nLayout = string.Empty;
             if (!nKeyExist && aTune.SessionID == FCurrentSession.SessionID)
             {
@@ -269,7 +269,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
             else
             {
-                nLayout = dx(ChildrenAction.UIStore_GetValue, new object[] { nKey }) + string.Empty;
+                nLayout = FGeneralProcInUI(ChildrenAction.UIStore_GetValue, new object[] { nKey }) + string.Empty;
             }
             return nLayout;
         }
@@ -280,14 +280,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public void SetScenarioModeLayout(TuningSession aTune)
         {
-            string nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
-            bool nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
+            string nKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ucScenarioMode.Name, UIMember.StateLayout).ToString();
+            bool nKeyExist = bool.Parse(FGeneralProcInUI(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             if (!nKeyExist && !string.IsNullOrEmpty(aTune.UserData.ScenarioModeLayout))
             {
                 ucScenarioMode.StateLayout = aTune.UserData.ScenarioModeLayout;
             }
-            nKey = dx.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
-            nKeyExist = bool.Parse(dx(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
+            nKey = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, aTune.SessionID, this.ScenarioExplorerGrid.Name, UIMember.ScenarioGridBarLayout).ToString();
+            nKeyExist = bool.Parse(FGeneralProcInUI(ChildrenAction.UIStore_ExistKey, new object[] { nKey }) + string.Empty);
             if (!nKeyExist && !string.IsNullOrEmpty(aTune.UserData.ScenarioGridBarLayout))
             {
                 ScenarioExplorerGrid.ScenarioGridBarLayout = aTune.UserData.ScenarioGridBarLayout;
@@ -311,7 +311,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 List<Scenario> nScenarios = ScenarioExplorerGrid.GetScenariosByScope(TSqlsvrCommon.TActionScope.Selected);
                 foreach (Scenario nEach in nScenarios)
                 {
-                    if (SQLLabCommon.CanAbortScenarioAccordingToConcurrent(dw, FCurrentSession, nEach))
+                    if (SQLLabCommon.CanAbortScenarioAccordingToConcurrent(FConcurrentManipulation, FCurrentSession, nEach))
                     {
                         nResult = true;
                         break;
@@ -332,7 +332,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 List<Scenario> nScenarios = ScenarioExplorerGrid.GetScenariosByScope(TSqlsvrCommon.TActionScope.Focused);
                 foreach (Scenario nEach in nScenarios)
                 {
-                    if (SQLLabCommon.CanAbortScenarioAccordingToConcurrent(dw, FCurrentSession, nEach))
+                    if (SQLLabCommon.CanAbortScenarioAccordingToConcurrent(FConcurrentManipulation, FCurrentSession, nEach))
                     {
                         nResult = true;
                         break;

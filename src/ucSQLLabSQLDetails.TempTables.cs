@@ -140,7 +140,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // connection.
             if (!FCurrentSession.IsConnected)
             {
-                dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), FCurrentSession.ConnectionProfile);
+                FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ConnectionConnected, TSQLLabMidUIs.SQLLabMain), FCurrentSession.ConnectionProfile);
             }
 
             if (vSession.TempTableList != null)
@@ -379,7 +379,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                 if (FfrmTempTableManager.SaveTempTableSuccess)
                 {
-                    dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyTempTables, TSQLLabMidUIs.SQLLabMain), vSession);
+                    FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyTempTables, TSQLLabMidUIs.SQLLabMain), vSession);
                 }
 
                 // Complete is always posted, even after a cancel, so the form finishes and the
@@ -549,25 +549,25 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // The cursor list is cloned separately, so the session sent to the engine has its own
             // copy of the cursors.
             vSession.CursorList = FCurrentSession.CursorList.Clone();
-            dv.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), vSession);
+            FExecuteInUIToUserControl.Invoke(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyLab, TSQLLabMidUIs.SQLLabMain), vSession);
         }
 
         /// <summary>
-        /// These overloads pass through to SQLLabCommon with this control's dw. The ref overload
-        /// also returns the matched objects.
+        /// These overloads pass through to SQLLabCommon with this control's
+        /// FConcurrentManipulation. The ref overload also returns the matched objects.
         /// </summary>
         private ConcurrentSearchingRtn Concurrent(List<List<string>> keys, Object action, Object status, ConcurrentAction ConcurrentAction)
         {
-            return SQLLabCommon.Concurrent(dw, keys, action, status, ConcurrentAction);
+            return SQLLabCommon.Concurrent(FConcurrentManipulation, keys, action, status, ConcurrentAction);
         }
 
         private ConcurrentSearchingRtn Concurrent(List<List<string>> keys, Object action, Object status, ConcurrentAction ConcurrentAction, ref List<TConcurrentSearchingObj> aSearchingObjList)
         {
-            return SQLLabCommon.Concurrent(dw, keys, action, status, ConcurrentAction, ref aSearchingObjList);
+            return SQLLabCommon.Concurrent(FConcurrentManipulation, keys, action, status, ConcurrentAction, ref aSearchingObjList);
         }
         private ConcurrentSearchingRtn Concurrent(List<string> aKey, Object action, Object status, ConcurrentAction ConcurrentAction)
         {
-            return SQLLabCommon.Concurrent(dw, aKey, action, status, ConcurrentAction);
+            return SQLLabCommon.Concurrent(FConcurrentManipulation, aKey, action, status, ConcurrentAction);
         }
         /// <summary>Queries the rules of action on aKey without recording anything (ConcurrentAction.Check).</summary>
         private ConcurrentSearchingRtn Concurrent(List<string> aKey, Object action, Object status)

@@ -362,7 +362,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // auto-optimize branches from enabling the abort button again. The batch run branch
             // does not check it.
             bool AlreadyAborting = SQLLabCommon.AlreadyAbortingAccordingToConcurrent(
-                dw, FCurrentSession, 0, App_Concurrent.ConcurrentAction.AbortRewrite);
+                FConcurrentManipulation, FCurrentSession, 0, App_Concurrent.ConcurrentAction.AbortRewrite);
              
             // The hint is a format string; the branches below put in the record scope, "all
             // records" or "first record". For any other current action the placeholder is not
@@ -573,12 +573,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
             
             // The progress bar is updated only once the window handle exists and a listener is
             // attached. It is visible while any background job of this session is running.
-            if (base.IsHandleCreated && UpdateProgressVisible != null)
+            if (base.IsHandleCreated && FGeneralProcWithPara != null)
             {
                 ConcurrentSearchingRtn pState = Concurrent(
                     SQLLabCommon.ToKey(FCurrentSession), TLabProcessing.CheckProgressBar, null, App_Concurrent.ConcurrentAction.ConcurrentSearchingByAllObjects);
                 SQLLabMainMidUIRef.ProgressBarVisible = (pState == ConcurrentSearchingRtn.Has);
-                UpdateProgressVisible(SQLLabMainMidUIRef.ProgressBarVisible);
+                FGeneralProcWithPara(SQLLabMainMidUIRef.ProgressBarVisible);
             }
 
         }
@@ -590,12 +590,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
         public void UpdateStatusBarVisible()
         {
              
-            if (base.IsHandleCreated && (UpdateProgressVisible != null))
+            if (base.IsHandleCreated && (FGeneralProcWithPara != null))
             {
                 ConcurrentSearchingRtn pState = Concurrent(
                     SQLLabCommon.ToKey(FCurrentSession), TLabProcessing.CheckProgressBar, null, App_Concurrent.ConcurrentAction.ConcurrentSearchingByAllObjects);
                 SQLLabMainMidUIRef.ProgressBarVisible = (pState == ConcurrentSearchingRtn.Has);
-                UpdateProgressVisible(SQLLabMainMidUIRef.ProgressBarVisible);
+                FGeneralProcWithPara(SQLLabMainMidUIRef.ProgressBarVisible);
             }
 
            
