@@ -45,9 +45,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
         FCurrentSession.OptimizeFor = TActionOptimizeFor.NotAssigned;
       }
 
-      // e is a copy of the session without jobs. Most commands are sent with this copy, so
-      // FCurrentSession is not changed by the dispatch.
-      TuningSession e = (TuningSession)FCurrentSession.CloneWithoutJobs();
+      // lSessionCopy is a copy of the session without jobs. Most commands are sent with this copy,
+      // so FCurrentSession is not changed by the dispatch.
+      TuningSession lSessionCopy = (TuningSession)FCurrentSession.CloneWithoutJobs();
       DebugLog.TBaseLogMessage.SendLog(DebugLog.LogCategory.DispatcherEvent, "Action_OnGrid: Action(" + aAction.ToString() +
  "), Scope(" + aScope.ToString() + "), aArg(" + aArg + ")");
 
@@ -202,7 +202,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
               foreach (Scenario _s in FCurrentSession.YieldScenarioByType(_getType))
               {
-                _additionalKeyToBeChecked.Add(SQLLabCommon.ToKey((TuningSession)FCurrentSession, _s));
+                _additionalKeyToBeChecked.Add(SQLLabCommon.ToKey(FCurrentSession, _s));
               }
 
             }
@@ -210,11 +210,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
               foreach (Scenario _s in FCurrentSession.YieldScenarioByType(TScenarioType.User))
               {
-                _additionalKeyToBeChecked.Add(SQLLabCommon.ToKey((TuningSession)FCurrentSession, _s));
+                _additionalKeyToBeChecked.Add(SQLLabCommon.ToKey(FCurrentSession, _s));
               }
               foreach (Scenario _s in FCurrentSession.YieldScenarioByType(TScenarioType.UserVirtualIndex))
               {
-                _additionalKeyToBeChecked.Add(SQLLabCommon.ToKey((TuningSession)FCurrentSession, _s));
+                _additionalKeyToBeChecked.Add(SQLLabCommon.ToKey(FCurrentSession, _s));
               }
             }
 
@@ -331,11 +331,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
       if (aAction == TAction.RewriteAndIndex)
       {
         // GetConnectionAndSchema may replace FCurrentSession through the ref parameter. The clone
-        // e is then updated from it, so the command sent later carries the current connection. A
-        // false result releases every key this action reserved and ends the call with no command
-        // sent.
+        // lSessionCopy is then updated from it, so the command sent later carries the current
+        // connection. A false result releases every key this action reserved and ends the call with
+        // no command sent.
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         // The delete keys are released before the action keys. Both have to be freed, or the
         // scenarios would stay locked after the action is dropped.
         if (!_isMergeFailed)
@@ -354,7 +354,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.FormatSQL)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(_keysToBeChecked, TLabProcessing.FormatSQL, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -367,7 +367,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.GenerateVirtualIndex)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           if (_additionalKeyToBeChecked.Count > 0)
@@ -384,7 +384,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.GetPlan || aAction == TAction.GetVirtualPlan || aAction == TAction.GetVirtualPlan_FromComparer)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(_keysToBeChecked, TLabProcessing.GetPlan, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -397,7 +397,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.RefreshAllPlan)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(_keysToBeChecked, TLabProcessing.RefreshAllPlan, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -410,7 +410,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.FillMissingPlan)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(_keysToBeChecked, TLabProcessing.FillMissingPlan, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -425,7 +425,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         || aAction == TAction.AutoPlanGuide_FirstRecord || aAction == TAction.GenPlanGuide)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           if (_additionalKeyToBeChecked.Count > 0)
@@ -465,7 +465,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         || aAction == TAction.Execute_FirstRecord || aAction == TAction.Execute_FirstRecords_FromComparer)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(_keysToBeChecked, TLabProcessing.Execute, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -478,7 +478,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.RunResult)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(_keysToBeChecked, TLabProcessing.RunResult, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -492,7 +492,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         || aAction == TAction.BatchRun_FirstRecord || aAction == TAction.BatchRunMultiple_FirstRecord)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(SQLLabCommon.ToKey(FCurrentSession), TLabProcessing.SessionBatchRunOrdering, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -506,7 +506,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.TestForBMF || aAction == TAction.TestSelectedForBMF || aAction == TAction.TestAllForBMF)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           ucSchema.IsValidConnecton = false;
@@ -518,7 +518,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
       else if (aAction == TAction.ModifyTempTables)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           Concurrent(_keysToBeChecked, TLabProcessing.ModifyTempTables, null, ConcurrentAction.DeleteKeyOnSuccess);
@@ -535,7 +535,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         || aAction == TAction.SendToDeployTab)
       {
         _isMergeFailed = SQLLabMainMidUIRef.GetConnectionAndSchema(ref FCurrentSession, true);
-        e.UpdateTunSession(FCurrentSession);
+        lSessionCopy.UpdateTunSession(FCurrentSession);
         if (!_isMergeFailed)
         {
           ucSchema.IsValidConnecton = false;
@@ -647,12 +647,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
         case TAction.AbortRewriteAndIndex:
         case TAction.LoadTempTables:
         case TAction.SendToDeployTab:
-          // e is cloned again here, and then each scenario named by a key is copied in from
-          // FCurrentSession. This makes every concurrent key's scenario reflect the current state,
-          // including spid info. A key is a list whose second element is a scenario id, for
+          // lSessionCopy is cloned again here, and then each scenario named by a key is copied in
+          // from FCurrentSession. This makes every concurrent key's scenario reflect the current
+          // state, including spid info. A key is a list whose second element is a scenario id, for
           // example ["<session>", "12"] refreshes scenario 12. Keys with fewer than two elements
           // carry no scenario and are skipped.
-          e = (TuningSession)e.CloneWithoutJobs();
+          lSessionCopy = (TuningSession)lSessionCopy.CloneWithoutJobs();
 
           // -need to clone again so each concurrent keys spid info is updated correctly
 
@@ -660,7 +660,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           {
             if (item.Count >= 2)
             {
-              e.UpdateScenario(FCurrentSession.GetScenarioById(Convert.ToInt32(item[1])));
+              lSessionCopy.UpdateScenario(FCurrentSession.GetScenarioById(Convert.ToInt32(item[1])));
             }
           }
           break;
@@ -672,14 +672,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
           // For FormatSQL, aArg must be a TuningSession. Its format choice is copied onto the
           // clone before sending.
           TuningSession _ts2 = (TuningSession)aArg;
-          e.UIFormatAction = _ts2.UIFormatAction;
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), e);
+          lSessionCopy.UIFormatAction = _ts2.UIFormatAction;
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_FormatSQL, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.GetScenarioList:
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenarioList, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenarioList, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.GetScenario:
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetScenario, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.ModifyUserPlanGuide:
           _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreModifyUserPlanGuide, TSQLLabMidUIs.SQLLabMain), aArg);
@@ -688,7 +688,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           // DuringExecuteInUI is set only while the synchronous dispatch runs, so other handlers
           // can tell this control is in the middle of sending a command.
           DuringExecuteInUI = true;
-          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetPlan, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           DuringExecuteInUI = false;
           // The explorer state is set to HasWork only if the dispatch did not already set it
           // through the early-invalid path.
@@ -697,7 +697,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           break;
         case TAction.GetVirtualPlan:
           DuringExecuteInUI = true;
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
             ucScenarioMode.OriginalSQLState = SEOriginalSQLState.HasWork;
@@ -705,14 +705,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
         case TAction.GetVirtualPlan_FromComparer:
           // The comparer variant never sets DuringExecuteInUI to true, but it still resets the
           // flag to false afterwards.
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGetVirtualPlan, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
             ucScenarioMode.OriginalSQLState = SEOriginalSQLState.HasWork;
           break;
         case TAction.Rewrite:
           DuringExecuteInUI = true;
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreOptimize, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreOptimize, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
           {
@@ -724,7 +724,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         case TAction.GenPlanGuide:
           DuringExecuteInUI = true;
           ucScenarioMode.ResetShowAlternativeMode();
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PrePlanGuide, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PrePlanGuide, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           DuringExecuteInUI = false;
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
           {
@@ -752,9 +752,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
         case TAction.AutoPlanGuide_FirstRecord:
         case TAction.RunResult:
           // These actions send a fresh job-free copy of the live session that holds only the
-          // scenarios in e. Under OnAll, the scenario XML is left out of the payload.
+          // scenarios in lSessionCopy. Under OnAll, the scenario XML is left out of the payload.
           TuningSession _ts = (TuningSession)FCurrentSession.CloneWithoutJobs();
-          _ts.AddScenario(e.ScenarioList);
+          _ts.AddScenario(lSessionCopy.ScenarioList);
 
           if (aScope == TSqlsvrCommon.TActionScope.OnAll)
             _ts.OmitScenarioInXML = true;
@@ -816,41 +816,41 @@ namespace ZenmeMex.SQLSvr.SQLLab
           {
             case TAction.Execute_FirstRecord:
               _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecord, TSQLLabMidUIs.SQLLabMain),
-                (TuningSession)_ts);
+                _ts);
               break;
             case TAction.Execute_AllRecords:
               _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords, TSQLLabMidUIs.SQLLabMain),
-                (TuningSession)_ts);
+                _ts);
               break;
             case TAction.Execute_AllRecords_FromComparer:
               _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_AllRecords, TSQLLabMidUIs.SQLLabMain),
-                (TuningSession)_ts);
+                _ts);
               break;
             case TAction.Execute_FirstRecords_FromComparer:
               _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreExecute_FirstRecord, TSQLLabMidUIs.SQLLabMain),
-                (TuningSession)_ts);
+                _ts);
               break;
             case TAction.RunResult:
               _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRunResult, TSQLLabMidUIs.SQLLabMain),
-                (TuningSession)_ts);
+                _ts);
               break;
             case TAction.RefreshAllPlan:
-              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRefreshAllPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRefreshAllPlan, TSQLLabMidUIs.SQLLabMain), _ts);
               break;
             case TAction.FillMissingPlan:
-              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreFillMissingPlan, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreFillMissingPlan, TSQLLabMidUIs.SQLLabMain), _ts);
               break;
             case TAction.BatchRun_FirstRecord:
               // A plain batch run clears any leftover multiple-run option so that the single-run
               // path is used.
               _ts.SetBatchRunMultipleOption((TBatchRunMultipleOption)null);
               _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_FirstRecord, TSQLLabMidUIs.SQLLabMain),
-                (TuningSession)_ts);
+                _ts);
               break;
             case TAction.BatchRun_AllRecords:
               _ts.SetBatchRunMultipleOption((TBatchRunMultipleOption)null);
               _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_AllRecords, TSQLLabMidUIs.SQLLabMain),
-                (TuningSession)_ts);
+                _ts);
               break;
             case TAction.BatchRunMultiple_FirstRecord:
               // The dialog opens with whatever multiple-run option the session already has.
@@ -862,7 +862,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
               {
                 _ts.SetBatchRunMultipleOption(BatchRunMultipleOptionForm.BatchRunMultipleOption);
                 _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_FirstRecord, TSQLLabMidUIs.SQLLabMain),
-                  (TuningSession)_ts);
+                  _ts);
               }
               else
               {
@@ -882,7 +882,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
               {
                 _ts.SetBatchRunMultipleOption(BatchRunMultipleOptionForm.BatchRunMultipleOption);
                 _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreBatchRun_AllRecords, TSQLLabMidUIs.SQLLabMain),
-                  (TuningSession)_ts);
+                  _ts);
               }
               else
               {
@@ -896,27 +896,27 @@ namespace ZenmeMex.SQLSvr.SQLLab
               break;
 
             case TAction.AutoOptimize_FirstRecord:
-              // Auto-optimize and auto-plan-guide send e, not _ts. This means they carry the
-              // refreshed clone instead of the trimmed copy.
-              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_FirstRecord, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              // Auto-optimize and auto-plan-guide send lSessionCopy, not _ts. This means they carry
+              // the refreshed clone instead of the trimmed copy.
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_FirstRecord, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
 
               break;
             case TAction.AutoOptimize_AllRecords:
-              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_AllRecords, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoOptimize_AllRecords, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
 
               break;
             case TAction.AutoPlanGuide_AllRecords:
               ucScenarioMode.ResetShowAlternativeMode();
-              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_AllRecords, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_AllRecords, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
               break;
             case TAction.AutoPlanGuide_FirstRecord:
               ucScenarioMode.ResetShowAlternativeMode();
-              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_FirstRecord, TSQLLabMidUIs.SQLLabMain), (TuningSession)e);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreAutoPlanGuide_FirstRecord, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
               break;
             case TAction.TestForBMF:
             case TAction.TestSelectedForBMF:
             case TAction.TestAllForBMF:
-              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreTestForScalability, TSQLLabMidUIs.SQLLabMain), (TuningSession)_ts);
+              _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreTestForScalability, TSQLLabMidUIs.SQLLabMain), _ts);
               break;
           }
 
@@ -971,7 +971,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           break;
         case TAction.GenerateVirtualIndex:
           DuringExecuteInUI = true;
-          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGenerateVirtualIndex, TSQLLabMidUIs.SQLLabMain), e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreGenerateVirtualIndex, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           DuringExecuteInUI = false;
 
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -983,8 +983,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
           break;
         case TAction.DeleteScenario:
-          ucSQLTextScenario.DeleteCount = e.ScenarioList.Count;
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteScenario, TSQLLabMidUIs.SQLLabMain), e);
+          ucSQLTextScenario.DeleteCount = lSessionCopy.ScenarioList.Count;
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteScenario, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
 
           break;
         case TAction.AbortBatchRunAuto:
@@ -1026,27 +1026,28 @@ namespace ZenmeMex.SQLSvr.SQLLab
               break;
           }
 
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AbortRequest, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AbortRequest, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
 
         case TAction.CreateUserDefined:
-          e.CreateUserDefinedArgument = new TLabCreateUserDefinedArgument();
+          lSessionCopy.CreateUserDefinedArgument = new TLabCreateUserDefinedArgument();
           // In this mode the reference is the selected scenario only when it is UserDefined.
-          // Otherwise the original scenario is used. e.ScenarioList must not be empty here.
+          // Otherwise the original scenario is used. lSessionCopy.ScenarioList must not be empty
+          // here.
           if (FCurrentSession.Mode == LabMode.Explainvotest)
           {
-            if (e.ScenarioList[0].GeneratedType == TScenarioType.UserDefined)
+            if (lSessionCopy.ScenarioList[0].GeneratedType == TScenarioType.UserDefined)
             {
-              e.CreateUserDefinedArgument.ReferenceScenarioID = e.ScenarioList[0].ScenarioID;
+              lSessionCopy.CreateUserDefinedArgument.ReferenceScenarioID = lSessionCopy.ScenarioList[0].ScenarioID;
             }
             else
             {
-              e.CreateUserDefinedArgument.ReferenceScenarioID = FCurrentSession.OriginalScenario.ScenarioID;
+              lSessionCopy.CreateUserDefinedArgument.ReferenceScenarioID = FCurrentSession.OriginalScenario.ScenarioID;
             }
           }
           else
           {
-            e.CreateUserDefinedArgument.ReferenceScenarioID = e.ScenarioList[0].ScenarioID;
+            lSessionCopy.CreateUserDefinedArgument.ReferenceScenarioID = lSessionCopy.ScenarioList[0].ScenarioID;
           }
 
           TActionUserDefinedPlan _act = TActionUserDefinedPlan.NotAssigned;
@@ -1057,9 +1058,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
             _act = (TActionUserDefinedPlan)aArg; 
           }
 
-          e.CreateUserDefinedArgument.UserDefinedPlanAction = _act;
+          lSessionCopy.CreateUserDefinedArgument.UserDefinedPlanAction = _act;
 
-          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_CreateUserDefined, TSQLLabMidUIs.SQLLabMain), e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_CreateUserDefined, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
 
           // CreateUserDefined returns true rather than the dispatch result.
           _ret = true;
@@ -1068,12 +1069,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
           break;
         case TAction.GetTableIndexList:
-          e.UserDefinedArgumentIndex = new TLabUserDefinedArgumentIndex();
-          e.UserDefinedArgumentIndex.ReferenceScenarioID = ucSQLTextScenario.SelectedScenarioID;
+          lSessionCopy.UserDefinedArgumentIndex = new TLabUserDefinedArgumentIndex();
+          lSessionCopy.UserDefinedArgumentIndex.ReferenceScenarioID = ucSQLTextScenario.SelectedScenarioID;
           // aArg must not be null here, because its text is used as the table name.
-          e.UserDefinedArgumentIndex.TableName = aArg.ToString();
+          lSessionCopy.UserDefinedArgumentIndex.TableName = aArg.ToString();
 
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetTableIndexList, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_GetTableIndexList, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
 
           // The index list is applied to the scenario view only when the dispatch returns a
           // session.
@@ -1083,59 +1084,59 @@ namespace ZenmeMex.SQLSvr.SQLLab
           }
           break;
         case TAction.NewIndex:
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_NewIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_NewIndex, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.AddIndex:
-          foreach (Scenario s in e.ScenarioList)
+          foreach (Scenario s in lSessionCopy.ScenarioList)
           {
             // Each scenario's references are replaced by the single reference passed in. A
             // non-matching aArg becomes a null entry.
             s.IndexReferences.Clear();
             s.IndexReferences.Add(aArg as TIndexReference);
           }
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AddIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_AddIndex, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.DeleteIndex:
-          foreach (Scenario s in e.ScenarioList)
+          foreach (Scenario s in lSessionCopy.ScenarioList)
           {
             s.IndexReferences.Clear();
             // AddRange throws if aArg is not a List<TIndexReference>.
             s.IndexReferences.AddRange(aArg as List<TIndexReference>);
           }
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_DeleteIndex, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.ModifyIndex:
-          e.AvailableIndex.Clear();
-          e.AvailableIndex.Add(aArg as TIndexObject);
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndex, TSQLLabMidUIs.SQLLabMain), e);
+          lSessionCopy.AvailableIndex.Clear();
+          lSessionCopy.AvailableIndex.Add(aArg as TIndexObject);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndex, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.ModifyIndexStatus:
-          e.AvailableIndex.Clear();
-          e.AvailableIndex.AddRange(aArg as List<TIndexObject>);
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndexStatus, TSQLLabMidUIs.SQLLabMain), e);
+          lSessionCopy.AvailableIndex.Clear();
+          lSessionCopy.AvailableIndex.AddRange(aArg as List<TIndexObject>);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ModifyIndexStatus, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.UnlinkIndex:
-          foreach (Scenario s in e.ScenarioList)
+          foreach (Scenario s in lSessionCopy.ScenarioList)
           {
             s.IndexReferences.Clear();
             s.IndexReferences.Add(aArg as TIndexReference);
           }
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_UnlinkIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_UnlinkIndex, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.RefreshDescDetail:
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RefreshDescDetail, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RefreshDescDetail, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.RestartLabClearOriginal:
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabClearOriginal, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabClearOriginal, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           ucScenarioMode.RestartOptimize(false);
           break;
         case TAction.RestartLabKeepOriginal:
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabKeepOriginal, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_RestartLabKeepOriginal, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           ucScenarioMode.RestartOptimize(true);
           break;
         case TAction.RewriteAndIndex:
           DuringExecuteInUI = true;
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRewriteAndIndex, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreRewriteAndIndex, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           DuringExecuteInUI = false;
 
           if (!ExplorerStateAlreadySetBecozOfEarlyDispatcherInvalid)
@@ -1146,7 +1147,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
           }
           break;
         case TAction.LoadTempTables:
-          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LoadTempTables, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_LoadTempTables, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.ModifyTempTables:
           _ret = (TuningSession)FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_PreModifyTempTables, TSQLLabMidUIs.SQLLabMain), aArg);
@@ -1161,11 +1162,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
           ModifyBindVarAndTempTable((TuningSession)aArg);
           break;
         case TAction.SendToDeployTab:
-          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendToDeployTab, TSQLLabMidUIs.SQLLabMain), e);
+          _ret = FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_SendToDeployTab, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
 
         case TAction.ScanSQL:
-          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ScanSQL, TSQLLabMidUIs.SQLLabMain), e);
+          FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ScanSQL, TSQLLabMidUIs.SQLLabMain), lSessionCopy);
           break;
         case TAction.ReqDummyBindVar:
           FExecuteInUIToUserControl(new TCommandWithCallerID(TSQLLabMidUIActions.Lab_ReqDummyBindVar, TSQLLabMidUIs.SQLLabMain), aArg);
