@@ -656,11 +656,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // The numbered comments below count the SetActionIcon calls. Depth icons are set
             // twice, and the second call overwrites the first with the same image.
             ucScenarioMode.InitScrollControl(tlwScenarioExplorer);
-            /// 2013-06-19, Issue 344 Button Icon
             //0
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.PasteSQL, imglstIcon.Images[(int)IconIndex_Paste]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.PasteSQL, imglstIcon.Images[IconIndex_Paste]);
             //1
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.GetSQLFromFile, imglstIcon.Images[(int)IconIndex_Open]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.GetSQLFromFile, imglstIcon.Images[IconIndex_Open]);
             //2
             ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AutoOptimize_AllRecords, imglstIcon.Images[btnAutoOptimize_All.ImageIndex]);
             //3
@@ -680,27 +679,27 @@ namespace ZenmeMex.SQLSvr.SQLLab
             //10
             ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.DepthIndex, imglstIcon.Images[IconIndex_IntelligenceLevelIndex]);
             //11
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_All, imglstIcon.Images[(int)btnBatchRunAll_All.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_All, imglstIcon.Images[btnBatchRunAll_All.ImageIndex]);
             //12
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_MutiAll, imglstIcon.Images[(int)btnBatchRunMultipleAll_All.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_MutiAll, imglstIcon.Images[btnBatchRunMultipleAll_All.ImageIndex]);
             //13
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_MutiSelected, imglstIcon.Images[(int)btnBatchRunMultipleSelected_All.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_MutiSelected, imglstIcon.Images[btnBatchRunMultipleSelected_All.ImageIndex]);
             //14
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_Selected, imglstIcon.Images[(int)btnBatchRunSelected_All.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_AllRecords_Selected, imglstIcon.Images[btnBatchRunSelected_All.ImageIndex]);
             //15
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_All, imglstIcon.Images[(int)btnBatchRunAll_First.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_All, imglstIcon.Images[btnBatchRunAll_First.ImageIndex]);
             //16
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_MutiAll, imglstIcon.Images[(int)btnBatchRunMultipleAll_First.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_MutiAll, imglstIcon.Images[btnBatchRunMultipleAll_First.ImageIndex]);
             //17
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_MutiSelected, imglstIcon.Images[(int)btnBatchRunMultipleSelected_First.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_MutiSelected, imglstIcon.Images[btnBatchRunMultipleSelected_First.ImageIndex]);
             //18
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_Selected, imglstIcon.Images[(int)btnBatchRunSelected_First.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.BatchRun_FirstRecord_Selected, imglstIcon.Images[btnBatchRunSelected_First.ImageIndex]);
             //19
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.Execute_FirstRecord, imglstIcon.Images[(int)btnExecute_First.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.Execute_FirstRecord, imglstIcon.Images[btnExecute_First.ImageIndex]);
             //20
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.Execute_AllRecords, imglstIcon.Images[(int)btnExecute_All.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.Execute_AllRecords, imglstIcon.Images[btnExecute_All.ImageIndex]);
             //21
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.UserDefined, imglstIcon.Images[(int)btnCreateUserDefined.ImageIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.UserDefined, imglstIcon.Images[btnCreateUserDefined.ImageIndex]);
             //22
             ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.DepthOptimze, imglstIcon.Images[IconIndex_IntelligenceLevelOptimze]);
             //23
@@ -708,36 +707,34 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
 
             //24
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortAutoOptimize_AllRecords, imglstIcon.Images[(int)IconIndex_AbortAutoOptimize_AllRecords]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortAutoOptimize_AllRecords, imglstIcon.Images[IconIndex_AbortAutoOptimize_AllRecords]);
             //25
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortAutoOptimize_FirstRecord, imglstIcon.Images[(int)IconIndex_AbortAutoOptimize_FirstRecords]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortAutoOptimize_FirstRecord, imglstIcon.Images[IconIndex_AbortAutoOptimize_FirstRecords]);
             //26
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortOptimize, imglstIcon.Images[(int)IconIndex_AbortOptimze]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortOptimize, imglstIcon.Images[IconIndex_AbortOptimze]);
             //27
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortIndex, imglstIcon.Images[(int)IconIndex_AbortIndex]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortIndex, imglstIcon.Images[IconIndex_AbortIndex]);
             //28
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_All, imglstIcon.Images[(int)IconIndex_AbortBatchRun_AllRecords_All]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_All, imglstIcon.Images[IconIndex_AbortBatchRun_AllRecords_All]);
             //29
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_Selected, imglstIcon.Images[(int)IconIndex_AbortBatchRun_AllRecords_Selected]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_Selected, imglstIcon.Images[IconIndex_AbortBatchRun_AllRecords_Selected]);
             //30
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_MutiAll, imglstIcon.Images[(int)IconIndex_AbortBatchRun_AllRecords_MutiAll]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_MutiAll, imglstIcon.Images[IconIndex_AbortBatchRun_AllRecords_MutiAll]);
             //31
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_MutiSelected, imglstIcon.Images[(int)IconIndex_AbortBatchRun_AllRecords_MutiSelected]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_AllRecords_MutiSelected, imglstIcon.Images[IconIndex_AbortBatchRun_AllRecords_MutiSelected]);
             //32
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_All, imglstIcon.Images[(int)IconIndex_AbortBatchRun_FirstRecord_All]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_All, imglstIcon.Images[IconIndex_AbortBatchRun_FirstRecord_All]);
             //33
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_Selected, imglstIcon.Images[(int)IconIndex_AbortBatchRun_FirstRecord_Selected]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_Selected, imglstIcon.Images[IconIndex_AbortBatchRun_FirstRecord_Selected]);
             //34
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_MutiAll, imglstIcon.Images[(int)IconIndex_AbortBatchRun_FirstRecord_MutiAll]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_MutiAll, imglstIcon.Images[IconIndex_AbortBatchRun_FirstRecord_MutiAll]);
             //35
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_MutiSelected, imglstIcon.Images[(int)IconIndex_AbortBatchRun_FirstRecord_MutiSelected]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortBatchRun_FirstRecord_MutiSelected, imglstIcon.Images[IconIndex_AbortBatchRun_FirstRecord_MutiSelected]);
             //36
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortExecute_AllRecords, imglstIcon.Images[(int)IconIndex_AbortExecute_AllRecord]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortExecute_AllRecords, imglstIcon.Images[IconIndex_AbortExecute_AllRecord]);
             //37
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortExecute_FirstRecord, imglstIcon.Images[(int)IconIndex_AbortExecute_FirstRecord]);
-            // Uses a fixed position in imglstIcon rather than a named index. Reordering the image
-            // list changes this icon.
-            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortCurrentExecute, imglstIcon.Images[1]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortExecute_FirstRecord, imglstIcon.Images[IconIndex_AbortExecute_FirstRecord]);
+            ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.AbortCurrentExecute, imglstIcon.Images[IconIndex_AbortCurrentExecute]);
             ucScenarioMode.SetActionIcon(ScenarioExplorerActionIcon.DeployPlanGuide, imglstIcon.Images[btnDeploy.ImageIndex]);
             
 
