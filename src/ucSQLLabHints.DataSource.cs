@@ -123,8 +123,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void ucHintsIndex1_OnTableIndexs(string aTableName)
         {
-            if (ag != null)
-                ag(aTableName);
+            if (OnUpdateIndexs != null)
+                OnUpdateIndexs(aTableName);
         }
 
         private void BrowseData(bool IsRefreshData)

@@ -287,10 +287,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
 					if (lvCurrentHint.HintsValue == rcString.C_ClickAddIndex
 						|| lvCurrentHint.HintsValue == rcString.C_ClickAddVariable)
 					{
-						// EnableOKButton may have no subscriber, in which case nothing is
+						// OnEnDisableOKbutton may have no subscriber, in which case nothing is
 						// notified.
-						if (EnableOKButton != null)
-							EnableOKButton(false);
+						if (OnEnDisableOKbutton != null)
+							OnEnDisableOKbutton(false);
 						return;
 					}
 				}
@@ -308,8 +308,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
 						if (lvChildHintsNode.HintsValue == rcString.C_ClickAddIndex
 							|| lvChildHintsNode.HintsValue == rcString.C_ClickAddVariable)
 						{
-							if (EnableOKButton != null)
-								EnableOKButton(false);
+							if (OnEnDisableOKbutton != null)
+								OnEnDisableOKbutton(false);
 
 							return;
 						}
@@ -317,8 +317,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
 				}
 
 			}
-			if (EnableOKButton != null)
-				EnableOKButton(true);
+			if (OnEnDisableOKbutton != null)
+				OnEnDisableOKbutton(true);
 		}
 
 		/// <summary>

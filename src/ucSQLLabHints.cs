@@ -237,7 +237,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         #region events
         public event delegateEnDisableOKbutton OnEnDisableOKbutton; //弹出框，OK按钮enable or disable
-        private delegateEnDisableOKbutton EnableOKButton { get { return OnEnDisableOKbutton; } }
         #endregion
 
         #region Init Methods
@@ -460,7 +459,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         #region Setting Properties for Construct
         public event deleagate_void_void OnUpdateIndexs;
-        private deleagate_void_void ag { get { return OnUpdateIndexs; } }
         #endregion
 
         /// <summary>
