@@ -655,7 +655,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // qryForceOrder
             // 
             qryForceOrder.Caption = "FORCE ORDER";
-            qryForceOrder.Id = C_ValidImgWith;
+            qryForceOrder.Id = 16;
             qryForceOrder.Name = "qryForceOrder";
             qryForceOrder.ItemClick += new ItemClickEventHandler(tblFastRow_ItemClick);
             // 
@@ -1215,7 +1215,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // btnForceSeek
             // 
             btnForceSeek.Caption = "No Argument";
-            btnForceSeek.Id = BrowseDataOffset;
+            btnForceSeek.Id = 100;
             btnForceSeek.Name = "btnForceSeek";
             btnForceSeek.ItemClick += new ItemClickEventHandler(btnForceSeek_ItemClick);
             // 
