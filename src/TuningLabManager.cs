@@ -654,6 +654,5 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
 namespace ZenmeMex.SQLSvr.SQLLab.Plan_Guide
 {
-    //2012-6-18
-    public delegate void deleagate_void_void(String aTableName);
+    public delegate void delegate_RefreshTableIndexes(String aTableName);
 }

@@ -253,8 +253,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             this.ucHintsVariable1.OnBrowseData += new delegate_BrowseDataRefresh(ucVars_OnBrowseData);
             this.ucHintsVariable1.OnGetQuotaionOrBracketString += new delegate_GetQuotaionOrBracketString(BracketString);
             // Both index pickers share one handler for loading a table's indexes.
-            this.ucHintsIndex1.OnTableIndexs += new deleagate_void_void(ucHintsIndex1_OnTableIndexs);
-            this.ucForceSeekIndex.OnTableIndexs += new deleagate_void_void(ucHintsIndex1_OnTableIndexs);
+            this.ucHintsIndex1.OnTableIndexs += new delegate_RefreshTableIndexes(ucHintsIndex1_OnTableIndexs);
+            this.ucForceSeekIndex.OnTableIndexs += new delegate_RefreshTableIndexes(ucHintsIndex1_OnTableIndexs);
         }
         
 
@@ -458,7 +458,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         #endregion
 
         #region Setting Properties for Construct
-        public event deleagate_void_void OnUpdateIndexs;
+        public event delegate_RefreshTableIndexes OnUpdateIndexs;
         #endregion
 
         /// <summary>

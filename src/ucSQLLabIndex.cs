@@ -61,7 +61,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         #region Delegates/Events
 
-        public event deleagate_void_void OnUpdateIndexs;
+        public event delegate_RefreshTableIndexes OnUpdateIndexs;
         public delegate TuningSession Delegate_GetCurrentSession(string aSessionID);
         public delegate TScenarioType Delegate_GetScenarioGeneratedType(string aSessionID, int aScenarioID);
         

@@ -619,7 +619,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         
         public event InputTypeChangedEventHandler OnInputTypeChanged;
 
-        public event ZenmeMex.SQLSvr.SQLLab.Plan_Guide.deleagate_void_void OnTableIndexs;
+        public event ZenmeMex.SQLSvr.SQLLab.Plan_Guide.delegate_RefreshTableIndexes OnTableIndexs;
 
         public event voidvoid OnConnectClick;
 
@@ -662,7 +662,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             ucLabIndex.OnIndexCommand += new ucSQLLabIndex.IndexEventMultipleReturn(ucSQLLabIndex1_OnIndexCommand);
             ucLabIndex.OnGetPlanClick += new ucSQLLabIndex.voidvoid(ucSQLLabIndex1_OnGetPlanClick);
             ucLabIndex.OnPlanGuideChanged += new PlanGuideChangedHandler(ucLabIndex_OnPlanGuideChanged);
-            ucLabIndex.OnUpdateIndexs += new ZenmeMex.SQLSvr.SQLLab.Plan_Guide.deleagate_void_void(ucLabIndex_OnUpdateIndexs);
+            ucLabIndex.OnUpdateIndexs += new ZenmeMex.SQLSvr.SQLLab.Plan_Guide.delegate_RefreshTableIndexes(ucLabIndex_OnUpdateIndexs);
             ucLabIndex.EditorSQLText.syeSQLText.KeyDown += new KeyEventHandler(syeSQLText_KeyDown);
             ucLabIndex.EditorSQLText.syeSQLText.DocumentChanged += new EventHandler(syeSQLText_DocumentChanged);
             ucLabIndex.EditorSQLText.syeSQLText.PasteDragDrop += new PasteDragDropEventHandler(syeSQLText_PasteDragDrop);

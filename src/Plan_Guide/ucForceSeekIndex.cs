@@ -35,7 +35,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Plan_Guide
         private CheckedListBox clbColumns;
         #endregion
 
-        public event deleagate_void_void OnTableIndexs;
+        public event delegate_RefreshTableIndexes OnTableIndexs;
 
         public ucForceSeekIndex()
         {

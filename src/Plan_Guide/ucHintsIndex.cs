@@ -34,7 +34,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Plan_Guide
         /// <summary>
         /// Asks for the indexes of a table (by name).
         /// </summary>
-        public event deleagate_void_void OnTableIndexs;
+        public event delegate_RefreshTableIndexes OnTableIndexs;
 
         public ucHintsIndex()
         {
