@@ -6,7 +6,6 @@ using ZenmeMex.SQLSvr.Common;
 
 namespace ZenmeMex.SQLSvr.SQLLab
 {
-    //2011-12-14
     public enum TProgressType { None, AutoOptimize };
 
     #region UIBehavior
@@ -69,14 +68,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
         Detail_Aborting = 14,
         Detail_SetOptimizeIntelligenceLevel = 15,
         Detail_SetIndexIntelligenceLevel = 16,
-        //2011-12-9
         Detail_GettingPlan = 17,
         Detail_DeletingScenario = 18,
         Detail_CreateSession = 19,
         Detail_BrowsingDetails = 20,
-        //2012-8-21
         Detail_CheckProgressBar = 21,
-        //2013-04-02
         Detail_CreateTempTable = 30,
 
         /// <summary>
@@ -125,7 +121,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
     {
         Top,
         All
-    };//2010-10-28
+    };
 
     public enum TStatusBarID
     {

@@ -326,7 +326,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         internal void OptimizationGoalChanged(TuningSession aTune)
         {
-            // Jira: SQLVWR-2108 SWW-SendTune: Assert failed. updated code to get rid of the ObjectDisposedException
+            // Written this way to get rid of an ObjectDisposedException that made SendTune fail an
+            // assert.
             this.ucSQLTextAndPlan_Right.TextEditor.RefreshIconForBestScenario();
             this.ucSQLTextAndPlan_Left.TextEditor.RefreshIconForBestScenario();
         }
@@ -416,8 +417,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// There is still some how an issue if they are the same plan (compare to self likely), 
         /// but we can solve that separate.
         /// 
-        /// History:
-        /// 2010-09-14: Added if-else test for FCurrentsession if the session has been lost since we finished
+        /// The if-else test for FCurrentsession covers the session having been lost since we finished
         /// the compare. This can happen if the user runs several compare's and cancel one, and at the same
         /// time long running SQL is finished they currentsession is reference is lost.
         /// </summary>
@@ -517,8 +517,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         ///
         /// If not visible then skip.
         /// 
-        /// 19/10 - 2009: refracted to more functions.
-        /// 
         /// </summary>
         /// <param name="aTunSession"></param>
         internal void Return_ExecuteSQLUpdate(object aTunSession)
@@ -585,8 +583,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (aObject != null && aObject is TuningSession && this.FCurrentSession != null)
                 {
                     TuningSession tun = (TuningSession)aObject;
-                    // Fix SQLVWR-2683: SendTune: Assert failed. was trying to update the UI of a disposed user control
-                    // so added the IsHandle check
+                    // The IsHandleCreated check keeps SendTune from trying to update the UI of a
+                    // disposed user control, which failed an assert.
                     if (tun.SessionID == this.FCurrentSession.SessionID && this.IsHandleCreated)
                     {
                         Invoke(new delegate_UpdateItem(UpdateActions), new Object[] { tun });

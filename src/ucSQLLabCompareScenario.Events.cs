@@ -224,7 +224,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
             //This can become null causing annoying debugger exceptions
             if (ucSQLTextAndPlan_Left.TextEditor.SelectedScenario != null)
             {
-                //Problem DE7462
                 ucSQLTextAndPlan_Left.TextEditor.IndexReferences =
                     FCurrentSession.GetListOfIndexReferenceByScenarioID(ucSQLTextAndPlan_Left.TextEditor.SelectedScenario.ScenarioID);
                 // The plan tab panel is only ever switched on here. When there are no index
@@ -293,7 +292,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
             if (ucSQLTextAndPlan_Right.TextEditor.SelectedScenario != null)
             {
-                //Problem DE7462
                 ucSQLTextAndPlan_Right.TextEditor.IndexReferences =
                     FCurrentSession.GetListOfIndexReferenceByScenarioID(ucSQLTextAndPlan_Right.TextEditor.SelectedScenario.ScenarioID);
                 if (ucSQLTextAndPlan_Right.TextEditor.IndexReferences.Count > 0)

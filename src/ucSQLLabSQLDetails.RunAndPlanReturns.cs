@@ -130,7 +130,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         internal void ResizeDockingWindows()
         {
-            //VORTEXIX-524
             this.SuspendLayout();
             for (int i = 0; i < dockManager1.ToolWindows.Count; i++)
             {
@@ -149,7 +148,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
             switch (aMode)
             {
                 case LabMode.Session:
-                    //VORTEXIX-457
                     btnExecute.Hint = "Run current alternative (all records) without termination to obtain run time.";
                     btnBatchRunAuto.Hint = "Execute alternatives (all records) to find best performance.";
                     ucPlan.SetLabModeForPanelMessage(true);
