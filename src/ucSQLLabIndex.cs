@@ -477,7 +477,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             tabcontrolRoot.SelectedTabPageIndex = FCompareSQLLabIndex.tabcontrolRoot.SelectedTabPageIndex;
         }
 
-        #region IMSTKTN01016229
+        #region Hint links in the plan text
 
         /// <summary>
         /// Rebuilds the clickable plan text. HintsLink maps each link ID to the hint object it
@@ -527,7 +527,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             sqlUsrPlan.RtfFormatWithLink( aUpdateScenario.TemplateSQLStringRtf, aRichEditLink);
         }
 
-        #endregion IMSTKTN01016229
+        #endregion Hint links in the plan text
 
         /// <summary>
         /// A mouse activation inside this control records the visible tab as the user's choice for
@@ -1123,7 +1123,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         #endregion
 
-        #region IMSTKTN01016229
+        #region Hint placeholders in the scenario RTF
         /// <summary>
         /// Turns each placeholder back into its link index, written as an escaped RTF brace pair.
         /// </summary>
@@ -1222,7 +1222,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             aUpdateScen.TemplateSQLStringRtf = this.ReplaceTextToIndex(strTemp);
         }
 
-        #endregion IMSTKTN01016229
+        #endregion Hint placeholders in the scenario RTF
 
         /// <summary>
         /// Only a normal close, meaning OK, publishes the edited hint. Cancel discards it.
