@@ -749,11 +749,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         bool IsShown()
         {
-            object oo = null;
+            object lActionResult = null;
 
-            oo = Action(TAction.IsShown, null);
+            lActionResult = Action(TAction.IsShown, null);
 
-            if (oo != null && (bool)oo == true)
+            if (lActionResult != null && (bool)lActionResult == true)
             {
                 return true;
             }
@@ -766,11 +766,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         bool HasPlanXML()
         {
-            object oo = null;
+            object lActionResult = null;
 
-            oo = Action(TAction.HasPlan, null);
+            lActionResult = Action(TAction.HasPlan, null);
 
-            if (oo != null && (bool)oo == true)
+            if (lActionResult != null && (bool)lActionResult == true)
             {
                 return true;
             }
