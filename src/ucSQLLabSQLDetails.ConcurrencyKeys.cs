@@ -31,7 +31,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         private List<List<string>> GetKeysToCheck(TAction aAction, TSqlsvrCommon.TActionScope aScope, Object aArg)
         {
-            var dwKeys = new List<List<string>>();
+            var lKeysToCheck = new List<List<string>>();
             switch (aAction)
             {
                 case TAction.GetScenarioList:
@@ -42,7 +42,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.DropAllTempTables:
                 case TAction.ModifyTempTablesBindVars:
                     // Need check against all scenario
-                    dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession));
+                    lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession));
                     break;
 
                 // Custom scope checks against the session-level slot (scenario 0). Any other scope
@@ -52,11 +52,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.DeleteIndex:                   // message when there is any index deleted
                     if (aScope == TSqlsvrCommon.TActionScope.Custom)
                     {
-                        dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, 0));
+                        lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, 0));
                     }
                     else
                     {
-                        dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
+                        lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
                     }
                     break;
 
@@ -75,7 +75,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.AbortRewriteAndIndex:
                     // These actions all lock the session-level slot (scenario 0), so any two of
                     // them on the same session conflict with each other.
-                    dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, 0));
+                    lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, 0));
                     break;
 
                 case TAction.DeleteScenario:
@@ -83,37 +83,37 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     switch (aScope)
                     {
                         case TSqlsvrCommon.TActionScope.AllGenerated:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllGenerated)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllGenerated)));
                             break;
                         case TSqlsvrCommon.TActionScope.Selected:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.Selected)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.Selected)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllAuto:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllAuto)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllAuto)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllRewrite:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewrite)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewrite)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllRewriteAndIndex:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
                             break;
                     }
 
-                    foreach (var tempKeyList in dwKeys)
+                    foreach (var tempKeyList in lKeysToCheck)
                     {
                         // Matches a two-part key whose scenario part is "0", which is what
                         // ToKey(session, 0) produces. The comparison is on the string form, so the
                         // scenario ID must format as exactly "0".
                         if (tempKeyList.Count == 2 && tempKeyList[1].Equals("0"))
                         {
-                            // The break is needed. Removing an item from dwKeys and then
+                            // The break is needed. Removing an item from lKeysToCheck and then
                             // continuing the foreach would throw InvalidOperationException on the
                             // next iteration. As written, only the first session-plus-"0" key is
                             // dropped; any later duplicates stay in the list.
-                            dwKeys.Remove(tempKeyList);
+                            lKeysToCheck.Remove(tempKeyList);
                             break;
                         }
                     }
@@ -138,10 +138,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             _scenarioList.AddRange(ScenarioExplorerGrid.GetScenariosByScope(TSqlsvrCommon.TActionScope.AllRewrite));
                             break;
                         case TSqlsvrCommon.TActionScope.AllRewriteAndIndex:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
                             break;
                         case TSqlsvrCommon.TActionScope.Custom:
                             // For Custom scope, aArg must be a List<Scenario>. If it is anything
@@ -158,7 +158,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         if (!SQLLabCommon.AlreadyAbortingAccordingToConcurrent(FConcurrentManipulation, FCurrentSession, _scenario, ConcurrentAction.Remove)
                             && SQLLabCommon.CanAbortScenarioAccordingToConcurrent(FConcurrentManipulation, FCurrentSession, _scenario))
                         {
-                            dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, _scenario));
+                            lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, _scenario));
                         }
                     }
                     break;
@@ -184,10 +184,10 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             aActionScope = TSqlsvrCommon.TActionScope.AllRewrite;
                             break;
                         case TSqlsvrCommon.TActionScope.AllRewriteAndIndex:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
                             break;
                     }
                     foreach (var tempScenario in ScenarioExplorerGrid.YieldScenariosByScope(aActionScope))
@@ -198,7 +198,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                              tempScenario.GeneratedType == TScenarioType.Rewrite ||
                              tempScenario.GeneratedType == TScenarioType.Combination)
                         {
-                            dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, tempScenario));
+                            lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, tempScenario));
                         }
                     }
 
@@ -225,16 +225,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             engineIDs.AddRange(ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewrite));
                             break;
                         case TSqlsvrCommon.TActionScope.AllRewriteAndIndex:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
                             break;                    
                     }
 
                     // Adds one key per collected engine ID. If engineIDs is empty, this adds
                     // nothing and the fallback below applies.
-                    dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, engineIDs));
+                    lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, engineIDs));
 
                     // With either of these execution settings, results are measured against the
                     // original scenario. For that reason, the original is also locked when it is
@@ -255,7 +255,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                     || ((aAction == TAction.BatchRun_FirstRecord || aAction == TAction.BatchRunMultiple_FirstRecord)
                                     && !FCurrentSession.OriginalScenario.TestedFirstRecord))
                                 {
-                                    dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, FCurrentSession.OriginalScenario.ScenarioID));
+                                    lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, FCurrentSession.OriginalScenario.ScenarioID));
                                 }
                             }
                         }
@@ -263,9 +263,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                     // Ensures at least one key. When the scope produced no IDs, the scenario
                     // currently selected in the text editor is checked instead.
-                    if (dwKeys.Count == 0)
+                    if (lKeysToCheck.Count == 0)
                     {
-                        dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
+                        lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
                     }
                     break;
 
@@ -278,16 +278,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         // The selected rows of the grid; without any, the scenario shown in the
                         // SQL Text editor.
                         case TSqlsvrCommon.TActionScope.Selected:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.Selected)));
-                            if (dwKeys.Count == 0)
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.Selected)));
+                            if (lKeysToCheck.Count == 0)
                             {
-                                dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
+                                lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
                             }
                             break;
 
                         case TSqlsvrCommon.TActionScope.AllGenerated:
                         case TSqlsvrCommon.TActionScope.AllAuto:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(aScope)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(aScope)));
                             break;
                         case TSqlsvrCommon.TActionScope.Custom:
                             // Custom scope requires a TuningSession in aArg; any other value makes
@@ -296,7 +296,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             var tempItem = aArg as TuningSession;
                             foreach (var item in tempItem.ScenarioList)
                             {
-                                dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, item));
+                                lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, item));
                             }
                             break;
                     }
@@ -307,22 +307,22 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     switch (aScope)
                     {
                         case TSqlsvrCommon.TActionScope.AllGenerated:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllGenerated)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllGenerated)));
                             break;
                         case TSqlsvrCommon.TActionScope.Selected:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.Selected)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.Selected)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllAuto:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllAuto)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllAuto)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllRewrite:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewrite)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewrite)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllRewriteAndIndex:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllRewriteAndIndex)));
                             break;
                         case TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal:
-                            dwKeys.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
+                            lKeysToCheck.AddRange(SQLLabCommon.ToKey(FCurrentSession, ScenarioExplorerGrid.YieldScenarioIDsByScope(TSqlsvrCommon.TActionScope.AllScenarioExceptOriginal)));
                             break;
                         case TSqlsvrCommon.TActionScope.Custom:
                             var tempItem = aArg as TuningSession;
@@ -330,23 +330,23 @@ namespace ZenmeMex.SQLSvr.SQLLab
                             {
                                 // Unlike the comparer actions above, this branch builds the keys
                                 // with the passed session (tempItem) rather than FCurrentSession.
-                                dwKeys.Add(SQLLabCommon.ToKey(tempItem, item));
+                                lKeysToCheck.Add(SQLLabCommon.ToKey(tempItem, item));
                             }
                             break;
                     }
 
                     // Same fallback as the batch-run case, so the default branch always returns at
                     // least one key.
-                    if (dwKeys.Count == 0)
+                    if (lKeysToCheck.Count == 0)
                     {
-                        dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
+                        lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, ucSQLTextScenario.SelectedScenarioID));
                     }
 
                     break;
 
             }
 
-            return dwKeys;
+            return lKeysToCheck;
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private List<List<string>> GetKeysToCheck(TAction aAction, object aSession)
         {
             var key = new List<string>();
-            var dwKeys = new List<List<string>>();
+            var lKeysToCheck = new List<List<string>>();
             TuningSession tuningSession = null;
             if (aSession is TuningSession)
                 tuningSession = aSession as TuningSession;
@@ -369,7 +369,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     key = new List<string>();
                     // A one-element key (session ID only) covers the whole session.
                     key.Add(tuningSession.SessionID.ToString());
-                    dwKeys.Add(key);
+                    lKeysToCheck.Add(key);
                     break;
 
                 case TAction.Rewrite:
@@ -377,7 +377,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 case TAction.AutoPlanGuide_FirstRecord:
                 case TAction.GenPlanGuide:
                     // Builds the key from FCurrentSession, ignoring aSession.
-                    dwKeys.Add(SQLLabCommon.ToKey(FCurrentSession, 0));
+                    lKeysToCheck.Add(SQLLabCommon.ToKey(FCurrentSession, 0));
                     break;
 
                 case TAction.ModifyUserPlanGuide:
@@ -389,12 +389,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         key = new List<string>();
                         key.Add(tuningSession.SessionID.ToString());
                         key.Add(tempScenario.ScenarioID.ToString());
-                        dwKeys.Add(key);
+                        lKeysToCheck.Add(key);
                     }
                     break;
             }
 
-            return dwKeys;
+            return lKeysToCheck;
         }
 
         /// <summary>
