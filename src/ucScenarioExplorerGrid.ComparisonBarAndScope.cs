@@ -573,8 +573,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     theAddScenarios.Add(theTypeScenario);
                 }
             }
-            if (theAddScenarios.Count > 0 && OnScenarioAdded != null)
-                OnScenarioAdded(theAddScenarios);
+            if (theAddScenarios.Count > 0 && OnAddScenarios != null)
+                OnAddScenarios(theAddScenarios);
         }
 
         /// <summary>
@@ -587,11 +587,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // Removal is reported on a copy of the list, so handlers are not affected if the
             // caller reuses the original list.
             ScenarioExplorerGridView.FocusedRowChanged += grdViewScenarioExplorer_FocusedRowChanged;
-            if (aRemovedScenarios.Count > 0 && OnScenarioRemoved != null)
+            if (aRemovedScenarios.Count > 0 && OnRemoveScenarios != null)
             {
-                OnScenarioRemoved(new List<Scenario>(aRemovedScenarios));
-                if (OnScenariosChanged != null)
-                    OnScenariosChanged();
+                OnRemoveScenarios(new List<Scenario>(aRemovedScenarios));
+                if (OnNavigatorShowFirstScenario != null)
+                    OnNavigatorShowFirstScenario();
             }
         }
 
@@ -603,12 +603,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
             FBatchListChange = false;
             ScenarioExplorerGridView.FocusedRowChanged += grdViewScenarioExplorer_FocusedRowChanged;
             // A restart always reports the full navigator list, whatever changed.
-            // OnScenariosChanged fires only when there is a restart listener.
-            if (OnScenarioRestart != null)
+            // OnNavigatorShowFirstScenario fires only when OnRefillScenarios has a listener.
+            if (OnRefillScenarios != null)
             {
-                OnScenarioRestart(new List<Scenario>(GetNavigatorShowableScenarios()));
-                if (OnScenariosChanged != null)
-                    OnScenariosChanged();
+                OnRefillScenarios(new List<Scenario>(GetNavigatorShowableScenarios()));
+                if (OnNavigatorShowFirstScenario != null)
+                    OnNavigatorShowFirstScenario();
             }
         }
 

@@ -370,11 +370,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// <param name="e"></param>
         private void grdViewScenarioExplorer_RowCellStyle(object sender, RowStyleEventArgs e)
         {
-            // Row styling is handed on to the bm delegate when one is attached. With none
+            // Row styling is handed on to the OnChangeRowBackColor delegate when one is attached. With none
             // attached, rows keep their default style.
-            if (bm != null)
+            if (OnChangeRowBackColor != null)
             {
-                bm(sender, e);
+                OnChangeRowBackColor(sender, e);
             }
         }
 

@@ -489,25 +489,25 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // The cast assumes ScenarioID is never null for a data row.
                 FCurrentScenarioID = (int)curValue;
                 // The first focus change, when PrevFocusedRowHandle is int.MinValue (rows came into
-                // an empty grid), does not call bk. Only focus moves after that are reported.
+                // an empty grid), does not call OnSelectedRowChange. Only focus moves after that are reported.
                 if (e.PrevFocusedRowHandle != int.MinValue)
                 {
-                    if (bk != null)
+                    if (OnSelectedRowChange != null)
                     {
-                        bk(FCurrentScenarioID);
+                        OnSelectedRowChange(FCurrentScenarioID);
                     }
                 }
             }
             else if (grdViewScenarioExplorer.IsGroupRow(e.FocusedRowHandle))
             {
                 // Focusing a group row clears the current scenario, but only for the SQLDetails
-                // popup style. bt runs only when focus came from a data row, so moving between
+                // popup style. OnDeleteSQLDetail runs only when focus came from a data row, so moving between
                 // group rows does not call it again.
                 if (FPopupStyle == TPopupMenuStyle.SQLDetails)
                 {
                     FCurrentScenarioID = -1;
-                    if (grdViewScenarioExplorer.IsDataRow(e.PrevFocusedRowHandle) && bt != null)
-                    { bt(); }
+                    if (grdViewScenarioExplorer.IsDataRow(e.PrevFocusedRowHandle) && OnDeleteSQLDetail != null)
+                    { OnDeleteSQLDetail(); }
                 }
             }
         }

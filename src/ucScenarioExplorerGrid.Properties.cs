@@ -363,16 +363,16 @@ System.ComponentModel.DefaultValue(-1)]
                 {
                     FJustShowFasterAlternative = value;
                     grdViewScenarioExplorer.RefreshData();
-                    if (OnNavigatorShowableScenariosChanged != null)
+                    if (OnRefillScenarios != null)
                     {
                         // The list handed to listeners is a new copy of the navigator's showable
                         // scenarios taken after the refresh.
-                        OnNavigatorShowableScenariosChanged.Invoke(new List<Scenario>(GetNavigatorShowableScenarios()));
+                        OnRefillScenarios.Invoke(new List<Scenario>(GetNavigatorShowableScenarios()));
                         // The result summary event fires only when a navigator listener is also
                         // attached.
-                        if (OnResultSummaryChanged != null)
+                        if (OnNavigatorShowFirstScenario != null)
                         {
-                            OnResultSummaryChanged.Invoke();
+                            OnNavigatorShowFirstScenario.Invoke();
                         }
                     }
                 }
@@ -687,9 +687,9 @@ System.ComponentModel.DefaultValue(-1)]
                 {
                     if (this.HasPameterizationAlt)
                     {
-                        if (this.OnpAltValueChangedWhenLabScenarioListChanged != null)
+                        if (this.OnUpdateHyperLink != null)
                         {
-                            OnpAltValueChangedWhenLabScenarioListChanged.Invoke(this.JustShowFasterAlternative);
+                            OnUpdateHyperLink.Invoke(this.JustShowFasterAlternative);
                         }
                     }
                 }

@@ -668,18 +668,18 @@ namespace ZenmeMex.SQLSvr.SQLLab
         }
 
         /// <summary>
-        /// This returns null when bl or FCurrentLab is null. Otherwise it returns whatever is
+        /// This returns null when FGeneralProcInUI or FCurrentLab is null. Otherwise it returns whatever is
         /// stored for this scenario in this session.
         /// </summary>
         object GetScenarioSelectedFromUIStore(int aScenarioID)
         {
             object result = null;
-            if (bl != null && FCurrentLab != null)
+            if (FGeneralProcInUI != null && FCurrentLab != null)
             {
                 // The store key is built from "SessionID.ScenarioID" plus the explorer name and
                 // the ScenarioSelected member. For example, session 7 and scenario 12 give "7.12".
-                string key = bl.Invoke(ChildrenAction.UIStore_GetKey, FCurrentLab.SessionID.ToString() + "." + aScenarioID.ToString(), "ScenarioExplorer", UIMember.ScenarioSelected.ToString()).ToString();
-                result = bl.Invoke(ChildrenAction.UIStore_GetValue, new object[] { key });
+                string key = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetKey, FCurrentLab.SessionID.ToString() + "." + aScenarioID.ToString(), "ScenarioExplorer", UIMember.ScenarioSelected.ToString()).ToString();
+                result = FGeneralProcInUI.Invoke(ChildrenAction.UIStore_GetValue, new object[] { key });
             }
             return result;
         }
@@ -768,11 +768,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 // The goal is set on a copy made without jobs, so FCurrentLab is not changed here.
                 TuningSession session = (TuningSession)FCurrentLab.CloneWithoutJobs();
-                // An unknown field name throws here, before bn is reached.
+                // An unknown field name throws here, before OnOptimizationGoalChanged is reached.
                 session.OptimizationGoal = GetOptimizationGoalbyFieldName(aFieldName);
-                if (bn != null)
+                if (OnOptimizationGoalChanged != null)
                 {
-                    bn(session);
+                    OnOptimizationGoalChanged(session);
                 }
             }
         }

@@ -249,15 +249,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
         }
 
         /// <summary>
-        /// Only additions and deletions are forwarded to FOnScenarioListChanged. Changes, resets
+        /// Only additions and deletions are forwarded to OnRowCountChanged. Changes, resets
         /// and moves are not. Every change type still goes to the navigator handler.
         /// </summary>
         private void ScenarioList_ListChanged(object sender, ListChangedEventArgs e)
         {
             if ((e.ListChangedType == ListChangedType.ItemAdded) || (e.ListChangedType == ListChangedType.ItemDeleted))
             {
-                if (FOnScenarioListChanged != null) // notify
-                    FOnScenarioListChanged(sender, e);
+                if (OnRowCountChanged != null) // notify
+                    OnRowCountChanged(sender, e);
             }
 
             ScenarioList_ListChanged_HandleNavigator(sender, e);
@@ -276,7 +276,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     // During a batch list change, no per-item add notification is sent.
                     if (!FBatchListChange)
                     {
-                        if (OnScenarioListCollectionChanged != null)
+                        if (OnAddScenarios != null)
                         {
                             // e.NewIndex indexes FCurrentLab.ScenarioList, so this handler assumes
                             // that is the list raising the event. The host is told only when
@@ -285,7 +285,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                             if (nv != null)
                             {
-                                OnScenarioListCollectionChanged(new List<Scenario> { nv });
+                                OnAddScenarios(new List<Scenario> { nv });
                             }
                         }
                     }
@@ -301,9 +301,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (!FBatchListChange)
             {
-                if (ScenarioExplorerGridView.RowCount > 0 && OnScenarioRemoved != null)
+                if (ScenarioExplorerGridView.RowCount > 0 && OnRemoveScenarios != null)
                 {
-                    OnScenarioRemoved(new List<Scenario> { s });
+                    OnRemoveScenarios(new List<Scenario> { s });
                 }
             }
         }
@@ -544,14 +544,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 grdBandFirstRecord.Visible = true;
             }
 
-            if (OnAllorFirstRecordShowBtnChanged != null)
-                OnAllorFirstRecordShowBtnChanged(FShowAllRecords, FShowFirstRecord);
+            if (OnShowLayoutChange != null)
+                OnShowLayoutChange(FShowAllRecords, FShowFirstRecord);
         }
 
         private void repositoryItemMemoExEdit_Comment_Modified(object sender, EventArgs e)
         {
-            if (OnModified != null)
-                OnModified(sender, e);
+            if (OnScenarioCommentModified != null)
+                OnScenarioCommentModified(sender, e);
         }
 
         // bug 3217: Only show "compare at" list, don't need to set optimiaztion goal
@@ -566,14 +566,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // the host before the current scenario ID is sent.
             int rt = RowSelection(YieldScenariosByScope(TSqlsvrCommon.TActionScope.SelectedScenarios));
 
-            if (OnScenarioExploerGridRowSelChange != null) // notify for process image
+            if (OnScenarioSelectedChange != null) // notify for process image
             {
-                OnScenarioExploerGridRowSelChange(rt);
+                OnScenarioSelectedChange(rt);
             }
 
-            if (OnSelectedScenarioChanged != null) // notify
+            if (OnSelectedRowChange != null) // notify
             {
-                OnSelectedScenarioChanged(CurrentScenarioID);
+                OnSelectedRowChange(CurrentScenarioID);
             }
         }
         // bug3114: change order to fix "Activate X" is totally not clear

@@ -105,24 +105,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         public event delegate_SelectedScenarioChange OnScenarioSelectedChange;
         public event delegate_GridShowLayout OnShowLayoutChange;
         public event delegate_voidCustomShowAlternative OnUpdateHyperLink;
-        private delegate_SelectedRowChange bk { get { return OnSelectedRowChange; } }
-        private TGeneralProcInUI bl { get { return FGeneralProcInUI; } }
-        private RowStyleEventHandler bm { get { return OnChangeRowBackColor; } }
-        private delegate_OptimizationGoalChanged bn { get { return OnOptimizationGoalChanged; } }
-        private delegate_void_void bt { get { return OnDeleteSQLDetail; } }
-        private delegate_SelectedRowChange OnSelectedScenarioChanged { get { return OnSelectedRowChange; } }
-        private delegate_SelectedScenarioChange OnScenarioExploerGridRowSelChange { get { return OnScenarioSelectedChange; } }
-        private delegate_void_ListScenario OnScenarioAdded { get { return OnAddScenarios; } }
-        private delegate_void_ListScenario OnScenarioListCollectionChanged { get { return OnAddScenarios; } }
-        private delegate_void_ListScenario OnScenarioRemoved { get { return OnRemoveScenarios; } }
-        private delegate_void_ListScenario OnScenarioRestart { get { return OnRefillScenarios; } }
-        private delegate_void_ListScenario OnNavigatorShowableScenariosChanged { get { return OnRefillScenarios; } }
-        private delegate_void_void OnScenariosChanged { get { return OnNavigatorShowFirstScenario; } }
-        private delegate_void_void OnResultSummaryChanged { get { return OnNavigatorShowFirstScenario; } }
-        private EventHandler FOnScenarioListChanged { get { return OnRowCountChanged; } }
-        private EventHandler OnModified { get { return OnScenarioCommentModified; } }
-        private delegate_GridShowLayout OnAllorFirstRecordShowBtnChanged { get { return OnShowLayoutChange; } }
-        private delegate_voidCustomShowAlternative OnpAltValueChangedWhenLabScenarioListChanged { get { return OnUpdateHyperLink; } }
 
         #region Self control's property
         [Browsable(true)]
