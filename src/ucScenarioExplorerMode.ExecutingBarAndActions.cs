@@ -595,7 +595,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private void TakeAction(ScenarioExplorerAction aAction, object aSender, object aEventArgs)
         {
             // Handlers never receive null arguments. AbortCurrentExecute casts its argument to
-            // Scenario, so any other argument, including this default, reaches cq as null.
+            // Scenario, so any other argument, including this default, reaches OnModeAbortCurrentExecute as null.
             if (aEventArgs == null) aEventArgs = new EventArgs();
             switch (aAction)
             {
@@ -603,77 +603,77 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     {
                         // Each action is raised only when a handler is attached. Otherwise it is
                         // silently ignored.
-                        if (cb != null) cb(aSender, aEventArgs as EventArgs);
+                        if (OnModePasteSQL != null) OnModePasteSQL(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.GetSQLFromFile:
                     {
-                        if (cc != null) cc(aSender, aEventArgs as EventArgs);
+                        if (OnModeGetSQLFromFile != null) OnModeGetSQLFromFile(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.RewriteAndIndex:
                     {
-                        if (cm != null) cm(aSender, aEventArgs as EventArgs);
+                        if (OnModeRewriteAndIndexe != null) OnModeRewriteAndIndexe(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.AutoOptimize_AllRecords:
                     {
-                        if (cd != null) cd(aSender, aEventArgs as EventArgs);
+                        if (OnModeAutoOptimize_AllRecords != null) OnModeAutoOptimize_AllRecords(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.AutoOptimize_FirstRecord:
                     {
-                        if (ce != null) ce(aSender, aEventArgs as EventArgs);
+                        if (OnModeAutoOptimize_FirstRecord != null) OnModeAutoOptimize_FirstRecord(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.Optimize:
                     {
-                        if (cf != null) cf(aSender, aEventArgs as EventArgs);
+                        if (OnModeOptimize != null) OnModeOptimize(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.Index:
                     {
-                        if (cg != null) cg(aSender, aEventArgs as EventArgs);
+                        if (OnModeIndex != null) OnModeIndex(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.UserDefined:
                     {
-                        if (cj != null) cj(aSender, aEventArgs as EventArgs);
+                        if (OnModeUserDefined != null) OnModeUserDefined(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.DeployPlanGuide:
                     {
-                        if (cp != null) cp(aSender, aEventArgs as EventArgs);
+                        if (OnModeDeployPlanGuide != null) OnModeDeployPlanGuide(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.BatchRun_AllRecords:
                     {
-                        if (ch != null) ch(aSender, aEventArgs as EventArgs);
+                        if (OnModeBatchRun_AllRecords != null) OnModeBatchRun_AllRecords(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.BatchRun_FirstRecord:
                     {
-                        if (ci != null) ci(aSender, aEventArgs as EventArgs);
+                        if (OnModeBatchRun_FirstRecord != null) OnModeBatchRun_FirstRecord(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.DepthOptimze:
                     {
-                        if (ck != null) ck(aSender, aEventArgs as EventArgs);
+                        if (OnModeChangeDepthOptimze != null) OnModeChangeDepthOptimze(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.DepthIndex:
                     {
-                        if (cl != null) cl(aSender, aEventArgs as EventArgs);
+                        if (OnModeChangeDepthIndex != null) OnModeChangeDepthIndex(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.Abort:
                     {
-                        if (cn != null) cn(aSender, aEventArgs as EventArgs);
+                        if (OnModeAbort != null) OnModeAbort(aSender, aEventArgs as EventArgs);
                         break;
                     }
                 case ScenarioExplorerAction.AbortCurrentExecute:
                     {
-                        if (cq != null) cq(aSender, aEventArgs as Scenario);
+                        if (OnModeAbortCurrentExecute != null) OnModeAbortCurrentExecute(aSender, aEventArgs as Scenario);
                         break;
                     }
                 // ShowOriginal raises nothing here.

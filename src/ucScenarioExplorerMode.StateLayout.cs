@@ -231,14 +231,14 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private void slOriginal_Click(object sender, EventArgs e)
         {
             // The sender must be a SimpleLine whose Tag holds a Scenario. Otherwise the casts
-            // throw before the null check on cr is reached.
+            // throw before the null check on OnModeSelectScenario is reached.
             SimpleLine llLine = (SimpleLine)sender;
             Scenario llScenario = (Scenario)llLine.Tag;
 
-            // Clicks are ignored when no handler is attached to cr.
-            if(cr != null)
+            // Clicks are ignored when no handler is attached to OnModeSelectScenario.
+            if(OnModeSelectScenario != null)
             {
-                cr(sender, llScenario);
+                OnModeSelectScenario(sender, llScenario);
             }
         }
 
@@ -247,9 +247,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
             SimpleLine llLine = (SimpleLine)sender;
             Scenario llScenario = (Scenario)llLine.Tag;
 
-            if (cr != null)
+            if (OnModeSelectScenario != null)
             {
-                cr(sender, llScenario);
+                OnModeSelectScenario(sender, llScenario);
             }
         }
 

@@ -284,22 +284,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// Event declaration: Mode Deploy Plan Guide
         /// </summary>
         public event delegate_ButtonAction OnModeDeployPlanGuide;
-        private delegate_ButtonAction cb { get { return OnModePasteSQL; } }
-        private delegate_ButtonAction cc { get { return OnModeGetSQLFromFile; } }
-        private delegate_ButtonAction cd { get { return OnModeAutoOptimize_AllRecords; } }
-        private delegate_ButtonAction ce { get { return OnModeAutoOptimize_FirstRecord; } }
-        private delegate_ButtonAction cf { get { return OnModeOptimize; } }
-        private delegate_ButtonAction cg { get { return OnModeIndex; } }
-        private delegate_ButtonAction ch { get { return OnModeBatchRun_AllRecords; } }
-        private delegate_ButtonAction ci { get { return OnModeBatchRun_FirstRecord; } }
-        private delegate_ButtonAction cj { get { return OnModeUserDefined; } }
-        private delegate_ButtonAction ck { get { return OnModeChangeDepthOptimze; } }
-        private delegate_ButtonAction cl { get { return OnModeChangeDepthIndex; } }
-        private delegate_ButtonAction cm { get { return OnModeRewriteAndIndexe; } }
-        private delegate_ButtonAction cn { get { return OnModeAbort; } }
-        private delegate_ButtonAction cp { get { return OnModeDeployPlanGuide; } }
-        private delegate_ButtonAction_WithScenario cq { get { return OnModeAbortCurrentExecute; } }
-        private delegate_ButtonAction_WithScenario cr { get { return OnModeSelectScenario; } }
 
         #endregion
 
