@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 
 using ZenmeMex.Common;
-using SQLWorkload = ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Common.Business;
 using TSqlsvrCommon = ZenmeMex.SQLSvr.Common.TSqlsvrCommon;
 using ZenmeMex.SQLSvr.Common;

@@ -16,7 +16,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using ZenmeMex.Common;
 using ZenmeMex.Preferences;
-using Qt = ZenmeMex;
 using ZenmeMex.SQLSvr.Business.Common;
 using ZenmeMex.SQLSvr.Common;
 using ZenmeMex.SQLSvr.SQLWorkload;
