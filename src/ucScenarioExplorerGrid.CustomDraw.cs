@@ -183,7 +183,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     }
                     else
                     {
-                        e.Graphics.DrawImageUnscaled(this.imgIcon.Images[8], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
+                        e.Graphics.DrawImageUnscaled(this.imgIcon.Images[BEST_SCENARIO_ICON], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
                     }
                 }
                 else if ((TScenarioType.Original == scenario.GeneratedType))
@@ -219,7 +219,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                    (scenario.GeneratedType == TScenarioType.CopyofOriginalCreateNew)) &&
                    ((scenario != null) && (scenario.ParameterType != TParameterizationType.NotAssigned)))
                 {
-                    e.Graphics.DrawImageUnscaled(this.iglSQLIcon.Images[9], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
+                    e.Graphics.DrawImageUnscaled(this.iglSQLIcon.Images[C_Parameter], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
                 }
                 // The name is drawn 24 pixels to the right of the cell's left edge to leave room
                 // for the icon drawn at X + 2. For a 150-pixel cell, the text area becomes 126

@@ -225,7 +225,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 			this.grdBandBaseInfo.Columns.Add(this.grdColStatus);
 			this.grdBandBaseInfo.Columns.Add(this.grdColComparisonBar);
 			this.grdBandBaseInfo.Columns.Add(this.grdColParameter);
-			this.grdBandBaseInfo.MinWidth = C_UnCheckBoxInd;
+			this.grdBandBaseInfo.MinWidth = 20;
 			this.grdBandBaseInfo.Name = "grdBandBaseInfo";
 			this.grdBandBaseInfo.Width = 506;
 			this.grdColStatusIcon.Caption = "Status Icon";
@@ -337,7 +337,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 			this.grdBandAllRecords.Columns.Add(this.grdColLogicalReads);
 			this.grdBandAllRecords.Columns.Add(this.grdColReadAheadReads);
 			this.grdBandAllRecords.Columns.Add(this.grdColScans);
-			this.grdBandAllRecords.MinWidth = C_UnCheckBoxInd;
+			this.grdBandAllRecords.MinWidth = 20;
 			this.grdBandAllRecords.Name = "grdBandAllRecords";
 			this.grdBandAllRecords.Width = 1205;
 			this.grdColTotalElapsedTime.Caption = C_TotalElapsedTime;
@@ -413,7 +413,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 			this.grdBandFirstRecord.Columns.Add(this.grdColLogicalReads_First);
 			this.grdBandFirstRecord.Columns.Add(this.grdColReadAheadReads_First);
 			this.grdBandFirstRecord.Columns.Add(this.grdColScans_First);
-			this.grdBandFirstRecord.MinWidth = C_UnCheckBoxInd;
+			this.grdBandFirstRecord.MinWidth = 20;
 			this.grdBandFirstRecord.Name = "grdBandFirstRecord";
 			this.grdBandFirstRecord.Width = 1442;
 			this.grdColTotalElapsedTime_First.Caption = C_TotalElapsedTime;
@@ -555,20 +555,20 @@ namespace ZenmeMex.SQLSvr.SQLLab
 			this.ppcStatus.LookAndFeel.UseDefaultLookAndFeel = false;
 			this.ppcStatus.MinimumSize = new Size(150, 40);
 			this.ppcStatus.Name = "ppcStatus";
-			this.ppcStatus.Padding = new Padding(BEST_SCENARIO_ICON_Pameter);
+			this.ppcStatus.Padding = new Padding(10);
 			this.ppcStatus.Size = new Size(284, 182);
 			this.ppcStatus.TabIndex = 27;
 			this.rtbExplain.BackColor = Color.AliceBlue;
 			this.rtbExplain.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.rtbExplain.Dock = DockStyle.Fill;
-			this.rtbExplain.Location = new Point(BEST_SCENARIO_ICON_Pameter, BEST_SCENARIO_ICON_Pameter);
+			this.rtbExplain.Location = new Point(10, 10);
 			this.rtbExplain.Name = "rtbExplain";
 			this.rtbExplain.ReadOnly = true;
 			this.rtbExplain.Size = new Size(264, 162);
 			this.rtbExplain.TabIndex = 14;
 			this.rtbExplain.Text = "";
 			this.memSQLExplain.Dock = DockStyle.Fill;
-			this.memSQLExplain.Location = new Point(BEST_SCENARIO_ICON_Pameter, BEST_SCENARIO_ICON_Pameter);
+			this.memSQLExplain.Location = new Point(10, 10);
 			this.memSQLExplain.Name = "memSQLExplain";
 			this.memSQLExplain.Properties.Appearance.BackColor = Color.Transparent;
 			this.memSQLExplain.Properties.Appearance.Options.UseBackColor = true;
@@ -620,8 +620,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
 			this.btnDeployPlanGuide.Name = "btnDeployPlanGuide";
 			this.btnDeployPlanGuide.ItemClick += new ItemClickEventHandler(this.btnDeployPlanGuide_ItemClick);
 			this.barShowGraph.Caption = "Show Graph";
-			this.barShowGraph.Id = C_UnCheckBoxInd;
-			this.barShowGraph.ImageIndex = BEST_SCENARIO_ICON_Pameter;
+			this.barShowGraph.Id = 20;
+			this.barShowGraph.ImageIndex = 10;
 			this.barShowGraph.LinksPersistInfo.AddRange(new LinkPersistInfo[]
 			{
 	            new LinkPersistInfo(this.btnGraphOnlyBestSQLCriterial),
@@ -655,7 +655,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 			this.btnSelectAllUp.Name = "btnSelectAllUp";
 			this.btnSelectAllUp.ItemClick += new ItemClickEventHandler(this.btnSelectAllUp_ItemClick);
 			this.btnSelectedAlter.Caption = "Select All Rewrites";
-			this.btnSelectedAlter.Id = BEST_SCENARIO_ICON_Pameter;
+			this.btnSelectedAlter.Id = 10;
 			this.btnSelectedAlter.Name = "btnSelectedAlter";
 			this.btnSelectedAlter.ItemClick += new ItemClickEventHandler(this.btnSelectedAlter_ItemClick);
 			this.btnSelectedAllIndexSet.Caption = "Select All Index Sets";
@@ -742,7 +742,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 			this.repositoryItem_GridLayout.ShowPopupCloseButton = false;
 			this.repositoryItem_GridLayout.Click += new EventHandler(this.repositoryItem_GridLayout_Click);
 			this.barBtnFreeze.Caption = "Freeze Comparing Rows";
-			this.barBtnFreeze.Id = C_CheckBoxInd;
+			this.barBtnFreeze.Id = 21;
 			this.barBtnFreeze.ImageIndex = 11;
 			this.barBtnFreeze.Name = "barBtnFreeze";
 			this.barBtnFreeze.ItemClick += new ItemClickEventHandler(this.barBtnFreeze_ItemClick);

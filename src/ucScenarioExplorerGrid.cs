@@ -79,11 +79,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         private const string C_XML_FormatStr_GetNode = "/{0}/{1}";
         /// <summary>
-        /// These are the image indexes for the unchecked and checked box glyphs.
-        /// </summary>
-        private const int C_UnCheckBoxInd = 20;
-        private const int C_CheckBoxInd = 21;
-        /// <summary>
         /// {0} takes one of the record-mode captions above. For example, C_First gives "Show First
         /// Record Statistics".
         /// </summary>
