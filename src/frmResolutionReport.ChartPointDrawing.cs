@@ -15,7 +15,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         public void ClearResolutionChart()
         {
-            this.lblOriginalBest.Text = "No resolution can be determined until the Original SQL statement is executed.";
+            this.lblOriginalBest.Text = FOriginalStr;
         }
 
         private double ConvertToDouble(int obj)
@@ -124,12 +124,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             // The value is cast to double and formatted with N0, so it is rounded to a whole
             // number with group separators: 12345.6 shows as "12,346".
-            e.LabelText = ((double) e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtAheadReads_First_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            e.LabelText = ((double) e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtExecTimeElapsed_All_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
@@ -189,32 +189,32 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
         private void chtLogicalReads_All_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            e.LabelText = ((double)e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtLogicalReads_First_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            e.LabelText = ((double) e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtPhysicalReads_All_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            e.LabelText = ((double) e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtPhysicalReads_First_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            e.LabelText = ((double) e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtScans_All_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            e.LabelText = ((double) e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtScans_First_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
         {
-            e.LabelText = ((double) e.SeriesPoint.Values[0]).ToString("N0");
+            e.LabelText = e.SeriesPoint.Values[0].ToString("N0");
         }
 
         private void chtTotalTime_All_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
@@ -303,7 +303,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         private string DataToString(TimeSpan aValue)
         {
             var str = string.Empty;
-            if (aValue.Ticks >= ((long)0))
+            if (aValue.Ticks >= 0)
             {
                 str = ZenmeMex.SQLSvr.Common.TSqlsvrCommon.ConvertToFormateDateTimeStr(aValue);
             }
@@ -315,8 +315,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // The value is read as milliseconds and cut to a whole number before scaling by 10,000
             // ticks per millisecond, so 1234.9 becomes 1234 ms, or 12,340,000 ticks. A negative
             // value gives a negative span, which DataToString(TimeSpan) prints as an empty string.
-            var span = new TimeSpan((long) (10000L * ((long) aValue)));
-            return span;
+            return new TimeSpan(10000L * (long)aValue);
         }
 
         private void lblDateValue_BeforePrint(object sender, PrintEventArgs e)
