@@ -599,7 +599,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (FStatusDisplayText != value)
                 {
                     FStatusDisplayText = value;
-                    NotifyPropertyChanged("StatusDisplayText");
+                    NotifyPropertyChanged(CONST_PORT_SCENARIO_STATUE_DISPLAYTEXT);
                 }
             }
         }
@@ -698,7 +698,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 if (FPlanCost != value)
                 {
                     FPlanCost = value;
-                    NotifyPropertyChanged("PlanCost");
+                    NotifyPropertyChanged(CONST_PORP_PLAN_COST);
                 }
             }
         }
@@ -1824,7 +1824,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                         {
                             while (r.MoveToNextAttribute())
                             {
-                                if (r.Name == "id")
+                                if (r.Name == C_ScenarioId_Node)
                                 {
                                     s = r.Value;
                                     if (!string.IsNullOrEmpty(s))

@@ -512,7 +512,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 // it has at least one time line.
                 if (!string.IsNullOrEmpty(sStartedAt_AllRecords) || !string.IsNullOrEmpty(sAbortedAt_AllRecords))
                 {
-                    sTmp += "All Records" + "\\par " +
+                    sTmp += C_All + "\\par " +
                         ZenmeMex.Common.DevExpressRichTextEdit.EscapeUnicodeInRtf(sStartedAt_AllRecords) + "\\par " +
                         ZenmeMex.Common.DevExpressRichTextEdit.EscapeUnicodeInRtf(sAbortedAt_AllRecords) + "\\par \\par ";
                 }
@@ -521,7 +521,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 {
                     // The First Record section ends without trailing breaks, because sEnd follows
                     // straight after it.
-                    sTmp += "First Record" + "\\par " +
+                    sTmp += C_First + "\\par " +
                         ZenmeMex.Common.DevExpressRichTextEdit.EscapeUnicodeInRtf(sStartedAt_FirstRecord) + "\\par " +
                         ZenmeMex.Common.DevExpressRichTextEdit.EscapeUnicodeInRtf(sAbortedAt_FirstRecord);
                 }
@@ -588,7 +588,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 {
                     // Each section repeats the criterion text. The four CRLFs are spacing that is
                     // meant to become paragraph breaks when plain returns are rewritten.
-                    sTmp += "All Records" + "\\par " + rcString.ScenarioInfo_ExecutionAbortedExceedBenchmark_Criteria + PLAIN_TEXT_RETURN + sExceedTimeCriteria + "\r\n\r\n\r\n\r\n" /*Skip four P*/+ "\\par " +
+                    sTmp += C_All + "\\par " + rcString.ScenarioInfo_ExecutionAbortedExceedBenchmark_Criteria + PLAIN_TEXT_RETURN + sExceedTimeCriteria + "\r\n\r\n\r\n\r\n" /*Skip four P*/+ "\\par " +
                         ZenmeMex.Common.DevExpressRichTextEdit.EscapeUnicodeInRtf(sExceedTime_AllRecords) + "\\par \\par \\par ";
                 }
 
