@@ -21,8 +21,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         private TLabControllerActions MapCommandToTLabControllerActionsError(TSQLLabUIActions aCommand)
         {
-            TSQLLabUIActions tmpKey = aCommand;    
-            switch (tmpKey)
+            switch (aCommand)
             {
                 case TSQLLabUIActions.LabGetBindVarListAndThenOptimizeAndIndexOptimizeStage:
                     return TLabControllerActions.LabGetBindVarListAndThenOptimizeAndIndexOptimizeStage_Error;

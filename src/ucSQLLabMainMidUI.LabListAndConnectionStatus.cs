@@ -120,13 +120,12 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         void UpdateTuningLabList(TuningSession aTuningSession, bool aSetAsCurrentSession)
         {
-            TuningSession _tun = aTuningSession;
-            if (_tun == null)
+            if (aTuningSession == null)
                 return;
             TuningSession _curTun;
             lock (TuningLabList)
             {
-                TuningLabList.UpdateOrAddSession(_tun);
+                TuningLabList.UpdateOrAddSession(aTuningSession);
             }
             if (aSetAsCurrentSession)
             {

@@ -668,8 +668,7 @@ System.ComponentModel.DefaultValue(-1)]
 
         private string DrawAbortedTimeStr(Scenario aSce)
         {
-            string Value = String.Empty;
-            return Value;
+            return String.Empty;
         }
 
         private string DrawRemarkColumnStr(Scenario aSce, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)

@@ -243,8 +243,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 // This is null whenever the focused row is not a Scenario, for example a group row
                 // or no focused row at all. Callers must check it before use.
-                Scenario s = grdViewScenarioExplorer.GetRow(grdViewScenarioExplorer.FocusedRowHandle) as Scenario;
-                return s;
+                return grdViewScenarioExplorer.GetRow(grdViewScenarioExplorer.FocusedRowHandle) as Scenario;
             }
         }
         /// <summary>

@@ -288,8 +288,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         
         public void SetActionIcon(ScenarioExplorerActionIcon aAction, Image aIcon) 
         {
-            ScenarioExplorerActionIcon aAction_enum = aAction;
-            switch (aAction_enum) 
+            switch (aAction) 
             {
                 case ScenarioExplorerActionIcon.PasteSQL: 
                 { 
