@@ -299,7 +299,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 					//Real action
 					aSession = (TuningSession)ExecuteInController(TSQLLabUIActions.LabCreateUserDefinedAlternative, Tun); // create the user define alternative and run the complete test
 					
-					// Manage index selection for the AVAILABLE INDEXES link (#30205)
+					// Manage index selection for the AVAILABLE INDEXES link
 					if (aSession != null)
 					{
 						// The user defined alternative was successfully created

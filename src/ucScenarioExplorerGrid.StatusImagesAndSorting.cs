@@ -556,7 +556,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         private bool CheckIsScenarioSeleted(Scenario aScenario)
         {
-            //+v3.7.1(2008.4.15): 判断Scenario是否被选中，是根据Original Scenario Profiler的Cost是否为-1来判断的
+            //判断Scenario是否被选中，是根据Original Scenario Profiler的Cost是否为-1来判断的
             bool result = false;
             // When there is no lab or no original scenario, the cost stays at -1, so every
             // scenario counts as selected.

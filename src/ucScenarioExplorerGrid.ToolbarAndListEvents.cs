@@ -364,7 +364,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 else
                 {
-                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // bug 57: after switch, don't need to save, so add judgement condition.
+                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // Saved only when the value has changed.
                     {
                         TParaSQLab.Instance.SQLDetailShowGraph.Value = StatisticDisplayStyle;
                         TParaSQLab.Instance.SaveSQLDetailShowGraphToReg();
@@ -392,7 +392,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 else
                 {
-                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // bug 57: after switch, don't need to save, so add judgement condition.
+                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // Saved only when the value has changed.
                     {
                         TParaSQLab.Instance.SQLDetailShowGraph.Value = StatisticDisplayStyle;
                         TParaSQLab.Instance.SaveSQLDetailShowGraphToReg();
@@ -422,7 +422,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 else
                 {
-                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // bug 57: after switch, don't need to save, so add judgement condition.
+                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // Saved only when the value has changed.
                     {
                         TParaSQLab.Instance.SQLDetailShowGraph.Value = StatisticDisplayStyle;
                         TParaSQLab.Instance.SaveSQLDetailShowGraphToReg();
@@ -432,7 +432,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         }
 
-        #region 1218.4.4
+        #region Freeze rows
 
         private void barBtnFreeze_ItemClick(object sender, ItemClickEventArgs e)
         {
@@ -472,7 +472,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
             grdViewScenarioExplorer.SelectRange(0, grdViewScenarioExplorer.FocusedRowHandle);
         }
 
-        // bug4129: Number of selected scenario on title bar shows "2" while 3 rows are selected in SQL Lab.
         private void btnSelectedAlter_ItemClick(object sender, ItemClickEventArgs e)
         {
             SelectByType(TScenarioType.ASAlter);
@@ -498,7 +497,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         }
 
-        // bug4034: drag some basic columns to changed column position
+        // Basic columns may be dragged to a new position, but their bands may not.
         private void grdViewScenarioExplorer_DragObjectStart(object sender, DragObjectStartEventArgs e)
         {
             // forbidden drag "All Records" / "First Record" / "Basic Info" column band
@@ -554,7 +553,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 OnScenarioCommentModified(sender, e);
         }
 
-        // bug 3217: Only show "compare at" list, don't need to set optimiaztion goal
+        // Only show the "compare at" list; no need to set the optimization goal here.
         private void lbcComparisonList_Click(object sender, EventArgs e)
         {
             pccComparisonList.ClosePopupByOwnerEdit();
@@ -576,8 +575,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 OnSelectedRowChange(CurrentScenarioID);
             }
         }
-        // bug3114: change order to fix "Activate X" is totally not clear
-        // bug3254: Double wizard does not show compare at option
         private void lbcComparisonList_SelectedValueChanged(object sender, EventArgs e)
         {
             // A null selection or a header entry snaps back to the current comparison field, so a
@@ -626,10 +623,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
             }
         }
-        // bug3114 : over
 
 
-        // bug3504: Tips of Connection/Base Scenario doesn't show correct information
+        // Supplies the tooltips for the scenario name and status icon cells.
         private void toolTipController_GetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
         {
             ToolTipControlInfo info = null;
@@ -668,7 +664,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 // check whether the mouse is over the column icon
                                 if (e.ControlMousePosition.X >= ci.Bounds.X && e.ControlMousePosition.X < (ci.Bounds.X + 18))
                                 {
-                                    // bug3670
                                     if (string.IsNullOrEmpty(s.SQLClassification) || s.SQL == null || s.SQL.Classification == null)
                                     {
                                         info = new ToolTipControlInfo(s, rcString.GridCellTips_UnknownSQL);
@@ -680,7 +675,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 }
                             }
 
-                            // bug 1960 support badge of best run
+                            // Tooltip for the best run's badge
                             if (FCurrentLab.GetBestScerio() == s)
                             {
                                 // check whether the mouse is over the column icon
@@ -717,8 +712,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         }
 
-        #region 1297.2.3
-        #region bug3502 / 3503
+        #region Toolbar buttons
+        #region Plan guide deploy and record-mode buttons
 
         private void btnDeployPlanGuide_ItemClick(object sender, ItemClickEventArgs e)
         {
