@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 
 using ZenmeMex.Common;
-using SQLWorkload = ZenmeMex.SQLSvr.SQLWorkload;
 using ZenmeMex.Common.Business;
 using TSqlsvrCommon = ZenmeMex.SQLSvr.Common.TSqlsvrCommon;
 using ZenmeMex.SQLSvr.Common;
@@ -300,7 +299,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 					//Real action
 					aSession = (TuningSession)ExecuteInController(TSQLLabUIActions.LabCreateUserDefinedAlternative, Tun); // create the user define alternative and run the complete test
 					
-					// Manage index selection for the AVAILABLE INDEXES link (#30205)
+					// Manage index selection for the AVAILABLE INDEXES link
 					if (aSession != null)
 					{
 						// The user defined alternative was successfully created

@@ -249,15 +249,15 @@ namespace ZenmeMex.SQLSvr.SQLLab
         }
 
         /// <summary>
-        /// Only additions and deletions are forwarded to FOnScenarioListChanged. Changes, resets
+        /// Only additions and deletions are forwarded to OnRowCountChanged. Changes, resets
         /// and moves are not. Every change type still goes to the navigator handler.
         /// </summary>
         private void ScenarioList_ListChanged(object sender, ListChangedEventArgs e)
         {
             if ((e.ListChangedType == ListChangedType.ItemAdded) || (e.ListChangedType == ListChangedType.ItemDeleted))
             {
-                if (FOnScenarioListChanged != null) // notify
-                    FOnScenarioListChanged(sender, e);
+                if (OnRowCountChanged != null) // notify
+                    OnRowCountChanged(sender, e);
             }
 
             ScenarioList_ListChanged_HandleNavigator(sender, e);
@@ -276,7 +276,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                     // During a batch list change, no per-item add notification is sent.
                     if (!FBatchListChange)
                     {
-                        if (OnScenarioListCollectionChanged != null)
+                        if (OnAddScenarios != null)
                         {
                             // e.NewIndex indexes FCurrentLab.ScenarioList, so this handler assumes
                             // that is the list raising the event. The host is told only when
@@ -285,7 +285,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                             if (nv != null)
                             {
-                                OnScenarioListCollectionChanged(new List<Scenario> { nv });
+                                OnAddScenarios(new List<Scenario> { nv });
                             }
                         }
                     }
@@ -301,9 +301,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
         {
             if (!FBatchListChange)
             {
-                if (ScenarioExplorerGridView.RowCount > 0 && OnScenarioRemoved != null)
+                if (ScenarioExplorerGridView.RowCount > 0 && OnRemoveScenarios != null)
                 {
-                    OnScenarioRemoved(new List<Scenario> { s });
+                    OnRemoveScenarios(new List<Scenario> { s });
                 }
             }
         }
@@ -364,7 +364,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 else
                 {
-                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // bug 57: after switch, don't need to save, so add judgement condition.
+                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // Saved only when the value has changed.
                     {
                         TParaSQLab.Instance.SQLDetailShowGraph.Value = StatisticDisplayStyle;
                         TParaSQLab.Instance.SaveSQLDetailShowGraphToReg();
@@ -392,7 +392,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 else
                 {
-                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // bug 57: after switch, don't need to save, so add judgement condition.
+                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // Saved only when the value has changed.
                     {
                         TParaSQLab.Instance.SQLDetailShowGraph.Value = StatisticDisplayStyle;
                         TParaSQLab.Instance.SaveSQLDetailShowGraphToReg();
@@ -422,7 +422,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
                 else
                 {
-                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // bug 57: after switch, don't need to save, so add judgement condition.
+                    if (TParaSQLab.Instance.SQLDetailShowGraph.Value != StatisticDisplayStyle) // Saved only when the value has changed.
                     {
                         TParaSQLab.Instance.SQLDetailShowGraph.Value = StatisticDisplayStyle;
                         TParaSQLab.Instance.SaveSQLDetailShowGraphToReg();
@@ -432,7 +432,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         }
 
-        #region 1218.4.4
+        #region Freeze rows
 
         private void barBtnFreeze_ItemClick(object sender, ItemClickEventArgs e)
         {
@@ -472,7 +472,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
             grdViewScenarioExplorer.SelectRange(0, grdViewScenarioExplorer.FocusedRowHandle);
         }
 
-        // bug4129: Number of selected scenario on title bar shows "2" while 3 rows are selected in SQL Lab.
         private void btnSelectedAlter_ItemClick(object sender, ItemClickEventArgs e)
         {
             SelectByType(TScenarioType.ASAlter);
@@ -498,7 +497,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         }
 
-        // bug4034: drag some basic columns to changed column position
+        // Basic columns may be dragged to a new position, but their bands may not.
         private void grdViewScenarioExplorer_DragObjectStart(object sender, DragObjectStartEventArgs e)
         {
             // forbidden drag "All Records" / "First Record" / "Basic Info" column band
@@ -544,17 +543,17 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 grdBandFirstRecord.Visible = true;
             }
 
-            if (OnAllorFirstRecordShowBtnChanged != null)
-                OnAllorFirstRecordShowBtnChanged(FShowAllRecords, FShowFirstRecord);
+            if (OnShowLayoutChange != null)
+                OnShowLayoutChange(FShowAllRecords, FShowFirstRecord);
         }
 
         private void repositoryItemMemoExEdit_Comment_Modified(object sender, EventArgs e)
         {
-            if (OnModified != null)
-                OnModified(sender, e);
+            if (OnScenarioCommentModified != null)
+                OnScenarioCommentModified(sender, e);
         }
 
-        // bug 3217: Only show "compare at" list, don't need to set optimiaztion goal
+        // Only show the "compare at" list; no need to set the optimization goal here.
         private void lbcComparisonList_Click(object sender, EventArgs e)
         {
             pccComparisonList.ClosePopupByOwnerEdit();
@@ -566,18 +565,16 @@ namespace ZenmeMex.SQLSvr.SQLLab
             // the host before the current scenario ID is sent.
             int rt = RowSelection(YieldScenariosByScope(TSqlsvrCommon.TActionScope.SelectedScenarios));
 
-            if (OnScenarioExploerGridRowSelChange != null) // notify for process image
+            if (OnScenarioSelectedChange != null) // notify for process image
             {
-                OnScenarioExploerGridRowSelChange(rt);
+                OnScenarioSelectedChange(rt);
             }
 
-            if (OnSelectedScenarioChanged != null) // notify
+            if (OnSelectedRowChange != null) // notify
             {
-                OnSelectedScenarioChanged(CurrentScenarioID);
+                OnSelectedRowChange(CurrentScenarioID);
             }
         }
-        // bug3114: change order to fix "Activate X" is totally not clear
-        // bug3254: Double wizard does not show compare at option
         private void lbcComparisonList_SelectedValueChanged(object sender, EventArgs e)
         {
             // A null selection or a header entry snaps back to the current comparison field, so a
@@ -626,10 +623,9 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 }
             }
         }
-        // bug3114 : over
 
 
-        // bug3504: Tips of Connection/Base Scenario doesn't show correct information
+        // Supplies the tooltips for the scenario name and status icon cells.
         private void toolTipController_GetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
         {
             ToolTipControlInfo info = null;
@@ -668,7 +664,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 // check whether the mouse is over the column icon
                                 if (e.ControlMousePosition.X >= ci.Bounds.X && e.ControlMousePosition.X < (ci.Bounds.X + 18))
                                 {
-                                    // bug3670
                                     if (string.IsNullOrEmpty(s.SQLClassification) || s.SQL == null || s.SQL.Classification == null)
                                     {
                                         info = new ToolTipControlInfo(s, rcString.GridCellTips_UnknownSQL);
@@ -680,7 +675,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                                 }
                             }
 
-                            // bug 1960 support badge of best run
+                            // Tooltip for the best run's badge
                             if (FCurrentLab.GetBestScerio() == s)
                             {
                                 // check whether the mouse is over the column icon
@@ -717,8 +712,8 @@ namespace ZenmeMex.SQLSvr.SQLLab
             }
         }
 
-        #region 1297.2.3
-        #region bug3502 / 3503
+        #region Toolbar buttons
+        #region Plan guide deploy and record-mode buttons
 
         private void btnDeployPlanGuide_ItemClick(object sender, ItemClickEventArgs e)
         {

@@ -79,11 +79,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         /// </summary>
         private const string C_XML_FormatStr_GetNode = "/{0}/{1}";
         /// <summary>
-        /// These are the image indexes for the unchecked and checked box glyphs.
-        /// </summary>
-        private const int C_UnCheckBoxInd = 20;
-        private const int C_CheckBoxInd = 21;
-        /// <summary>
         /// {0} takes one of the record-mode captions above. For example, C_First gives "Show First
         /// Record Statistics".
         /// </summary>
@@ -105,24 +100,6 @@ namespace ZenmeMex.SQLSvr.SQLLab
         public event delegate_SelectedScenarioChange OnScenarioSelectedChange;
         public event delegate_GridShowLayout OnShowLayoutChange;
         public event delegate_voidCustomShowAlternative OnUpdateHyperLink;
-        private delegate_SelectedRowChange bk { get { return OnSelectedRowChange; } }
-        private TGeneralProcInUI bl { get { return FGeneralProcInUI; } }
-        private RowStyleEventHandler bm { get { return OnChangeRowBackColor; } }
-        private delegate_OptimizationGoalChanged bn { get { return OnOptimizationGoalChanged; } }
-        private delegate_void_void bt { get { return OnDeleteSQLDetail; } }
-        private delegate_SelectedRowChange OnSelectedScenarioChanged { get { return OnSelectedRowChange; } }
-        private delegate_SelectedScenarioChange OnScenarioExploerGridRowSelChange { get { return OnScenarioSelectedChange; } }
-        private delegate_void_ListScenario OnScenarioAdded { get { return OnAddScenarios; } }
-        private delegate_void_ListScenario OnScenarioListCollectionChanged { get { return OnAddScenarios; } }
-        private delegate_void_ListScenario OnScenarioRemoved { get { return OnRemoveScenarios; } }
-        private delegate_void_ListScenario OnScenarioRestart { get { return OnRefillScenarios; } }
-        private delegate_void_ListScenario OnNavigatorShowableScenariosChanged { get { return OnRefillScenarios; } }
-        private delegate_void_void OnScenariosChanged { get { return OnNavigatorShowFirstScenario; } }
-        private delegate_void_void OnResultSummaryChanged { get { return OnNavigatorShowFirstScenario; } }
-        private EventHandler FOnScenarioListChanged { get { return OnRowCountChanged; } }
-        private EventHandler OnModified { get { return OnScenarioCommentModified; } }
-        private delegate_GridShowLayout OnAllorFirstRecordShowBtnChanged { get { return OnShowLayoutChange; } }
-        private delegate_voidCustomShowAlternative OnpAltValueChangedWhenLabScenarioListChanged { get { return OnUpdateHyperLink; } }
 
         #region Self control's property
         [Browsable(true)]
@@ -266,8 +243,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 // This is null whenever the focused row is not a Scenario, for example a group row
                 // or no focused row at all. Callers must check it before use.
-                Scenario s = grdViewScenarioExplorer.GetRow(grdViewScenarioExplorer.FocusedRowHandle) as Scenario;
-                return s;
+                return grdViewScenarioExplorer.GetRow(grdViewScenarioExplorer.FocusedRowHandle) as Scenario;
             }
         }
         /// <summary>
