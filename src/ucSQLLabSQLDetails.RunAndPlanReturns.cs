@@ -316,7 +316,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
                 return;
             UpdateProgressMsg(tuneLab);
             UpdateScenarioExporerExecutingScenario(tuneLab);
-            if (FCurrentSession.SessionID == tuneLab.SessionID)
+            if (FCurrentSession != null && FCurrentSession.SessionID == tuneLab.SessionID)
             {
                 Invoke(new delegate_GeneralProcSendTune(Return_SessionUpdated), new object[] { tuneLab });
                 Scenario selectedS = ucSQLTextScenario.SelectedScenario;
@@ -411,7 +411,7 @@ namespace ZenmeMex.SQLSvr.SQLLab
             {
                 UpdateProgressMsg(tuneLab);
                 UpdateScenarioExporerExecutingScenario(tuneLab);
-                if (FCurrentSession.SessionID == tuneLab.SessionID)
+                if (FCurrentSession != null && FCurrentSession.SessionID == tuneLab.SessionID)
                     if (tuneLab.ScenarioList.Count > 0)
                     {
                         Scenario selectedS = ucSQLTextScenario.SelectedScenario;

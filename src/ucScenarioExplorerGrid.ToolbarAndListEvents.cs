@@ -64,13 +64,11 @@ namespace ZenmeMex.SQLSvr.SQLLab
 
                     CurrentColFilterInfo = new ColumnFilterInfo(ColumnFilterType.Custom, _str, String.Format(FilterBlankString, FilterColumn, _s), String.Format(FilterBlankString, FilterColumn, _s), _s);
                     FCurrentElapsedTimeFilterMode = TElapsedTimeFilterMode.CustomEqual;
-                    // Convert.ToDateTime throws FormatException when the remainder is not a valid
-                    // date or time. Nothing here catches it, so the exception reaches the editor
-                    // event.
-                    DateTime _time = Convert.ToDateTime(_str);
                     // Only the time of day is kept, as ticks. For example, "00:00:05" gives 5 *
-                    // 10,000,000 = 50,000,000 ticks.
-                    FilterValueForElapsed = _time.TimeOfDay.Ticks;
+                    // 10,000,000 = 50,000,000 ticks. A remainder that is not yet a time, such as
+                    // the marker alone while it is typed, leaves no value (-1).
+                    DateTime _time;
+                    FilterValueForElapsed = DateTime.TryParse(_str, out _time) ? _time.TimeOfDay.Ticks : -1;
 
                     grdViewScenarioExplorer.Columns[FilterColumn].FilterInfo = CurrentColFilterInfo;
                 }
