@@ -326,6 +326,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
             System.IO.Directory.CreateDirectory(LabWindow.LabFolder);
             System.IO.File.WriteAllText(lBad, "not an STS file");
             frmLoadLabSession lList = Reach.OpenDialog<frmLoadLabSession>(() => Reach.Field<SimpleButton>(lTabs, "btnOpenSession").PerformClick());
+            // The listing's replies come from the engine's worker: loading begins after the list shows, unless it is already over.
+            UIThread.WaitFor(() => lList.IsLoading, 5);
             Assert.True(UIThread.WaitFor(() => !lList.IsLoading));
 
             // A file the engine cannot read: its error is shown, and the list stays as it was.

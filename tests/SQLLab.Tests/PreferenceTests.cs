@@ -62,7 +62,7 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         public void ParameterizationLinkOpensThePreferencesAndOKKeepsAChangedSetting()
         {
             bool lBefore = ((TParaOpt)Activator.CreateInstance(typeof(TParaOpt), true)).AnsiSQL.Value;
-            LabWindow.EnsureSession();
+            LabJobTests.PreparedSession();
             ucSQLLabTextEditor lEditor = UIThread.Run(() => LabWindow.Find<ucSQLLabSQLDetails>(LabWindow.Window).Single().SQLTextScenario);
             try
             {
@@ -87,7 +87,8 @@ namespace ZenmeMex.SQLSvr.SQLLab.Tests
         {
             int lBefore = TParaIdx.Instance.IdxIntLevel;
             int lLevel = lBefore == 5 ? 4 : lBefore + 1;
-            LabWindow.EnsureSession();
+            // The buttons open these pages for a SQL Rewrite session; another test may have left a Plan Control one in front.
+            LabJobTests.PreparedSession();
             ucSQLLabMainMidUI lMid = LabWindow.MainMidUI;
             BarButtonItem lIndexButton = Reach.Field<BarButtonItem>(lMid, "FBtnIndexIntelligence");
             BarButtonItem lOptimizerButton = Reach.Field<BarButtonItem>(lMid, "FBtnOptIntelligence");
